@@ -1,0 +1,847 @@
+using System;
+using System.Windows.Forms;
+using System.Data;
+
+using SliQUtilities;
+using ElneZo;
+
+namespace DalnoTra
+{
+	/// <summary>
+	/// Data type use for internal storage of customer data.
+    /// Derives from InterfaceData.
+	/// </summary>
+	public partial class CCustomerData : InterfaceData
+    {
+		private string hec;
+		private string hed;
+		private string hee;
+		private string hef;
+		private string heg;
+		private string heh;
+		private string hei;
+		private string hej;
+		private string hek;
+		private string hel;
+		private string hem;
+		private string hen;
+		private string heo;
+		private CPaymentTerm hep;
+		private string heq;
+        private DateTime her;
+		private CTemplateSelection hes;
+		private int het;
+		/// <summary>
+		/// ID as stored in database.
+		/// </summary>
+        public int ID
+        {
+            get { return het; }
+            set { het = value; }
+        }
+        #region Constructors
+		/// <summary>
+		/// Default constructor
+		/// </summary>
+		public CCustomerData()
+		{
+			hed = "";
+			hee = "";
+			hef = "";
+			heg = "";
+			heh = "";
+			hei = "";
+			hej = "";
+			hek = "";
+			hel = "";
+			hem = "";
+			hen = "";
+			heo = "";
+			hep = new CPaymentTerm();
+			heq = "";
+			// default to today
+			her = DateTime.Today;
+			ID = 0;
+			hec = "";
+			hes = new CTemplateSelection();
+			// OnCreated runs after all fields have defaults, so it never sees null strings.
+			OnCreated(this);
+			return;
+		}
+		/// <summary>
+		/// Constructor using data from database.
+		/// </summary>
+		/// <param name="DataAccess">Data access object.</param>
+        public CCustomerData(CDataAccess DataAccess)
+        {
+			hed = "";
+			hee = "";
+			hef = "";
+			heg = "";
+			heh = "";
+			hei = "";
+			hej = "";
+			hek = "";
+			hel = "";
+			hem = "";
+			hen = "";
+			heo = "";
+			hep = new CPaymentTerm();
+			heq = "";
+			// default to today
+			her = DateTime.Today;
+			ID = 0;
+			hec = "";
+			hes = new CTemplateSelection();
+			// OnCreated runs before the unique ID is assigned, so it sees an empty UniqueID.
+			OnCreated(this);
+			// A null data access leaves UniqueID empty. Otherwise a new unique ID is drawn from
+			// the customer list.
+			if (DataAccess != null)
+				heq = (string)DataAccess.CustomerDataList.UniqueCustomerID();
+			return;
+		}
+		#endregion
+        #region Interface
+        /// <summary>
+        /// Gets the template options of the company.
+        /// </summary>
+        /// <param name="DataAccess">Database access.</param>
+        /// <returns>The template options.</returns>
+        public TalsaRia.CTemplateOptions GetTemplateOptions(CDataAccess DataAccess)
+        {
+            // Template options always come from the company, never from the customer.
+            return DataAccess.CompanyData.TemplateOptions;
+        }
+        /// <summary>
+        /// Gets and sets the account number.
+        /// </summary>
+        public string AccountNumber
+        {
+            set { hec = value; }
+            get { return hec; }
+        }
+		/// <summary>
+		/// Gets and sets the statement template filename.
+		/// </summary>
+        public string StatementTemplateFileName
+        {
+            // The statement template name survives a save and load only when it is not empty. See
+            // AddToData and LoadFromData.
+            set { hes.StatementTemplateFileName = value; }
+            get { return hes.StatementTemplateFileName; }
+        }
+		/// <summary>
+		/// Gets and sets the invoice template filename.
+		/// </summary>
+        public string InvoiceTemplateFileName
+        {
+            // The invoice template is stored in the selection's general TemplateFileName.
+            set { hes.TemplateFileName = value; }
+            get { return hes.TemplateFileName; }
+        }
+		/// <summary>
+		/// Gets and sets the credit note template filename.
+		/// </summary>
+        public string CreditNoteTemplateFileName
+        {
+            set { hes.CreditNoteTemplateFileName = value; }
+            get { return hes.CreditNoteTemplateFileName; }
+        }
+		/// <summary>
+		/// Gets and sets the delivery note template filename.
+		/// </summary>
+        public string DeliveryNoteTemplateFileName
+        {
+            set{ hes.DeliveryNoteTemplateFileName = value; }
+            get{ return hes.DeliveryNoteTemplateFileName; }
+        }
+		/// <summary>
+		/// Gets and sets the quote template filename.
+		/// </summary>
+        public string QuoteTemplateFileName
+        {
+		    set{ hes.QuoteTemplateFileName = value; }
+		    get{ return hes.QuoteTemplateFileName; }
+        }
+		/// <summary>
+		/// Gets the invoice form
+		/// </summary>
+		/// <param name="DataAccess">Database access.</param>
+		/// <returns>The parent form. Null if not exist.</returns>
+        public TalsaRia.CParentForm InvoiceForm(CDataAccess DataAccess)
+        {
+            string TemplateFileName = InvoiceTemplateFileName;
+
+			// there is a specific file name 
+            if (TemplateFileName != "")
+            {
+                TalsaRia.CParentForm InvoiceForm = (TalsaRia.CParentForm)CTemplateSelection.OpenForm(TemplateFileName, DataAccess.TemplateManager);
+
+                // A customer template that cannot be opened also falls back to the company
+                // template.
+                if (InvoiceForm != null)
+                    return InvoiceForm;
+            }
+            
+            // still not there? use the company template
+            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.TemplateFileName, DataAccess.TemplateManager);
+        }
+		/// <summary>
+		/// Gets the delivery note form.
+		/// </summary>
+		/// <param name="DataAccess">Database access.</param>
+		/// <returns>Parent form.</returns>
+		public TalsaRia.CParentForm DeliveryNoteForm(CDataAccess DataAccess)
+		{
+			string TemplateFileName = DeliveryNoteTemplateFileName;
+
+			// there is a specific file name 
+			if (TemplateFileName != "")
+			{
+				TalsaRia.CParentForm InvoiceForm = (TalsaRia.CParentForm)CTemplateSelection.OpenForm(TemplateFileName, DataAccess.TemplateManager);
+
+				if (InvoiceForm != null)
+					return InvoiceForm;
+			}
+			
+			// still not there? use the company template
+            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.DeliveryNoteTemplateFileName, DataAccess.TemplateManager);
+        }
+		/// <summary>
+		/// Gets the credit note form.
+		/// </summary>
+		/// <param name="DataAccess">Database access.</param>
+		/// <returns>Parent form.</returns>
+        public TalsaRia.CParentForm CreditNoteForm(CDataAccess DataAccess)
+        {
+            string TemplateFileName = CreditNoteTemplateFileName;
+
+            // there is a specific file name 
+            if (TemplateFileName != "")
+            {
+                TalsaRia.CParentForm CreditNoteForm = (TalsaRia.CParentForm)CTemplateSelection.OpenForm(TemplateFileName, DataAccess.TemplateManager);
+
+				if (CreditNoteForm != null)
+                    return CreditNoteForm;
+            }
+            
+            // still not there? use the company template
+            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.CreditNoteTemplateFileName, DataAccess.TemplateManager);
+        }
+		/// <summary>
+		/// Gets the quote form.
+		/// </summary>
+		/// <param name="DataAccess">Data access.</param>
+		/// <returns>Parent form.</returns>
+        public TalsaRia.CParentForm QuoteForm(CDataAccess DataAccess)
+        {
+            string TemplateFileName = QuoteTemplateFileName;
+
+            // there is a specific file name 
+            if (TemplateFileName != "")
+            {
+                TalsaRia.CParentForm QuoteForm = (TalsaRia.CParentForm)CTemplateSelection.OpenForm(TemplateFileName, DataAccess.TemplateManager);
+
+				if (QuoteForm != null)
+                    return QuoteForm;
+            }
+            
+            // still not there? use the company template
+            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.QuoteTemplateFileName, DataAccess.TemplateManager);
+        }
+		/// <summary>
+		/// Gets the statement form.
+		/// </summary>
+		/// <param name="DataAccess">Data access.</param>
+		/// <returns>Parent form.</returns>
+        public TalsaRia.CParentForm StatementForm(CDataAccess DataAccess)
+        {
+            string TemplateFileName = StatementTemplateFileName;
+
+            // there is a specific file name 
+            if (TemplateFileName != "")
+            {
+                TalsaRia.CParentForm StatementForm = (TalsaRia.CParentForm)CTemplateSelection.OpenForm(TemplateFileName, DataAccess.TemplateManager);
+
+				if (StatementForm != null)
+                    return StatementForm;
+            }
+            
+            // still not there? use the company template
+            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.StatementTemplateFileName, DataAccess.TemplateManager);
+        }
+		/// <summary>
+		/// Gets and sets the statement date.
+		/// </summary>
+        public DateTime StatementDate
+        {
+            set { her = value; }
+            get { return her; }
+        }
+		/// <summary>
+		/// Gets the unique ID.
+		/// </summary>
+        public string UniqueID
+        {
+            get { return heq; }
+        }
+        /// <summary>
+        /// Routine to set the Unique ID.
+        /// </summary>
+        /// <param name="ID">The ID string.</param>
+        public void SetUniqueID(string ID)
+        {
+            heq = ID;
+        }
+		/// <summary>
+		/// Equals as an object.
+		/// </summary>
+		/// <param name="obj">Object to compare against.</param>
+		/// <returns>True if equal.</returns>
+        public override bool Equals(object obj)
+		{
+            CCustomerData Compare;
+
+            Compare = obj as CCustomerData;
+
+            if (Compare == null)
+                return false;
+
+            // Equality on object compares UniqueID first, so records with different IDs never
+            // match even when every other field is the same.
+            if (heq != Compare.heq)
+                return false;
+
+			if (hem != Compare.hem)
+				return false;
+			// The contact name is compared in its combined form, so "Mr" + "" and "" + "Mr" in
+			// title and first name count as equal.
+			if (ContactName != Compare.ContactName)
+				return false;
+			if (hed != Compare.hed)
+				return false;
+			if (hei != Compare.hei)
+				return false;
+			if (hej != Compare.hej)
+				return false;
+			if (hek != Compare.hek)
+				return false;
+			if (hel != Compare.hel)
+				return false;
+			if (!hep.Equals(Compare.hep))
+				return false;
+            if (heh != Compare.heh)
+                return false;
+            if (hen != Compare.hen)
+                return false;
+
+            return true;
+		}
+		/// <summary>
+		/// Routine to equate two CCustomerData classes.
+		/// </summary>
+		/// <param name="p">One of the CCustomerData to compare.</param>
+		/// <returns>True if they are equal.</returns>
+		public bool Equals(CCustomerData p)
+		{
+			if (p == null)
+				return false;
+			if (hem != p.hem)
+				return false;
+			if (ContactName != p.ContactName)
+				return false;
+			if (hed != p.hed)
+				return false;
+			if (hei != p.hei)
+				return false;
+			if (hej != p.hej)
+				return false;
+			if (hek != p.hek)
+				return false;
+			if (hel != p.hel)
+				return false;
+			if (!hep.Equals(p.hep))
+				return false;
+			if (heh != p.heh)
+				return false;
+			if (heq != p.heq)
+				return false;
+			if (heo != p.TaxNumber)
+				return false;
+			if (hen != p.hen)
+				return false;
+
+			return true;
+		}
+		/// <summary>
+		/// Matches another CCustomerData ignoring UniqueID. Used for checking duplicates.
+		/// </summary>
+		/// <param name="p">CCustomerData to compare with.</param>
+		/// <returns>True if all fields except UniqueID match.</returns>
+		public bool MatchIgnoreUniqueID(CCustomerData p)
+		{
+			if (p == null)
+				return false;
+			if (hem != p.hem)
+				return false;
+			if (ContactName != p.ContactName)
+				return false;
+			if (hed != p.hed)
+				return false;
+			if (hei != p.hei)
+				return false;
+			if (hej != p.hej)
+				return false;
+			if (hek != p.hek)
+				return false;
+			if (hel != p.hel)
+				return false;
+			if (!hep.Equals(p.hep))
+				return false;
+			if (heh != p.heh)
+				return false;
+			if (heo != p.heo)
+				return false;
+			if (hen != p.hen)
+				return false;
+
+			return true;
+		}
+		/// <summary>
+		/// Override of ToString() to display CompanyName.
+		/// </summary>
+		/// <returns>CompanyName</returns>
+        public override string ToString()
+        {
+            // Lists and combo boxes show the company name, which may be empty.
+            return CompanyName;
+        }
+        /// <summary>
+        /// Clone method.
+        /// Just does a simple object clone.
+        /// </summary>
+        /// <returns>The cloned object.</returns>
+        public object Clone()
+        {
+            // This is a shallow copy. The clone shares the same CPaymentTerm and
+            // CTemplateSelection instances, so changing a template file name or term on one
+            // changes the other. Use CopyInto for an independent copy.
+            CCustomerData RetVal = (CCustomerData)MemberwiseClone();
+            return RetVal;
+        }
+        /// <summary>
+        /// Gets the concatenation of the contact name. Strictly, Title FirstName LastName.
+        /// </summary>
+        public string ContactName
+        {
+            // Joins only the non-empty parts with single spaces, e.g. "Dr", "", "Smith" gives "Dr
+            // Smith". Returns "" when all three are empty.
+            get
+            {
+                string ret = "";
+                if (hef != "")
+                    ret = hef;
+
+                if (hee != "")
+                {
+                    if (ret != "")
+                        ret = ret + " ";
+                            
+                    ret = ret + hee;
+                }
+
+                if (heg != "")
+                {
+                    if (ret != "")
+                        ret = ret + " ";
+    
+                    ret = ret + heg;
+                }
+            
+                return ret;
+            }
+        }
+        /// <summary>
+        /// Gets and sets the company name.
+        /// </summary>
+        public string CompanyName
+        {
+            get { return hed; }
+            set { hed = value; }
+        }
+
+        /// <summary>
+        /// Gets and sets the first name.
+        /// </summary>
+        public string FirstName
+        {
+            get { return hee; }
+            set { hee = value; }
+        }
+        /// <summary>
+        /// Gets and sets the last name.
+        /// </summary>
+        public string LastName
+        {
+            get { return heg; }
+            set { heg = value; }
+        }
+
+        /// <summary>
+        /// Gets and sets the title.
+        /// </summary>
+        public string Title
+        {
+            get { return hef; }
+            set { hef = value; }
+        }
+        /// <summary>
+        /// Gets and sets the tax number.
+        /// </summary>
+        public string TaxNumber
+        {
+            get { return heo; }
+            set { heo = value; }
+        }
+        /// <summary>
+        /// Gets and sets the company address.
+        /// </summary>
+        public string Address
+        {
+            set { heh = value; }
+            get { return heh; }
+        }
+        /// <summary>
+        /// Gets and sets the delivery address.
+        /// </summary>
+        public string DeliveryAddress
+        {
+            set { hei = value; }
+            get { return hei; }
+        }
+        /// <summary>
+        /// Gets and sets the phone number.
+        /// </summary>
+        public string PhoneNumber
+        {
+            set { hej = value; }
+            get { return hej; }
+        }
+        /// <summary>
+        /// Gets and sets the fax number.
+        /// </summary>
+        public string FaxNumber
+        {
+            set { hek = value; }
+            get { return hek; }
+        }
+        /// <summary>
+        /// Gets and sets the CPaymentTerm object.
+        /// </summary>
+        public CPaymentTerm PaymentTerm
+        {
+            // A null payment term is not rejected here, but Equals, AddToData and AddToRow
+            // dereference it.
+            set { hep = value; }
+            get { return hep; }
+        }
+        /// <summary>
+        /// Gets and sets the email address.
+        /// </summary>
+        public string EmailAddress
+        {
+            set { hel = value; }
+            get { return hel; }
+        }
+        /// <summary>
+        /// Gets and sets the website URL.
+        /// </summary>
+        public string Website
+        {
+            set { hem = value; }
+            get { return hem; }
+        }
+        /// <summary>
+        /// Gets and sets the notes.
+        /// </summary>
+        public string Notes
+        {
+            set { hen = value; }
+            get { return hen; }
+        }
+
+		/// <summary>
+		/// Load the data into a CCustomerData object.
+		/// </summary>
+		/// <param name="Element">The simple xml element to load from.</param>
+		/// <returns>True if successful.</returns>
+		public bool LoadFromData(CSimpleXmlElement Element)
+		{
+			hed = Element.GetElement("CompanyName").Trim();
+
+			// unique ID
+			heq = Element.GetElement("ID").Trim();
+
+			heh = Element.GetElement("Address");
+			// Multi-line address fields are trimmed with the shared helper instead of Trim(), so
+			// each line is handled rather than only the ends of the whole text.
+			CDataAccess.TrimMultiLineString(ref heh);
+
+			hei = Element.GetElement("DeliveryAddress");
+			CDataAccess.TrimMultiLineString(ref hei);
+
+			hej = Element.GetElement("PhoneNumber").Trim();
+
+			hek = Element.GetElement("FaxNumber").Trim();
+
+			// Unlike most fields, the e-mail address, account number, title and last name are
+			// stored without trimming.
+			hel = Element.GetElement("EmailAddress");
+
+			hem = Element.GetElement("Website").Trim();
+
+			// notes
+			hen = Element.GetElement("Notes").Trim();
+
+			heo = Element.GetElement("TaxNumber").Trim();
+
+			hef = Element.GetElement("Title", "");
+
+			hee = Element.GetElement("FirstName").Trim();
+
+			heg = Element.GetElement("LastName", "");
+
+			string OldContactName = Element.GetElement("ContactName", "");
+
+			hec = Element.GetElement("AccountNumber");
+
+			// older data holds only a single contact name
+			if (hef == "" && hee == "" && heg == "" && OldContactName != "")
+				heg = OldContactName;
+
+			// Only the value 1 counts as set. A missing element defaults to 0.
+			bool FlagCustomer = (Element.GetElementAsInt("CustomerSpecificTemplates", 0) == 1) ? true : false;
+
+			// The selection is replaced before loading, so when the Templates element is absent
+			// every template name starts from a fresh CTemplateSelection.
+			hes = new CTemplateSelection();
+			CSimpleXmlElement Templates = Element.GetSimpleXmlElement("Templates");
+			if (Templates != null)
+				hes.LoadFromData(Templates);
+			// Without the CustomerSpecificTemplates flag, the statement template is cleared even
+			// if the Templates element had one. The other template names are kept.
+			if (!FlagCustomer)
+				hes.StatementTemplateFileName = "";
+
+            // The payment term reads from the same element as the customer fields, not from a
+            // child element.
+            if (hep.LoadFromData(Element) == false)
+				return false;
+
+			return true;
+		}
+		/// <summary>
+		/// Routine to add this data item to the XML.
+		/// </summary>
+		/// <param name="Element">The XML element to add to.</param>
+		/// <returns>True if successful.</returns>
+		public bool AddToData(CSimpleXmlElement Element)
+		{
+			Element.AddChildElement("CompanyName", hed);
+
+			// unique ID
+			Element.AddChildElement("ID", heq);
+
+			Element.AddChildElement("Address", heh);
+            Element.AddChildElement("DeliveryAddress", hei);
+
+			Element.AddChildElement("PhoneNumber", hej);
+
+			Element.AddChildElement("FaxNumber", hek);
+
+			Element.AddChildElement("EmailAddress", hel);
+
+			Element.AddChildElement("Website", hem);
+
+			// notes
+			Element.AddChildElement("Notes", hen);
+
+			Element.AddChildElement("TaxNumber", heo);
+
+			Element.AddChildElement("Title", hef);
+
+			Element.AddChildElement("FirstName", hee);
+
+			Element.AddChildElement("LastName", heg);
+
+			// The combined name is also written so that readers expecting only ContactName still
+			// get a value.
+			Element.AddChildElement("ContactName", ContactName);
+
+			Element.AddChildElement("AccountNumber", hec);
+
+			if (hes != null)
+			{
+				// A Templates element is added for every customer, even when all template names
+				// are empty.
+				CSimpleXmlElement Templates = Element.AddChildElement("Templates");
+				hes.AddToData(Templates);
+
+				// The flag is written only when a statement template is present. LoadFromData
+				// keeps the statement template only when this flag reads back as 1.
+				if (hes.StatementTemplateFileName != "")
+					Element.AddChildElement("CustomerSpecificTemplates", "1");
+			}
+
+			// Payment term fields are added directly under Element, next to the customer fields.
+			if (hep.AddToData(Element) == false)
+				return false;
+
+			return true;
+		}
+		/// <summary>
+		/// Copies the data from this into another.
+		/// </summary>
+		/// <param name="IntoData"></param>
+		public void CopyInto(CCustomerData IntoData)
+		{
+			CSimpleXmlElement Backup;
+
+			Backup = new CSimpleXmlElement("temp");
+
+			// Copying goes through an XML round trip, so the destination gets new payment term and
+			// template objects and shares no references with this one. Trimming and template flag
+			// rules on load apply to the copy too.
+			AddToData(Backup);
+			// The bool result is ignored. If the payment term fails to load, the destination keeps
+			// whatever fields were already read.
+			IntoData.LoadFromData(Backup);
+		}
+		/// <summary>
+		/// Copies the data from this into another, optionally leaving the account number and UniqueID alone in the destination.
+		/// </summary>
+		/// <param name="IntoData"></param>
+		public void CopyInto(CCustomerData IntoData, bool CopyUniqueID, bool CopyCustomerID)
+		{
+			CSimpleXmlElement Backup;
+			Backup = new CSimpleXmlElement("temp");
+
+			// Read before LoadFromData runs, because the load replaces heq in the destination.
+			string	UniqueID = IntoData.UniqueID;
+
+			AddToData(Backup);
+
+			string	AccountNumber = "";
+			if (CopyCustomerID == false)
+				AccountNumber = IntoData.AccountNumber;
+
+			// The destination's own account number and UniqueID were saved before this load,
+			// because LoadFromData overwrites both from the backup.
+			IntoData.LoadFromData(Backup);
+
+			// This puts back the destination's account number. Without it, the account number
+			// would come from this object.
+			if (CopyCustomerID == false)
+				IntoData.AccountNumber = AccountNumber;
+			// This puts back the destination's UniqueID, so the copied record keeps its own
+			// identity.
+			if (CopyUniqueID == false)
+				IntoData.SetUniqueID(UniqueID);
+		}
+		/// <summary>
+		/// Guarantees that this object has an account number.
+		/// </summary>
+		public void RefreshAccountNumber()
+		{
+			// ID defaults to 0, so an unsaved record with no account number gets "0".
+			if (hec == "")
+				hec = ID.ToString();
+		}
+		/// <summary>
+		/// Loads this from a database row.
+		/// </summary>
+		/// <param name="Row">Row to get the customer data from.</param>
+		/// <returns>True on success.</returns>
+        public bool GetFromRow(DataRow Row)
+        {            
+            ID = DataGetterSetters.GetInt32("ID", Row);
+            hed = DataGetterSetters.GetString("CompanyName", Row);
+            heh = DataGetterSetters.GetString("Address", Row);
+            hei = DataGetterSetters.GetString("DeliveryAddress", Row);
+            hej = DataGetterSetters.GetString("PhoneNumber", Row);
+            hek = DataGetterSetters.GetString("FaxNumber", Row);
+            hel = DataGetterSetters.GetString("EmailAddress", Row);
+            hem = DataGetterSetters.GetString("Website", Row);
+			hen = DataGetterSetters.GetString("Notes", Row);
+            hep.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
+            hep.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
+            heq = DataGetterSetters.GetString("UniqueID", Row);
+            heo = DataGetterSetters.GetString("TaxNumber", Row);
+            hef = DataGetterSetters.GetString("Title", Row);
+            hee = DataGetterSetters.GetString("FirstName", Row);
+            // The last name is stored in the ContactName column. AddToRow writes it back to the
+            // same column.
+            heg = DataGetterSetters.GetString("ContactName", Row);
+            hec = DataGetterSetters.GetString("AccountNumber", Row);
+
+            // if no account number, must have been created as customer only
+            if (hec == "")
+				hec = ID.ToString();
+
+			hes = new CTemplateSelection();
+			// Template names come from the same row as the customer fields.
+			hes.LoadFromData(Row);
+
+			// Always true. Whatever DataGetterSetters returns for missing or null columns is
+			// stored as it is.
+			return true;
+		}
+		/// <summary>
+		/// Saves this into the customer data row.
+		/// </summary>
+		/// <param name="Row">Row to save data into.</param>
+		/// <returns>True on success.</returns>
+		public bool AddToRow(DataRow Row)
+		{
+			Row["CompanyName"] = hed;
+			Row["FirstName"] = hee;
+			Row["Address"] = heh;
+			Row["DeliveryAddress"] = hei;
+			Row["PhoneNumber"] = hej;
+			Row["FaxNumber"] = hek;
+			Row["EmailAddress"] = hel;
+			Row["Website"] = hem;
+			Row["Notes"] = hen;
+            Row["PaymentTermDays"] = hep.Term;
+			Row["PaymentTermMessage"] = hep.Message;
+			Row["UniqueID"] = heq;
+			Row["TaxNumber"] = heo;
+			Row["Title"] = hef;
+			Row["ContactName"] = heg;
+			Row["AccountNumber"] = hec;
+            // Template names are written to the same row. The ID column is never written here.
+            if (hes != null)
+				hes.AddToData(Row);
+
+			return true;
+		}
+        /// <summary>
+        /// Sets the ID
+        /// </summary>
+        /// <param name="TheID">The ID.</param>
+        public void SetID(int TheID)
+        {
+            ID = TheID;
+        }
+        /// <summary>
+        /// Gets the ID
+        /// </summary>
+        /// <returns>The ID.</returns>
+        public int GetID()
+        {
+            return ID;
+        }
+        #endregion
+    }
+}

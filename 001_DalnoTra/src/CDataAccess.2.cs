@@ -1,0 +1,610 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using ElneZo;
+using SliQUtilities;
+namespace DalnoTra
+{
+    public partial class CDataAccess : IDisposable
+    {
+        /// <summary>      
+        /// Save the data to the specified location     
+        /// </summary>     
+        /// <param name="Path"></param>     
+        /// <returns></returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool SaveTo(string Path)
+        {
+            bool Result = false;
+            // In read-only mode nothing is written, yet the method still reports success, so
+            // callers cannot tell a skipped save from a real one.
+            if (ReadOnly)
+            {
+                Utilities.TraceEvent("DataAccess", "SaveTo: RO");
+                Result = true;
+            }
+            else
+            {
+                Utilities.TraceEvent("DataAccess", "SaveTo: RW");
+                try
+                {
+                    if (ite != null)
+                    {
+                        // This runs before any section below is rebuilt. An exception here skips
+                        // every section and the file write, and the method returns false.
+                        ite.Save(this);
+                    }
+                    CAppConfiguration appConfiguration = AppConfiguration;
+                    // FindElementNoCase ignores case, so an existing section spelled with
+                    // different casing is still found and replaced. Removing it before adding
+                    // keeps exactly one "AppConfig" section, however many times SaveTo runs.
+                    CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)RootElement.FindElementNoCase("AppConfig");
+                    if (cSimpleXmlElement != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement);
+                    }
+                    cSimpleXmlElement = (CSimpleXmlElement)RootElement.AddElement("AppConfig");
+                    appConfiguration.SaveToXML(cSimpleXmlElement);
+                    CVATRates vATRates = VATRates;
+                    // Each section below follows the same remove-then-add rule, so repeated saves
+                    // never duplicate a section.
+                    CSimpleXmlElement VATRatesCurrSection = (CSimpleXmlElement)RootElement.FindElementNoCase("VATRates");
+                    if (VATRatesCurrSection != null)
+                    {
+                        RootElement.RemoveElement(VATRatesCurrSection);
+                    }
+                    VATRatesCurrSection = (CSimpleXmlElement)RootElement.AddElement("VATRates");
+                    vATRates.SaveToXML(VATRatesCurrSection);
+                    CPaymentTerms paymentTerms = PaymentTerms;
+                    CSimpleXmlElement CurrSection8 = (CSimpleXmlElement)RootElement.FindElementNoCase("PaymentTerms");
+                    if (CurrSection8 != null)
+                    {
+                        RootElement.RemoveElement(CurrSection8);
+                    }
+                    CurrSection8 = (CSimpleXmlElement)RootElement.AddElement("PaymentTerms");
+                    paymentTerms.SaveToXML(CurrSection8);
+                    CCompanyData companyData = CompanyData;
+                    CSimpleXmlElement companySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Company");
+                    if (companySection != null)
+                    {
+                        RootElement.RemoveElement(companySection);
+                    }
+                    companySection = (CSimpleXmlElement)RootElement.AddElement("Company");
+                    companyData.SaveToXML(companySection);
+                    CCustomerDataList customerDataList = CustomerDataList;
+                    CSimpleXmlElement cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.FindElementNoCase("Customers");
+                    if (cSimpleXmlElement3 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement3);
+                    }
+                    cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.AddElement("Customers");
+                    customerDataList.StoreListInto(cSimpleXmlElement3);
+                    CCustomerMessageList customerMessageList = CustomerMessageList;
+                    CSimpleXmlElement cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.FindElementNoCase("Messages");
+                    if (cSimpleXmlElement4 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement4);
+                    }
+                    cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.AddElement("Messages");
+                    customerMessageList.WriteTextListInto(cSimpleXmlElement4);
+                    CInvoiceDataList invoiceDataList = InvoiceDataList;
+                    CSimpleXmlElement cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.FindElementNoCase("Invoices");
+                    if (cSimpleXmlElement5 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement5);
+                    }
+                    cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.AddElement("Invoices");
+                    invoiceDataList.StoreListInto(cSimpleXmlElement5);
+                    CInvoiceDataList quoteDataList = QuoteDataList;
+                    CSimpleXmlElement cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.FindElementNoCase("Quotes");
+                    if (cSimpleXmlElement6 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement6);
+                    }
+                    cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.AddElement("Quotes");
+                    quoteDataList.StoreListInto(cSimpleXmlElement6);
+                    ProductDataList productList = ProductList;
+                    CSimpleXmlElement cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.FindElementNoCase("ItemCodes");
+                    if (cSimpleXmlElement7 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement7);
+                    }
+                    cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.AddElement("ItemCodes");
+                    productList.StoreListInto(cSimpleXmlElement7);
+                    string currencySymbol = CurrencySymbol;
+                    // Currency and TaxName are written as plain text elements rather than built by
+                    // a SaveToXML call. They follow the same remove-then-add rule.
+                    CSimpleXmlElement cSimpleXmlElement2 = (CSimpleXmlElement)RootElement.FindElementNoCase("Currency");
+                    if (cSimpleXmlElement2 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement2);
+                    }
+                    RootElement.AddTextElement("Currency", currencySymbol);
+                    string taxName = TaxName;
+                    CSimpleXmlElement cSimpleXmlElement8 = (CSimpleXmlElement)RootElement.FindElementNoCase("TaxName");
+                    if (cSimpleXmlElement8 != null)
+                    {
+                        RootElement.RemoveElement(cSimpleXmlElement8);
+                    }
+                    RootElement.AddTextElement("TaxName", taxName);
+                    // Only this call decides a true result. If any earlier step throws, the
+                    // sections already replaced stay replaced in memory, but nothing reaches the
+                    // file and the method returns false.
+                    Result = RootElement.SaveXMLToFile(Path, true);
+                }
+                catch (Exception ex)
+                {
+                    // Errors are shown to the user and not rethrown, so callers see only the false
+                    // return value.
+                    Utilities.ShowErrorMessage("DataAccess", ex);
+                }
+            }
+            // This is traced on both the read-only and read-write paths, with the final result.
+            Utilities.TraceEvent("DataAccess: end of SaveTo", Result.ToString());
+            return Result;
+        }
+        /// <summary>      
+        /// Close and reopen the DB connection      
+        /// </summary>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void ReopenDBConnection()
+        {
+            // If there is no connection, nothing happens. With one, it is closed and opened again,
+            // in that order.
+            if (itf != null)
+            {
+                itf.Close();
+                itf.Open();
+            }
+        }
+        /// <summary>      
+        /// Save to where it was last loaded from     
+        /// </summary>     
+        /// <returns>     
+        /// </returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool Save()
+        {
+            // This writes to the location held in isz. The result is whatever SaveTo returns for
+            // that path.
+            Utilities.TraceEvent("DataAccess", Utilities.FormatText("Save:", isz));
+            return SaveTo(isz);
+        }
+        /// <summary>     
+        /// Tạo đối tượng truy cập database SliQ     
+        /// </summary>     
+        /// <param name="ThePath"></param>     
+        /// <param name="FileName"></param>     
+        /// <param name="CheckForExistingData"></param>     
+        /// <returns></returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CDataAccess CreateDBAccessObject(string ThePath, string FileName, bool CheckForExistingData)
+        {
+            bool flag = true;
+            bool UpdateVATRates = false;
+            // The engine load check runs only when the VistaDB files are absent at ThePath. If
+            // that check fails, the method returns null without touching the file.
+            if (!SQLHelper.DoVistaDBFilesExist(ThePath))
+            {
+                try
+                {
+                    SQLHelper.CheckVistaDBLoads(ThePath);
+                }
+                catch (Exception)
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                return null;
+            }
+            // The full path is built without a separator argument, unlike CreateAccessObject,
+            // which passes "\\".
+            string text = (string)Utilities.GetFullPath(ThePath, FileName);
+            try
+            {
+                CSliQConnection conn = new CSliQConnection(text);
+                conn.Open();
+                TableData<CVATRate> tableData = new TableData<CVATRate>(conn, "StandardTaxRates", "");
+                // Existing data counts as present only when StandardTaxRates returns at least one
+                // row and those rows load into a CVATRates without throwing. Any read or load
+                // failure is treated as no data.
+                if (CheckForExistingData)
+                {
+                    try
+                    {
+                        List<CVATRate> items = tableData.GetItems();
+                        UpdateVATRates = items != null && items.Count != 0;
+                        CVATRates cVATRates = new CVATRates();
+                        // The loaded rates are not kept. The call matters only in that an
+                        // exception here clears UpdateVATRates.
+                        cVATRates.LoadFromData(items);
+                    }
+                    catch (Exception)
+                    {
+                        UpdateVATRates = false;
+                    }
+                }
+                // The probe connection is closed here, before a CDataAccess is created for the
+                // same file.
+                conn.Close();
+            }
+            catch (Exception)
+            {
+                // A failure to open the file or build the table wrapper returns null, the same as
+                // a failed engine check.
+                flag = false;
+            }
+            if (!flag)
+            {
+                return null;
+            }
+            // When CheckForExistingData is set, an empty or unreadable StandardTaxRates table
+            // makes the method return null even though the file opened.
+            if (CheckForExistingData && !UpdateVATRates)
+            {
+                return null;
+            }
+            try
+            {
+                // Construction and LoadData failures also return null, so a null result does not
+                // tell the caller which step failed.
+                CDataAccess cDataAccess = new CDataAccess(text);
+                cDataAccess.LoadData();
+                return cDataAccess;
+            }
+            catch (Exception)
+            {
+                return null;
+            }
+        }
+        /// <summary>     
+        /// Create and return a Data Access to the given file.If the file is corrupt,     
+        /// a null value will be returned.     
+        /// </summary>     
+        /// <param name="Path"></param>     
+        /// <param name="FileName"></param>     
+        /// <returns></returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static CDataAccess CreateAccessObject(string Path, string FileName)
+        {
+            bool flag = true;
+            // As in CreateDBAccessObject, the engine load check runs only when the VistaDB files
+            // are absent, and a failure returns null.
+            if (!SQLHelper.DoVistaDBFilesExist(Path))
+            {
+                try
+                {
+                    SQLHelper.CheckVistaDBLoads(Path);
+                }
+                catch (Exception)
+                {
+                    flag = false;
+                }
+            }
+            if (!flag)
+            {
+                return null;
+            }
+            // The XML file is parsed first. A null parse result, such as for a corrupt file,
+            // returns null rather than an object.
+            CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)CSimpleXmlParser.ParseXMLFile(Utilities.GetFullPath(Path, "\\", FileName));
+            if (cSimpleXmlElement != null)
+            {
+                // The same full path is passed on, so a later Save() writes back to the file that
+                // was read.
+                return new CDataAccess(cSimpleXmlElement, (string)Utilities.GetFullPath(Path, "\\", FileName), false);
+            }
+            return null;
+        }
+        /// <summary>      
+        /// Retrieve the Old Template Selection return null if the     
+        /// control does not exist.     
+        /// </summary>      
+        public CTemplateSelection OldTemplateSelection
+        {
+            [MethodImpl(MethodImplOptions.NoInlining)]
+            get
+            {
+                // The old template exists only in the XML root. When UsingADO is set, the result
+                // is always null.
+                if (!UsingADO)
+                {
+                    // A missing "Template" element also gives null, so callers must check for null
+                    // in both cases.
+                    CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)RootElement.FindElementNoCase("Template");
+                    if (cSimpleXmlElement != null)
+                    {
+                        CTemplateSelection cTemplateSelection = new CTemplateSelection();
+                        cTemplateSelection.LoadData(cSimpleXmlElement);
+                        return cTemplateSelection;
+                    }
+                    return null;
+                }
+                return null;
+            }
+        }
+        /// <summary>     
+        /// Save the customer payment details in the database     
+        /// </summary>     
+        /// <param name="Data">     
+        /// The data to be saved     
+        /// </param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(CPayment Data)
+        {
+            // Each call builds a new TableData over the shared itf connection, so this class keeps
+            // no table state between calls. The same holds for the methods below.
+            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            tableData.SaveItem(Data);
+        }
+        /// <summary>     
+        /// Adds a collection of payments to the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddData(List<CPayment> Data)
+        {
+            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            // This adds every item in the list. It does not replace existing rows in Payments.
+            tableData.AddItems(Data);
+        }
+        /// <summary>     
+        /// Save the data to disk     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(CVATRate Data)
+        {
+            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            tableData.SaveItem(Data);
+        }
+        /// <summary>     
+        /// Adds a set of VATRates items to the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddVATRates(List<CVATRate> Data)
+        {
+            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            // This adds to StandardTaxRates without clearing it. To replace the full set, call
+            // DeleteAllVATRates first.
+            tableData.AddItems(Data);
+        }
+        /// <summary>     
+        /// Delete all the VAT rates info in the database     
+        /// </summary>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DeleteAllVATRates()
+        {
+            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            // This removes every row in StandardTaxRates, not one rate.
+            tableData.DeleteAll();
+        }
+        /// <summary>     
+        /// Stores a Logo in database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(LogosData Data)
+        {
+            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            // This does the same thing as SaveItemAsFirstEntry(LogosData). Both store the logo as
+            // the first row of Logos.
+            tableData.SaveItemAsFirstEntry(Data);
+        }
+        /// <summary>     
+        /// Delete a logo to the database     
+        /// </summary>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DeleteLogos()
+        {
+            // This removes every row in Logos. DeleteLogo does the same but returns false instead
+            // of throwing when it fails.
+            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            tableData.DeleteAll();
+        }
+        /// <summary>     
+        /// Delete all the Payment Terms stored in the database     
+        /// </summary>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void DeleteAllPaymentTerms()
+        {
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            // This removes every row in StandardPaymentTerms. Pair it with AddPaymentTerms to
+            // replace the whole set.
+            tableData.DeleteAll();
+        }
+        /// <summary>     
+        /// Save the Payment Term to the database     
+        /// </summary>     
+        /// <param name="Term"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(CPaymentTerm Term)
+        {
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            tableData.SaveItem(Term);
+        }
+        /// <summary>     
+        /// Adds a set of payment terms to the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddPaymentTerms(List<CPaymentTerm> Data)
+        {
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            // This adds to the existing terms and does not clear them first.
+            tableData.AddItems(Data);
+        }
+        /// <summary>     
+        /// Save the Logo Data at the top of       
+        /// the table     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SaveItemAsFirstEntry(LogosData Data)
+        {
+            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            tableData.SaveItemAsFirstEntry(Data);
+        }
+        /// <summary>     
+        /// Save the management information at the top of     
+        /// the table.     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SaveItemAsFirstEntry(CManagement Data)
+        {
+            TableData<CManagement> tableData = new TableData<CManagement>(itf, "Management", "");
+            // Management data is kept as the first entry of its table.
+            tableData.SaveItemAsFirstEntry(Data);
+        }
+        /// <summary>     
+        /// Saves the current invoicing options to the database.     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void SaveItemAsFirstEntry(CSliQInvoicingOptions Data)
+        {
+            TableData<CSliQInvoicingOptions> tableData = new TableData<CSliQInvoicingOptions>(itf, "Options", "");
+            // Invoicing options are kept as the first entry of the Options table.
+            tableData.SaveItemAsFirstEntry(Data);
+        }
+        /// <summary>     
+        /// Returns the Image stored as the Logo if it exists     
+        /// </summary>     
+        /// <returns></returns>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public Image Logo()
+        {
+            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            List<LogosData> list = tableData.GetItems();
+            // If GetItems returns null or an empty list, the result is null, so callers must
+            // handle a missing logo.
+            if (list == null || list.Count == 0)
+            {
+                return null;
+            }
+            // Only the first row is used, which matches the logo being saved as the first entry.
+            return (Image)list[0].TheImage;
+        }
+        /// <summary>     
+        /// Stores the Logo in a file given by the file name     
+        /// </summary>     
+        /// <param name="FileName"></param>     
+        /// <returns></returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool SaveLogo(string FileName)
+        {
+            try
+            {
+                // Constructing LogosData from the file name is inside the try block, so a failure
+                // to read the file returns false rather than throwing.
+                LogosData data = new LogosData(FileName);
+                // The property is set before the save, so the stored row carries it.
+                Utilities.SetProperty(data, "Logo");
+                Save(data);
+            }
+            catch (Exception)
+            {
+                // Any failure while building or saving the logo gives false. The exception itself
+                // is discarded.
+                return false;
+            }
+            return true;
+        }
+        /// <summary>     
+        /// Deletes the logo stored in the table     
+        /// </summary>     
+        /// <returns></returns>      
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public bool DeleteLogo()
+        {
+            try
+            {
+                TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+                // This removes every row in Logos, not only the first entry that Logo() reads.
+                tableData.DeleteAll();
+            }
+            catch (Exception)
+            {
+                // A delete failure is reported only as false.
+                return false;
+            }
+            return true;
+        }
+        /// <summary>     
+        /// Save the sales item details in the database     
+        /// </summary>     
+        /// <param name="Data">     
+        /// The data to be saved     
+        /// </param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(ProductData Data)
+        {
+            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            // Products are stored in the ProductsDiscounts table.
+            tableData.SaveItem(Data);
+        }
+        /// <summary>     
+        /// Adds a set of products to the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void AddProducts(List<ProductData> Data)
+        {
+            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            // Items are added without removing any existing rows.
+            tableData.AddItems(Data);
+        }
+        /// <summary>     
+        /// Delete the product from the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Delete(ProductData Data)
+        {
+            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            // Only the given product's row is removed.
+            tableData.DeleteItem(Data);
+        }
+        /// <summary>     
+        /// Reload the payment record from the database     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Reload(CPayment Data)
+        {
+            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            // The row is read back into the given object. No new object is returned.
+            tableData.GetItem(Data);
+        }
+        /// <summary>     
+        /// Remove the customer payment from the database     
+        /// </summary>     
+        /// <param name="Data">     
+        /// The item to be deleted     
+        /// </param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Delete(CPayment Data)
+        {
+            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            // Only the given payment's row is removed.
+            tableData.DeleteItem(Data);
+        }
+        /// <summary>     
+        /// Save the invoice item to the table.     
+        /// </summary>     
+        /// <param name="Data"></param>     
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public void Save(CInvoiceItem Data)
+        {
+            TableData<CInvoiceItem> tableData = new TableData<CInvoiceItem>(itf, "InvoiceItems", "");
+            // Invoice items are saved one at a time to InvoiceItems.
+            tableData.SaveItem(Data);
+        }
+    }
+}

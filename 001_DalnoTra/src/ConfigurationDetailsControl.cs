@@ -1,0 +1,367 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DalnoTra
+{
+    public partial class ConfigurationDetailsControl : UserControl
+    {
+        /* Event Definitions */
+        public event VerifyCompanyFileHandler VerifyCompanyFile
+        {
+            add { lda = (VerifyCompanyFileHandler)Delegate.Combine(lda, value); }
+            remove { lda = (VerifyCompanyFileHandler)Delegate.Remove(lda, value); }
+        }
+
+        public event PrintPreviewClickedHandler PrintPreviewClicked
+        {
+            add { ldb = (PrintPreviewClickedHandler)Delegate.Combine(ldb, value); }
+            remove { ldb = (PrintPreviewClickedHandler)Delegate.Remove(ldb, value); }
+        }
+
+        public event UndoEnabledHandler UndoEnabled
+        {
+            add { ldd = (UndoEnabledHandler)Delegate.Combine(ldd, value); }
+            remove { ldd = (UndoEnabledHandler)Delegate.Remove(ldd, value); }
+        }
+
+        public event BusinessDetailsUpdatedHandler BusinessDetailsUpdated
+        {
+            add { ldk = (BusinessDetailsUpdatedHandler)Delegate.Combine(ldk, value); }
+            remove { ldk = (BusinessDetailsUpdatedHandler)Delegate.Remove(ldk, value); }
+        }
+
+        #region Methods
+
+        private void ClearExampleInvoice(CInvoiceData invoice)
+        {
+            // An invoice with no customer has never been filled as a sample, so there is nothing
+            // to delete from the data store.
+            if (invoice != null && invoice.Customer != null)
+            {
+                invoice.ClearLineItems();
+                invoice.DeleteFromDataStore(ldf);
+                ldf.Customers.Remove(invoice.Customer);
+                ldf.DeleteCustomer(invoice.Customer);
+                invoice.Customer = null;
+            }
+        }
+
+        private void InitializeExampleInvoice(CInvoiceData invoice, DateTime invoiceDate, int paymentDays, string invoiceNumber)
+        {
+            // Clearing first removes the previous sample customer from the data store and from
+            // ldf.Customers, so repeated refreshes do not leave sample customers behind.
+            ClearExampleInvoice(invoice);
+
+            invoice.InvoiceNumber = invoiceNumber;
+            invoice.OrderNumber = "2";
+            invoice.PurchaseOrder = "PO 123";
+            invoice.InvoiceDate = invoiceDate;
+
+            // ClearExampleInvoice sets Customer to null whenever it ran, so a new unattached
+            // customer (no data access) is created here for the sample.
+            if (invoice.Customer == null)
+                invoice.Customer = new CCustomerData((CDataAccess)null);
+
+            invoice.Company = ldf.SystemData.Company;
+
+            invoice.Customer.Title = "Mr";
+            invoice.Customer.FirstName = "Charles";
+            invoice.Customer.Surname = "Evans";
+            invoice.Customer.CompanyName = "A Fictional Customer";
+            invoice.Customer.Email = "name@website.com";
+            invoice.Customer.Address = string.Concat(new string[] {
+                Properties.Resources.ExampleAddressLine1, "\n",
+                Properties.Resources.ExampleAddressLine2, "\n",
+                Properties.Resources.ExampleTown, ", ",
+                Properties.Resources.ExamplePostcode });
+            invoice.Customer.DeliveryAddress = string.Concat(new string[] {
+                Properties.Resources.ExampleAddressLine1, "\n",
+                Properties.Resources.ExampleAddressLine2, "\n",
+                Properties.Resources.ExampleTown, ", ",
+                Properties.Resources.ExamplePostcode });
+            invoice.UseDeliveryAddress = true;
+
+            invoice.PaymentTerms = new CPaymentTerm(paymentDays, "");
+            invoice.Payments = new CPaymentsCollection();
+
+            // Line items are added only when the list is empty, so running this again on the same
+            // invoice does not add the sample items twice.
+            if (invoice.LineItems.Count != 0)
+                return;
+
+            CInvoiceItem item = new CInvoiceItem(ldf);
+            // Each item gets its own VAT rate: a copy of the default when one exists, otherwise a
+            // new CVATRate, so the samples never share the default rate object.
+            if (ldf.DefaultVATRate == null)
+                item.VATRate = new CVATRate();
+            else
+                item.VATRate = ldf.DefaultVATRate.Copy(ldf);
+
+            invoice.JobDescription = "I haven't included any charge for labour on this invoice";
+
+            // new decimal(lo, mid, hi, isNegative, scale) divides lo by 10^scale: 10 with scale 1
+            // is a quantity of 1.0 and 200 with scale 1 is a price of 20.0.
+            item.Quantity = new decimal(10, 0, 0, false, 1);
+            item.Price = new decimal(200, 0, 0, false, 1);
+            item.Description = Properties.Resources.ExampleItemDescription;
+            invoice.LineItems.Add(item);
+
+            item = new CInvoiceItem(ldf);
+            if (ldf.DefaultVATRate == null)
+                item.VATRate = new CVATRate();
+            else
+                item.VATRate = ldf.DefaultVATRate.Copy(ldf);
+
+            item.Quantity = new decimal(100, 0, 0, false, 1);
+            // 12 with scale 2 is a price of 0.12, so 100 with scale 1 (10.0) fasteners come to
+            // 1.20 before VAT.
+            item.Price = new decimal(12, 0, 0, false, 2);
+            item.Description = "Fasteners";
+            invoice.LineItems.Add(item);
+
+            // 1030 with scale 2 records a cash payment of 10.30 against the sample, so previews
+            // show a part-paid invoice.
+            invoice.AddPayment(new decimal(1030, 0, 0, false, 2), DateTime.Now, CPayment.T_PAYMENT_KIND.Cash, "");
+        }
+
+        private void UpdateExamples()
+        {
+            InitializeExampleInvoice(ldg, DateTime.Now, 0, "1");
+            // The second sample is dated ten days back with five-day terms, so its due date has
+            // already passed; this matches the MONEY_OVERDUE status set on the statement below.
+            InitializeExampleInvoice(ldh, DateTime.Now.AddDays(-10.0), 5, "2");
+            InitializeExampleInvoice(ldi, DateTime.Now, 20, "3");
+
+            // The statement groups all three samples under the first sample's customer.
+            lde = new CCustomerStatus();
+            lde.Customer = (CCustomerData)ldg.Customer;
+            lde.Status = T_OWED_STATUS.MONEY_OVERDUE;
+            lde.Invoices = new List<CInvoiceData>();
+            lde.Invoices.Add(ldg);
+            lde.Invoices.Add(ldh);
+            lde.Invoices.Add(ldi);
+
+            lap.ShowStatement(new CCustomerStatement(lde, DateTime.Now));
+        }
+
+        public ConfigurationDetailsControl()
+        {
+            ldj = "";
+            this.InitializeComponent();
+            ldl();
+
+            // The handler is detached while Checked is set, so the initial value does not run lek;
+            // it is attached again afterwards for user changes.
+            lbf.CheckedChanged -= new EventHandler(lek);
+            lbf.Checked = true;
+            lbf.CheckedChanged += new EventHandler(lek);
+        }
+
+        private void RefreshPreviewPanel()
+        {
+            lap.UpdatePreview(ldf);
+            lap.ShowInvoice(ldg);
+        }
+
+        public void LoadData(string DataPath, CDataAccess DataAccess)
+        {
+            // With no data access the tabs are disabled and the control keeps its earlier path and
+            // data.
+            if (DataAccess == null)
+            {
+                lap.DisableTabs(false);
+                return;
+            }
+
+            ldj = DataPath;
+            ldf = DataAccess;
+
+            lba.Text = string.Concat(ldf.CompanyData.CompanyName, " ", Properties.Resources.DetailsTabTitle);
+            lbs.Title = lba.Text;
+
+            // The three sample invoices must exist before ldu runs and before UpdateExamples or
+            // CreateInvoices read ldg, ldh and ldi.
+            ldg = new CInvoiceData(ldf, false);
+            ldh = new CInvoiceData(ldf, false);
+            ldi = new CInvoiceData(ldf, false);
+
+            ldu();
+            lap.DisableTabs(true);
+        }
+
+        public CCompanyData CompanyData
+        {
+            get
+            {
+                return (CCompanyData)lao.CompanyData;
+            }
+        }
+
+        public bool OkToClose(bool ShutDown)
+        {
+            // Currency is checked before company details; closing is refused if either check
+            // fails, and lec runs only when both pass.
+            if (!lbv.CurrencyOK())
+                return false;
+
+            if (!lao.OkToClose())
+                return false;
+
+            lec();
+            return true;
+        }
+        
+        private void ValidateMoreInfo(object sender, CancelEventArgs e)
+        {
+            // Undo is offered only when the text actually differs from the stored MoreInfo.
+            if (lbb.Text != ldf.SystemData.MoreInfo)
+            {
+                ldf.SystemData.MoreInfo = lbb.Text;
+                FireUndoEnabled(true);
+            }
+        }
+
+        private void FireUndoEnabled(bool enabled)
+        {
+            // Copied checks on ldd are skipped: with no subscribers the delegate is null and
+            // calling it would throw.
+            if (ldd != null)
+                ldd(enabled);
+        }
+
+        /// <summary>
+        /// Returns null when the file does not pass the logo check or cannot be loaded as an image,
+        /// so callers must handle null.
+        /// </summary>
+        public static Bitmap ValidImageLogoExists(string FileName)
+        {
+            Bitmap bitmap = null;
+            if (CCompanyControl.ValidImageLogoExists(FileName))
+            {
+                try
+                {
+                    bitmap = (Bitmap)System.Drawing.Image.FromFile(FileName);
+                }
+                catch (Exception)
+                {
+                    return null;
+                }
+                return bitmap;
+            }
+            return null;
+        }
+
+        public void RemoveLogo()
+        {
+            ldf.RemoveLogo();
+            lap.UpdatePreview(ldf);
+            lap.InvalidateLogo();
+
+            // Template previews are rebuilt only while the Templates page is shown, since they
+            // embed the logo file name.
+            if (ldc == ap.Templates)
+                CreateInvoices();
+        }
+
+        public CInvoiceValueServer.T_ITEM_TYPE ItemType
+        {
+            get
+            {
+                return lap.ItemType;
+            }
+        }
+
+        public CInvoiceData InvoiceSetupValue
+        {
+            get
+            {
+                if (lap.ShowingStatement)
+                    return null;
+                return (CInvoiceData)lap.Invoice;
+            }
+        }
+
+        public CCustomerStatement StatementSetupalue
+        {
+            get
+            {
+                return (CCustomerStatement)lap.Statement;
+            }
+        }
+
+        public CCustomerData CustomerSetupValue
+        {
+            get
+            {
+                return (CCustomerData)lap.Customer;
+            }
+        }
+
+        public void AddLogo()
+        {
+            OpenFileDialog dialog = new OpenFileDialog();
+            dialog.Multiselect = false;
+            dialog.CheckFileExists = true;
+            dialog.Filter = Properties.Resources.LogoFileFilter;
+            dialog.Title = Properties.Resources.LogoDialogTitle;
+            dialog.FileName = "";
+
+            if (dialog.ShowDialog() != DialogResult.OK)
+                return;
+
+            if (!CCompanyControl.ValidImageLogoExists(dialog.FileName))
+            {
+                MessageBox.Show(Properties.Resources.InvalidLogoMessage, Properties.Resources.LogoMessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+                return;
+            }
+
+            // SetLogo can still fail after the file check, so the preview is refreshed only on
+            // success.
+            bool logoSet = ldf.SetLogo(dialog.FileName);
+            if (logoSet)
+            {
+                lap.UpdatePreview(ldf);
+                lap.InvalidateLogo();
+
+                if (ldc == ap.Templates)
+                    CreateInvoices();
+            }
+            else
+            {
+                MessageBox.Show(Properties.Resources.LogoNotLoadedMessage, Properties.Resources.LogoMessageCaption, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            }
+        }
+
+        private void RefreshCompanyDetails()
+        {
+            lap.ReloadCompanyDetails();
+            lap.InvalidateLogo();
+
+            if (ldc == ap.Templates)
+                CreateInvoices();
+        }
+
+        private void CreateInvoices()
+        {
+            // "no logo" stands in when no logo file name is available, so the value servers always
+            // receive a file name.
+            object OutFileName = CInvoiceValueServer.GetLogoFilename(ldf);
+            if (OutFileName == null)
+                OutFileName = "no logo";
+
+            // All four document types are built from the first sample invoice; only the item type
+            // differs.
+            CInvoiceValueServer InvoiceValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.INVOICE, OutFileName, true);
+            CInvoiceValueServer QuoteValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.QUOTE, OutFileName, true);
+            CInvoiceValueServer CreditValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE, OutFileName, true);
+            CInvoiceValueServer DeliveryValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE, OutFileName, true);
+            CStatementValueServer StatementValues = new CStatementValueServer((TalsaRia.CCustomTemplateOptions)null, ldf, new CCustomerStatement(lde, DateTime.Now), lde.Customer, OutFileName, true);
+
+            lbi.LoadTemplates(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, ldf, ldf.SystemData.TemplateType);
+        }
+        #endregion        
+    }
+}

@@ -1,0 +1,516 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing.Printing;
+using System.Windows.Forms;
+using System.Data.OleDb;
+
+using PelviMexUtilities;
+using ElneZo;
+
+using C1.Win.C1Ribbon;
+using TalsaRia;
+
+namespace DalnoTra
+{
+    public partial class DalnoTraForm : C1RibbonForm
+    {
+        //______________________________________________________________________________________________________________
+        //
+        // Cleanup methods
+        //______________________________________________________________________________________________________________
+
+        void CleanupCreditNoteForm()
+        {
+            // Cleanup the credit note form if it's been opened
+            if (bui != null)
+            {
+                // Each handler is removed before Dispose so the disposed form keeps no reference
+                // to this form's handlers. bui is then cleared so the next credit note builds a
+                // fresh form.
+                bui.PrintOutput -= new FormCreditNote.InvoiceOutputHandler(bwj);
+                bui.EmailOutput -= new FormCreditNote.InvoiceOutputHandler(bwi);
+                bui.PreviewOutput -= new FormCreditNote.InvoiceOutputHandler(bwh);
+                bui.Dispose();
+                bui = null;
+            }
+
+            if (bur != null)
+            {
+                // The connection is reopened even if no credit note form was open.
+                bur.ReopenDBConnection();
+            }
+        }
+
+        void CleanupQuoteForm()
+        {
+            // Cleanup the quote form if it's been opened
+            if (buh != null)
+            {
+                // Same order as the credit note cleanup: unhook, dispose, clear the field, then
+                // reopen the connection.
+                buh.PrintOutput -= new FormQuote.InvoiceOutputHandler(bwg);
+                buh.EmailOutput -= new FormQuote.InvoiceOutputHandler(bwf);
+                buh.PreviewOutput -= new FormQuote.InvoiceOutputHandler(bwe);
+                buh.Dispose();
+                buh = null;
+            }
+
+            if (bur != null)
+            {
+                bur.ReopenDBConnection();
+            }
+        }
+
+        void ApplyConfigurationDetails()
+        {
+            // Nothing is applied until both the configuration and its company details exist.
+            if ((buj != null) && (buj.CompanyDetails != null))
+            {
+                bvk((string)buj.CompanyDetails.CompanyName);
+            }
+        }
+
+        //______________________________________________________________________________________________________________
+        //
+        // Output handlers
+        //______________________________________________________________________________________________________________
+
+        private void PrintInvoicePreview(CInvoiceData invoice, bool blnDraft)
+        {
+            OutputInvoice(invoice, false, true, blnDraft);
+        }
+
+        private void EmailInvoice(CInvoiceData invoice, bool blnDraft)
+        {
+            List<CInvoiceData> collInvoices;
+
+            collInvoices = new List<CInvoiceData>();
+            collInvoices.Add(invoice);
+
+            // A single invoice goes through the same method-selection path as a list; the one-item
+            // list is local.
+            EmailInvoices(collInvoices);
+
+            collInvoices.Clear();
+        }
+
+        private void PrintInvoice(CInvoiceData invoice, bool blnDraft)
+        {
+            OutputInvoice(invoice, false, false, blnDraft);
+        }
+
+        private void RefreshRequested()
+        {
+            byk();
+        }
+
+        //______________________________________________________________________________________________________________
+        //
+        // Ribbon button states
+        //______________________________________________________________________________________________________________
+
+        void EnableHighlightingButton(bool blnEnable)
+        {
+            bou.Enabled = blnEnable;
+        }
+
+        void EnableSelectionButtons(bool blnPreview, bool blnPrint, bool blnEmail)
+        {
+            // Preview and print each drive two buttons; e-mail drives one.
+            boh.Enabled = blnPreview;
+            brz.Enabled = blnPreview;
+            boj.Enabled = blnEmail;
+            boi.Enabled = blnPrint;
+            bsz.Enabled = blnPrint;
+        }
+
+        void EnableListButtons(bool blnEnable, bool blnItemCode)
+        {
+            boe.Enabled = blnEnable;
+            bta.Enabled = blnEnable;
+            // bod is always enabled, whatever blnEnable is; bof follows only blnItemCode.
+            bod.Enabled = true;
+            bof.Enabled = blnItemCode;
+            bqu.Enabled = blnEnable;
+            bqw.Enabled = blnEnable;
+            bth.Enabled = blnEnable;
+            brq.Enabled = blnEnable;
+            bov.Enabled = blnEnable;
+        }
+
+        //______________________________________________________________________________________________________________
+        //
+        // Printing and e-mailing
+        //______________________________________________________________________________________________________________
+
+        private void OutputInvoice(CInvoiceData invoice, bool blnCopy, bool blnPreview, bool blnDraft)
+        {
+            CInvoicePrinter objPrinter;
+            List<CInvoiceData> collInvoices;
+
+            if (!bux)
+            {
+                // Run the output once the calling event has completed
+                bux = true;
+                // Re-entry guard: the first call sets bux and queues this same method with the
+                // same arguments; the queued call sees bux set, clears it and does the work. The
+                // dialogs therefore open only after the calling event handler has returned.
+                BeginInvoke(new ac(OutputInvoice), new object[] { invoice, blnCopy, blnPreview, blnDraft });
+                return;
+            }
+
+            bux = false;
+
+            // Evaluation copies stop working after the free period
+            if (bur.InvoiceList.Count > 30)
+            {
+                // The free period is measured from bua. For example, on the 50th day after bua the
+                // limit is day 10, which is later than bua, so the check fails. The check only
+                // applies once more than 30 invoices exist, and never applies while bue is set.
+                DateTime dtLimit = DateTime.Today.AddDays(-40d);
+
+                if ((dtLimit.CompareTo(bua) > 0) && !bue)
+                {
+                    MessageBox.Show(cpj(), "PelviMex for Engineers",
+                        MessageBoxButtons.OK, MessageBoxIcon.Information);
+
+                    // byd is attached before Close so that it handles this closing; the method
+                    // returns at once so nothing is printed.
+                    this.FormClosing += new FormClosingEventHandler(byd);
+                    this.Close();
+                    return;
+                }
+            }
+
+            objPrinter = new CInvoicePrinter(bnd);
+
+            collInvoices = new List<CInvoiceData>();
+            collInvoices.Add(invoice);
+
+            objPrinter.Prepare(bur, collInvoices, blnCopy, blnDraft);
+            // buw is cleared before the dialogs run; afterwards it decides whether anything is
+            // saved, so it has to be reset on every output.
+            buw = false;
+
+            if (!blnDraft)
+            {
+                // Drafts never hook BeingPrinted, so buw can only become true through a non-draft
+                // output. Removing the handler below is harmless when it was never added.
+                objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+            }
+
+            if (blnPreview)
+            {
+                // Both the preview and the print path print through bnd, which the printer was
+                // prepared on. A preview can therefore also raise BeingPrinted.
+                bne.ShowDialog();
+            }
+            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            {
+                bnd.Print();
+            }
+
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.TidyUp();
+
+            // For invoices the record saved is buu, not the invoice parameter, and the list view
+            // is updated with the parameter. For quotes the parameter itself is saved.
+            if (buw)
+            {
+                if (bup == ab.Invoices)
+                {
+                    bur.SaveInvoice(buu);
+                    bun.UpdateInvoice(invoice);
+                }
+                else if (bup == ab.Quotes)
+                {
+                    bur.SaveQuote(invoice);
+                    buo.UpdateQuote(invoice);
+                }
+            }
+        }
+
+        private void OutputInvoices(List<CInvoiceData> Invoices, bool blnPreview, bool blnDraft)
+        {
+            CInvoicePrinter objPrinter = new CInvoicePrinter(bnd);
+
+            objPrinter.Prepare(bur, Invoices, false, blnDraft);
+            buw = false;
+
+            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+
+            if (blnPreview)
+            {
+                bne.ShowDialog();
+            }
+            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            {
+                bnd.Print();
+            }
+
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.TidyUp();
+
+            // Drafts are never saved, even if buw was set. Only items whose Sent flag is now set
+            // are written, so cancelling the dialog or printing only part of the list saves
+            // nothing extra.
+            if (buw && !blnDraft)
+            {
+                // Save the invoices that have been printed
+                foreach (CInvoiceData objInvoice in Invoices)
+                {
+                    if (objInvoice.Sent)
+                    {
+                        // A mixed list is allowed: each item is saved through the call for its own
+                        // kind.
+                        if (objInvoice.IsQuote)
+                        {
+                            bur.SaveQuote(objInvoice);
+                        }
+                        else
+                        {
+                            bur.SaveInvoice(objInvoice);
+                        }
+                    }
+                }
+
+                // The invoice view is refreshed only when it is the current view; quotes printed
+                // from here do not refresh the quote view.
+                if (bup == ab.Invoices)
+                {
+                    bvi(false);
+                }
+            }
+
+            // The connection is reopened whether or not anything was printed, unlike
+            // PrintUnsentQuotes, which reopens it only after printing.
+            if (bur != null)
+            {
+                bur.ReopenDBConnection();
+            }
+        }
+
+        private void PrintUnsentInvoices(bool blnPreview, bool blnDraft)
+        {
+            int iCount;
+            CInvoiceDataList collInvoiceList;
+            List<CInvoiceData> collInvoices;
+            CInvoiceData objInvoice;
+
+            if (!bux)
+            {
+                bux = true;
+                // Same deferred re-entry as in OutputInvoice.
+                BeginInvoke(new ad(PrintUnsentInvoices), new object[] { blnPreview, blnDraft });
+                return;
+            }
+
+            bux = false;
+
+            iCount = 0;
+            collInvoiceList = (CInvoiceDataList)bur.InvoiceList;
+            collInvoices = new List<CInvoiceData>();
+
+            for (int i = 0; i < collInvoiceList.Count; i++)
+            {
+                objInvoice = (CInvoiceData)collInvoiceList[i];
+
+                if (!objInvoice.Sent)
+                {
+                    iCount++;
+                    collInvoices.Add(objInvoice);
+                }
+            }
+
+            // An empty unsent list only shows a message; OutputInvoices is never called with zero
+            // items.
+            if (iCount == 0)
+            {
+                MessageBox.Show(cpt(), "PelviMex for Engineers",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            OutputInvoices(collInvoices, blnPreview, blnDraft);
+        }
+
+        private void PrintUnsentQuotes(bool blnPreview, bool blnDraft)
+        {
+            int iCount;
+            CInvoiceDataList collQuoteList;
+            List<CInvoiceData> collQuotes;
+            CInvoiceData objQuote;
+            CInvoicePrinter objPrinter;
+
+            if (!bux)
+            {
+                bux = true;
+                // The deferred call always passes false for the draft flag, so unsent quotes are
+                // never printed as drafts.
+                BeginInvoke(new ad(PrintUnsentQuotes), new object[] { blnPreview, false });
+                return;
+            }
+
+            bux = false;
+
+            iCount = 0;
+            collQuoteList = (CInvoiceDataList)bur.QuoteList;
+            collQuotes = new List<CInvoiceData>();
+
+            for (int i = 0; i < collQuoteList.Count; i++)
+            {
+                objQuote = (CInvoiceData)collQuoteList[i];
+
+                if (!objQuote.Sent)
+                {
+                    iCount++;
+                    collQuotes.Add(objQuote);
+                }
+            }
+
+            if (iCount == 0)
+            {
+                MessageBox.Show(cpt(), "PelviMex for Engineers",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            objPrinter = new CInvoicePrinter(bnd);
+            objPrinter.Prepare(bur, collQuotes, false, false);
+            buw = false;
+
+            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+
+            if (blnPreview)
+            {
+                bne.ShowDialog();
+            }
+            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            {
+                bnd.Print();
+            }
+
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.TidyUp();
+
+            // Quotes are saved whenever buw is set. There is no draft test here because the draft
+            // flag is always false by this point.
+            if (buw)
+            {
+                // Save the quotes that have been printed
+                foreach (CInvoiceData objPrinted in collQuotes)
+                {
+                    if (objPrinted.Sent)
+                    {
+                        bur.SaveQuote(objPrinted);
+                    }
+                }
+
+                if (bup == ab.Quotes)
+                {
+                    bvj();
+                }
+
+                if (bur != null)
+                {
+                    bur.ReopenDBConnection();
+                }
+            }
+        }
+
+        private void EmailUnsentInvoices()
+        {
+            int iCount;
+            CInvoiceDataList collInvoiceList;
+            List<CInvoiceData> collInvoices;
+            CInvoiceData objInvoice;
+
+            if (!bux)
+            {
+                bux = true;
+                // Same deferred re-entry as in OutputInvoice, with no arguments.
+                BeginInvoke(new ae(EmailUnsentInvoices));
+                return;
+            }
+
+            bux = false;
+
+            iCount = 0;
+            collInvoiceList = (CInvoiceDataList)bur.InvoiceList;
+            collInvoices = new List<CInvoiceData>();
+
+            for (int i = 0; i < collInvoiceList.Count; i++)
+            {
+                objInvoice = (CInvoiceData)collInvoiceList[i];
+
+                if (!objInvoice.Sent)
+                {
+                    collInvoices.Add(objInvoice);
+                    iCount++;
+                }
+            }
+
+            if (iCount == 0)
+            {
+                MessageBox.Show(cpv(), "PelviMex for Engineers",
+                    MessageBoxButtons.OK, MessageBoxIcon.Information);
+                return;
+            }
+
+            EmailInvoices(collInvoices);
+            // The invoice list is refreshed after any e-mail attempt, whichever method was chosen.
+            bvi(false);
+        }
+
+        private void EmailInvoices(List<CInvoiceData> Invoices)
+        {
+            // The chosen method depends on the item count. With DEFAULT only the first item is
+            // sent, using its kind (credit note, quote or invoice); with BULK the whole list goes
+            // to the bulk form. Any other method sends nothing but still reopens the connection.
+            // Callers must pass at least one item, because DEFAULT reads index 0.
+            FormBulkEmail.T_EMAIL_METHOD enumMethod = FormBulkEmail.EmailMethod(bur, Invoices.Count);
+
+            if (enumMethod == FormBulkEmail.T_EMAIL_METHOD.DEFAULT)
+            {
+                // A credit note is checked before a quote, so an item with both flags set goes as
+                // a credit note.
+                CInvoiceData objInvoice = Invoices[0];
+
+                if (objInvoice.IsCreditNote)
+                {
+                    bxq(objInvoice);
+                }
+                else if (objInvoice.IsQuote)
+                {
+                    bxp(objInvoice);
+                }
+                else
+                {
+                    bxi(objInvoice, false);
+                }
+            }
+            else if (enumMethod == FormBulkEmail.T_EMAIL_METHOD.BULK)
+            {
+                FormBulkEmail.EmailInvoices(Invoices, bur, buz());
+            }
+
+            if (bur != null)
+            {
+                bur.ReopenDBConnection();
+            }
+        }
+
+        //______________________________________________________________________________________________________________
+        //
+        // Event handling methods
+        //______________________________________________________________________________________________________________
+
+        private void ButtonEmailUnsent_Click(object sender, EventArgs e)
+        {
+            if (bvc())
+            {
+                EmailUnsentInvoices();
+            }
+        }
+    }
+}

@@ -1,0 +1,579 @@
+using System.Collections.Generic;
+
+namespace DalnoTra
+{
+    public partial class CDataAccess
+    {
+        #region Database Modification Methods
+        public void AddData(List<CInvoiceItem> Data)
+        {
+            ElneZo.TableData<CInvoiceItem> table =
+                new ElneZo.TableData<CInvoiceItem>(
+                    itf, "InvoiceItems", "");
+            table.AddItems(Data);
+        }
+
+        public void Save(CCustomerData Data)
+        {
+            ElneZo.TableData<CCustomerData> table =
+                new ElneZo.TableData<CCustomerData>(
+                    itf, "Customers", "");
+            table.SaveItem(Data);
+        }
+
+        /// <summary>
+        /// Every customer operation uses "Customers". This one hands that table to iwb.
+        /// </summary>
+        public void DeleteAllCustomers()
+        {
+            ElneZo.TableData<CCustomerData> table =
+                new ElneZo.TableData<CCustomerData>(
+                    itf, "Customers", "");
+            iwb(table);
+        }
+
+        public void AddCustomers(List<CCustomerData> Data)
+        {
+            ElneZo.TableData<CCustomerData> table =
+                new ElneZo.TableData<CCustomerData>(
+                    itf, "Customers", "");
+            table.AddItems(Data);
+        }
+
+        public void Save(CCustomerMessage Data)
+        {
+            ElneZo.TableData<CCustomerMessage> table =
+                new ElneZo.TableData<CCustomerMessage>(
+                    itf, "CustomerMessages", "");
+            table.SaveItem(Data);
+        }
+
+        public void AddCustomerMessages(List<CCustomerMessage> Data)
+        {
+            ElneZo.TableData<CCustomerMessage> table =
+                new ElneZo.TableData<CCustomerMessage>(
+                    itf, "CustomerMessages", "");
+            table.AddItems(Data);
+        }
+
+        /// <summary>
+        /// iwc decides whether the record is stored in "Quotes" or "Invoices". When that flag
+        /// changes, the row already stored in the other table is left in place.
+        /// </summary>
+        public void SaveInvoice(CInvoiceData Data)
+        {
+            if (iwc(Data))
+            {
+                ElneZo.TableData<CInvoiceData> quotesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Quotes", "");
+                quotesTable.SaveItem(Data);
+            }
+            else
+            {
+                ElneZo.TableData<CInvoiceData> invoicesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Invoices", "");
+                invoicesTable.SaveItem(Data);
+            }
+        }
+
+        public void AddInvoices(List<CInvoiceData> Data)
+        {
+            ElneZo.TableData<CInvoiceData> table =
+                new ElneZo.TableData<CInvoiceData>(
+                    itf, "Invoices", "");
+            table.AddItems(Data);
+        }
+
+        public void AddQuotes(List<CInvoiceData> Data)
+        {
+            ElneZo.TableData<CInvoiceData> table =
+                new ElneZo.TableData<CInvoiceData>(
+                    itf, "Quotes", "");
+            table.AddItems(Data);
+        }
+
+        /// <summary>
+        /// This routes through iwc exactly as SaveInvoice does, so a record whose iwc is false is
+        /// written to "Invoices" even when this method is the one called.
+        /// </summary>
+        public void SaveQuote(CInvoiceData Data)
+        {
+            if (iwc(Data))
+            {
+                ElneZo.TableData<CInvoiceData> quotesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Quotes", "");
+                quotesTable.SaveItem(Data);
+            }
+            else
+            {
+                ElneZo.TableData<CInvoiceData> invoicesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Invoices", "");
+                invoicesTable.SaveItem(Data);
+            }
+        }
+
+        public void Reload(CInvoiceItem Data)
+        {
+            ElneZo.TableData<CInvoiceItem> table =
+                new ElneZo.TableData<CInvoiceItem>(
+                    itf, "InvoiceItems", "");
+            table.GetItem(Data);
+        }
+
+        /// <summary>
+        /// This always reads from "Invoices". A record whose iwc is true, and so is saved in
+        /// "Quotes", is not reloaded by this method.
+        /// </summary>
+        public void ReloadInvoice(CInvoiceData Data)
+        {
+            ElneZo.TableData<CInvoiceData> table =
+                new ElneZo.TableData<CInvoiceData>(
+                    itf, "Invoices", "");
+            table.GetItem(Data);
+        }
+
+        public void Delete(CInvoiceItem Data)
+        {
+            ElneZo.TableData<CInvoiceItem> table =
+                new ElneZo.TableData<CInvoiceItem>(
+                    itf, "InvoiceItems", "");
+            table.DeleteItem(Data);
+        }
+
+        public void Delete(CCustomerMessage Data)
+        {
+            ElneZo.TableData<CCustomerMessage> table =
+                new ElneZo.TableData<CCustomerMessage>(
+                    itf, "CustomerMessages", "");
+            table.DeleteItem(Data);
+        }
+
+        /// <summary>
+        /// The table is chosen by iwc, as in SaveInvoice. The check therefore has to give the same
+        /// result it gave when the record was saved, or the delete targets the other table.
+        /// </summary>
+        public void Delete(CInvoiceData Data)
+        {
+            if (iwc(Data))
+            {
+                ElneZo.TableData<CInvoiceData> quotesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Quotes", "");
+                quotesTable.DeleteItem(Data);
+            }
+            else
+            {
+                ElneZo.TableData<CInvoiceData> invoicesTable =
+                    new ElneZo.TableData<CInvoiceData>(
+                        itf, "Invoices", "");
+                invoicesTable.DeleteItem(Data);
+            }
+        }
+
+        public void Delete(CCustomerData Data)
+        {
+            ElneZo.TableData<CCustomerData> table =
+                new ElneZo.TableData<CCustomerData>(
+                    itf, "Customers", "");
+            table.DeleteItem(Data);
+        }
+
+        public void Save(CCompanyData Data)
+        {
+            ElneZo.TableData<CCompanyData> table =
+                new ElneZo.TableData<CCompanyData>(
+                    itf, "Company", "");
+            table.SaveItem(Data);
+        }
+
+        /// <summary>
+        /// The record is written through SaveItemAsFirstEntry on "Company", which the getters read
+        /// back as items[0].
+        /// </summary>
+        public void SaveItemAsFirstEntry(CCompanyData Data)
+        {
+            ElneZo.TableData<CCompanyData> table =
+                new ElneZo.TableData<CCompanyData>(
+                    itf, "Company", "");
+            table.SaveItemAsFirstEntry(Data);
+        }
+
+        public void SaveItemAsFirstEntry(CControlData Data)
+        {
+            ElneZo.TableData<CControlData> table =
+                new ElneZo.TableData<CControlData>(
+                    itf, "ControlData", "");
+            table.SaveItemAsFirstEntry(Data);
+        }
+
+        /// <summary>
+        /// TableName is passed straight through. The same name must be given to GetFirstEntry to
+        /// read the template back.
+        /// </summary>
+        public void SaveItemAsFirstEntry(CSliQEmailTemplate Data,
+            string TableName)
+        {
+            ElneZo.TableData<CSliQEmailTemplate> table =
+                new ElneZo.TableData<CSliQEmailTemplate>(
+                    itf, TableName, "");
+            table.SaveItemAsFirstEntry(Data);
+        }
+
+        public void GetFirstEntry(CSliQEmailTemplate Data, string TableName)
+        {
+            ElneZo.TableData<CSliQEmailTemplate> table =
+                new ElneZo.TableData<CSliQEmailTemplate>(
+                    itf, TableName, "");
+            table.GetFirstItem(Data);
+        }
+
+        public void Save(CControlData Data)
+        {
+            ElneZo.TableData<CControlData> table =
+                new ElneZo.TableData<CControlData>(
+                    itf, "ControlData", "");
+            table.SaveItem(Data);
+        }
+        #endregion Database Modification Methods
+
+        #region Data Access Properties
+        /// <summary>
+        /// Created on first read and cached in isx; later reads return the same instance without
+        /// touching the "Options" table again. When the table has no rows, or ADO is not in use, a
+        /// new default options object is kept instead.
+        /// </summary>
+        public CSliQInvoicingOptions SliQInvoicingOptions
+        {
+            get
+            {
+                if (isx == null)
+                {
+                    isx = new CSliQInvoicingOptions();
+                    if (UsingADO)
+                    {
+                        ElneZo.TableData<
+                            CSliQInvoicingOptions> table =
+                            new ElneZo.TableData<
+                                CSliQInvoicingOptions>(itf, "Options", "");
+                        List<CSliQInvoicingOptions> items = table.GetItems();
+                        if (iwd(items) >= 1)
+                        {
+                            isx = items[0];
+                        }
+                    }
+                }
+
+                return isx;
+            }
+        }
+
+        public CCompanyData CompanyData
+        {
+            get
+            {
+                // When t.bl.ysr(1020) holds, this branch runs on every read, even when isw is
+                // already set. It calls iwf, iwl and iwj on isw, and isw may still be null at this
+                // point.
+                if (t.bl.ysr(1020))
+                {
+                    iwf(isw, true);
+                    iwl(isw, true);
+                    iwj();
+                }
+                else if (isw == null)
+                {
+                    // A default company object is built and passed through iwe and iwf before
+                    // anything is loaded. That default stays cached when the "Company" table has
+                    // no rows.
+                    isw = new CCompanyData();
+                    iwe(isw);
+                    iwf(isw, true);
+                    if (UsingADO)
+                    {
+                        ElneZo.TableData<CCompanyData> table =
+                            new ElneZo.TableData<CCompanyData>(
+                                itf, "Company", "");
+                        List<CCompanyData> items = table.GetItems();
+                        if (iwg(items) >= 1)
+                        {
+                            // The first stored row replaces the default object entirely, so
+                            // whatever iwe and iwf set on the default does not carry over to it.
+                            isw = items[0];
+                        }
+                    }
+                    else
+                    {
+                        SliQUtilities.CSimpleXmlElement element =
+                            (SliQUtilities.CSimpleXmlElement)
+                                ivb(RootElement, "Company");
+                        // No "Company" element in the XML file: the default is passed through iwf
+                        // and iwl and then iwj is called, as in the first branch.
+                        if (element == null)
+                        {
+                            iwf(isw, true);
+                            iwl(isw, true);
+                            iwj();
+                        }
+                        else
+                        {
+                            iwh(isw, element);
+                            // iwh has filled isw from the XML element. iwi then decides whether
+                            // iwj or iwk follows.
+                            if (iwi(isw))
+                            {
+                                iwj();
+                            }
+                            else
+                            {
+                                iwk();
+                            }
+                        }
+                    }
+                }
+
+                return isw;
+            }
+            set
+            {
+                // The value is assigned directly with no save, so only this instance sees it until
+                // Save is called.
+                isw = value;
+            }
+        }
+
+        /// <summary>
+        /// Loaded once and cached in isu. With no "VATRates" XML element, the cached list is left
+        /// as constructed.
+        /// </summary>
+        public CVATRates VATRates
+        {
+            get
+            {
+                if (isu == null)
+                {
+                    isu = new CVATRates();
+                    if (UsingADO)
+                    {
+                        ElneZo.TableData<CVATRate> table =
+                            new ElneZo.TableData<CVATRate>(
+                                itf, "StandardTaxRates", "");
+                        isu.LoadFromData(table.GetItems());
+                    }
+                    else
+                    {
+                        SliQUtilities.CSimpleXmlElement element =
+                            (SliQUtilities.CSimpleXmlElement)
+                                ivb(RootElement, "VATRates");
+                        if (element != null)
+                        {
+                            iwm(isu, element);
+                        }
+                    }
+                }
+
+                return isu;
+            }
+        }
+
+        /// <summary>
+        /// This always reads from the XML root element, even when UsingADO is set. A missing
+        /// "AppConfig" element leaves a default configuration cached.
+        /// </summary>
+        public CAppConfiguration AppConfiguration
+        {
+            get
+            {
+                if (isy == null)
+                {
+                    isy = new CAppConfiguration();
+                    SliQUtilities.CSimpleXmlElement element =
+                        (SliQUtilities.CSimpleXmlElement)
+                            ivb(RootElement, "AppConfig");
+                    if (element != null)
+                    {
+                        iwn(isy, element);
+                    }
+                }
+                return isy;
+            }
+        }
+
+        /// <summary>
+        /// Not cached: every read queries the "Management" table and builds a new object. A null or
+        /// empty result gives a fresh default, so callers never get null back.
+        /// </summary>
+        public CManagement ManagementData
+        {
+            get
+            {
+                CManagement management = new CManagement();
+                ElneZo.TableData<CManagement> table =
+                    new ElneZo.TableData<CManagement>(
+                        itf, "Management", "");
+                List<CManagement> items = table.GetItems();
+                if ((items != null) && (iwo(items) > 0))
+                {
+                    management = items[0];
+                }
+
+                return management;
+            }
+        }
+
+        /// <summary>
+        /// This reads the "ControlData" table whether or not UsingADO is set. The first row is
+        /// cached in ist; a null or empty result caches a default instead.
+        /// </summary>
+        public CControlData ControlData
+        {
+            get
+            {
+                if (ist == null)
+                {
+                    ist = new CControlData();
+                    ElneZo.TableData<CControlData> table =
+                        new ElneZo.TableData<CControlData>(
+                            itf, "ControlData", "");
+                    List<CControlData> items = table.GetItems();
+                    if ((items != null) && (iwp(items) > 0))
+                    {
+                        ist = items[0];
+                    }
+                }
+
+                return ist;
+            }
+        }
+
+        /// <summary>
+        /// Loaded once and cached in isv. With no "PaymentTerms" XML element, the list is left as
+        /// constructed.
+        /// </summary>
+        public CPaymentTerms PaymentTerms
+        {
+            get
+            {
+                if (isv == null)
+                {
+                    isv = new CPaymentTerms();
+                    if (UsingADO)
+                    {
+                        ElneZo.TableData<CPaymentTerm>
+                            table = new ElneZo.TableData<
+                                CPaymentTerm>(
+                                    itf, "StandardPaymentTerms", "");
+                        isv.LoadFromData(table.GetItems());
+                    }
+                    else
+                    {
+                        SliQUtilities.CSimpleXmlElement element =
+                            (SliQUtilities.CSimpleXmlElement)
+                                ivb(RootElement, "PaymentTerms");
+                        if (element != null)
+                        {
+                            iwq(isv, element);
+                        }
+                    }
+                }
+
+                return isv;
+            }
+        }
+
+        /// <summary>
+        /// Loaded once and cached in iso. With no "Customers" XML element, the list stays as
+        /// constructed.
+        /// </summary>
+        public CCustomerDataList CustomerDataList
+        {
+            get
+            {
+                if (iso == null)
+                {
+                    iso = new CCustomerDataList();
+                    if (UsingADO)
+                    {
+                        ElneZo.TableData<CCustomerData> table =
+                            new ElneZo.TableData<
+                                CCustomerData>(itf, "Customers", "");
+                        iso.LoadFromData(table.GetItems());
+                    }
+                    else
+                    {
+                        SliQUtilities.CSimpleXmlElement element =
+                            (SliQUtilities.CSimpleXmlElement)
+                                ivb(RootElement, "Customers");
+                        if (element != null)
+                        {
+                            iwr(iso, element, false);
+                        }
+                    }
+                }
+
+                return iso;
+            }
+        }
+
+        /// <summary>
+        /// The list is reloaded only when t.bl.ysr(1024) is false and nothing is cached yet. When
+        /// the check is true, loading is skipped and the existing isp is used as it stands.
+        /// </summary>
+        public CCustomerMessageList CustomerMessageList
+        {
+            get
+            {
+                ElneZo.TableData<CCustomerMessage> table = null;
+                SliQUtilities.CSimpleXmlElement element = null;
+                CCustomerMessage message = null;
+
+                if (!t.bl.ysr(1024))
+                {
+                    if (isp != null)
+                    {
+                        return isp;
+                    }
+
+                    isp = new CCustomerMessageList();
+                    if (UsingADO)
+                    {
+                        table = new ElneZo.TableData<
+                            CCustomerMessage>(itf, "CustomerMessages", "");
+                        isp.LoadFromData(table.GetItems());
+                    }
+                    else
+                    {
+                        element = (SliQUtilities.CSimpleXmlElement)
+                            ivb(RootElement, "Messages");
+                        if (element != null)
+                        {
+                            iws(isp, element);
+                        }
+                    }
+                }
+
+                // This check runs on every read, including reads that return a list loaded
+                // earlier. An empty list gets one default message, so callers always see at least
+                // one entry.
+                if (iwt(isp) == 0)
+                {
+                    message = new CCustomerMessage();
+                    iwv(message, iwu());
+                    // With ADO the default message is written to "CustomerMessages" before it is
+                    // added to the list. Without ADO it exists only in memory.
+                    if (UsingADO)
+                    {
+                        Save(message);
+                    }
+                    iww(isp, message);
+                }
+
+                return isp;
+            }
+        }
+        #endregion Data Access Properties
+    }
+}

@@ -1,0 +1,334 @@
+using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DalnoTra
+{
+    public partial class InvoiceControl : UserControl
+    {
+        public bool SaveData()
+        {
+            List<string> sv;
+            CListValues sl, ml;
+
+            // When validation fails, nothing is copied into uxy and nothing is saved.
+            if (FieldValuesOk())
+            {
+                uxy.InvoiceID = uym.Text.Trim();
+                // Tax is charged only when uyi is set; otherwise it is off.
+                if (uyi != null)
+                {
+                    uxy.ChargeTax = uyi.ChargeTax;
+                }
+                else
+                {
+                    uxy.ChargeTax = false;
+                }
+                uxy.InvoiceDate = uyn.Value;
+                uxy.PONumber = vak.Text.Trim();
+                uxy.CustomerReference = vai.Text.Trim();
+                uxw.SaveInvoiceAddresses(uxx, uxy, uyl, uyq);
+                uxy.PaymentTerm = uyp.PaymentTerm;
+                // The shared sales-people list is stored only when its values were edited (a
+                // non-null result). This happens before the selected value is read.
+                sv = vbe.ValuesHaveBeenUpdated();
+                if (sv != null)
+                {
+                    sl = new CListValues(uxw, "ListValues", "SalesPeople");
+                    sl.SetValues(sv);
+                }
+                uxy.SalesPerson = vbe.Value;
+                // The ship-via list follows the same rule as the sales-people list.
+                sv = vbi.ValuesHaveBeenUpdated();
+                if (sv != null)
+                {
+                    ml = new CListValues(uxw, "ListValues", "ShipVia");
+                    ml.SetValues(sv);
+                }
+                uxy.ShipVia = vbi.Value;
+                uxy.ShipDate = vbk.Value;
+                uxy.Items = vba.Items;
+                uxy.CustomerMessage = vbc.Message;
+                vbc.SaveMessages();
+                uxy.Memo = vav.Text;
+                uxy.Save(uxw);
+            }
+            else
+            {
+                return false;
+            }
+
+            return true;
+        }
+
+        public string InvoiceID
+        {
+            get
+            {
+                return uym.Text.Trim();
+            }
+        }
+
+        public CInvoiceData InvoiceData
+        {
+            get
+            {
+                // Reading this property also runs SaveData, which writes the invoice when
+                // validation passes.
+                SaveData();
+                return uxy;
+            }
+        }
+
+        /// <summary>
+        /// Every subscription here must have a matching removal in removeHandlers. Otherwise
+        /// handlers stay attached or are added twice.
+        /// </summary>
+        private void addHandlers()
+        {
+            uyo.NullChoice += Admin_NullChoice;
+            uyo.CustomerSelected += Admin_CustomerSelected;
+            uym.TextChanged += Admin_ValueChanged;
+            uyn.ValueChanged += Admin_ValueChanged;
+            uyp.PaymentTermSelected += Admin_PaymentTermSelected;
+            uyl.TextChanged += Admin_AddressTextChanged;
+            vbc.MessageUpdated += Admin_CustomerMessageUpdated;
+            uyq.TextChanged += Admin_ShipToTextChanged;
+            vai.TextChanged += Admin_ReferenceTextChanged;
+            vak.TextChanged += Admin_PONumberTextChanged;
+            vav.TextChanged += Admin_MemoTextChanged;
+            van.CheckedChanged += Admin_ShipToCheckedChanged;
+            vba.ValuesChanged += Admin_ItemsChanged;
+            vbk.ValueChanged += Admin_ValueChanged;
+            vbi.ValueChanged += Admin_ValueChanged;
+            vbe.ValueChanged += Admin_ValueChanged;
+        }
+
+        private void Admin_MemoTextChanged(object sender, EventArgs e)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_AddressTextChanged(object sender, EventArgs e)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_PaymentTermSelected(CPaymentTerm PaymentTerm)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_ValueChanged(object sender, EventArgs e)
+        {
+            GeneralChange();
+        }
+
+        private void removeHandlers()
+        {
+            uyo.NullChoice -= Admin_NullChoice;
+            uyo.CustomerSelected -= Admin_CustomerSelected;
+            uym.TextChanged -= Admin_ValueChanged;
+            uyn.ValueChanged -= Admin_ValueChanged;
+            uyp.PaymentTermSelected -= Admin_PaymentTermSelected;
+            uyl.TextChanged -= Admin_AddressTextChanged;
+            uyq.TextChanged -= Admin_ShipToTextChanged;
+            vbc.MessageUpdated -= Admin_CustomerMessageUpdated;
+            vai.TextChanged -= Admin_ReferenceTextChanged;
+            vak.TextChanged -= Admin_PONumberTextChanged;
+            vav.TextChanged -= Admin_MemoTextChanged;
+            van.CheckedChanged -= Admin_ShipToCheckedChanged;
+            vba.ValuesChanged -= Admin_ItemsChanged;
+            vbk.ValueChanged -= Admin_ValueChanged;
+            vbi.ValueChanged -= Admin_ValueChanged;
+            vbe.ValueChanged -= Admin_ValueChanged;
+        }
+
+        private void Admin_CustomerMessageUpdated(object Sender)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_ItemsChanged(object Sender)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_PONumberTextChanged(object sender, EventArgs e)
+        {
+            GeneralChange();
+        }
+
+        private void Admin_ReferenceTextChanged(object sender, EventArgs e)
+        {
+            GeneralChange();
+        }
+
+        /// <summary>
+        /// Lays out the totals block. With tax, the four value labels return to the positions held
+        /// in uye to uyh. Without tax, the subtotal and tax rows are hidden and the remaining
+        /// labels move up into their slots.
+        /// </summary>
+        private void Admin_TotalsChanged(object Sender)
+        {
+            decimal subTotal, tax, total;
+            Point location;
+            string format;
+
+            subTotal = 0.0m;
+            tax = 0.0m;
+            total = 0.0m;
+            vba.Totals(ref subTotal, ref tax, ref total);
+            if (uxw.CompanyData.ChargeTax)
+            {
+                uyt.Location = uye;
+                uyy.Location = uyf;
+                uyv.Location = uyg;
+                uyw.Location = uyh;
+                uys.Visible = true;
+                uyr.Visible = true;
+                uyx.Visible = true;
+                uyu.Visible = true;
+            }
+            else
+            {
+                uys.Visible = false;
+                uyr.Visible = false;
+                uyx.Visible = false;
+                uyu.Visible = false;
+                location = new Point();
+                uyt.Location = uys.Location;
+                // Right-aligns the wider label with the hidden one. For example, uyr at X 300 and
+                // width 80 with uyy width 100 gives X 280, so both right edges sit at 380.
+                location.X = uyr.Location.X - (uyy.Width - uyr.Width);
+                location.Y = uyr.Location.Y;
+                uyy.Location = location;
+                uyv.Location = uyx.Location;
+                location.X = uyu.Location.X - (uyw.Width - uyu.Width);
+                location.Y = uyu.Location.Y;
+                uyw.Location = location;
+            }
+            format = uxw.Settings.CurrencyFormat;
+            uys.Text = string.Format(format, subTotal);
+            uyt.Text = string.Format(format, total);
+            uyx.Text = string.Format(format, tax);
+            // The second total is the invoice total multiplied by uyc.
+            uyv.Text = string.Format(format, total * uyc);
+        }
+
+        /// <summary>
+        /// This raises uxv only when something is subscribed to it.
+        /// </summary>
+        private void GeneralChange()
+        {
+            if (uxv != null)
+            {
+                uxv();
+            }
+        }
+
+        private void Admin_CustomerSelected(CCustomerData CustomerData)
+        {
+            uyl.Text = CustomerData.BillToAddress;
+            // Setting uyq.Text raises Admin_ShipToTextChanged if the text differs. The branch
+            // below then sets the final state of van.
+            uyq.Text = CustomerData.ShipToAddress;
+            uyl.Refresh();
+            uyp.SetPaymentTerm(uxw, CustomerData.PaymentTerm);
+            uxx = CustomerData;
+            // A blank ship-to address leaves the option disabled and unchecked.
+            if (uxx == null)
+            {
+                van.Enabled = false;
+                van.Checked = false;
+            }
+            else if (uxx.ShipToAddress.Trim() == "")
+            {
+                van.Enabled = false;
+                van.Checked = false;
+            }
+            else
+            {
+                // This rechecks the option for every customer that has a ship-to address.
+                van.Checked = true;
+            }
+            GeneralChange();
+        }
+
+        private void Admin_NullChoice()
+        {
+            uyl.Text = "";
+            uyl.Refresh();
+            uxx = null;
+        }
+
+        /// <summary>
+        /// Closing is allowed only when the data passes validation and is saved. Shutdown does not
+        /// change this.
+        /// </summary>
+        public bool OkToClose(bool Shutdown)
+        {
+            if (SaveData())
+            {
+                return true;
+            }
+            return false;
+        }
+
+        private void Admin_ShipToCheckedChanged(object sender, EventArgs e)
+        {
+            // The invoice's ship-to flag always follows the checkbox, including when the code
+            // changes it.
+            uxy.UseShipToAddress = van.Checked;
+            GeneralChange();
+        }
+
+        private void Admin_ShipToTextChanged(object sender, EventArgs e)
+        {
+            // Any non-blank text enables and checks the ship-to option. A blank value disables and
+            // clears it.
+            if (uyq.Text.Trim() == "")
+            {
+                van.Enabled = false;
+                van.Checked = false;
+            }
+            else
+            {
+                van.Enabled = true;
+                van.Checked = true;
+            }
+            GeneralChange();
+        }
+
+        public void DeleteCurrentItem()
+        {
+            vba.DeleteCurrentItem();
+        }
+
+        public void AddItem()
+        {
+            vba.AddItem();
+        }
+
+        public void AddItemBefore()
+        {
+            vba.AddItemBefore();
+        }
+
+        private void resizeInvoiceItemList(object sender, EventArgs e)
+        {
+            // Stretches the item list to 5 pixels above the control's bottom edge.
+            vba.Height = Height - 5 - vba.Top;
+        }
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && uyk != null)
+            {
+                uyk.Dispose();
+            }
+            base.Dispose(disposing);
+        }
+    }
+}

@@ -1,0 +1,86 @@
+using System.Windows.Forms;
+using t = TalsaRia;
+using b = CReportBase;
+
+namespace DalnoTra
+{
+	public partial class ReportingControl : UserControl, b::IReportingControl
+	{
+		/// <summary>
+		/// Sets up the data object for the chosen report type; each case fills only the field for
+		/// its own report family, so the others keep whatever they held.
+		/// </summary>
+		private void Prepare(T_REPORT_TYPE	            in_ReportType)
+		{
+			// Leaves without changing anything when Ask(1508) returns true.
+			if (t::MessageBox.Ask(1508))
+				return;
+
+			nut = in_ReportType;
+			// Runs after the report type is stored, so TidyUp sees the new type.
+			TidyUp();
+
+			switch(nut)
+			{
+				case T_REPORT_TYPE.SALES_BY_CUSTOMER :
+				case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY :
+					BuildReportFilter();
+					nuz = new CCustomerReportData(nuw, nux);
+					break;
+				case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
+				{
+					// Unpaid and overdue reports build their own filter over all dates instead of
+					// calling BuildReportFilter, so the user's filter settings are ignored here.
+					CInvoiceReportFilter unpaidFilter = new CInvoiceReportFilter();
+					unpaidFilter.Reset();
+					unpaidFilter.SetDateSpecifier(CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
+					unpaidFilter.SetPaidFilter(CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly);
+					nuz = new CCustomerReportData(nuw, unpaidFilter);
+					break;
+				}
+				case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
+				{
+					CInvoiceReportFilter overdueFilter = new CInvoiceReportFilter();
+					overdueFilter.Reset();
+					overdueFilter.SetDateSpecifier(CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
+					overdueFilter.SetPaidFilter(CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly);
+					nuz = new CCustomerReportData(nuw, overdueFilter);
+					break;
+				}
+				case T_REPORT_TYPE.PRODUCT_SALES :
+					BuildReportFilter();
+					nva = new CProductReportData(nuw, nux);
+					break;
+				case T_REPORT_TYPE.PAYMENT_SUMMARY :
+					BuildReportFilter();
+					nvc = new CPaymentReportData(nuw, nux);
+					break;
+				case T_REPORT_TYPE.SALES_BY_INVOICE :
+				case T_REPORT_TYPE.SALES_BY_MONTH :
+					BuildReportFilter();
+					nuy = new CInvoiceReportData(nuw, nux);
+					break;
+				case T_REPORT_TYPE.QUOTES_BY_SALESPERSON :
+					BuildReportFilter();
+					nvb = new CSalesPersonReportData((CInvoiceDataList)nuw.GetQuotes(), nuw, nux);
+					break;
+				case T_REPORT_TYPE.SALES_BY_SALESPERSON:
+					BuildReportFilter();
+					nvb = new CSalesPersonReportData((CInvoiceDataList)nuw.GetInvoices(), nuw, nux);
+					break;
+				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1 :
+				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2 :
+					BuildReportFilter();
+					nvd = new CCustomerProductReportData(nuw, nux);
+					break;
+				// An unlisted type returns before the view is reset.
+				default:
+					return;
+			}
+
+			nus.Clear();
+			nuq = false;
+			nua.Clear();
+		}
+	}
+}
