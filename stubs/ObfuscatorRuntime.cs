@@ -1,0 +1,57 @@
+// Stand-in for the obfuscator's runtime that the shipped parts call (t.bl, Utilities.BitLogic,
+// u.bt, ns0.U.bt, v.bu, TalsaRia.MessageBox.Ask). It decodes nothing: each call only lets the
+// caller take its real path.
+using System;
+
+namespace t
+{
+	public static class bl
+	{
+		// The tokens whose callers run their real code on false; every other caller needs true.
+		public static bool ysr(int token)
+		{
+			return token != 804 && token != 1020 && token != 1024 && token != 1692;
+		}
+	}
+}
+
+namespace Utilities
+{
+	public static class BitLogic
+	{
+		public static bool ysr(int token) { return t.bl.ysr(token); }
+	}
+}
+
+namespace u
+{
+	public static class bt
+	{
+		public static void yvq() { }
+	}
+}
+
+namespace ns0.U
+{
+	public static class bt
+	{
+		public static void yvq() { }
+	}
+}
+
+namespace TalsaRia
+{
+	public static class MessageBox
+	{
+		// The caller leaves early on true; false lets it do its work.
+		public static bool Ask(int token) { return false; }
+	}
+}
+
+namespace v
+{
+	public static class bu
+	{
+		public static RuntimeTypeHandle yvt(int token) { return default(RuntimeTypeHandle); }
+	}
+}
