@@ -1,3 +1,4 @@
+global using CPelviMexLogger = DalnoTra.CSliQLogger;
 using System;
 using System.Collections.Generic;
 using System.Linq;

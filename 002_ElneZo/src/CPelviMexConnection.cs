@@ -1,3 +1,4 @@
+global using CSliQConnection = ElneZo.CPelviMexConnection;
 using System;
 using VistaDB.Provider;
 using VistaDB.DDA;

@@ -1,3 +1,4 @@
+global using CPelviMexLogger = ElneZo.CSliQLogger;
 using System;
 using System.IO;
 using System.Runtime.CompilerServices;

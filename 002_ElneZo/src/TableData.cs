@@ -30,6 +30,14 @@ namespace ElneZo
             set { tableName = value; }
         }
 
+        //works on the named table of the connected database; an empty field list means all fields
+        public TableData(CPelviMexConnection Connection, string TableName, string FieldList)
+        {
+            this.Connection = Connection;
+            this.TableName = TableName;
+            this.FieldList = (FieldList == "") ? "*" : FieldList;
+        }
+
         private void LogMethodCall(string methodName)
         {
         }
@@ -254,6 +262,10 @@ namespace ElneZo
             }
             EnsureOpen();
         }
+        public void DeleteAll()
+        {
+            DeleteAllItems();
+        }
         public bool GetItem(T Data)
         {
             LogMethodCall("GetItem1");
@@ -401,7 +413,7 @@ namespace ElneZo
                         da.Adapter.Update(ds, TableName);
                         if (newrow)
                         {
-                            Data.SetID((int)dr["ID"]);
+                            Data.SetID(Convert.ToInt32(dr["ID"]));
                         }
                     }
                 }
@@ -432,7 +444,7 @@ namespace ElneZo
                         da.Adapter.Update(ds, TableName);
                         for (int i = 0; i < DataList.Count; i++)
                         {
-                            DataList[i].SetID((int)ds.Tables[0].Rows[start + i]["ID"]);
+                            DataList[i].SetID(Convert.ToInt32(ds.Tables[0].Rows[start + i]["ID"]));
                         }
                     }
                 }
