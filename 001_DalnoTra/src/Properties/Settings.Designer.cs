@@ -60,5 +60,17 @@ namespace DalnoTra.Properties {
                 this["QuoteConfirmSave"] = value;
             }
         }
+        
+        [global::System.Configuration.UserScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("2")]
+        public int DecimalPlaces {
+            get {
+                return ((int)(this["DecimalPlaces"]));
+            }
+            set {
+                this["DecimalPlaces"] = value;
+            }
+        }
     }
 }

@@ -1,4 +1,4 @@
-namespace DalnoTra.Resources {
+namespace DalnoTra.ResourceSettings {
     
     
     [global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
