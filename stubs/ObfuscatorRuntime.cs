@@ -1,5 +1,5 @@
 // Stand-in for the obfuscator's runtime that the shipped parts call (t.bl, Utilities.BitLogic,
-// u.bt, ns0.U.bt, v.bu, TalsaRia.MessageBox.Ask). It decodes nothing: each call only lets the
+// u.bt, v.bu, TalsaRia.MessageBox.Ask). It decodes nothing: each call only lets the
 // caller take its real path.
 using System;
 
@@ -24,14 +24,6 @@ namespace Utilities
 }
 
 namespace u
-{
-	public static class bt
-	{
-		public static void yvq() { }
-	}
-}
-
-namespace ns0.U
 {
 	public static class bt
 	{

@@ -5,7 +5,6 @@ using System.Net.Mail;
 using System.Net.Mime;
 using MessageBox = C1.Win.C1Ribbon.C1MessageBox;
 using Microsoft.Win32;
-using u = ns0.U;
 
 namespace DalnoTra
 {
