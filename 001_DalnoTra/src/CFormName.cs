@@ -46,5 +46,6 @@ namespace DalnoTra
         {
             return ((string)e).ToLower();
         }
+        private void yis(object o) { }
     }
 }

@@ -114,7 +114,7 @@ namespace DalnoTra
 
 		}
 
-		public string MostRecentFile
+		public string LastFileToOpen
 		{
 			get
 			{
@@ -182,6 +182,8 @@ namespace DalnoTra
 		}
 
 		public delegate void RecentFileSelectedHandler(string FileName);
+
+		private void kbi(object o) { }
 	}
 
 }
