@@ -10,7 +10,8 @@ namespace DalnoTra
   {
     /// <summary>
     /// The numeric value of each member is used directly as an index into HelpLinks, so members
-    /// must stay in the same order as the links.
+    /// must stay in the same order as the links. The main form's pages are the same areas: the
+    /// names its pieces give them stand at the end as aliases of these values.
     /// </summary>
     public enum T_HELP_SOURCE
     {
@@ -25,7 +26,14 @@ namespace DalnoTra
       EDITING_A_CREDIT_NOTE,
       EDITING_A_QUOTE,
       MANAGING_CUSTOMER_MESSAGES,
-      MANAGING_EMAIL_TEMPLATES
+      MANAGING_EMAIL_TEMPLATES,
+      START = SETUP, ConfigurationPanel = SETUP, Configuration = SETUP,
+      CustomerPanel = CUSTOMERS_AND_STATEMENTS, CUSTOMERS = CUSTOMERS_AND_STATEMENTS, Customers = CUSTOMERS_AND_STATEMENTS,
+      InvoiceManagementPanel = INVOICES_AND_PAYMENTS, InvoiceSummary = INVOICES_AND_PAYMENTS, Invoices = INVOICES_AND_PAYMENTS,
+      INVOICES = INVOICES_AND_PAYMENTS, SUMMARY = INVOICES_AND_PAYMENTS, PACKAGE_INVOICE_DATA = INVOICES_AND_PAYMENTS,
+      QuoteManagementPanel = QUOTES, Quotes = QUOTES, EMAIL = QUOTES,
+      InvoicePanel = PRODUCTS, Products = PRODUCTS,
+      ReportManagementPanel = REPORTS, Reports = REPORTS
     }
 
     /// <summary>

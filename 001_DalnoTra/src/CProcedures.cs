@@ -14,7 +14,7 @@ namespace DalnoTra
 
 	/// <summary>
 	/// Program-wide helpers of the start and the close: the runtime folder, the log, the marker
-	/// file that tells an unclean stop, and the close confirmation.
+	/// file (kept by CDataAccess) that tells an unclean stop, and the close confirmation.
 	/// </summary>
 	public static class CProcedures
 	{
@@ -25,20 +25,14 @@ namespace DalnoTra
 			get { return Path.Combine(GetSliQRuntimeDatabaseFolder(), "DalnoTra.log"); }
 		}
 
-		private static string SliQRunningFile
-		{
-			get { return Path.Combine(GetSliQRuntimeDatabaseFolder(), "DalnoTraRunning.txt"); }
-		}
-
 		/// <summary>
-		/// The per-user folder of the program's own files (recent files, log, templates copied for
-		/// editing), created on first use.
+		/// The per-user folder of the program's own files (recent files, log, running marker),
+		/// created on first use.
 		/// </summary>
 		public static string GetSliQRuntimeDatabaseFolder()
 		{
-			string folder = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.ApplicationData), "DalnoTra");
-			Directory.CreateDirectory(folder);
-			return folder;
+			Directory.CreateDirectory(CDataAccess.DefaultStoragePath());
+			return CDataAccess.DefaultStoragePath();
 		}
 
 		public static string AddDirSep(string folder)
@@ -103,20 +97,11 @@ namespace DalnoTra
 			MessageBox.Show(message, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Error);
 		}
 
-		public static bool SliQRunningFileExists()
-		{
-			return File.Exists(SliQRunningFile);
-		}
+		public static bool SliQRunningFileExists() => CDataAccess.IsSliQRunningFilePresent();
 
-		public static void CreateSliQRunningFile()
-		{
-			File.WriteAllText(SliQRunningFile, DateTime.Now.ToString("s"));
-		}
+		public static void CreateSliQRunningFile() => CDataAccess.CreateSliQRunningFile();
 
-		public static void DeleteSliQRunningFile()
-		{
-			File.Delete(SliQRunningFile);
-		}
+		public static void DeleteSliQRunningFile() => CDataAccess.DeleteSliQRunningFile();
 
 		/// <summary>
 		/// True when the open main window agrees to close (or none is open).

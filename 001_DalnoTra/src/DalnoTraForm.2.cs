@@ -5,22 +5,11 @@ using System.Drawing.Imaging;
 using System.IO;
 using System.Windows.Forms;
 
-using PricingStructures;
-using PelviMexFormValidateControls;
 using VistaDB.DDA;
 using VistaDB.Diagnostic;
-using CBackup;
-using PelviMexControlTemplates;
 using ElneZo;
-using CEmail;
-using CEmailProviders;
-using SLFormUtilities;
-using CAddress;
-using CReporting;
-using SLPrinting;
-using SLDataGrid;
-using SLInterfaces;
 using TalsaRia;
+using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 namespace DalnoTra
 {

@@ -22,6 +22,7 @@ using FlexCel.Report;
 using FlexCel.Render;
 using FlexCel.Pdf;
 using System.Runtime.CompilerServices;
+using T_APP_MODE = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 namespace DalnoTra
 {
@@ -148,7 +149,7 @@ namespace DalnoTra
             }
             // Settings are reloaded only when the mode switches to START.
             if (SetAppMode(T_APP_MODE.START))
-                buj.LoadSettings(bub, bur);
+                buj.LoadData(bub, bur);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -268,7 +269,7 @@ namespace DalnoTra
             {
                 MessageBox.Show(Properties.Resources.DatabaseNotFound, AboutBoxDalnoTra.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 // A file that cannot be found is dropped from the list held by bns.
-                buq.RemoveFile(bns, fileName);
+                buq.RemoveFileName(bns, fileName);
                 CloseDataAccess(ref lcdaTempDataAccess, false);
             }
             else if (lenmDBStatus == CDataAccess.T_DB_STATUS.DB_EXISTS_BUT_CANT_OPEN)

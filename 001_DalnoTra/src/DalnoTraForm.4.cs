@@ -5,9 +5,7 @@ namespace DalnoTra
 	using System.Runtime.CompilerServices;
 	using System.Windows.Forms;
 	using C1.Win.C1Ribbon;
-	using FormTemplateControls;
-	using StraightLineUtilities;
-	using TaskActions;
+	using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 	public partial class DalnoTraForm
 		: C1.Win.C1Ribbon.C1RibbonForm

@@ -9,6 +9,7 @@ using ElneZo;
 
 using C1.Win.C1Ribbon;
 using TalsaRia;
+using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 namespace DalnoTra
 {

@@ -12,6 +12,7 @@ namespace DalnoTra
     using C1.Win.C1Ribbon;
 
     using EASendMail;
+    using T_ACTIVE_TAB = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
     #endregion
 
     /// <summary>
@@ -282,64 +283,6 @@ namespace DalnoTra
             {
                 m_objCDataAccess.ChangeQuote(objInvoiceData);
                 m_ctlQuoteSummary.UpdateQuote(objInvoiceData);
-            }
-        }
-
-        /// <summary>
-        /// This method prints a single invoice, or displays its print preview.
-        /// </summary>
-        /// <param name="objInvoiceData"></param>
-        /// <param name="bPreview"></param>
-        private void PrintInvoice(CInvoiceData objInvoiceData, bool bPreview)
-        {
-            CInvoicePrinter objCInvoicePrinter = null;
-            List<CInvoiceData> objCDInvoiceDataList = null;
-
-            // The first call runs this method again through Invoke, the flag telling that it came back.
-            if (!m_bDutyOfCareInfoDisplayed)
-            {
-                m_bDutyOfCareInfoDisplayed = true;
-                // This has the same re-entry through Invoke as PrintQuote. The flag is shared with
-                // it, so both methods must leave it false on return.
-                Invoke(new InvoiceActionHandler(PrintInvoice), new object[] { objInvoiceData, bPreview });
-                return;
-            }
-
-            // Clearing the flag makes the next call to PrintInvoice go through Invoke again.
-            m_bDutyOfCareInfoDisplayed = false;
-
-            objCInvoicePrinter = new CInvoicePrinter(m_objPrintDocument);
-
-            // Creates a list of invoices to be printed.
-            objCDInvoiceDataList = new List<CInvoiceData>();
-            objCDInvoiceDataList.Add(objInvoiceData);
-            objCInvoicePrinter.Prepare(m_objCDataAccess, objCDInvoiceDataList, false, false);
-
-            // The document has not been printed yet.
-            m_bPrinting = false;
-
-            // The handler flips Sent and m_bPrinting only for pages reported as printed.
-            objCInvoicePrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
-
-            if (bPreview)
-            {
-                // Displays the print preview window.
-                m_objPrintPreviewDialog.ShowDialog();
-            }
-            else if (m_objPrintDialog.ShowDialog(this) == DialogResult.OK)
-            {
-                m_objPrintDocument.Print();
-            }
-
-            // The handler is detached before the printer is disposed.
-            objCInvoicePrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
-            objCInvoicePrinter.Dispose();
-
-            // Once printed, the invoice is updated.
-            if (m_bPrinting && (m_eActiveTab == T_ACTIVE_TAB.SUMMARY))
-            {
-                m_objCDataAccess.Change(objInvoiceData);
-                m_ctlInvoiceSummary.UpdateInvoice(objInvoiceData);
             }
         }
         #endregion

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 
 using C1.Win.C1Ribbon;
 using C1.Win.C1SuperTooltip;
+using FormControl = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 #endregion
 

@@ -2,6 +2,7 @@ using System;
 using System.Windows.Forms;
 
 using C1.Win.C1Ribbon;
+using T_PAGE = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
 
 namespace DalnoTra
 {
@@ -297,7 +298,7 @@ namespace DalnoTra
     {
       if(AllowFormIO())
       {
-        PrintInvoice((CInvoiceData)buk.SelectedInvoice, true, false, false);
+        OutputInvoice((CInvoiceData)buk.SelectedInvoice, true, false, false);
       }
     }
     private void OnCustomerPageEmailInvoiceButton_Click(object sender, System.EventArgs e)
@@ -311,7 +312,7 @@ namespace DalnoTra
     {
       if(AllowFormIO())
       {
-        PrintInvoice((CInvoiceData)buk.SelectedInvoice, true, true, false);
+        OutputInvoice((CInvoiceData)buk.SelectedInvoice, true, true, false);
       }
     }
     private void OnCustomerPageFirstButton_Click(object sender, System.EventArgs e)
@@ -399,7 +400,7 @@ namespace DalnoTra
     {
       if(AllowFormIO())
       {
-        PrintInvoice((CInvoiceData)bun.GetInvoice(), true, false, false);
+        OutputInvoice((CInvoiceData)bun.GetInvoice(), true, false, false);
       }
     }
     private void emailInvoiceButton_Click(object sender, System.EventArgs e)

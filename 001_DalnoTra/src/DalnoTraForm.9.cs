@@ -2,7 +2,6 @@ using System.Windows.Forms;
 using System.Collections.Generic;
 using C1.Win.C1Ribbon;
 using PelviMexUtilities;
-using PelviMexEmailTemplateEditor;
 using ElneZo;
 using System;
 using System.IO;
@@ -198,7 +197,7 @@ namespace DalnoTra
                 {
                     // A false return value and a thrown exception both show the same error
                     // message.
-                    if (!reports.PrintOutReport(folderDlg.FileName))
+                    if (!reports.SaveReportAsPDF(folderDlg.FileName))
                     {
                         MessageBox.Show("A problem occurred in exporting the report. \nPlease verify that the print preview is generating correctly. If all else fails, please contact PelviMex technical support for assistance.", CUtilities.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
                     }
