@@ -198,39 +198,39 @@ namespace DalnoTra
                     switch (eCurFormType) 
                     {
                         case ab.CustomerPanel:
-                            bnh.Select -= new EventHandler(bzb);
+                            bnh.Select -= new EventHandler(ribbonTabCustomers_Select);
                             bnh.Selected = true;
-                            bnh.Select += new EventHandler(bzb);
+                            bnh.Select += new EventHandler(ribbonTabCustomers_Select);
                         break;
 
                         case ab.InvoiceManagementPanel:
-                            bnj.Select -= new EventHandler(bza);
+                            bnj.Select -= new EventHandler(ribbonTabExistingInvoices_Select);
                             bnj.Selected = true;
-                            bnj.Select += new EventHandler(bza);
+                            bnj.Select += new EventHandler(ribbonTabExistingInvoices_Select);
                         break;
 
                         case ab.InvoicePanel:
-                            bng.Select -= new EventHandler(bzf);
+                            bng.Select -= new EventHandler(ribbonTabProducts_Select);
                             bng.Selected = true;
-                            bng.Select += new EventHandler(bzf);
+                            bng.Select += new EventHandler(ribbonTabProducts_Select);
                         break;
 
                         case ab.QuoteManagementPanel:
-                            bpg.Select -= new EventHandler(cam);
+                            bpg.Select -= new EventHandler(ribbonTabQuotes_Select);
                             bpg.Selected = true;
-                            bpg.Select += new EventHandler(cam);
+                            bpg.Select += new EventHandler(ribbonTabQuotes_Select);
                         break;
 
                         case ab.ConfigurationPanel:
-                            bnf.Select -= new EventHandler(bzj);
+                            bnf.Select -= new EventHandler(ribbonTabSetup_Select);
                             bnf.Selected = true;
-                            bnf.Select += new EventHandler(bzj);
+                            bnf.Select += new EventHandler(ribbonTabSetup_Select);
                         break;
 
                         case ab.ReportManagementPanel:
-                            bow.Select -= new EventHandler(bzu);
+                            bow.Select -= new EventHandler(ribbonTabReporting_Select);
                             bow.Selected = true;
-                            bow.Select += new EventHandler(bzu);
+                            bow.Select += new EventHandler(ribbonTabReporting_Select);
                         break;
 
                         default:
