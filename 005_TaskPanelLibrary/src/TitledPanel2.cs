@@ -64,6 +64,10 @@ namespace TaskPanelLibrary
         private float mGradientFocus = 0.5f;
         private float mGradientScale = 0.5f;
 
+        private bool mHasBorder = true;
+        private bool mShowShadow;
+        private bool mTitleCentered;
+
         private PictureBox m_pictureBox1;
         private IContainer components;
 
@@ -414,6 +418,39 @@ namespace TaskPanelLibrary
             set { mTitleToColor = value; this.Invalidate(); }
         }
 
+        // Whether the border is drawn round the panel
+        public bool HasBorder
+        {
+            get { return mHasBorder; }
+            set { mHasBorder = value; this.Invalidate(); }
+        }
+
+        // Whether a shadow is drawn below and to the right of the panel
+        public bool ShowShadow
+        {
+            get { return mShowShadow; }
+            set { mShowShadow = value; this.Invalidate(); }
+        }
+
+        // Whether the title is centred in the title bar rather than drawn from the left
+        public bool TitleCentered
+        {
+            get { return mTitleCentered; }
+            set { mTitleCentered = value; this.Invalidate(); }
+        }
+
+        // The names some designers use for the properties above
+        public Color GradientStartColor { get { return FillColor; } set { FillColor = value; } }
+        public Color GradientEndColor { get { return FillToColor; } set { FillToColor = value; } }
+        public Color TitleGradientColor { get { return TitleFromColor; } set { TitleFromColor = value; } }
+        public Color TitleShadowColor { get { return TitleToColor; } set { TitleToColor = value; } }
+        public Color TitleLabelColor { get { return TitleTextColor; } set { TitleTextColor = value; } }
+        public int TitleSize { get { return TopPadding; } set { TopPadding = value; } }
+        public double TitleGradientFactor { get { return TitleHeightRatio; } set { TitleHeightRatio = value; } }
+        public float HighlightFocus { get { return GradientFocus; } set { GradientFocus = value; } }
+        public float HighlightScale { get { return GradientScale; } set { GradientScale = value; } }
+        public Image Image { get { return Icon; } set { Icon = value; } }
+
         // Draws a round rectangle
         public static GraphicsPath GetRoundedRect(RectangleF baseRect, int radius, bool RoundBottom, bool RoundTop)
         {
@@ -608,6 +645,18 @@ namespace TaskPanelLibrary
 
             rectangle.Y += (int)imageOffset;
 
+            if (mShowShadow)
+            {
+                // The shadow is the panel's shape shifted 3 pixels, so the panel shrinks by as much.
+                rectangle.Width -= 3;
+                rectangle.Height -= 3;
+                GraphicsPath pathShadow = GetRoundedRect(new Rectangle(rectangle.X + 3, rectangle.Y + 3, rectangle.Width, rectangle.Height), mRadius, mRoundBottom, mRoundTop);
+                SolidBrush shadowBrush = new SolidBrush(Color.FromArgb(48, Color.Black));
+                e.Graphics.FillPath(shadowBrush, pathShadow);
+                shadowBrush.Dispose();
+                pathShadow.Dispose();
+            }
+
             LinearGradientBrush lb;
 
             // Designate whether the gradient is vertical or horizontal
@@ -680,6 +729,10 @@ namespace TaskPanelLibrary
 
             GraphicsPath pathBorder = GetRoundedRect(rectangle, mRadius, RoundBottom, RoundTop);
 
+            // Without a border the path is emptied, so nothing is drawn round the panel.
+            if (!mHasBorder)
+                pathBorder.Reset();
+
             Pen pen = new Pen(mBorderColor, mBorderWidth);
             e.Graphics.DrawPath(pen, pathBorder);
 
@@ -701,6 +754,8 @@ namespace TaskPanelLibrary
             PointF point = new PointF(mRadius, (mTopPadding - size.Height) / 2.0f);
 
             point.X = point.X + headerOffset;
+            if (mTitleCentered)
+                point.X = rectangle.X + (rectangle.Width - size.Width) / 2.0f;
             point.Y = point.Y + imageOffset;
             SolidBrush sb = new SolidBrush(this.mTitleTextColor);
             e.Graphics.DrawString(this.mTitle, this.mTitleFont, sb, point);
