@@ -30,7 +30,7 @@ namespace PelviMexListView
 		private GLColumn m_SortColumn;
 		private bool m_SortDescending;
 
-		/// <summary>Raised whenever a row is selected or deselected, by the user or by code.</summary>
+		/// <summary>Raised when a click selects a row (ItemIndex) or leaves it unselected (-1).</summary>
 		public event ClickedEventHandler SelectedIndexChanged;
 		/// <summary>Raised when a row's text, colour, check or selection changes.</summary>
 		public event ChangedEventHandler ItemChangedEvent;
@@ -136,7 +136,6 @@ namespace PelviMexListView
 				foreach (GLItem other in m_Items) other.m_Selected = false;
 			item.m_Selected = value;
 			OnItemChanged(item);
-			if (SelectedIndexChanged != null) SelectedIndexChanged(this, new ClickEventArgs(value ? ((IList)m_Items).IndexOf(item) : -1));
 		}
 
 		/// <summary>Shows the scroll bars that the rows and columns need and keeps them in range.</summary>
@@ -244,8 +243,8 @@ namespace PelviMexListView
 					foreach (GLItem item in m_Items) item.m_Selected = false;
 				m_Anchor = row;
 			}
-			if (control && m_Items[row].Selected) SetSelected(m_Items[row], false);
-			else SetSelected(m_Items[row], true);
+			SetSelected(m_Items[row], !m_Items[row].Selected);
+			if (SelectedIndexChanged != null) SelectedIndexChanged(this, new ClickEventArgs(m_Items[row].Selected ? row : -1));
 		}
 
 		protected override void OnMouseMove(MouseEventArgs e)
