@@ -22,6 +22,7 @@ namespace DalnoTra
         /// </summary>
         private CDataAccess mDataAccess;
         private CDBTemplateOptions mTemplateOptions;
+        private static void PrepareControl(Control Control) { }
 
         #region DataUpdated
 

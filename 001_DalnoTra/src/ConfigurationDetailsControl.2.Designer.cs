@@ -502,7 +502,6 @@ namespace DalnoTra
             this._CCompanyControl.ReadOnly = false;
             this._CCompanyControl.Size = new System.Drawing.Size(379, 367);
             this._CCompanyControl.TabIndex = 0;
-            this._CCompanyControl.DataChanged += new CCompanyControl.DataChangedHandler(this._CCompanyControl_DataChanged);
             // 
             // _titledPanel24
             // 
@@ -755,7 +754,6 @@ namespace DalnoTra
             this._radioButtonInvoice.TabStop = true;
             this._radioButtonInvoice.Text = "Unpaid Invoice";
             this._radioButtonInvoice.UseVisualStyleBackColor = true;
-            this._radioButtonInvoice.CheckedChanged += new System.EventHandler(this._radioButtonInvoice_CheckedChanged);
             // 
             // _buttonPrintPreview
             // 
@@ -896,7 +894,6 @@ namespace DalnoTra
             this._PaymentTermsControl.Name = "PaymentTerms";
             this._PaymentTermsControl.Size = new System.Drawing.Size(413, 299);
             this._PaymentTermsControl.TabIndex = 0;
-            this._PaymentTermsControl.UndoEnabled += new PaymentTermsControl.UndoEnabledHandler(this._PaymentTermsControl_UndoEnabled);
             // 
             // _tabPageVATRates
             // 
@@ -965,7 +962,6 @@ namespace DalnoTra
             this._VatRates.Name = "VatRates";
             this._VatRates.Size = new System.Drawing.Size(262, 387);
             this._VatRates.TabIndex = 0;
-            this._VatRates.UndoEnabled += new VATRatesControl.UndoEnabledHandler(this._VatRates_UndoEnabled);
             // 
             // _tabPageEmail
             // 
@@ -1106,7 +1102,6 @@ namespace DalnoTra
             this.ResumeLayout(false);
         }
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.ImageList _imageList1;
         private TabPage _tabPage5;
         private TabPage _tabPage3;

@@ -98,14 +98,6 @@ namespace DalnoTra
             }
         }
 
-        private void OnOptionCheckedChanged(object sender, EventArgs e)
-        {
-            if (this.ldk != null)
-            {
-                this.loi(this.ldk);
-            }
-        }
-
         private void OnAllTemplateOptionsUpdated()
         {
             this.loj(this.lap);

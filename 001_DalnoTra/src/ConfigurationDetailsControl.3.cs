@@ -80,7 +80,7 @@ namespace DalnoTra
 			HandleRadioBtnSelection();
 		}
 
-		private void PrintPreviewClicked(object sender, EventArgs e)
+		private void OnPrintPreviewClicked(object sender, EventArgs e)
 		{
 			// Nothing is done while ldb is null; the lcx option's checked state is passed through
 			// as the flag.
@@ -392,11 +392,6 @@ namespace DalnoTra
 		internal static void SetControlBackColor(object target, Color value)
 		{
 			((Control)target).BackColor = value;
-		}
-
-		internal static object GetControls(object target)
-		{
-			return ((Control)target).Controls;
 		}
 
 		internal static void AddControl(object controls, object control)

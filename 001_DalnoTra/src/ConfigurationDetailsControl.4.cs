@@ -13,7 +13,6 @@ namespace DalnoTra
 
     using VistaDB.DDA;
 
-    using SliQDataManager;
     using TalsaRia;
 
 

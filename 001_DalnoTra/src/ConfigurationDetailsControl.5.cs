@@ -1,8 +1,3 @@
-using BasicFunctions;
-using EmailDatabaseUtilities;
-using EmailTemplateEditor;
-using FSLib.Windows.TaskPanelLibrary;
-using FSLibDatabaseUtilities;
 using System.Windows.Forms;
 
 namespace DalnoTra

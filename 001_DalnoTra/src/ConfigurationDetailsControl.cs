@@ -39,13 +39,13 @@ namespace DalnoTra
         {
             // An invoice with no customer has never been filled as a sample, so there is nothing
             // to delete from the data store.
-            if (invoice != null && invoice.Customer != null)
+            if (invoice != null && invoice.CustomerData != null)
             {
-                invoice.ClearLineItems();
-                invoice.DeleteFromDataStore(ldf);
-                ldf.Customers.Remove(invoice.Customer);
-                ldf.DeleteCustomer(invoice.Customer);
-                invoice.Customer = null;
+                invoice.DeleteAllItems();
+                invoice.DeleteAllPayments(ldf);
+                ldf.CustomerDataList.Delete(invoice.CustomerData);
+                ldf.Delete(invoice.CustomerData);
+                invoice.CustomerData = null;
             }
         }
 
@@ -56,71 +56,71 @@ namespace DalnoTra
             ClearExampleInvoice(invoice);
 
             invoice.InvoiceNumber = invoiceNumber;
-            invoice.OrderNumber = "2";
-            invoice.PurchaseOrder = "PO 123";
+            invoice.RefQuote = "2";
+            invoice.RefOrder = "PO 123";
             invoice.InvoiceDate = invoiceDate;
 
             // ClearExampleInvoice sets Customer to null whenever it ran, so a new unattached
             // customer (no data access) is created here for the sample.
-            if (invoice.Customer == null)
-                invoice.Customer = new CCustomerData((CDataAccess)null);
+            if (invoice.CustomerData == null)
+                invoice.CustomerData = new CCustomerData((CDataAccess)null);
 
-            invoice.Company = ldf.SystemData.Company;
+            invoice.ProductInvoice = ldf.CompanyData.ProductInvoice;
 
-            invoice.Customer.Title = "Mr";
-            invoice.Customer.FirstName = "Charles";
-            invoice.Customer.Surname = "Evans";
-            invoice.Customer.CompanyName = "A Fictional Customer";
-            invoice.Customer.Email = "name@website.com";
-            invoice.Customer.Address = string.Concat(new string[] {
+            invoice.CustomerData.Title = "Mr";
+            invoice.CustomerData.FirstName = "Charles";
+            invoice.CustomerData.LastName = "Evans";
+            invoice.CustomerData.CompanyName = "A Fictional Customer";
+            invoice.CustomerData.EmailAddress = "name@website.com";
+            invoice.CustomerData.Address = string.Concat(new string[] {
                 Properties.Resources.ExampleAddressLine1, "\n",
                 Properties.Resources.ExampleAddressLine2, "\n",
                 Properties.Resources.ExampleTown, ", ",
                 Properties.Resources.ExamplePostcode });
-            invoice.Customer.DeliveryAddress = string.Concat(new string[] {
+            invoice.CustomerData.DeliveryAddress = string.Concat(new string[] {
                 Properties.Resources.ExampleAddressLine1, "\n",
                 Properties.Resources.ExampleAddressLine2, "\n",
                 Properties.Resources.ExampleTown, ", ",
                 Properties.Resources.ExamplePostcode });
             invoice.UseDeliveryAddress = true;
 
-            invoice.PaymentTerms = new CPaymentTerm(paymentDays, "");
-            invoice.Payments = new CPaymentsCollection();
+            invoice.PaymentTerm = new CPaymentTerm(paymentDays, "");
+            invoice.Payments.Clear();
 
             // Line items are added only when the list is empty, so running this again on the same
             // invoice does not add the sample items twice.
-            if (invoice.LineItems.Count != 0)
+            if (invoice.Items.Count != 0)
                 return;
 
             CInvoiceItem item = new CInvoiceItem(ldf);
             // Each item gets its own VAT rate: a copy of the default when one exists, otherwise a
             // new CVATRate, so the samples never share the default rate object.
-            if (ldf.DefaultVATRate == null)
+            if (((CVATRates)ldf.VATRates).DefaultVATRate(ldf) == null)
                 item.VATRate = new CVATRate();
             else
-                item.VATRate = ldf.DefaultVATRate.Copy(ldf);
+                item.VATRate = ((CVATRates)ldf.VATRates).DefaultVATRate(ldf);
 
-            invoice.JobDescription = "I haven't included any charge for labour on this invoice";
+            invoice.Notes = "I haven't included any charge for labour on this invoice";
 
             // new decimal(lo, mid, hi, isNegative, scale) divides lo by 10^scale: 10 with scale 1
             // is a quantity of 1.0 and 200 with scale 1 is a price of 20.0.
             item.Quantity = new decimal(10, 0, 0, false, 1);
-            item.Price = new decimal(200, 0, 0, false, 1);
+            item.UnitPrice = new decimal(200, 0, 0, false, 1);
             item.Description = Properties.Resources.ExampleItemDescription;
-            invoice.LineItems.Add(item);
+            invoice.Items.Add(item);
 
             item = new CInvoiceItem(ldf);
-            if (ldf.DefaultVATRate == null)
+            if (((CVATRates)ldf.VATRates).DefaultVATRate(ldf) == null)
                 item.VATRate = new CVATRate();
             else
-                item.VATRate = ldf.DefaultVATRate.Copy(ldf);
+                item.VATRate = ((CVATRates)ldf.VATRates).DefaultVATRate(ldf);
 
             item.Quantity = new decimal(100, 0, 0, false, 1);
             // 12 with scale 2 is a price of 0.12, so 100 with scale 1 (10.0) fasteners come to
             // 1.20 before VAT.
-            item.Price = new decimal(12, 0, 0, false, 2);
+            item.UnitPrice = new decimal(12, 0, 0, false, 2);
             item.Description = "Fasteners";
-            invoice.LineItems.Add(item);
+            invoice.Items.Add(item);
 
             // 1030 with scale 2 records a cash payment of 10.30 against the sample, so previews
             // show a part-paid invoice.
@@ -137,7 +137,7 @@ namespace DalnoTra
 
             // The statement groups all three samples under the first sample's customer.
             lde = new CCustomerStatus();
-            lde.Customer = (CCustomerData)ldg.Customer;
+            lde.Customer = (CCustomerData)ldg.CustomerData;
             lde.Status = T_OWED_STATUS.MONEY_OVERDUE;
             lde.Invoices = new List<CInvoiceData>();
             lde.Invoices.Add(ldg);
@@ -179,7 +179,7 @@ namespace DalnoTra
             ldj = DataPath;
             ldf = DataAccess;
 
-            lba.Text = string.Concat(ldf.CompanyData.CompanyName, " ", Properties.Resources.DetailsTabTitle);
+            lba.Text = string.Concat(ldf.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
             lbs.Title = lba.Text;
 
             // The three sample invoices must exist before ldu runs and before UpdateExamples or
@@ -217,9 +217,9 @@ namespace DalnoTra
         private void ValidateMoreInfo(object sender, CancelEventArgs e)
         {
             // Undo is offered only when the text actually differs from the stored MoreInfo.
-            if (lbb.Text != ldf.SystemData.MoreInfo)
+            if (lbb.Text != ldf.CompanyData.Comments)
             {
-                ldf.SystemData.MoreInfo = lbb.Text;
+                ldf.CompanyData.Comments = lbb.Text;
                 FireUndoEnabled(true);
             }
         }
@@ -256,7 +256,7 @@ namespace DalnoTra
 
         public void RemoveLogo()
         {
-            ldf.RemoveLogo();
+            ldf.DeleteLogo();
             lap.UpdatePreview(ldf);
             lap.InvalidateLogo();
 
@@ -320,7 +320,7 @@ namespace DalnoTra
 
             // SetLogo can still fail after the file check, so the preview is refreshed only on
             // success.
-            bool logoSet = ldf.SetLogo(dialog.FileName);
+            bool logoSet = ldf.SaveLogo(dialog.FileName);
             if (logoSet)
             {
                 lap.UpdatePreview(ldf);
@@ -360,7 +360,7 @@ namespace DalnoTra
             CInvoiceValueServer DeliveryValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE, OutFileName, true);
             CStatementValueServer StatementValues = new CStatementValueServer((TalsaRia.CCustomTemplateOptions)null, ldf, new CCustomerStatement(lde, DateTime.Now), lde.Customer, OutFileName, true);
 
-            lbi.LoadTemplates(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, ldf, ldf.SystemData.TemplateType);
+            lbi.SetTemplateSelection(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, ldf, ldf.CompanyData.TemplateSelection);
         }
         #endregion        
     }

@@ -13,6 +13,7 @@ namespace DalnoTra
 		public event CurrencyChangedHandler CurrencyChanged;
 
 		private CDataAccess dataAccess;
+		private static void PrepareControl(Control Control) { }
 
 		public CurrencyControl()
 		{

@@ -9,6 +9,7 @@ namespace DalnoTra
 	public partial class FormCustomerMessages : C1RibbonForm
 	{
 		private CDataAccess dataAccess;
+		private static void PrepareForm(Form Form) { }
 		private IContainer components;
 		private C1Ribbon ribbon;
 		private RibbonApplicationMenu ribbonApplicationMenu;
