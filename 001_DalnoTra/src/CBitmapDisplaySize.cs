@@ -69,6 +69,8 @@ namespace DalnoTra
         }
         #endregion
 
+        private static void axg(CBitmapDisplaySize Instance) { }
+
         #region startup
 
         /// <summary>

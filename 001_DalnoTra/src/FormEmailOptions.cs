@@ -37,6 +37,8 @@ namespace DalnoTra
         private RadioButton radioButtonUseOutlook;
         private Label label7;
 
+        private static void gjb(Form Form) { }
+
         public FormEmailOptions(CDataAccess DataAccess)
         {
             if (!t.bl.ysr(800))

@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using System.IO;
 using PelviMexUtilities;
 using TalsaRia;
-using PelviMexEmailTemplateEditor;
 
 
 namespace DalnoTra
