@@ -24,6 +24,9 @@ namespace DalnoTra
 			}
 		}
 
+		/// <summary>Raised when a file is to be put at the top of the list even if already in it.</summary>
+		public event EventHandler AddRecentFileEvenIfDuplicate;
+
 		public CRecentFileList RecentFileList
 		{
 			get
@@ -146,6 +149,7 @@ namespace DalnoTra
 					{
 						RecentFileSelectedEvent(filePath);
 					}
+					AddRecentFileEvenIfDuplicate?.Invoke(this, EventArgs.Empty);
 				}
 			}
 		}

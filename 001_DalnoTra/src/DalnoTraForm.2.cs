@@ -10,6 +10,7 @@ using VistaDB.Diagnostic;
 using ElneZo;
 using TalsaRia;
 using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
+using SLMsgBox = System.Windows.Forms.MessageBox;
 
 namespace DalnoTra
 {

@@ -287,7 +287,7 @@ namespace DalnoTra
                 lcmDatabaseManagement = (CManagement)lcdaTempDataAccess.GetDBManagement();
                 if (lcmDatabaseManagement != null)
                 {
-                    ldtmLastPacked = lcmDatabaseManagement.LastPackDate;
+                    ldtmLastPacked = lcmDatabaseManagement.LastPackTime;
                     // A file last packed more than fourteen days ago is treated as needing
                     // packing, e.g. packed on the 1st and opened on the 16th.
                     if (ldtmLastPacked.CompareTo(DateTime.Now.AddDays(-14.0)) < 0)
@@ -305,7 +305,7 @@ namespace DalnoTra
                         lcdaTempDataAccess.OpenDB();
                         // The pack date is stored only after a successful pack, so a cancelled
                         // pack is offered again on the next open.
-                        lcmDatabaseManagement.LastPackDate = DateTime.Now;
+                        lcmDatabaseManagement.LastPackTime = DateTime.Now;
                         lcdaTempDataAccess.UpdateDBManagement(lcmDatabaseManagement);
                     }
                     else

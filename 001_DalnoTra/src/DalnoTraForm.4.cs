@@ -6,6 +6,7 @@ namespace DalnoTra
 	using System.Windows.Forms;
 	using C1.Win.C1Ribbon;
 	using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
+	using CPelviMexInvoicingOptions = CSliQInvoicingOptions;
 
 	public partial class DalnoTraForm
 		: C1.Win.C1Ribbon.C1RibbonForm

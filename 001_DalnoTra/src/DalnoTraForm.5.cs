@@ -10,6 +10,10 @@ using ElneZo;
 using C1.Win.C1Ribbon;
 using TalsaRia;
 using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
+using ac = System.Action<DalnoTra.CInvoiceData, bool, bool, bool>;
+using ad = System.Action<bool, bool>;
+using ae = System.Action;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace DalnoTra
 {

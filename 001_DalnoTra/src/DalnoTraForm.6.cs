@@ -13,6 +13,7 @@ namespace DalnoTra
 
     using EASendMail;
     using T_ACTIVE_TAB = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
+    using InvoiceActionHandler = System.Action<CInvoiceData, bool>;
     #endregion
 
     /// <summary>

@@ -3,6 +3,7 @@ using System.Windows.Forms;
 
 using C1.Win.C1Ribbon;
 using T_PAGE = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
+using BoolDelegate = System.Action<bool>;
 
 namespace DalnoTra
 {
@@ -443,7 +444,7 @@ namespace DalnoTra
             buo.RefreshQuote(invoice);
           }
         }
-        else if(EmailInvoice(invoice, false))
+        else if(SliQEmailInvoice(invoice, false))
         {
           if(bup == T_PAGE.INVOICES)
           {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Windows.Forms;
 using App.Presentation;
@@ -478,9 +479,9 @@ namespace DalnoTra
         private void ribbonButtonExistingInvoicesPaymentsFull_Click(object sender, EventArgs e) => bun.RecordPayment();
         private void ribbonButtonExistingInvoicesPaymentsPart_Click(object sender, EventArgs e) => bun.PartPayment();
         private void ribbonButtonTest_Click(object sender, EventArgs e) => bun.ShowTestDialog();
-        private void ribbonCheckBoxRecurring_CheckedChanged(object sender, EventArgs e) => ShowCustomerWeb_CheckedChanged(sender, e);
+        private void ribbonCheckBoxRecurring_CheckedChanged(object sender, EventArgs e) => bun.ChangeRecurringStatus(ribbonCheckBoxRecurring.Checked);
         private void ribbonSplitButtonExistingInvoicesNew_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
-        private void ribbonButtonExistingInvoicesInvoiceCreditNote_Click(object sender, EventArgs e) => AddNewCreditNoteEvent(sender, e);
+        private void ribbonButtonExistingInvoicesInvoiceCreditNote_Click(object sender, EventArgs e) => GenerateCreditNoteFromInvoice();
         private void ribbonButtonExistingInvoicesInvoiceCopy_Click(object sender, EventArgs e) => DuplicateInvoiceEvent(sender, e);
         private void ribbonButtonExistingInvoicesInvoiceView_Click(object sender, EventArgs e) => editInvoiceButton_Click(sender, e);
         private void ribbonButtonDelete_Click(object sender, EventArgs e) => DeleteInvoiceEvent(sender, e);
@@ -517,6 +518,394 @@ namespace DalnoTra
         private void ribbonSplitButtonQuoteEmail_Click(object sender, EventArgs e) => SliQEmailQuote((CInvoiceData)quotes.GetSelectedQuote());
         private void ribbonButtonCustomerMessagesManage_Click(object sender, EventArgs e) => new FormCustomerMessages().EditMessages(bur);
 
+        // The constructor's names for the items it wires (the layout leaves them unwired), in the
+        // layout's order, each with the job it starts.
+        private C1.Win.C1Ribbon.RibbonButton boo => ribbonButtonProductsExportExcel; private void boo_Click(object sender, EventArgs e) => ribbonSplitButtonProductsExport_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bop => ribbonButtonExportSliQProducts; private void bop_Click(object sender, EventArgs e) => ExportCatalog();
+        private C1.Win.C1Ribbon.RibbonButton boq => ribbonButtonCustomersPrintPreviewStatement; private void boq_Click(object sender, EventArgs e) => OnStatementPagePreviewButton_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bor => ribbonButtonCustomersExportExcel; private void bor_Click(object sender, EventArgs e) => ribbonSplitButtonCustomersExport_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bos => ribbonButtonExportCustomersInSliQFormat; private void bos_Click(object sender, EventArgs e) => ExportAllCustomers();
+        private C1.Win.C1Ribbon.RibbonButton bov => ribbonButtonExistingInvoicesNewInvoice; private void bov_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bpf => ribbonButtonExistingInvoicesCreateCreditNote; private void bpf_Click(object sender, EventArgs e) => AddNewCreditNoteEvent(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bpw => ribbonButtonExistingInvoicesPrintPreview; private void bpw_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)bun.GetInvoice(), false);
+        private C1.Win.C1Ribbon.RibbonButton bpx => ribbonButtonPrintAllUnsentItemsInvoices; private void bpx_Click(object sender, EventArgs e) => PrintUnsentInvoices(false, false);
+        private C1.Win.C1Ribbon.RibbonButton bqk => ribbonButtonPrintPreviewAllUnsentItemsInvoices; private void bqk_Click(object sender, EventArgs e) => PrintUnsentInvoices(true, false);
+        private C1.Win.C1Ribbon.RibbonButton bqv => ribbonButtonPrintDeliveryNote; private void bqv_Click(object sender, EventArgs e) => PrintInvoice((CInvoiceData)bun.GetInvoice(), true);
+        private C1.Win.C1Ribbon.RibbonButton bsb => ribbonButtonPrintPreviewDeliveryNote; private void bsb_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)bun.GetInvoice(), true);
+        private C1.Win.C1Ribbon.RibbonButton bsc => ribbonButtonEmailAllUnsentInvoices; private void bsc_Click(object sender, EventArgs e) => ButtonEmailUnsent_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsg => ribbonButtonSavePDF; private void bsg_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsn => ribbonButtonRemindersEmail; private void bsn_Click(object sender, EventArgs e) => EmailInvoice((CInvoiceData)bun.GetInvoice(), true);
+        private C1.Win.C1Ribbon.RibbonButton bso => ribbonButtonNewInvoice; private void bso_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsp => ribbonButtonQuote; private void bsp_Click(object sender, EventArgs e) => ribbonButtonQuotesNew_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsq => ribbonButtonUnpaidInvoicesReport; private void bsq_Click(object sender, EventArgs e) { bow.Selected = true; bum.LoadUnpaidInvoicesReport(bur); }
+        private C1.Win.C1Ribbon.RibbonButton bss => ribbonButtonAddCustomer; private void bss_Click(object sender, EventArgs e) => NewCustomerEvent(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsw => ribbonButtonAddProduct; private void bsw_Click(object sender, EventArgs e) => NewProductEvent(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton bsy => ribbonButtonBackupCompany; private void bsy_Click(object sender, EventArgs e) => ribbonButtonBackupsSave_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton btc => ribbonButtonRestoreCompany; private void btc_Click(object sender, EventArgs e) => ribbonButtonBackupsRestore_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton btd => ribbonButtonExistingQuotesPrintPreview; private void btd_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), true);
+        private C1.Win.C1Ribbon.RibbonButton btj => ribbonButtonPrintAllUnsentItemsQuotes; private void btj_Click(object sender, EventArgs e) => PrintUnsentQuotes(false, false);
+        private C1.Win.C1Ribbon.RibbonButton btk => ribbonButtonPrintPreviewAllUnsentItemsQuotes; private void btk_Click(object sender, EventArgs e) => PrintUnsentQuotes(true, false);
+        private C1.Win.C1Ribbon.RibbonButton btn => ribbonButtonEmailAllUnsentQuotes; private void btn_Click(object sender, EventArgs e) => m_objButtonBulkEmailInvoices_Click(sender, e);
+        private C1.Win.C1Ribbon.RibbonButton btt => ribbonButtonReportingReportPrintPreview; private void btt_Click(object sender, EventArgs e) => bum.PrintPreviewReport(bnd, bne);
+        private C1.Win.C1Ribbon.RibbonButton btu => ribbonButtonReportExcelExportNew; private void btu_Click(object sender, EventArgs e) => ExportReportToExcel(true);
+        private C1.Win.C1Ribbon.RibbonButton btw => ribbonButtonReportExcelExportExisting; private void btw_Click(object sender, EventArgs e) => ExportReportToExcel(false);
+        private C1.Win.C1Ribbon.RibbonButton brd => ribbonButtonCustomersReminderPrintPreview; private void brd_Click(object sender, EventArgs e) => OnCustomerPagePreviewInvoiceButton_Click(sender, e);
+        // Other items the pieces name: shown only with the template editor, enabled by selections.
+        private C1.Win.C1Ribbon.RibbonButton btg => ribbonButtonTest;
+        private C1.Win.C1Ribbon.RibbonButton bsu => ribbonButtonStatementWizard;
+        private C1.Win.C1Ribbon.RibbonSeparator bol => ribbonSeparatorCustomerTemplates;
+        private C1.Win.C1Ribbon.RibbonButton bth => ribbonButtonCustomerTemplates;
+        private C1.Win.C1Ribbon.RibbonCheckBox bqx => ribbonCheckBoxRecurring;
+        private C1.Win.C1Ribbon.RibbonButton bsk => ribbonButtonExistingInvoicesCheckRecurring;
+        private C1.Win.C1Ribbon.RibbonSeparator bsf => ribbonSeparatorRecurring;
+        private C1.Win.C1Ribbon.RibbonCheckBox bsh => ribbonCheckBoxVoid;
+        private C1.Win.C1Ribbon.RibbonMenu bou => ribbonMenuInvoiceGroup;
+        private C1.Win.C1Ribbon.RibbonButton boh => ribbonButtonExistingInvoicesPrintPreview; private C1.Win.C1Ribbon.RibbonButton brz => ribbonButtonExistingQuotesPrintPreview;
+        private C1.Win.C1Ribbon.RibbonSplitButton boi => ribbonSplitButtonExistingInvoicesPrintPrint; private C1.Win.C1Ribbon.RibbonSplitButton bsz => ribbonSplitButtonExistingQuotesPrint; private C1.Win.C1Ribbon.RibbonSplitButton boj => ribbonSplitButtonInvoiceEmail;
+        private C1.Win.C1Ribbon.RibbonSplitButton bod => ribbonSplitButtonExistingInvoicesNew; private C1.Win.C1Ribbon.RibbonSplitButton brq => ribbonSplitButtonInvoicePDF;
+        private C1.Win.C1Ribbon.RibbonButton boe => ribbonButtonExistingInvoicesInvoiceCopy; private C1.Win.C1Ribbon.RibbonButton bof => ribbonButtonProductsCopy; private C1.Win.C1Ribbon.RibbonButton bqu => ribbonButtonExistingInvoicesInvoiceView; private C1.Win.C1Ribbon.RibbonButton bqw => ribbonButtonDelete; private C1.Win.C1Ribbon.RibbonButton bta => ribbonButtonInvoicesQuote;
+        private C1.Win.C1Ribbon.RibbonSplitButton brc => ribbonSplitButtonCustomersRemindersPrint; private C1.Win.C1Ribbon.RibbonSplitButton brh => ribbonSplitButtonCustomersStatementPrint;
+        private C1.Win.C1Ribbon.RibbonButton bre => ribbonButtonCustomersRemindersEmail; private C1.Win.C1Ribbon.RibbonButton bri => ribbonButtonCustomersStatementEmail;
+        /// <summary>The main window's size, worked out by the constructor from the invoice page and the ribbon.</summary>
+        private int bty, btz;
+        private TrayPopup bsj => trayPopup;
+
+        // The names the other pieces give the same buttons.
+        private C1.Win.C1Ribbon.RibbonButton btnOpenCompany => ribbonButtonOpenCompany; private C1.Win.C1Ribbon.RibbonButton btnNewCompany => ribbonButtonNewCompany; private C1.Win.C1Ribbon.RibbonButton btnRestoreBackup => ribbonButtonRestoreCompany; private C1.Win.C1Ribbon.RibbonButton btnHelp => ribbonButtonHelp;
+        private C1.Win.C1Ribbon.RibbonSplitButton btnNewInvoice => ribbonSplitButtonExistingInvoicesNew; private C1.Win.C1Ribbon.RibbonSplitButton btnPrintSelected => ribbonSplitButtonExistingInvoicesPrintPrint;
+        private C1.Win.C1Ribbon.RibbonButton btnCompanySettings => ribbonButtonOptions; private C1.Win.C1Ribbon.RibbonButton btnGeneralSetup => ribbonButtonOptionsInvoices; private C1.Win.C1Ribbon.RibbonButton btnEmailSetup => ribbonButtonOptionsQuotes;
+        private C1.Win.C1Ribbon.RibbonButton btnEditInvoice => ribbonButtonExistingInvoicesInvoiceView; private C1.Win.C1Ribbon.RibbonButton btnOpenSelected => ribbonButtonExistingInvoicesInvoiceView; private C1.Win.C1Ribbon.RibbonButton btnDeleteInvoice => ribbonButtonDelete; private C1.Win.C1Ribbon.RibbonButton btnCopySelected => ribbonButtonExistingInvoicesInvoiceCopy;
+        private C1.Win.C1Ribbon.RibbonButton btnCustomers => ribbonButtonAddCustomer; private C1.Win.C1Ribbon.RibbonButton btnProducts => ribbonButtonAddProduct; private C1.Win.C1Ribbon.RibbonButton btnReports => ribbonButtonUnpaidInvoicesReport; private C1.Win.C1Ribbon.RibbonButton btnPrintPreview => ribbonButtonExistingInvoicesPrintPreview;
+        private C1.Win.C1Ribbon.RibbonButton btnQuotes => ribbonButtonQuote; private C1.Win.C1Ribbon.RibbonButton btnNewQuote => ribbonButtonQuotesNew; private C1.Win.C1Ribbon.RibbonButton btnEditQuote => ribbonButtonQuotesView; private C1.Win.C1Ribbon.RibbonButton btnDeleteQuote => ribbonButtonQuotesDelete;
+        private C1.Win.C1Ribbon.RibbonButton btnCopyQuote => ribbonButtonQuotesCopy; private C1.Win.C1Ribbon.RibbonButton btnConvertQuote => ribbonButtonQuotesInvoice; private C1.Win.C1Ribbon.RibbonButton btnQuoteReport => ribbonButtonQuotePDF;
+        private C1.Win.C1Ribbon.RibbonSplitButton btnPrintQuote => ribbonSplitButtonExistingQuotesPrint; private C1.Win.C1Ribbon.RibbonSplitButton btnEmailQuote => ribbonSplitButtonQuoteEmail;
+        private C1.Win.C1Ribbon.RibbonCheckBox chkShowProcessed => ribbonCheckBoxVoid; private C1.Win.C1Ribbon.RibbonCheckBox chkShowLineItems => ribbonCheckBoxRecurring;
+        /// <summary>The invoice lines are edited in the invoice window; the main window has no line buttons, save toggles or grid.</summary>
+        private C1.Win.C1Ribbon.RibbonButton btnAddLineItem, btnRemoveLineItem, btnMoveLineItemUp, btnMoveLineItemDown;
+        private C1.Win.C1Ribbon.RibbonToggleButton tglSaveProcessedInvoice, tglSaveEditedInvoice, tglSaveQuote;
+        private DataGridView grdMyInvoice;
+
+        // The selected invoice and quote, the document windows and the output flags under the pieces' names.
+        private ref CInvoiceData buu => ref latestInvoice;
+        private ref CInvoiceData CurrentInvoiceQuickViewData => ref latestInvoice;
+        private ref CInvoiceData actualInvoice => ref latestInvoice;
+        private ref CInvoiceData myoInvoice => ref latestInvoice;
+        private ref CInvoiceData buv => ref latestQuote;
+        private ref CInvoiceData previewInvoice => ref latestQuote;
+        private ref CInvoiceData myoQuote => ref latestQuote;
+        private ref FormInvoice bug => ref lastDisplayedInvoiceForm;
+        private FormInvoice InvoiceDataForm => lastDisplayedInvoiceForm;
+        private ref FormQuote buh => ref lastDisplayedQuoteForm;
+        private ref FormCreditNote bui => ref lastDisplayedCreditNoteForm;
+        private FormCreditNote CreditNoteDataForm => lastDisplayedCreditNoteForm;
+        /// <summary>Set when a page of the document being output reports that it was printed.</summary>
+        private bool buw;
+        private ref bool m_bPrinting => ref buw;
+        /// <summary>Set while an output call is re-posted to run after the calling event.</summary>
+        private bool bux;
+        private ref bool m_bDutyOfCareInfoDisplayed => ref bux;
+        private ref CDataAccess m_objDatabaseHandler => ref daPublic;
+        private string m_strTempDataPath => buz();
+        /// <summary>The e-mail being sent, when one is (the bulk e-mail window).</summary>
+        private FormBulkEmail myoEmail;
+
+        // The pieces' names for the page jobs.
+        private void bvi(bool SelectLast) => RefreshTemplates();
+        private void bvj() => RefreshTemplates();
+        private void UpdateInvoicePage(bool SelectLast) => RefreshTemplates();
+        private void UpdateQuotePage() => RefreshTemplates();
+        private void UpdateInvoiceSummary() => RefreshTemplates();
+        private void RefreshAllPageSetOfInvoices(bool SelectLast) => RefreshTemplates();
+        private void RefreshInvoiceList() => RefreshTemplates();
+        private void RefreshProcessedInvoiceList() => RefreshTemplates();
+        private void RefreshQuoteList() => RefreshTemplates();
+        private void RefreshControls() => RefreshTemplates();
+        private void UpdateRibbonState() => RefreshTemplates();
+        private void ValidateControlBoxes() => UpdateCustomerButtons();
+        private void bxx() => ApplyConfigurationDetails();
+        private void bvk(string Connection) => UpdateTitle(Connection);
+        private void SetInvoiceLimit(string Connection) => UpdateTitle(Connection);
+        private void bvl() => UpdateTitle();
+        private void SetSoftwareMode() => Text = ApplicationName();
+        private void SelectStartTab() => bnh.Selected = true;
+        private void ClearScreenForStartup() => _UpdateOnDatabaseChanged();
+        private void _ResetViews() => DiscardEmailClientSetups();
+        private void ConnectDataAccess(CDataAccess DataAccess, bool Force, bool PackInvoiceTab, bool EmailsTab) => LoadCompany(DataAccess, Force, PackInvoiceTab, EmailsTab);
+        private void _SetDataAccess(CDataAccess DataAccess, bool Force, bool PackInvoiceTab, bool EmailsTab) => LoadCompany(DataAccess, Force, PackInvoiceTab, EmailsTab);
+        private void _CloseDatabase() => CloseCurrentCompany();
+        private void UpdateBusinessDetailsInStatusDatabase(CCompanyData Company) => bsj.Text = Company.Name;
+        private bool QuitApplication() => CanLeaveCurrentPanel();
+        private void CreateNewCompanyFile() => NewCompany_Click(this, EventArgs.Empty);
+        private void bxv() => MRUManagerAction();
+        private void CreateCompanyFromBackup() => ribbonButtonBackupsRestore_Click(this, EventArgs.Empty);
+        private string buz() => GetMonitorFolderPath();
+        private string GetDefaultCopyOption() => buz();
+        private void byd(object sender, FormClosingEventArgs e) => DalnoTraForm_FormClosing(sender, e);
+        private void byk() => RefreshTemplates();
+        private void EditInvoice() => EditCurrentInvoice();
+        private void EditQuote() => EditCurrentQuote();
+        private void EditCustomer() => buk.EditCustomer();
+        private void AddNewCustomer() => buk.NewCustomer();
+        private void ResetProductChanges() => bul.Undo();
+        private bool CheckAbilityToAddData(ab Page) => ActivatePanel(Page);
+        private CCustomerData GetSelectedCustomer() => GetCurrentActiveTabCustomerData();
+        private void GenerateNewCreditNote() => GenerateCreditNoteFromInvoice();
+        private void DisposeInvoiceForm() => ReleaseInvoiceForm();
+        private void DisposeCreditNoteForm() => CleanupCreditNoteForm();
+        private FormInvoice GetInvoiceEditorForm() => CreateInvoiceForm();
+        private FormInvoice GetInvoiceViewerForm() => CreateInvoiceForm();
+        private FormQuote GetQuoteEditorForm() => CreateQuoteForm();
+        private void ViewFormTemplateControls(bool Show) => bsu.Visible = Show;
+        private void ShowAboutForm(IWin32Window Owner) => new AboutBoxDalnoTra().ShowDialog(Owner);
+        private void ShowAboutBox() => ShowAbout();
+        private void LogException(Exception ex) => CProcedures.LogException("ImportCustomers", ex);
+        private void myoMRU_AddRecentFileEvenIfDuplicate(object sender, EventArgs e) => buq.AddFileName(bns, cis(bur));
+        private void chkShowProcessed_CheckedChanged(object sender, EventArgs e) => RefreshProcessedInvoiceList();
+        private void chkShowLineItems_CheckedChanged(object sender, EventArgs e) => RefreshInvoiceList();
+
+        // Output of the document windows and of the page lists.
+        private void bwe(CInvoiceData Quote) => OnQuoteCreated(Quote);
+        private void bwf(CInvoiceData Quote) => OnQuoteOutput(Quote);
+        private void bwg(CInvoiceData Quote) => OnQuoteUpdated(Quote);
+        private void bwh(CInvoiceData CreditNote) => OnCreditNoteCreated(CreditNote);
+        private void bwi(CInvoiceData CreditNote) => OnCreditNoteOutput(CreditNote);
+        private void bwj(CInvoiceData CreditNote) => OnCreditNoteUpdated(CreditNote);
+        private void bwm(CInvoiceData Invoice, bool DeliveryNote) => PrintInvoicePreview(Invoice, DeliveryNote);
+        private void bwn(CInvoiceData Invoice, bool DeliveryNote) => EmailInvoice(Invoice, DeliveryNote);
+        private void bwo(CInvoiceData Invoice, bool DeliveryNote) => PrintInvoice(Invoice, DeliveryNote);
+        private void bwv(List<CInvoiceData> Invoices, bool Preview, bool DeliveryNote) => OutputInvoices(Invoices, Preview, DeliveryNote);
+        private void bwz(List<CInvoiceData> Invoices) => EmailInvoices(Invoices);
+        private void OutputInvoices(CInvoiceData Invoice, bool Copy, bool Preview, bool DeliveryNote) => OutputInvoice(Invoice, Copy, Preview, DeliveryNote);
+        private void bxn(CInvoiceData Quote, bool Preview) => PrintQuote(Quote, Preview);
+        private void bxo(CInvoiceData CreditNote, bool Preview) => OutputInvoice(CreditNote, false, Preview, false);
+        private void OutputCreditNote(CInvoiceData CreditNote, bool Print) => OutputInvoice(CreditNote, false, !Print, false);
+        private void PrintInvoices(bool Quotes, bool DeliveryNote) { if (Quotes) PrintUnsentQuotes(true, DeliveryNote); else PrintUnsentInvoices(true, DeliveryNote); }
+        private void BulkPrintOrExportInvoices(bool Preview, bool DeliveryNote) => PrintUnsentInvoices(Preview, DeliveryNote);
+        private void bxh(CInvoiceData Invoice, bool Printed) => OnObjectBeingPrinted(Invoice, Printed);
+        private bool bxi(CInvoiceData Invoice, bool ForceHardCopy) => SliQEmailInvoice(Invoice, ForceHardCopy);
+        private bool bxp(CInvoiceData Quote) => SliQEmailQuote(Quote);
+        private bool bxq(CInvoiceData CreditNote) => SliQEmailInvoice(CreditNote, false);
+        private bool EmailQuote(CInvoiceData Quote) => SliQEmailQuote(Quote);
+        private bool EmailCreditNote(CInvoiceData CreditNote) => SliQEmailInvoice(CreditNote, false);
+        private void EmailStatement(CCustomerStatement Statement, CCustomerData Customer) => SliQEmailStatement(Statement, Customer);
+        private void EmailStatements(List<CCustomerStatement> Statements) => EmailBulkStatement(Statements);
+        private void DeleteCurrentCreditNote() => DeleteCurrentInvoice();
+        private void ExportReportToExcel(bool NewSpreadsheet)
+        {
+            FileDialog dialog = NewSpreadsheet ? (FileDialog)new SaveFileDialog() : new OpenFileDialog();
+            dialog.Filter = Properties.Resources.XLS_FILTER;
+            if (dialog.ShowDialog(this) == DialogResult.OK && bum.SaveReportAsExcel(dialog.FileName, NewSpreadsheet) != CExcelWrapper.T_STATUS.Success)
+                MessageBox.Show(Properties.Resources.FAILED_TO_SAVE_EXCEL_FILE, MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+        }
+
+        // Handlers of the page controls' events.
+        private void bun_Invoice() => EditCurrentInvoice();
+        private void buo_Quote() => EditCurrentQuote();
+        private void bun_SelectionChanged(bool InvoiceSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(InvoiceSelected, InvoiceSelected, InvoiceSelected);
+        private void buo_SelectionChanged(bool QuoteSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(QuoteSelected, QuoteSelected, QuoteSelected);
+        private void buk_CustomerSelectionChanged(bool CustomerSelected, bool CustomerUpdated) => UpdateCustomerButtons();
+        private void buk_InvoiceSelectionChanged() => UpdateCustomerButtons();
+        private bool buk_EditInvoice(CInvoiceData Invoice) => EditInvoice(Invoice);
+        private void buj_BusinessDetailsUpdated() => ApplyConfigurationDetails();
+        private void buj_UndoEnabled(bool Enabled) => ribbonButtonSetupUndo.Enabled = Enabled;
+        private void buj_PrintPreviewClicked(bool AsDeliveryNote) => PreviewConfigurationDocument(AsDeliveryNote);
+        private void buj_VerifyCompanyFile() => VerifyAndRepairCompany();
+        private void bul_ButtonStates(bool NewEnabled, bool DeleteEnabled, bool UndoEnabled) { ribbonButtonProductsCopy.Enabled = DeleteEnabled; ribbonButtonProductsProductDelete.Enabled = DeleteEnabled; ribbonButtonProductsProductUndo.Enabled = UndoEnabled; }
+
+        // The layout's handlers of jobs done by the page controls.
+        private void ribbonCheckBoxVoid_CheckedChanged(object sender, EventArgs e) => ShowCustomerWeb_CheckedChanged(sender, e);
+        private void ribbonButtonQuotesCopy_Click(object sender, EventArgs e) => buo.CopyQuote();
+        private void ribbonButtonQuotesInvoice_Click(object sender, EventArgs e) => buo.QuoteToInvoice();
+        private void ribbonButtonQuotesDelete_Click(object sender, EventArgs e) => buo.DeleteQuote();
+        private void ribbonButtonInvoicesQuote_Click(object sender, EventArgs e) => bun.InvoiceToQuote();
+        private void ribbonButtonCustomerTemplates_Click(object sender, EventArgs e) => buk.EditCustomerTemplates();
+        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => buk.ShowStatementWizard(bus);
+        private void ribbonSplitButtonReportingExcelExport_Click(object sender, EventArgs e) => ExportReportToExcel(true);
+
+        // The obfuscator's one-line call wrappers, each calling what does the work.
+        private static bool cip(string a, string b) => a != b;
+        private static bool cnr(string a, string b) => a == b;
+        private static string ciw(string a, string b, string c) => string.Concat(a, b, c);
+        private static void ciq(object DataAccess) => ((CDataAccess)DataAccess).DisposeOfConnection();
+        private static void cir() => GC.Collect();
+        private static bool cit(string Source, string Target) { try { File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
+        private static string civ() => System.Runtime.InteropServices.Marshal.GetLastWin32Error().ToString();
+        private static string cix() => Properties.Resources.UNABLE_TO_CREATE_BACKUP_FILE;
+        private static string ciz() => MessageBoxCaption();
+        private static DialogResult cja(string Text, string Caption, MessageBoxButtons Buttons, MessageBoxIcon Icon) => MessageBox.Show(Text, Caption, Buttons, Icon);
+        private static string cis(CDataAccess DataAccess) => DataAccess.FileName;
+        private static CInvoiceDataList cjs(CDataAccess DataAccess) => DataAccess.InvoiceDataList;
+        private static DateTime cjt() => DateTime.Today;
+        private static CCompanyData cjv(CDataAccess DataAccess) => DataAccess.CompanyData;
+        private static bool cjw(CCompanyData Company) => Company.ConfirmAutoInvoices;
+        private static bool cjx(CCompanyData Company) => Company.PrintAutoInvoices;
+        private static int cjz(CCompanyData Company) => Company.InitialInvoiceNumber;
+        private static DialogResult cjy(Form Wizard) => Wizard.ShowDialog();
+        private static bool cka(FormRecurringInvoicesRaised Form) => Form.PrintRaisedInvoices;
+        private static bool ckb(FormRecurringInvoicesRaised Form) => Form.EmailRaisedInvoices;
+        private static string ckf() => Properties.Resources.NO_AUTOMATIC_INVOICES_HAVE_BEEN_RAISED;
+        private static string ckg() => Properties.Resources.NO_AUTOMATIC_INVOICES_ARE_DUE;
+        private static string ckh(CCompanyData Company) => Company.Name;
+        private static string cks(string Path) => System.IO.Path.GetFileName(Path);
+        private static string clt(string Path) => System.IO.Path.GetDirectoryName(Path);
+        private static string cnh(string Folder, string Name) => Path.Combine(Folder, Name);
+        private static string clo(Exception ex) => ex.Message;
+        private static void cku(ConfigurationDetailsControl Control, string AppDataFolder, CDataAccess DataAccess) => Control.LoadData(AppDataFolder, DataAccess);
+        private static void cma(CDataAccess DataAccess) => DataAccess.Save();
+        private static void cmb(CDataAccess DataAccess) => DataAccess.ReloadDB();
+        private static bool cnv(CDataAccess DataAccess) => DataAccess.UsingADO;
+        private static void cnw(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void cnx(CDataAccess DataAccess) => DataAccess.Dispose();
+        private static CDataAccess cnq(string Folder, string FileName, bool CheckForExistingData) => CDataAccess.CreateDBAccessObject(Folder, FileName, CheckForExistingData);
+        private static string cnt() => Properties.Resources.DATABASE_FAILED_TO_COPY_TO;
+        private static string cns() => Properties.Resources.DATABASE_IS_INVALID;
+        private static string cnu() => Properties.Resources.UNEXPECTED_ERROR;
+        private static string cmg() => Properties.Resources.UNABLE_TO_SAVE_COMPANY_DETAILS_ERROR;
+        private static void cnf(FileDialog Dialog, bool Value) => Dialog.AddExtension = Value;
+        private static void cng(FileDialog Dialog, string Extension) => Dialog.DefaultExt = Extension;
+        private static void cni(FileDialog Dialog, string FileName) => Dialog.FileName = FileName;
+        private static void cnk(FileDialog Dialog, string Filter) => Dialog.Filter = Filter;
+        private static void cnl(SaveFileDialog Dialog, bool Value) => Dialog.OverwritePrompt = Value;
+        private static void cnn(FileDialog Dialog, string Folder) => Dialog.InitialDirectory = Folder;
+        private static DialogResult cno(FileDialog Dialog) => Dialog.ShowDialog();
+        private static string cnp(FileDialog Dialog) => Dialog.FileName;
+        private static string cnj() => Properties.Resources.DATABASE_FILTER;
+        private static string cny() => Properties.Resources.DATABASE_FILTER;
+        private static string cnm() => CDataAccess.DefaultStoragePath();
+        private static CDataAccess cne(FormCompanyWizard Wizard) => Wizard.DataAccess;
+        private static bool cme(CCompanyData Company) => Company.IsValid;
+        private static void cmf(CDataAccess DataAccess, CCompanyData Company) => DataAccess.Save(Company);
+        private static CTemplateSelection cmh(CCompanyData Company) => Company.TemplateSelection;
+        private static string cmi(CTemplateSelection Selection) => Selection.TemplateFileName;
+        private static string cmm(CTemplateSelection Selection) => Selection.CreditNoteTemplateFileName;
+        private static string cmo(CTemplateSelection Selection) => Selection.DeliveryNoteTemplateFileName;
+        private static string cmq(CTemplateSelection Selection) => Selection.QuoteTemplateFileName;
+        private static string cms(CTemplateSelection Selection) => Selection.StatementTemplateFileName;
+        private static void cml(CTemplateSelection Selection, string FileName) => Selection.TemplateFileName = FileName;
+        private static void cmn(CTemplateSelection Selection, string FileName) => Selection.CreditNoteTemplateFileName = FileName;
+        private static void cmp(CTemplateSelection Selection, string FileName) => Selection.DeliveryNoteTemplateFileName = FileName;
+        private static void cmr(CTemplateSelection Selection, string FileName) => Selection.QuoteTemplateFileName = FileName;
+        private static void cmt(CTemplateSelection Selection, string FileName) => Selection.StatementTemplateFileName = FileName;
+        private static bool cmj(CTemplateManager Manager, string FileName) => !string.IsNullOrEmpty(FileName) && File.Exists(Manager.FullPathOfTemplate(FileName));
+        private static int cmk(List<string> Files) => Files.Count;
+        private static void cmu(CDataAccess DataAccess) => DataAccess.PerformModelCheck();
+        private static bool cmv(CCompanyData Company) => Company.IsValid;
+        private void cmw() => SelectStartTab();
+        private void cmx() => ShowConfigurationDetailsTab();
+        private static CSliQInvoicingOptions cmy(CDataAccess DataAccess) => DataAccess.SliQInvoicingOptions;
+        private static bool cmz(CSliQInvoicingOptions Options) => Options.ShowSalesPersonInInvoiceList;
+        private void cna(bool ShowSalesPerson) => RefreshTemplates();
+        private static void cnb(CDataAccess DataAccess, CTemplateManager Manager) => DataAccess.TemplateManager = Manager;
+        private static void cnc(CTemplateManager Manager, CDataAccess DataAccess) => Manager.SetCompany(DataAccess);
+        private static void cnd(CMRUManager Manager, C1.Win.C1Ribbon.RibbonApplicationMenu Menu, string FileName) => Manager.AddFileName(Menu, FileName);
+        private static object cnz(InvoiceSummaryControl Control) => Control.GetInvoice();
+        private static bool coa(CInvoiceData Invoice) => Invoice.Void;
+        private static void coj(CInvoiceData Invoice, bool Void) => Invoice.Void = Void;
+        private static bool cob(C1.Win.C1Ribbon.RibbonCheckBox Box) => Box.Checked;
+        private static void coi(C1.Win.C1Ribbon.RibbonCheckBox Box, bool Checked) => Box.Checked = Checked;
+        private static void com(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged -= Handler;
+        private static void cgo(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged += Handler;
+        private static System.Collections.ICollection coc(CInvoiceData Invoice) => Invoice.PaymentList;
+        private static int cod(System.Collections.ICollection Payments) => Payments.Count;
+        private static bool coe(CInvoiceData Invoice) => Invoice.IsCreditNote;
+        private static string cof() => Properties.Resources.CREDIT_NOTE_PAYMENTS_DELETED_WHEN_VOIDED;
+        private static string cog() => Properties.Resources.INVOICE_PAYMENTS_DELETED_WHEN_VOIDED;
+        private static void coh(CInvoiceData Invoice, CDataAccess DataAccess) => Invoice.DeletePayments(DataAccess);
+        private static void cok(CDataAccess DataAccess, CInvoiceData Invoice) => DataAccess.SaveInvoice(Invoice);
+        private static void col(InvoiceSummaryControl Control, CInvoiceData Invoice) => Control.UpdateInvoice(Invoice);
+        private static void con(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PrintOutput += Handler;
+        private static void coo(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.EmailOutput += Handler;
+        private static void cop(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PreviewOutput += Handler;
+        private static void coq(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PrintOutput -= Handler;
+        private static void cor(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.EmailOutput -= Handler;
+        private static void cos(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PreviewOutput -= Handler;
+        private static void cot(Form Form) => Form.Dispose();
+        private static void cou(FormCreditNote Form, FormCreditNote.InvoiceOutputHandler Handler) => Form.PrintOutput += Handler;
+        private static void cov(FormCreditNote Form, FormCreditNote.InvoiceOutputHandler Handler) => Form.EmailOutput += Handler;
+        private static void cow(FormCreditNote Form, FormCreditNote.InvoiceOutputHandler Handler) => Form.PreviewOutput += Handler;
+        private static void cox(FormQuote Form, FormQuote.InvoiceOutputHandler Handler) => Form.PrintOutput += Handler;
+        private static void coy(FormQuote Form, FormQuote.InvoiceOutputHandler Handler) => Form.EmailOutput += Handler;
+        private static void coz(FormQuote Form, FormQuote.InvoiceOutputHandler Handler) => Form.PreviewOutput += Handler;
+        private static void cpa(List<CInvoiceData> Documents) => Documents.Clear();
+
+        // Message texts.
+        private static string cpj() => Properties.Resources.SLIQ_TRIAL_PERIOD_EXPIRED;
+        private static string cpt() => Properties.Resources.NO_UNSENT_ITEMS_TO_PRINT;
+        private static string cpv() => Properties.Resources.NO_UNSENT_ITEMS_TO_EMAIL;
+        private static string MessageBoxCaption() => Properties.Resources.APPLICATION_NAME;
+        private static string EraseInvoiceQuestion() => Properties.Resources.INVOICE_DELETE_CONFIRM;
+        private static string PdfDefaultExtension() => Properties.Resources.PDF_EXTENSION;
+        private static string PdfExportErrorMessage() => Properties.Resources.FAILED_TO_CREATE_PDF;
+        private static string InformationString(string Key) => Properties.Resources.ResourceManager.GetString(Key);
+        private static class StringResources { public const string S_FILE_TYPE_LIST_KEY = "PDF_FILTER", S_SAVE_PAYMENT_DOCUMENT_KEY = "CHOOSE_FILE_TO_SAVE_PDF"; }
+
+        // E-mail templates: the default template and the fields of each kind of document.
+        private static CSliQEmailTemplate LoadEmailTemplate(CInvoiceData Data, CDataAccess DataAccess, CSliQEmailTemplate DefaultTemplate, EmailFields Fields, string Table) => CSliQEmailTemplate.Template(Data, DataAccess, DefaultTemplate, Fields, Table);
+        private static CSliQEmailTemplate LoadStatementTemplate(CCustomerStatement Data, CCustomerData Customer, CDataAccess DataAccess, CSliQEmailTemplate DefaultTemplate, EmailFields Fields, string Table) => CSliQEmailTemplate.Template(Data, Customer, DataAccess, DefaultTemplate, Fields, Table);
+        private static CSliQEmailTemplate LoadDateRangeStatementTemplate(CCustomerStatementDateRange Data, CCustomerData Customer, CDataAccess DataAccess, CSliQEmailTemplate DefaultTemplate, EmailFields Fields, string Table) => CSliQEmailTemplate.Template(Data, Customer, DataAccess, DefaultTemplate, Fields, Table);
+        private void _LoadDatabase(string FileName, bool Force, bool PackInvoiceTab, bool EmailsTab, bool FromWizard) => OpenCompanyFile(FileName, Force, PackInvoiceTab, EmailsTab, FromWizard);
+
+        /// <summary>The program's settings and texts under the names the e-mail and database pieces use.</summary>
+        private static class CBusinessClientGlobals
+        {
+            public static string s_strTempDataPath => Path.Combine(CProcedures.GetSliQRuntimeDatabaseFolder(), "temp");
+            public static string s_strUserDataPath => CDataAccess.DefaultStoragePath();
+            public static string s_strImportDataPath => CDataAccess.DefaultStoragePath();
+            public static string s_strApplicationTitle => Properties.Resources.APPLICATION_NAME;
+            public static string _STR_BULK_EMAIL_RECOMMENDATION => Properties.Resources.NO_UNSENT_ITEMS_TO_EMAIL;
+            public static string _STR_VDB4_FILES => Properties.Resources.DATABASE_FILTER;
+            public static string _STR_LOAD_DIALOG_TITLE => Properties.Resources.CHOOSE_SLIQ_DATABASE_TO_OPEN;
+            public static string _STR_INVALID_DATABASE_LOCATION => Properties.Resources.PLEASE_CHOOSE_A_DIFFERENT_FOLDER_OR_CHECK_PERMISSIONS;
+            public static string _STR_UNABLE_TO_LOAD_DATABASE => Properties.Resources.UnableToOpenCompanyFile;
+            public static string _STR_UNABLE_TO_COPY_DATABASE => Properties.Resources.DATABASE_FAILED_TO_COPY_TO;
+            public static string _STR_UNABLE_TO_CONVERT_DATABASE => Properties.Resources.DATABASE_STRUCTURE_CANNOT_BE_UPDATED;
+            public static CSliQEmailTemplate _STR_INVOICE_EMAIL_TEMPLATE_KEY => CSliQEmailTemplate.DefaultInvoiceTemplate();
+            public static CSliQEmailTemplate _STR_QUOTE_EMAIL_TEMPLATE_KEY => CSliQEmailTemplate.DefaultQuoteTemplate();
+            public static CSliQEmailTemplate cCREDIT_NOTE_EMAIL_TEMPLATE_KEY => CSliQEmailTemplate.DefaultCreditNoteTemplate();
+            public static CSliQEmailTemplate _STR_STATEMENT_EMAIL_TEMPLATE_KEY => CSliQEmailTemplate.DefaultStatementTemplate();
+            public static EmailFields cINVOICE_EMAIL_TEMPLATE_FRIENDLY_NAME => CSliQEmailTemplate.InvoiceTemplateFields();
+            public static EmailFields cQUOTE_EMAIL_TEMPLATE_FRIENDLY_NAME => CSliQEmailTemplate.QuoteTemplateFields();
+            public static EmailFields cCREDIT_NOTE_EMAIL_TEMPLATE_FRIENDLY_NAME => CSliQEmailTemplate.CreditNoteTemplateFields();
+            public static EmailFields cSTATEMENT_EMAIL_TEMPLATE_FRIENDLY_NAME => CSliQEmailTemplate.StatementTemplateFields();
+        }
+
+        /// <summary>The user messages of the invoice pieces.</summary>
+        private static class CISetting
+        {
+            public static class UserMessages
+            {
+                public static string DeleteInvoiceQuestion => Properties.Resources.INVOICE_DELETE_CONFIRM;
+                public static string MessageCaption => Properties.Resources.APPLICATION_NAME;
+                public static string EvaluationLimitReached => Properties.Resources.SLIQ_TRIAL_PERIOD_EXPIRED;
+            }
+        }
+
+        /// <summary>File and program helpers under the names the backup and import pieces use.</summary>
+        private static class Functions
+        {
+            public static void CreateFolder(string Folder) => Directory.CreateDirectory(Folder);
+            public static bool FileExists(string FileName) => File.Exists(FileName);
+            public static string GetMonitoringFolderName() => "temp";
+            public static string GetBackupFileName(CDataAccess DataAccess) => cis(DataAccess);
+        }
+        private static class CTransaction { public static void LaunchAssociatedApplication(string FileName) => System.Diagnostics.Process.Start(FileName); }
+        private static class CGeneral { public static string GetProgramName() => Properties.Resources.APPLICATION_NAME; }
+        private static class S1000 { public static string INV_AUTORAISED => Properties.Resources.AUTO_INVOICES_HAVE_BEEN_RAISED; }
+        private static class Utilities { public static string GetTemporaryFileName(string FileName) => Path.Combine(Path.GetDirectoryName(FileName), Path.GetRandomFileName()); }
+        /// <summary>Opens a document in the document window the caller made, as the invoice pieces name it.</summary>
+        private static class CInvoiceEditor
+        {
+            public static void EditInvoice(FormInvoice Form, CDataAccess DataAccess, CInvoiceData Invoice, bool Reserved) => Form.EditInvoice(DataAccess, Invoice, Reserved);
+            public static void ViewInvoice(FormInvoice Form, CDataAccess DataAccess, CInvoiceData Invoice, bool Reserved) => Form.EditInvoice(DataAccess, Invoice, Reserved);
+            public static void EditQuote(FormQuote Form, CDataAccess DataAccess, CInvoiceData Quote, bool Reserved) => Form.EditQuote(DataAccess, Quote, Reserved);
+        }
+        private static class CUtilities
+        {
+            public static string APPLICATION_TITLE => Properties.Resources.APPLICATION_NAME;
+            public static string RemoveInvalidFileNameChars(string Name) => string.Concat(Name.Split(Path.GetInvalidFileNameChars()));
+            public static bool IsValidFileName(string Name) => Name != "" && Name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+        }
+
         /// <summary>
         /// Clean up any resources being used.
         /// </summary>
@@ -538,5 +927,15 @@ namespace DalnoTra
             // window handle and child controls even when nothing was registered in the container.
             base.Dispose(disposing);
         }
+    }
+}
+
+namespace Miscellaneous
+{
+    /// <summary>Folder and file helpers of the database pieces of the main window.</summary>
+    internal static class CFileFunctions
+    {
+        public static string NormalizeFolderPath(string Folder, string FileName) => System.IO.Path.Combine(Folder, FileName);
+        public static bool CopyFile(string Source, string Target) { try { System.IO.File.Copy(Source, Target, true); return true; } catch (System.IO.IOException) { return false; } }
     }
 }

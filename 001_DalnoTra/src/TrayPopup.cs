@@ -25,5 +25,13 @@ namespace DalnoTra
 		}
 
 		public Color TitleColor { get; set; }
+
+		/// <summary>Shows a notice in the popup.</summary>
+		public void AddStatusText(string Text, Color Color)
+		{
+			this.Text = Text;
+			ForeColor = Color;
+			Show();
+		}
 	}
 }
