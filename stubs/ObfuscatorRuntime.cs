@@ -1,4 +1,5 @@
 // Stand-in for the obfuscator's runtime that the shipped parts call (t.bl, Utilities.BitLogic,
+// Utilities.SQLUtilities,
 // u.bt, v.bu, TalsaRia.MessageBox.Ask). It decodes nothing: each call only lets the
 // caller take its real path.
 using System;
@@ -20,6 +21,12 @@ namespace Utilities
 	public static class BitLogic
 	{
 		public static bool ysr(int token) { return t.bl.ysr(token); }
+	}
+
+	public static class SQLUtilities
+	{
+		public static bool DesignMode { get { return false; } }
+		public static void InitializeStaticVars() { }
 	}
 }
 
