@@ -1,13 +1,8 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
-using PelviMexSupportUtilities;
-using PelviMexFormUtilities;
-using PelviMexStaticDataUtilities;
 using C1.Win.C1SuperTooltip;
 using System.Drawing.Drawing2D;
-using PelviMexDisplayObjectControl;
-using PelviMexValueControl;
 
 namespace TalsaRia
 {

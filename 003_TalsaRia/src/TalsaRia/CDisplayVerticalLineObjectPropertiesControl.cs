@@ -1,3 +1,5 @@
+using TalsaRia.Properties;
+
 namespace TalsaRia {
         public class CDisplayVerticalLineObjectPropertiesControl : System.Windows.Forms.UserControl, InterfaceDisplayObjectProperties {
         private System.ComponentModel.IContainer components;

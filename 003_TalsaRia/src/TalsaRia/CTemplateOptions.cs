@@ -13,7 +13,12 @@ namespace TalsaRia
         {
             CompanyName,
             ContactName,
-            ContactAndCompanyName
+            ContactAndCompanyName,
+            NoName,
+            // The same options under the names the program's screens use.
+            COMPANY_NAME = CompanyName,
+            CONTACT_NAME = ContactName,
+            BOTH = ContactAndCompanyName
         };
 
         #region Variables
@@ -218,23 +223,23 @@ namespace TalsaRia
         }
 
         /// <summary>
-        /// Each flag is written as "Y" or "N". The address option is written as its display text
-        /// and the spacing factor as a decimal number. The justification is saved first, into the
-        /// same element.
+        /// Each flag is written as "1" or "0", the numbers LoadFromData reads. The address option is
+        /// written as its display text and the spacing factor as a decimal number. The justification
+        /// is saved first, into the same element.
         /// </summary>
         public bool AddToData(CSimpleXmlElement Element)
         {
             _PageNumberHorizontalJustification.SaveData(Element);
-            Element.AddChildElement("ShowItemCodeOnInvoice", _ShowItemCodeOnInvoice ? "Y" : "N");
-            Element.AddChildElement("ShowOrderNumberOnStatement", _ShowOrderNumberOnStatement ? "Y" : "N");
-            Element.AddChildElement("ShowPageNumbers", ShowPageNumbers  ? "Y" : "N");
-            Element.AddChildElement("ShowPageNumbersAtTop", ShowPageNumbersAtTop  ? "Y" : "N");
-            Element.AddChildElement("ShowPaidWatermark", _ShowPaidWatermark ? "Y" : "N");
-            Element.AddChildElement("ProductInvoice", _ProductInvoice ? "Y" : "N");
-            Element.AddChildElement("AlwaysShowPageNumbers", _AlwaysShowPageNumbers ? "Y" : "N");
-            Element.AddChildElement("ShowTaxRateColumn", _ShowTaxRateColumn ? "Y" : "N");
-            Element.AddChildElement("ShowTaxValueColumn", _ShowTaxValueColumn ? "Y" : "N");
-            Element.AddChildElement("ShowGrossAmountInTotal", _ShowGrossAmountInTotal ? "Y" : "N");
+            Element.AddChildElement("ShowItemCodeOnInvoice", _ShowItemCodeOnInvoice ? "1" : "0");
+            Element.AddChildElement("ShowOrderNumberOnStatement", _ShowOrderNumberOnStatement ? "1" : "0");
+            Element.AddChildElement("ShowPageNumbers", ShowPageNumbers  ? "1" : "0");
+            Element.AddChildElement("ShowPageNumbersAtTop", ShowPageNumbersAtTop  ? "1" : "0");
+            Element.AddChildElement("ShowPaidWatermark", _ShowPaidWatermark ? "1" : "0");
+            Element.AddChildElement("ProductInvoice", _ProductInvoice ? "1" : "0");
+            Element.AddChildElement("AlwaysShowPageNumbers", _AlwaysShowPageNumbers ? "1" : "0");
+            Element.AddChildElement("ShowTaxRateColumn", _ShowTaxRateColumn ? "1" : "0");
+            Element.AddChildElement("ShowTaxValueColumn", _ShowTaxValueColumn ? "1" : "0");
+            Element.AddChildElement("ShowGrossAmountInTotal", _ShowGrossAmountInTotal ? "1" : "0");
             Element.AddChildElement("AddressNameOption", AddressNameOptionToString(_AddressNameOption));
             Element.AddChildElement("InterRowFactor", _InterRowFactor.ToString());
             return true;

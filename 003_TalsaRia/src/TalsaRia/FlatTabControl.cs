@@ -26,5 +26,39 @@ namespace TalsaRia
                 return typeof(TalsaRia.TabColor);
             }
         }
+
+        private Color m_BackColor = SystemColors.Control;
+        private Color m_HighlightColor = SystemColors.Window;
+
+        /// <summary>
+        /// Tabs are painted here: the selected tab in HighlightColor, the others in myBackColor.
+        /// </summary>
+        public FlatTabControl()
+        {
+            DrawMode = TabDrawMode.OwnerDrawFixed;
+        }
+
+        public Color myBackColor
+        {
+            get { return m_BackColor; }
+            set { m_BackColor = value; Invalidate(); }
+        }
+
+        public Color HighlightColor
+        {
+            get { return m_HighlightColor; }
+            set { m_HighlightColor = value; Invalidate(); }
+        }
+
+        protected override void OnDrawItem(DrawItemEventArgs e)
+        {
+            Rectangle Tab = e.Bounds;
+            using (SolidBrush Fill = new SolidBrush(e.Index == SelectedIndex ? m_HighlightColor : m_BackColor))
+            {
+                e.Graphics.FillRectangle(Fill, Tab);
+            }
+            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, Tab, ForeColor,
+                TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
+        }
     }
 }
