@@ -1,3 +1,4 @@
+global using CPelviMexEmailTemplate = DalnoTra.CSliQEmailTemplate;
 using System;
 using System.Data;
 using ElneZo;

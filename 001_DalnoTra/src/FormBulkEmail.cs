@@ -5,20 +5,13 @@ using System.IO;
 using System.Text;
 using System.Windows.Forms;
 using Outlook = Microsoft.Office.Interop.Outlook;
-using Proxies;
 
-using SLDatabase;
-using SLNetworkFunctions;
 using VistaDB.DDA;
 using VistaDB.Utility;
 using C1.C1Preview;
-using SLInvoicePayments;
-using SLUtilityProcedures;
-using Pisces;
 using EASendMail;
 using System.Net.Sockets; 
 using System.Drawing;
-using PelvimexUtilities;
 
 namespace DalnoTra
 {
@@ -54,7 +47,8 @@ namespace DalnoTra
 		{
 			SMTP,
 			DEFAULT,
-			NONE
+			NONE,
+			BULK = SMTP
 		}
 		/// <summary>
 		/// Generic constructor that uses the basic dialog. 
@@ -363,6 +357,23 @@ namespace DalnoTra
             FormBulkEmail frm = new FormBulkEmail(Invoices, DataAccess, TempPath); 
 
             frm.ShowDialog(); 
+        }
+
+
+        public static T_EMAIL_METHOD SelectEmailMethod(CDataAccess DataAccess, int NumItems) => EmailMethod(DataAccess, NumItems);
+
+        public static T_EMAIL_METHOD GetEmailMethod(CDataAccess DataAccess, bool SingleItem) => EmailMethod(DataAccess, SingleItem ? 1 : 2);
+
+        /// <summary>
+        /// True when this dialog is not sending; with Cancel, a send under way is cancelled (at the
+        /// client's next event) and closing is allowed.
+        /// </summary>
+        public bool CloseAllowedIfEMailNotSent(bool Cancel)
+        {
+            if (Cancel)
+                this.cancelled = true;
+
+            return !this.Visible || this.cancelled;
         }
 
 

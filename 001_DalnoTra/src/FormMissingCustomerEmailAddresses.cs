@@ -1,3 +1,4 @@
+global using CInvoiceEmailer = DalnoTra.FormMissingCustomerEmailAddresses;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
