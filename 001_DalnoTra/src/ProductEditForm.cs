@@ -129,7 +129,7 @@ namespace DalnoTra
 
             // Any status other than OK is reported as a duplicate code; DialogResult stays unset,
             // so the dialog remains open for correction.
-            if (m_DataAccess.ProductList.AddProduct(product) != ProductDataList.T_UPDATE_STATUS.OK)
+            if (m_DataAccess.ProductList.AddProduct(product) != ProductDataList.T_UPDATE_STATUS.Ok)
             {
                 MessageBox.Show(Properties.Resources.ITEM_CODE_ALREADY_DEFINED, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 
