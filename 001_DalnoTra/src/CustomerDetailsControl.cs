@@ -1348,5 +1348,22 @@ namespace DalnoTra
 		}
 		#endregion
 
+		#region Names the main window calls
+		public CCustomerData SelectedCustomer { get { return Customer; } }
+		public CCustomerData CustomerData { get { return Customer; } }
+		public CCustomerData GetSelectedCustomer() { return Customer; }
+		public CCustomerStatement GetStatementCustomer() { return Statement; }
+		/// <summary>Statement needs a loaded customer.</summary>
+		public bool StatementAvailable { get { return Customer != null; } }
+		public void UpdateCustomer(CCustomerData Customer) { UpdateCustomerRow(Customer); }
+		public void EditCustomer() { DataListView_RowDoubleClickedEvent(this, 0, Customer); }
+		public void DisplayCustomerData() { EditCustomer(); }
+		public void DeleteCustomerData() { DeleteCustomer(); }
+		public void SaveCustomerData() { OkToClose(false); }
+		public void LoadData(CDataAccess DataAccess, CCustomerData Customer) { Populate(DataAccess, Customer); }
+		/// <summary>This page keeps no e-mail client setup between jobs.</summary>
+		public void DiscardEmailClientSetup() { }
+		#endregion
+
 	}
 }

@@ -902,6 +902,15 @@ namespace DalnoTra
         }
         #endregion
 
+        #region Names the main window calls
+        public void LoadData(CDataAccess DataAccess) { Populate(DataAccess); }
+        public void LoadData() { Populate(mDataAccess); }
+        public void AddNewProductData(CDataAccess DataAccess) { New(); }
+        public void DisplayProductData() { ListViewTableRows_DoubleClicked(this, 0, mEditProductData); }
+        public void DeleteProductData() { Delete(); }
+        public void SaveProductData() { ProductOK(); }
+        #endregion
+
         #region Dispose
         protected override void Dispose(bool disposing)
         {
