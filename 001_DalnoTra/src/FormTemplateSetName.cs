@@ -9,6 +9,7 @@ using TalsaRia;
 using SliQUtilities;
 using DalnoTra.Properties;
 using TaskPanelLibrary;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 namespace DalnoTra
 {
