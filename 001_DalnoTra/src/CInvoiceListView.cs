@@ -308,7 +308,7 @@ namespace DalnoTra
             // decides the result.
             if (InvoiceMatchesFilter)
             {
-                if (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.CInvoiceReportFilter_DATE_None)
+                if (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
                 {
                     // FromDate and ToDate are both inclusive bounds; an invoice dated exactly on
                     // either still matches. The comparison includes the time part of the dates.
@@ -728,6 +728,21 @@ namespace DalnoTra
         {
             mList.Clear();
         }
+
+        // The summary control's names for the fills above.
+        public void Fill(CDataAccess DataAccess, CInvoiceData SelectInvoice, CInvoiceReportFilter Filter) => FillInvoiceList(DataAccess, SelectInvoice, Filter);
+        public void LoadInvoices(CDataAccess DataAccess, CInvoiceData SelectInvoice, CInvoiceReportFilter Filter) => FillInvoiceList(DataAccess, SelectInvoice, Filter);
+        public void Refill(CDataAccess DataAccess, CInvoiceData SelectInvoice, CInvoiceReportFilter Filter) => ReFillInvoiceList(DataAccess, SelectInvoice, Filter);
+        public void ReloadInvoices(CDataAccess DataAccess, CInvoiceData SelectInvoice, CInvoiceReportFilter Filter) => ReFillInvoiceList(DataAccess, SelectInvoice, Filter);
+        public void UpdateInvoice(CInvoiceData Data) => UpdateInvoiceList(Data);
+        public void RefreshObject(int Index) => UpdateInvoiceList((CInvoiceData)mList.TagforIndex(Index));
+        public int GetObjectIndex(CInvoiceData Data) { for (int I = 0; I < mList.Count; I++) if (mList.TagforIndex(I) == Data) return I; return -1; }
+        public CInvoiceData SelectedObject => (CInvoiceData)mList.SelectedTag;
+        public CInvoiceData VisibleInvoice { set { mList.SelectItemWithTag(value); } }
+        public void SetInvoice(CInvoiceData Data) { if (Data != null && GetObjectIndex(Data) != -1) UpdateInvoiceList(Data); }
+        public void Invalidate() => mList.Invalidate();
+        /// <summary>The list keeps the widths the user dragged until its columns are rebuilt; nothing is stored elsewhere.</summary>
+        public void StoreColumnWidths() { }
 
         private static string FormatAmount(decimal Amount)
         {

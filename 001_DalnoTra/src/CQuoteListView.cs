@@ -90,7 +90,7 @@ namespace DalnoTra
                 // The date test is skipped once Result is false, and both bounds are inclusive.
                 // With FromDate 1 March and ToDate 31 March, a quote dated 31 March passes and one
                 // dated 1 April fails.
-                if (Result && (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AnyDate))
+                if (Result && (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates))
                 {
                     if (Invoice.Date < Filter.FromDate)
                     {

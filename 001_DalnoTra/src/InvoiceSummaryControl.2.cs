@@ -77,15 +77,15 @@ namespace DalnoTra
 			}
 			rsv.ValueChanged -= rvn;
 			rsz.ValueChanged -= rvo;
-			rsv.Value = rup.DateFrom;
-			rsz.Value = rup.DateTo;
+			rsv.Value = rup.FromDate;
+			rsz.Value = rup.ToDate;
 			rsv.ValueChanged += rvn;
 			rsz.ValueChanged += rvo;
 			rtb.CheckedChanged -= rvp;
 			// The date pickers are enabled only when a specific date range is in force, matching
 			// the "all dates" box.
-			rtb.Checked = rup.DateSpecifier == CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
-			if (rup.DateSpecifier != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
+			rtb.Checked = rup.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+			if (rup.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
 			{
 				rsv.Enabled = true;
 				rsz.Enabled = true;
@@ -206,14 +206,14 @@ namespace DalnoTra
 		{
 			// The abbreviation is matched trimmed and upper case, and any selected customer is
 			// cleared so the abbreviation alone filters by customer.
-			rup.Abbreviation = ruf.Text.Trim().ToUpper();
-			rup.UnSelectCustomer();
+			rup.SearchString = ruf.Text.Trim().ToUpper();
+			rup.SetAnyCustomer();
 
-			rup.DateFrom = rsv.Value;
-			rup.DateTo = rsz.Value;
+			rup.FromDate = rsv.Value;
+			rup.ToDate = rsz.Value;
 
-			if (rtb.Checked) rup.DateSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
-			else rup.DateSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
+			if (rtb.Checked) rup.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+			else rup.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
 
 			if (rsy.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
 			else if (rsu.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
@@ -254,7 +254,7 @@ namespace DalnoTra
 			}
 			// The filter is reset before the form is filled so the controls show its default
 			// values.
-			rup.Reset();
+			rup.Default();
 			SetupForm();
 			if (run == null)
 			{

@@ -53,7 +53,7 @@ namespace DalnoTra
             // filter the list shows and the stored filter end up the same.
             m_InvoiceDataListView.ReFillInvoiceList(m_DataAccess, oInvoiceData, tmpFilter);
 
-            m_DataAccess.InvoiceReportFilter.Copy(tmpFilter);
+            m_Filter = tmpFilter;
 
             m_bEnableSpecialInvoiceFilters = true;
             m_bDirty = false;
@@ -105,15 +105,15 @@ namespace DalnoTra
 
         public void FillInvoiceList()
         {
-            m_InvoiceDataListView.FillInvoiceList(m_DataAccess, oInvoiceData, m_DataAccess.InvoiceReportFilter);
+            m_InvoiceDataListView.FillInvoiceList(m_DataAccess, oInvoiceData, m_Filter);
             lblNoInvoicesSelected.Text = Properties.Resources.NO_INVOICE_SELECTED;
             lblInvoiceID.Text = "";
-            lblFromDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_DataAccess.InvoiceReportFilter.FromDate, GlobalInstances.SliQOptions.DateFormat);
-            lblToDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_DataAccess.InvoiceReportFilter.ToDate, GlobalInstances.SliQOptions.DateFormat);
+            lblFromDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_Filter.FromDate, GlobalInstances.SliQOptions.DateFormat);
+            lblToDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_Filter.ToDate, GlobalInstances.SliQOptions.DateFormat);
             // The outstanding-total label is given the same text as the count label.
             lblHowMany.Text = Reports.NumberOfInvoices(LastUsed.sg_LastInvoiceReportType) +
-                              Reports.SearchString(m_DataAccess.InvoiceReportFilter) +
-                              Reports.InvoiceReportTitle(m_DataAccess.InvoiceReportFilter);
+                              Reports.SearchString(m_Filter) +
+                              Reports.InvoiceReportTitle(m_Filter);
             lblTotalOutstanding.Text = lblHowMany.Text;
             m_bDirty = false;
         }
@@ -124,19 +124,6 @@ namespace DalnoTra
 			m_bDirty = false;
 		}
 
-		public void TidyUp()
-        {
-            m_InvoiceDataListView.TidyUp();
-        }
-
-		public InvoiceSummaryControl()
-		{
-		}
-
-        public delegate void SelectionChangedHandler(bool InvoiceSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid);
-        public event SelectionChangedHandler SelectionChanged;
-
-        public delegate void InvoiceHandler();
         public event InvoiceHandler EmailInvoice;
 
         public void DoEmailInvoice()

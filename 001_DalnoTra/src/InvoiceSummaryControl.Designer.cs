@@ -28,24 +28,13 @@ namespace DalnoTra
 			}
 		}
 
-		public void DeletePayment()
-		{
-			int selectedIndex = this.m_PaymentsListView.GetSelectedIndex();
-			if (selectedIndex == -1)
-				return;
-			CInvoiceData invData = (CInvoiceData)this.m_EditInvoice.RemovePayment(this.m_DataAccess, selectedIndex);
-			if (invData != null)
-				this.m_InvoiceListView.UpdateInvoice(invData);
-			UpdatePaymentList(this.m_EditInvoice);
-		}
-
 		private void InvoicesListView_Resized(object sender, int columnNum, object columnCaption)
 		{
 			if (columnCaption != null)
 			{
 				this.m_ReportPanel.Visible = false;
 				this.m_InvoicesListView.Visible = true;
-				ShowInvoice((CInvoiceData)columnCaption);
+				UpdateInvoice((CInvoiceData)columnCaption);
 				return;
 			}
 			if (this.m_DataAccess.InvoiceList.Count != 0)
@@ -59,7 +48,7 @@ namespace DalnoTra
 				this.m_ReportPanel.Location = new Point((this.Width - this.m_ReportPanel.Width) / 2, (this.Height - this.m_ReportPanel.Height) / 2);
 				this.m_ReportPanel.Visible = true;
 			}
-			ShowInvoice(null);
+			UpdateInvoice(null);
 		}
 
 		private void InvoicesListView_SelectedChanged(object sender, int columnNum, object columnCaption)
@@ -69,13 +58,13 @@ namespace DalnoTra
 				this.m_InvoicesListView.Visible = false;
 				this.m_ReportPanel.Location = new Point((this.Width - this.m_ReportPanel.Width) / 2, (this.Height - this.m_ReportPanel.Height) / 2);
 				this.m_ReportPanel.Visible = true;
-				ShowInvoice(null);
+				UpdateInvoice(null);
 				UpdateButtons();
 				return;
 			}
 			this.m_ReportPanel.Visible = false;
 			this.m_InvoicesListView.Visible = true;
-			ShowInvoice((CInvoiceData)columnCaption);
+			UpdateInvoice((CInvoiceData)columnCaption);
 			UpdateButtons();
 			if (this.m_Container != null)
 			{
@@ -129,7 +118,7 @@ namespace DalnoTra
 		{
 			OkToClose(false);
 			SaveOptions();
-			if (this.m_Filter.DateRange != 0)
+			if (this.m_Filter.DateCriterion != 0)
 			{
 				this.m_InvoiceStartDate.Enabled = true;
 				this.m_InvoiceEndDate.Enabled = true;

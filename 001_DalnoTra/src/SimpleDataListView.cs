@@ -819,5 +819,14 @@ namespace DalnoTra
         private System.ComponentModel.IContainer components = null;
 
         SliQListView.SLList LV;
+
+		// The invoice summary's names for the members above.
+		public void ClearColumns() => Clear();
+		public void ClearItems() => ClearRows();
+		public void SetColumnDescriptions(string[] Columns, GLColumn.T_SORT_COMPARE_KIND[] SortCompareKinds) => AddColumns(Columns, SortCompareKinds);
+		public void AddItem(string[] Values, object Tag) => AddRow(Values, Tag);
+		public int GetSelectedIndex() => SelectedIndex;
+		public PelviMexListView.GLColumnCollection Columns => LV.Columns;
+		public bool Redraw { set { if (value) LV.EndUpdate(); else LV.BeginUpdate(); } }
     }
 }

@@ -1,0 +1,282 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using DalnoTra.Properties;
+
+namespace SliQOptionButton { }
+namespace SLList { }
+
+namespace DalnoTra
+{
+	/// <summary>
+	/// Joins the pieces of InvoiceSummaryControl: the fields of .cs hold the state, the obfuscated
+	/// names of .2/.3 and the m_ names of .4 and Designer.cs point at them; rur() is the layout.
+	/// </summary>
+	public partial class InvoiceSummaryControl
+	{
+		private ref SimpleDataListView rsl => ref invoicesListView;
+		private ref SimpleDataListView m_InvoicesListView => ref invoicesListView;
+		private ref FlatTabControl rsn => ref tabControl;
+		private ref FlatTabControl m_TabControl => ref tabControl;
+		private ref ComboBox rsr => ref customerComboBox;
+		private ref ComboBox cboCustomerName => ref customerComboBox;
+		private ref DateTimePicker rsv => ref fromDatePicker;
+		private ref DateTimePicker dtmpFromDate => ref fromDatePicker;
+		private ref DateTimePicker m_InvoiceStartDate => ref fromDatePicker;
+		private ref DateTimePicker rsz => ref toDatePicker;
+		private ref DateTimePicker dtmpToDate => ref toDatePicker;
+		private ref DateTimePicker m_InvoiceEndDate => ref toDatePicker;
+		private ref RadioButton rtb => ref allDatesRadioButton;
+		private ref RadioButton optDateAll => ref allDatesRadioButton;
+		private ref RadioButton optPeriod => ref dateRangeRadioButton;
+		private ref RadioButton rsy => ref optStatusAll;
+		private ref RadioButton rsu => ref optStatusPaid;
+		private ref RadioButton rsw => ref optStatusUnPaid;
+		private ref TextBox ruf => ref searchTextBox;
+		private ref TextBox txtSearchString => ref searchTextBox;
+		private ref TaskPanelLibrary.RoundPanel rty => ref filterPanel;
+		private ref Label rtw => ref m_ReportPanel;
+		private ref Button rug => ref m_TestDataButton;
+		private ref Label rtm => ref lblInvoiceID;
+		private ref TextBox rsp => ref summaryTextBox;
+		private ref TextBox m_Notes => ref summaryTextBox;
+		private ref SimpleDataListView rtd => ref paymentsListView;
+		private ref SimpleDataListView lvwPayments => ref paymentsListView;
+		private ref SimpleDataListView m_PaymentDataListView => ref paymentsListView;
+		private ref SimpleDataListView m_PaymentsListView => ref paymentsListView;
+		private ref Button btnAddPayment => ref addPaymentButton;
+		private ref TabPage ruc => ref recurringTabPage;
+		private ref TabPage m_RecurringTabPage => ref recurringTabPage;
+		private ref TabPage poDataTabPage => ref recurringTabPage;
+		private ref TabPage detailsTabPage => ref summaryTabPage;
+		private ref RecurringDetailsControl rud => ref recurringDetailsControl;
+		private ref RecurringDetailsControl m_recurringDetailsControl => ref recurringDetailsControl;
+		private ref RecurringDetailsControl m_RecurringDetailsControl => ref recurringDetailsControl;
+		private ref Label rtl => ref outstandingCaptionLabel;
+		private ref Label rto => ref outstandingValueLabel;
+		private ref Label rtk => ref overdueCaptionLabel;
+		private ref Label rtj => ref overdueValueLabel;
+		private ref SelectionChangedHandler rui => ref selectionChangedHandler;
+		private ref InvoiceHandler ruj => ref invoiceHandler;
+		private ref InvoiceHandler m_Container => ref invoiceHandler;
+		private ref CInvoiceData ruk => ref currentInvoice;
+		private ref CInvoiceData oInvoiceData => ref currentInvoice;
+		private ref CInvoiceData m_EditInvoice => ref currentInvoice;
+		private ref decimal rum => ref totalAmount;
+		private ref CInvoiceListView run => ref invoiceListView;
+		private ref CInvoiceListView m_InvoiceDataListView => ref invoiceListView;
+		private ref CInvoiceListView m_InvoiceListView => ref invoiceListView;
+		private ref CDataAccess ruo => ref dataAccess;
+		private ref CDataAccess m_DataAccess => ref dataAccess;
+		private ref CInvoiceReportFilter rup => ref reportFilter;
+		private ref CInvoiceReportFilter m_Filter => ref reportFilter;
+		private ref FormTestData ruq => ref testData;
+		private ref FormTestData m_frmTestData => ref testData;
+		private ref FormTestData m_TestData => ref testData;
+
+		// Controls and flags that only one piece names.
+		private RadioButton optStatusAll, optStatusPaid, optStatusUnPaid, optStatusOverdue;
+		private RadioButton optLatest, optRaised, optDue, optSentSearch, optEmailSent, optPartPayments, optSearchAll, optSearchOr;
+		private ComboBox cboSentDate, cmbSpecificPeriod;
+		private MaskedTextBox maskedTxtEmailDateSearch;
+		private Label m_ReportPanel, lblInvoiceID, lblNoInvoicesSelected, lblFromDate, lblToDate, lblHowMany, lblTotalOutstanding, m_PendingEmailTextBox;
+		private Label rtn, rtp, rtq, rtr, rts, rtt, rtu, rtv;
+		private LinkLabel m_HelpLink;
+		private Button m_TestDataButton, rte;
+		private TabPage dueDateTabPage, invDetailsTabPage;
+		private CInvoiceReportFilter m_CalendarSelectorForm = new CInvoiceReportFilter();
+		private bool m_bDirty, m_bTracking, m_bEnableSpecialInvoiceFilters, m_InvoiceModified;
+		private static string ModuleName => SliQ.VISIBLE_APP_NAME;
+		private const string SEARCH_STRING_ALL_INVOICES = "";
+
+		public event InvoiceHandler Invoice { add { ShowInvoice += value; } remove { ShowInvoice -= value; } }
+
+		// What the main window calls, joined to the members that do the work.
+		public CInvoiceData GetInvoice() => InvoiceData;
+		public CInvoiceData GetCurrentInvoice() => InvoiceData;
+		public CInvoiceData GetSelectedInvoice() => InvoiceData;
+		public CInvoiceData SelectedInvoice => InvoiceData;
+		public CInvoiceData CurrentInvoice => InvoiceData;
+		public void DisplayInvoice(CDataAccess DataAccess, CInvoiceData Invoice) => Populate(DataAccess, Invoice);
+		public void DisplayInvoiceData(CDataAccess DataAccess, CInvoiceData Invoice) => Populate(DataAccess, Invoice);
+		public void RefreshInvoice(CInvoiceData Invoice) => UpdateInvoice(Invoice);
+		public void NotifyPanelSaved(CInvoiceData Invoice) => UpdateInvoice(Invoice);
+		public void DiscardEmailClientSetup() => m_PendingEmailTextBox.Text = "";
+		public void DiscardChanges(CInvoiceData Invoice) => m_InvoiceModified = false;
+		public void Save(CDataAccess DataAccess, CInvoiceData Invoice) { Invoice.SaveInvoice(DataAccess); UpdateInvoice(Invoice); }
+		/// <summary>Makes a quote from the selected invoice's customer and lines.</summary>
+		public void InvoiceToQuote() { if (ruk != null) QuoteSummaryControl.CopyDocument(ruo, ruk, true); }
+
+		// Members the pieces call under other names.
+		private void SaveOptions() { UpdateFilterData(); if (optStatusOverdue.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly; }
+		private void SetFilterFields() => SaveOptions();
+		private void LoadOptions() => SetupForm();
+		private void UpdateButtons() => OnSelectionChanged();
+		private void UpdatePaymentList(CInvoiceData Invoice) => FillReport(Invoice);
+		private void AddRecurringPage() => AddRecurringTab();
+		private void RemoveRecurringPage() => RemoveRecurringTab();
+		private void rvg() => OnSelectionChanged();
+		private void ruy(CInvoiceData Invoice) => InvoiceChanged(Invoice);
+		private void RefreshSelectedInvoice() => InvoiceChanged(ruk);
+		private void ResetPayments() => rtd.Clear();
+		private void tabControlResized(object sender, EventArgs e) => tabControl.PerformLayout();
+		private void rvm(object sender, EventArgs e) => Notes_TextChanged(sender, e);
+		private void rvw() => RecurringDetailsControl_Changed();
+		private void rvn(object sender, EventArgs e) => ReportFilter1_Changed(sender, e);
+		private void rvo(object sender, EventArgs e) => ReportFilter2_Changed(sender, e);
+		private void rvp(object sender, EventArgs e) => ReportRange_Changed(sender, e);
+		private void rvq(object sender, EventArgs e) => ReportFilter3_Changed(sender, e);
+		private void rvr(object sender, EventArgs e) => InvoiceReportView_OnChanged(sender, e);
+		private void rvs(object sender, EventArgs e) => ShowUnPaidButton1_Click(sender, e);
+		private void rvt(object sender, EventArgs e) => ShowPaidButton1_Click(sender, e);
+		private void rvx(object sender, EventArgs e) => PaymentFilter_Changed(sender, e);
+		private void rvz() => m_TestDataButton_ClickForm();
+		private void rwa() => m_TestData_Closing();
+		private void SetDuesChaserDate() => ruq.TestDate = DateTime.Today;
+		private void GetDuesChaserDate() => m_CalendarSelectorForm.ToDate = ruq.TestDate;
+
+		// The obfuscator's call wrappers of .3.
+		private static void sew(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated -= h;
+		private static void sar(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated += h;
+		private static void saq(RecurringDetailsControl c, CRecurringDetails d) => c.Data = d;
+		private static void sbf(Control c, EventHandler h) => c.TextChanged -= h;
+		private static void rza(Control c, EventHandler h) => c.TextChanged += h;
+		private static void sby(Control c, bool b) => c.Enabled = b;
+		private static void rzl(Control c, bool b) => c.Visible = b;
+		private static void ryx(Control c, string s) => c.Text = s;
+		private static void rxj(Control c, Point p) => c.Location = p;
+		private static void sfk(Control c, Color k) => c.ForeColor = k;
+		private static Point sfd(Control c) => c.Location;
+		private static Size sfe(Control c) => c.Size;
+		private static int sdr(Control c) => c.Width;
+		private static int sex(SimpleDataListView l) => l.Count;
+		private static int sey(SimpleDataListView l) => l.SelectedIndex;
+		private static void rzr(SimpleDataListView l, int i) => l.SelectedIndex = i;
+		private static void sez(SimpleDataListView l) => l.Invalidate();
+		private static TabControl.TabPageCollection ser(TabControl t) => t.TabPages;
+		private static bool ses(TabControl.TabPageCollection p, TabPage t) => p.Contains(t);
+		private static void seu(TabControl.TabPageCollection p, TabPage t) => p.Remove(t);
+		private static void sev(TabControl.TabPageCollection p, TabPage t) => p.Add(t);
+		private static void sge(SelectionChangedHandler h, bool a, bool b, bool c, bool d, bool e, bool f) => h(a, b, c, d, e, f);
+		private static DateTime sfa() => DateTime.Today;
+		private static TimeSpan sfq(DateTime a, DateTime b) => a - b;
+		private static bool sfj(decimal a, decimal b) => a == b;
+		private static string sef(decimal a) => (string)j.ao.kzg(a);
+		private static string seo(string s) => s.Trim();
+		private static Color ryt() => Color.Black;
+		private static Color sfl() => Color.Green;
+		private static Color sfu() => Color.Red;
+		private static bool sfb(CInvoiceData i) => i.Void;
+		private static bool scy(CInvoiceData i) => i.IsCreditNote;
+		private static bool sfo(CInvoiceData i) => i.PaidinFull;
+		private static bool sft(CInvoiceData i) => i.OverDue;
+		private static bool sgd(CInvoiceData i) => i.IsRecurring;
+		private static string sfc(CInvoiceData i) => i.Notes;
+		private static decimal sfi(CInvoiceData i) => i.Outstanding;
+		private static decimal sdu(CInvoiceData i) => i.TotalIncVAT;
+		private static string sdv(CInvoiceData i) => i.UniqueID;
+		private static DateTime sfp(CInvoiceData i) => i.Date;
+		private static int sfv(CInvoiceData i) => (DateTime.Today - i.Date).Days;
+		private static int sfx(CInvoiceData i) => (i.DueDate - DateTime.Today).Days;
+		private static CRecurringDetails sgc(CInvoiceData i) => i.RecurringDetails;
+		private static CCustomerData sek(CInvoiceData i) => i.CustomerData;
+		private static System.Collections.ArrayList sdx(CInvoiceData i) => i.Payments;
+		private static int sej(System.Collections.ArrayList l) => l.Count;
+		private static object sdy(System.Collections.ArrayList l, int n) => l[n];
+		private static DateTime seg(CPayment p) => p.Date;
+		private static string sff(CCustomerData c) => c.ContactName;
+		private static string sfg(CCustomerData c) => c.EmailAddress;
+		private static string sel(CCustomerData c) => c.Telephone;
+		private static string sem(CCustomerData c) => c.Fax;
+		private static string sfh() => Resources.CREDIT_NOTE_CREDIT_AVAILABLE;
+		private static string sfm() => Resources.OUTSTANDING;
+		private static string sfn() => Resources.VOID;
+		private static string sfr() => Resources.BEFORE_PAYMENT;
+		private static string sep() => Resources.DAY;
+		private static string seq() => Resources.DAYS;
+		private static string sfw() => Resources.SINCE_RAISED;
+		private static string sfy() => Resources.DAYS_OVER_DUE;
+		private static string sfz() => Resources.AMOUNT_DUE;
+		private static string sgb() => Resources.DAYS_UNTIL_DUE;
+		private static DialogResult sgf(PartPaymentForm f, CDataAccess d, CInvoiceData i, string id, decimal total, decimal outstanding) => f.MakePartPayments(d, i, id, total, outstanding);
+		private static object sgg(PartPaymentForm f) => f.UpdatedInvoicesAndCreditNotes;
+		private static void scx(CDataAccess d, CInvoiceData i) => d.SaveInvoice(i);
+		private static void sdj(CInvoiceListView l, CInvoiceData i) => l.UpdateInvoiceList(i);
+
+		/// <summary>The layout: filters on top, the list, and the details tabs below.</summary>
+		private void rur()
+		{
+			components = new System.ComponentModel.Container();
+			invoicesListView = new SimpleDataListView { Dock = DockStyle.Fill };
+			paymentsListView = new SimpleDataListView { Dock = DockStyle.Fill };
+			tabControl = new FlatTabControl { Dock = DockStyle.Bottom, Height = 190 };
+			summaryTabPage = new TabPage(Resources.INVOICE_TYPE);
+			paymentsTabPage = new TabPage(Resources.INVOICE_PAYMENTS);
+			recurringTabPage = new TabPage(Resources.RECURRING_INVOICE_TYPE);
+			dueDateTabPage = new TabPage(Resources.REPORT_DATE_DUE_TITLE);
+			invDetailsTabPage = new TabPage(Resources.CREDIT_NOTE);
+			recurringDetailsControl = new RecurringDetailsControl { Dock = DockStyle.Fill };
+			filterPanel = new TaskPanelLibrary.RoundPanel { Dock = DockStyle.Top, Height = 84 };
+			FlowLayoutPanel Filters = new FlowLayoutPanel { Dock = DockStyle.Fill, BackColor = Color.Transparent };
+			customerComboBox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 160 };
+			searchTextBox = new TextBox { Width = 120 };
+			allDatesRadioButton = new RadioButton { Text = "All dates", AutoSize = true };
+			dateRangeRadioButton = new RadioButton { Text = "From", AutoSize = true };
+			fromDatePicker = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 100 };
+			toDatePicker = new DateTimePicker { Format = DateTimePickerFormat.Short, Width = 100 };
+			optStatusAll = new RadioButton { Text = Resources.PAID_AND_UNPAID_INVOICES_INCLUDED, AutoSize = true };
+			optStatusPaid = new RadioButton { Text = Resources.PAID, AutoSize = true };
+			optStatusUnPaid = new RadioButton { Text = Resources.UNPAID, AutoSize = true };
+			optStatusOverdue = new RadioButton { Text = Resources.OVERDUE, AutoSize = true };
+			m_TestDataButton = new Button { Text = "Test", Visible = false };
+			lblHowMany = new Label { AutoSize = true };
+			lblTotalOutstanding = new Label { AutoSize = true, Visible = false };
+			lblFromDate = new Label { AutoSize = true, Visible = false };
+			lblToDate = new Label { AutoSize = true, Visible = false };
+			lblNoInvoicesSelected = new Label { AutoSize = true, Visible = false };
+			cmbSpecificPeriod = new ComboBox { Visible = false };
+			cmbSpecificPeriod.Items.Add(Resources.SLH_PERIOD_USER_DEFINED);
+			cmbSpecificPeriod.SelectedIndex = 0;
+			Panel StatusPanel = new Panel { Dock = DockStyle.Fill };
+			Filters.Controls.AddRange(new Control[] { customerComboBox, searchTextBox, allDatesRadioButton, dateRangeRadioButton, fromDatePicker, new Label { Text = "-", AutoSize = true }, toDatePicker, StatusPanel, lblHowMany, m_TestDataButton });
+			StatusPanel.Size = new Size(420, 26);
+			FlowLayoutPanel Status = new FlowLayoutPanel { Dock = DockStyle.Fill };
+			Status.Controls.AddRange(new Control[] { optStatusAll, optStatusPaid, optStatusUnPaid, optStatusOverdue });
+			StatusPanel.Controls.Add(Status);
+			filterPanel.Controls.Add(Filters);
+			m_ReportPanel = new Label { Text = Resources.NO_INVOICE_SELECTED, AutoSize = true, Visible = false };
+
+			lblInvoiceID = new Label { Location = new Point(8, 8), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
+			outstandingCaptionLabel = new Label { Location = new Point(8, 32), AutoSize = true };
+			rtn = new Label { Location = new Point(110, 32), AutoSize = true, Text = ":" };
+			outstandingValueLabel = new Label { Location = new Point(120, 32), AutoSize = true };
+			overdueCaptionLabel = new Label { Location = new Point(8, 54), AutoSize = true, Text = Resources.PAID + "/" + Resources.OVERDUE + ":" };
+			overdueValueLabel = new Label { Location = new Point(120, 54), AutoSize = true };
+			rtt = new Label { Location = new Point(8, 76), AutoSize = true, Text = "Contact:" };
+			rtu = new Label { Location = new Point(120, 76), AutoSize = true };
+			rts = new Label { Location = new Point(8, 98), AutoSize = true };
+			rtv = new Label { Location = new Point(120, 98), AutoSize = true };
+			rtq = new Label { Location = new Point(8, 120), Width = 100, Text = "Email:" };
+			rtr = new Label { Location = new Point(120, 120), AutoSize = true };
+			rtp = new Label { Location = new Point(120, 142), AutoSize = true, Text = Resources.NOT_AVAILABLE };
+			summaryTextBox = new TextBox { Multiline = true, Dock = DockStyle.Right, Width = 300, ScrollBars = ScrollBars.Vertical };
+			summaryTabPage.Controls.AddRange(new Control[] { summaryTextBox, lblInvoiceID, outstandingCaptionLabel, rtn, outstandingValueLabel, overdueCaptionLabel, overdueValueLabel, rtt, rtu, rts, rtv, rtq, rtr, rtp });
+			addPaymentButton = new Button { Text = "Add payment", AutoSize = true, Dock = DockStyle.Right };
+			rte = new Button { Text = "Delete payment", AutoSize = true, Dock = DockStyle.Right };
+			paymentsTabPage.Controls.AddRange(new Control[] { paymentsListView, rte, addPaymentButton });
+			recurringTabPage.Controls.Add(recurringDetailsControl);
+			tabControl.TabPages.AddRange(new TabPage[] { summaryTabPage, paymentsTabPage, recurringTabPage });
+			m_PendingEmailTextBox = new Label();
+			m_HelpLink = new LinkLabel();
+			Controls.AddRange(new Control[] { invoicesListView, m_ReportPanel, tabControl, filterPanel });
+			Size = new Size(800, 560);
+
+			addPaymentButton.Click += (s, e) => PartPayment();
+			rte.Click += DeletePaymentButton_Click;
+			optStatusOverdue.CheckedChanged += PaymentFilter_Changed;
+			rsl.RowClickedEvent += OnSelectionChanged;
+			rsl.RowDoubleClickedEvent += InvoicesListView_SelectedChanged;
+			m_TestDataButton.Click += (s, e) => ShowTestDialog();
+		}
+	}
+}
