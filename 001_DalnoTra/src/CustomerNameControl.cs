@@ -118,6 +118,10 @@ namespace DalnoTra {
             }
         }
 
+        // The invoice editor's names for SetItems and CustomerNameOK.
+        public void Populate(CDataAccess DataAccess, CCustomerData Customer) => SetItems(DataAccess, Customer);
+        public bool FieldValuesOk() => CustomerNameOK;
+
         protected override void Dispose(bool disposing) {
             if (disposing && (components != null)) {
                 components.Dispose();

@@ -604,6 +604,17 @@ namespace DalnoTra
 			}
 		}
 
+		/// <summary>The invoice editor's names: net, tax and gross; the blank-line check; the lines.</summary>
+		public void Totals (ref decimal SubTotal, ref decimal Tax, ref decimal Total)
+		{
+			Totals (ref SubTotal, ref Tax);
+			Total = SubTotal + Tax;
+		}
+
+		public bool UserInserted => BlankInvoiceItemsExist;
+
+		public ArrayList Items => InvoiceItems;
+
 		#region Interface Implementations
 		
 		/// <summary>

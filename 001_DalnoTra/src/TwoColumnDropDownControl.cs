@@ -266,4 +266,9 @@ namespace DalnoTra
 
         private ExtendedComboBoxControl m_ExtendedComboBoxControl;
     }
+
+    /// <summary>The owner-drawn combo box of TwoColumnDropDownControl.</summary>
+    public class ExtendedComboBoxControl : ComboBox
+    {
+    }
 }
