@@ -5,6 +5,7 @@ using System.Windows.Forms;
 
 using TaskPanelLibrary;
 using C1.Win.C1SuperTooltip;
+using CInvoiceItemsControl = DalnoTra.InvoiceItemsEditControl;
 
 // This is the code for the InvoiceControl "User Control" class.
 //
@@ -176,8 +177,8 @@ namespace DalnoTra
 			PaymentTermsLabelLocation = labelPaymentTerms.Location;
 			PurchaseOrderLabelLocation = labelPurchaseOrder.Location;
 
-			ListValuesControlSalesPerson.Init(40);
-			ListValuesControlShipVia.Init(40);
+			ListValuesControlSalesPerson.MaxLength = 40;
+			ListValuesControlShipVia.MaxLength = 40;
 
 			// Item totals are tracked for the whole life of the control, not just while an invoice
 			// is being edited.
@@ -258,7 +259,7 @@ namespace DalnoTra
 			TextBoxCheckNumber.Text = Data.CheckNumber;
 
 			CustomerMessageEditControl.Message = Data.CustomerMessage;
-			CustomerMessageEditControl.Init(DataAccess);
+			CustomerMessageEditControl.BuildStandardMessageList(DataAccess);
 
 			textBoxCustomField1.Text = Data.CustomField1;
 			textBoxCustomField2.Text = Data.CustomField2;
@@ -275,7 +276,7 @@ namespace DalnoTra
 
 			// Sets the payment type information.
 
-			PaymentTermSelectorControl.Set(DataAccess, Data.PaymentTerms);
+			PaymentTermSelectorControl.SetItems(DataAccess, Data.PaymentTerms);
 
 			// Checkboxes
 

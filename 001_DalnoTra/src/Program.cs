@@ -28,8 +28,8 @@ namespace DalnoTra
                 uxy.InvoiceDate = uyn.Value;
                 uxy.PONumber = vak.Text.Trim();
                 uxy.CustomerReference = vai.Text.Trim();
-                uxw.SaveInvoiceAddresses(uxx, uxy, uyl, uyq);
-                uxy.PaymentTerm = uyp.PaymentTerm;
+                HandleAddressUpdates(uxw, uxx, uxy, uyl, uyq);
+                uxy.PaymentTerm = uyp.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
                 sv = vbe.ValuesHaveBeenUpdated();
@@ -50,7 +50,7 @@ namespace DalnoTra
                 uxy.ShipDate = vbk.Value;
                 uxy.Items = vba.Items;
                 uxy.CustomerMessage = vbc.Message;
-                vbc.SaveMessages();
+                vbc.AddToStandardIfChosen();
                 uxy.Memo = vav.Text;
                 uxy.Save(uxw);
             }
@@ -235,7 +235,7 @@ namespace DalnoTra
             // below then sets the final state of van.
             uyq.Text = CustomerData.ShipToAddress;
             uyl.Refresh();
-            uyp.SetPaymentTerm(uxw, CustomerData.PaymentTerm);
+            uyp.SetItems(uxw, CustomerData.PaymentTerm);
             uxx = CustomerData;
             // A blank ship-to address leaves the option disabled and unchecked.
             if (uxx == null)

@@ -1,0 +1,125 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+
+namespace DalnoTra
+{
+	/// <summary>What an edit screen offers its form.</summary>
+	public interface IEditControl
+	{
+		bool OkToClose(bool Shutdown);
+	}
+
+	/// <summary>
+	/// Joins InvoiceControl.cs (readable names) and Program.cs (obfuscated names) on one set of
+	/// fields, and lays the control out.
+	/// </summary>
+	public partial class InvoiceControl
+	{
+		private ref CInvoiceData uxy => ref Data;
+		private ref CDataAccess uxw => ref DataAccess;
+		private ref CCustomerData uxx => ref fCustomerData;
+		private ref TextBox uym => ref textBoxInvoiceNumber;
+		private ref DateTimePicker uyn => ref DateTimePickerInvoiceDate;
+		private ref CustomerNameControl uyo => ref CustomerNameControl;
+		private ref PaymentTermSelectorControl uyp => ref PaymentTermSelectorControl;
+		private ref TextBox uyl => ref textBoxBillTo;
+		private ref TextBox uyq => ref textBoxShipTo;
+		private ref CustomerMessageEditControl vbc => ref CustomerMessageEditControl;
+		private ref TextBox vai => ref textBoxCustomField1;
+		private ref TextBox vak => ref textBoxCustomField2;
+		private ref CheckBox van => ref CheckBoxPrintShipTo;
+		private ref CInvoiceItemsControl vba => ref InvoiceItemsControl;
+		private ref DateTimePicker vbk => ref DateTimePickerShipDateShipping;
+		private ref ListValuesControl vbi => ref ListValuesControlShipVia;
+		private ref ListValuesControl vbe => ref ListValuesControlSalesPerson;
+		private ref System.ComponentModel.IContainer uyk => ref components;
+		private CCompanyData uyi => uxw.CompanyData;
+		private Action uxv => Updated == null ? null : () => Updated(this, EventArgs.Empty);
+		private TextBox vav;
+		private Label uyr, uys, uyt, uyu, uyv, uyw, uyx, uyy;
+		private Point uye, uyf, uyg, uyh;
+		private decimal uyc = 1.0m;
+
+		private void InvoiceItemsControl_TotalChanged(object Sender) => Admin_TotalsChanged(Sender);
+
+		/// <summary>Clears what a previous invoice left; the change handlers stay off until UpdateLayout.</summary>
+		private void ResetControls()
+		{
+			removeHandlers();
+			foreach (TextBox Box in new[] { textBoxInvoiceNumber, textBoxBillTo, textBoxShipTo, textBoxCustomField1, textBoxCustomField2, vav, TextBoxCheckNumber })
+				Box.Text = "";
+		}
+
+		private void PopulateInvoiceItems(IInvoiceConfiguration Configuration, System.Collections.ArrayList Items)
+		{
+			InvoiceConfiguration = Configuration;
+			vba.ConfigureColumns(Configuration, DataAccess, new[] { 100, 250, 60, 80, 70, 0, 90, 90 }, false);
+			vba.InvoiceItems = Items;
+		}
+
+		/// <summary>Shows the memo, re-attaches the change handlers and sizes the item list.</summary>
+		private void UpdateLayout()
+		{
+			vav.Text = Data.Notes;
+			resizeInvoiceItemList(this, EventArgs.Empty);
+			addHandlers();
+		}
+
+		private static Label Caption(string Text, int X, int Y) => new Label { Text = Text, Location = new Point(X, Y + 3), AutoSize = true };
+
+		private void InitializeComponent()
+		{
+			components = new System.ComponentModel.Container();
+			SuspendLayout();
+			labelName = Caption("Customer:", 8, 8);
+			CustomerNameControl = new CustomerNameControl { Location = new Point(100, 8), Width = 300 };
+			labelBillTo = Caption("Bill to:", 8, 36);
+			textBoxBillTo = new TextBox { Location = new Point(100, 36), Size = new Size(300, 60), Multiline = true };
+			labelShipTo = Caption("Ship to:", 8, 102);
+			textBoxShipTo = new TextBox { Location = new Point(100, 102), Size = new Size(300, 60), Multiline = true };
+			CheckBoxPrintShipTo = new CheckBox { Text = "Print ship to", Location = new Point(100, 164), AutoSize = true };
+			labelInvoiceNumber = Caption("Number:", 430, 8);
+			textBoxInvoiceNumber = new TextBox { Location = new Point(540, 8), Width = 120 };
+			labelInvoiceDate = Caption("Date:", 430, 36);
+			DateTimePickerInvoiceDate = new DateTimePicker { Location = new Point(540, 36), Width = 120, Format = DateTimePickerFormat.Short };
+			labelPaymentTerms = Caption("Payment term:", 430, 64);
+			PaymentTermSelectorControl = new PaymentTermSelectorControl { Location = new Point(540, 64), Width = 200 };
+			labelSalesPerson = Caption("Sales person:", 430, 92);
+			ListValuesControlSalesPerson = new ListValuesControl { Location = new Point(540, 92), Width = 200 };
+			labelPurchaseOrder = Caption("Order ref:", 430, 120);
+			textBoxCustomField2 = new TextBox { Location = new Point(540, 120), Width = 200 };
+			labelCustomField1 = Caption("Your ref:", 430, 148);
+			textBoxCustomField1 = new TextBox { Location = new Point(540, 148), Width = 200 };
+			TextBoxCheckNumber = new TextBox();
+
+			TabControlInvoice = new FlatTabControl { Location = new Point(760, 8), Size = new Size(330, 180) };
+			TabPageReceiptMessages = new TabPage("Message");
+			TabPageMisc = new TabPage("Shipping and memo");
+			InvoiceItemsControl = new CInvoiceItemsControl { Location = new Point(8, 196), Width = 880, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+			uyr = Caption("Sub total:", 900, 196); uys = new Label { Location = new Point(980, 199), AutoSize = true };
+			uyu = Caption("Tax:", 900, 220); uyx = new Label { Location = new Point(980, 223), AutoSize = true };
+			uyy = Caption("Total:", 900, 244); uyt = new Label { Location = new Point(980, 247), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
+			uyw = Caption("", 900, 268); uyv = new Label { Location = new Point(980, 271), AutoSize = true, Visible = false };
+			uye = uyt.Location; uyf = uyy.Location; uyg = uyv.Location; uyh = uyw.Location;
+			CustomerMessageEditControl = new CustomerMessageEditControl { Dock = DockStyle.Fill };
+			TabPageReceiptMessages.Controls.Add(CustomerMessageEditControl);
+			labelShipVia = Caption("Ship via:", 4, 4);
+			ListValuesControlShipVia = new ListValuesControl { Location = new Point(80, 4), Width = 200 };
+			LabelShipDate = Caption("Ship date:", 4, 30);
+			DateTimePickerShipDateShipping = new DateTimePicker { Location = new Point(80, 30), Width = 120, Format = DateTimePickerFormat.Short };
+			labelMemo = Caption("Memo:", 4, 56);
+			vav = new TextBox { Location = new Point(80, 56), Size = new Size(230, 90), Multiline = true };
+			TabPageMisc.Controls.AddRange(new Control[] { labelShipVia, ListValuesControlShipVia, LabelShipDate, DateTimePickerShipDateShipping, labelMemo, vav });
+			TabControlInvoice.TabPages.AddRange(new[] { TabPageReceiptMessages, TabPageMisc });
+
+			Controls.AddRange(new Control[] { labelName, CustomerNameControl, labelBillTo, textBoxBillTo, labelShipTo, textBoxShipTo, CheckBoxPrintShipTo,
+				labelInvoiceNumber, textBoxInvoiceNumber, labelInvoiceDate, DateTimePickerInvoiceDate, labelPaymentTerms, PaymentTermSelectorControl,
+				labelSalesPerson, ListValuesControlSalesPerson, labelPurchaseOrder, textBoxCustomField2, labelCustomField1, textBoxCustomField1, TabControlInvoice,
+				InvoiceItemsControl, uyr, uys, uyu, uyx, uyy, uyt, uyw, uyv });
+			Size = new Size(1100, 600);
+			Resize += resizeInvoiceItemList;
+			ResumeLayout(false);
+		}
+	}
+}
