@@ -289,9 +289,9 @@ namespace DalnoTra
                     if (MatchesFilter == false)
                         MatchesFilter = SearchTextMatches(Filter, Invoice.CustomerData.EmailAddress);
                     if (MatchesFilter == false)
-                        MatchesFilter = SearchTextMatches(Filter, Invoice.Address);
+                        MatchesFilter = SearchTextMatches(Filter, Invoice.BillTo);
                     if (MatchesFilter == false)
-                        MatchesFilter = SearchTextMatches(Filter, Invoice.DelAddress);
+                        MatchesFilter = SearchTextMatches(Filter, Invoice.ShipTo);
                     if (MatchesFilter == false)
                         MatchesFilter = SearchTextMatches(Filter, Invoice.RefOrder);
                     if (MatchesFilter == false)

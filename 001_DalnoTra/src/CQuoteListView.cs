@@ -70,11 +70,11 @@ namespace DalnoTra
                             }
                             if (!ContainsStr)
                             {
-                                ContainsStr = FieldMatchesSearch(Filter, Invoice.Address);
+                                ContainsStr = FieldMatchesSearch(Filter, Invoice.BillTo);
                             }
                             if (!ContainsStr)
                             {
-                                ContainsStr = FieldMatchesSearch(Filter, Invoice.DelAddress);
+                                ContainsStr = FieldMatchesSearch(Filter, Invoice.ShipTo);
                             }
                             if (!ContainsStr)
                             {
@@ -129,6 +129,16 @@ namespace DalnoTra
         #endregion
 
         #region CONSTRUCTOR
+
+        /// <summary>Puts every field back to its starting value.</summary>
+        private void ClearInit()
+        {
+            DataAccess = null;
+            List = null;
+            DataFilter = null;
+            Worker = null;
+            S_SelectInvoice = null;
+        }
 
         public CQuoteListView(CDataAccess DataAccess, SimpleDataListView List)
         {

@@ -29,7 +29,7 @@ namespace DalnoTra
 		private ref TextBox vai => ref textBoxCustomField1;
 		private ref TextBox vak => ref textBoxCustomField2;
 		private ref CheckBox van => ref CheckBoxPrintShipTo;
-		private ref CInvoiceItemsControl vba => ref InvoiceItemsControl;
+		private ref InvoiceItemsEditControl vba => ref InvoiceItemsControl;
 		private ref DateTimePicker vbk => ref DateTimePickerShipDateShipping;
 		private ref ListValuesControl vbi => ref ListValuesControlShipVia;
 		private ref ListValuesControl vbe => ref ListValuesControlSalesPerson;
@@ -96,7 +96,7 @@ namespace DalnoTra
 			TabControlInvoice = new FlatTabControl { Location = new Point(760, 8), Size = new Size(330, 180) };
 			TabPageReceiptMessages = new TabPage("Message");
 			TabPageMisc = new TabPage("Shipping and memo");
-			InvoiceItemsControl = new CInvoiceItemsControl { Location = new Point(8, 196), Width = 880, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
+			InvoiceItemsControl = new InvoiceItemsEditControl { Location = new Point(8, 196), Width = 880, Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right };
 			uyr = Caption("Sub total:", 900, 196); uys = new Label { Location = new Point(980, 199), AutoSize = true };
 			uyu = Caption("Tax:", 900, 220); uyx = new Label { Location = new Point(980, 223), AutoSize = true };
 			uyy = Caption("Total:", 900, 244); uyt = new Label { Location = new Point(980, 247), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };

@@ -123,12 +123,12 @@ namespace DalnoTra
 			get
 			{
 				// With no invoice loaded this reads false, and the setter does nothing.
-				return this.Data == null ? false : this.Data.TaxInclusivePricing;
+				return this.Data == null ? false : this.Data.TaxInclusivePrices;
 			}
 			set
 			{
 				if (this.Data != null)
-					this.Data.TaxInclusivePricing = value;
+					this.Data.TaxInclusivePrices = value;
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace DalnoTra
 
 			// The sales person caption comes from the settings and is lined up with the invoice date caption.
 
-			labelSalesPerson.Text = DataAccess.Labels.SalesPerson + ":";
+			labelSalesPerson.Text = Properties.Resources.SALES_PERSON + ":";
 			// This right-aligns the caption with the invoice date caption. For example, a date
 			// caption at X=10 with width 80 ends at 90, so a 60-wide sales caption is placed at
 			// X=30.
@@ -250,9 +250,9 @@ namespace DalnoTra
 			textBoxInvoiceNumber.Text = OldInvoiceNumber.ToString();
 
 			// The tax rate as loaded is kept so later changes can be compared with it.
-			OldTaxRate = Data.TaxRate;
+			OldTaxRate = Data.VATRate;
 
-			PopulateInvoiceItems(InvoiceConfiguration, Data.InvoiceItems);
+			PopulateInvoiceItems(InvoiceConfiguration, Data.Items);
 
 			DateTimePickerInvoiceDate.Value = Data.InvoiceDate;
 
@@ -262,7 +262,7 @@ namespace DalnoTra
 			CustomerMessageEditControl.BuildStandardMessageList(DataAccess);
 
 			textBoxCustomField1.Text = Data.CustomField1;
-			textBoxCustomField2.Text = Data.CustomField2;
+			textBoxCustomField2.Text = Data.RefOrder;
 
 			// Customer Name sub control
 
@@ -276,7 +276,7 @@ namespace DalnoTra
 
 			// Sets the payment type information.
 
-			PaymentTermSelectorControl.SetItems(DataAccess, Data.PaymentTerms);
+			PaymentTermSelectorControl.SetItems(DataAccess, Data.PaymentTerm);
 
 			// Checkboxes
 
@@ -330,7 +330,7 @@ namespace DalnoTra
 				{
 					// Yes fills in the next number computed from the last one in the settings, and
 					// FieldsOk stays true.
-					textBoxInvoiceNumber.Text = DataAccess.Invoices.NextInvoiceNumber(DataAccess.Settings.LastInvoiceNumber).ToString();
+					textBoxInvoiceNumber.Text = DataAccess.InvoiceDataList.NextFreeID(DataAccess.InvoiceDataList.InitialNumber).ToString();
 				}
 				else
 				{
@@ -347,7 +347,7 @@ namespace DalnoTra
 
 			else if (!ExistingInvoice || InvoiceNumber.ToUpper() != Data.InvoiceNumber.ToUpper())
 			{
-				CInvoiceData DuplicateInvoice = DataAccess.Invoices.FindInvoice(Data, InvoiceNumber);
+				CInvoiceData DuplicateInvoice = DataAccess.InvoiceDataList.ExistsWithInvoiceID(Data, InvoiceNumber);
 
 				if (DuplicateInvoice != null)
 				{
@@ -378,7 +378,7 @@ namespace DalnoTra
 
 				// Math.Abs compares by size, so a negative total counts too: a total of -50.00
 				// with 80.00 paid triggers the prompt. A total equal to AmountPaid passes.
-				if (Math.Abs(TotalAmount) < Data.AmountPaid)
+				if (Math.Abs(TotalAmount) < Data.SumOfPayments)
 				{
 					DialogResult TheUserWantsToContinue = MessageBox.Show(
 						"The amount already paid on this invoice is greater than the new invoice total. " +
@@ -388,7 +388,7 @@ namespace DalnoTra
 					if (TheUserWantsToContinue != DialogResult.Yes)
 						FieldsOk = false;
 					else
-						Data.RemovePayments(DataAccess);
+						Data.DeleteAllPayments(DataAccess);
 				}
 			}
 
@@ -446,7 +446,7 @@ namespace DalnoTra
 				Data.ShipTo = "";
 
 				DataAccess.SaveCustomer(Data.CustomerData);
-				Data.CustomerData.CompanyName = Data.CustomerName.ToString();
+				Data.CustomerData.CompanyName = Data.BillTo.ToString();
 				return;
 			}
 
@@ -469,12 +469,12 @@ namespace DalnoTra
 
 			// First check.  If the address is empty, the client's address is put back.
 
-			if (CustomerAddress == "" && CustomerData.CustomerAddress.Trim() != "")
+			if (CustomerAddress == "" && CustomerData.Address.Trim() != "")
 			{
 				MessageBox.Show("The billing address is blank, so the client's address will be used.",
 					"Warning", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 
-				textBoxCustomerAddress.Text = CustomerData.CustomerAddress.Trim();
+				textBoxCustomerAddress.Text = CustomerData.Address.Trim();
 				Data.BillTo = "";
 
 				CustomerAddress = textBoxCustomerAddress.Text;
@@ -513,7 +513,7 @@ namespace DalnoTra
 					// An empty BillTo means the invoice has no billing address of its own. The
 					// text goes into the client record instead.
 					Data.BillTo = "";
-					CustomerData.CustomerAddress = CustomerAddress;
+					CustomerData.Address = CustomerAddress;
 				}
 				else
 					Data.BillTo = CustomerAddress;

@@ -10,6 +10,20 @@ namespace DalnoTra
 		public const string VISIBLE_APP_NAME = "DalnoTra";
 	}
 
+	/// <summary>What every page control does on creation: the shared font, set up once.</summary>
+	public static class CFormSupport
+	{
+		private static System.Drawing.Font StandardFont;
+
+		public static void Initialise()
+		{
+			if (StandardFont == null)
+				StandardFont = new System.Drawing.Font("Tahoma", 8.25F);
+		}
+
+		public static void Register(Control Control) => Control.Font = StandardFont;
+	}
+
 	/// <summary>The paid filter the invoice list used last, for its caption.</summary>
 	public static class LastUsed
 	{
@@ -28,17 +42,6 @@ namespace DalnoTra
 	public static class CFieldCodingUtilities
 	{
 		public static string DecodeDateFromField(DateTime Date, string Format) => Date.ToString(Format);
-	}
-
-	/// <summary>Money as the lists and edit screens show it.</summary>
-	public static class Formatting
-	{
-		public static string CurrencyDecimalToString(decimal Amount) => j.ao.kzg(Amount);
-
-		public static class AmountFormatter
-		{
-			public static string FormatAmount(decimal Amount) => j.ao.kzg(Amount);
-		}
 	}
 
 	/// <summary>The parts of the invoice list's caption: which invoices, the search text, the dates.</summary>

@@ -70,10 +70,10 @@ namespace DalnoTra
 			// Index 0 is the "All Customers" entry, so customer N in the data sits at list index
 			// N+1.
 			rsr.Items.Add("All Customers");
-			for (Programme = 0; Programme <= ruo.Customers.Count - 1; Programme++)
+			for (Programme = 0; Programme <= ruo.CustomerDataList.NumberOfCustomers - 1; Programme++)
 			{
-				Customer = (CCustomerData)ruo.Customers[Programme];
-				rsr.Items.Add(Customer.Name);
+				Customer = (CCustomerData)ruo.CustomerDataList.CustomerAtIndex(Programme);
+				rsr.Items.Add(Customer.CompanyName);
 			}
 			rsv.ValueChanged -= rvn;
 			rsz.ValueChanged -= rvo;
@@ -125,9 +125,9 @@ namespace DalnoTra
 				R = sender as CInvoiceData;
 				// The list's hard selection state is stored as the invoice's Hidden flag; the
 				// invoice is saved only when that flag actually changes.
-				if (R.Hidden != Hard)
+				if (R.Sent != Hard)
 				{
-					R.Hidden = Hard;
+					R.Sent = Hard;
 					ruo.SaveInvoice(R);
 				}
 				UpdateInvoice(R);
@@ -143,7 +143,7 @@ namespace DalnoTra
 			// The fourth column shows the sales reference when the current invoice has payments,
 			// otherwise the total. Only the first two sort kinds are set; the rest keep their
 			// defaults.
-			if (ruk != null && ruk.HasPayments) Columns = new string[]{"Item", "Invoice Line Text", "Units", "Sales Ref"};
+			if (ruk != null && ruk.Payments.Count > 0) Columns = new string[]{"Item", "Invoice Line Text", "Units", "Sales Ref"};
 			else Columns = new string[]{"Item", "Invoice Line Text", "Units", "Total"};
 			Kinds = new SliQListView.GLColumn.T_SORT_COMPARE_KIND[4];
 			Kinds[0] = SliQListView.GLColumn.T_SORT_COMPARE_KIND.Number;
@@ -187,14 +187,14 @@ namespace DalnoTra
 					// Credit notes store the id of the matching invoice as their reference and
 					// show that invoice's number; a blank reference is shown as is, and an unknown
 					// id leaves the cell empty.
-					if (Payment.Kind != CPayment.T_PAYMENT_KIND.CreditNote) Temp = Payment.DocumentReference;
-					else if (Payment.DocumentReference.Trim() == "") Temp = Payment.DocumentReference;
+					if (Payment.Kind != CPayment.T_PAYMENT_KIND.CreditNote) Temp = Payment.UniqueReference;
+					else if (Payment.UniqueReference.Trim() == "") Temp = Payment.UniqueReference;
 					else
 					{
-						MatchInvoice = (CInvoiceData)ruo.Invoices.GetInvoiceById(Payment.DocumentReference);
+						MatchInvoice = (CInvoiceData)ruo.InvoiceDataList.InvoiceWithUniqueID(Payment.UniqueReference);
 						if (MatchInvoice != null) Temp = MatchInvoice.InvoiceNumber;
 					}
-					value = new string[]{Payment.TransactionValue.ToString(), Payment.DateOfPayment.ToShortDateString(), Payment.GetDescription(ruk), Temp};
+					value = new string[]{Payment.Amount.ToString(), Payment.Date.ToShortDateString(), Payment.PaymentDescriptionOrKind(ruk), Temp};
 					rtd.AddItem(value, null);
 				}
 			}
@@ -267,7 +267,7 @@ namespace DalnoTra
 				run.Refill(ruo, Invoice, rup);
 				rsl.Enabled = true;
 			}
-			if (ruo.Invoices.Count != 0)
+			if (ruo.InvoiceDataList.NumberOfInvoices != 0)
 			{
 				rty.Visible = true;
 				rsn.Visible = true;
@@ -301,7 +301,7 @@ namespace DalnoTra
 			ruk = Data;
 			if (ruk != null)
 			{
-				rum = ruk.Invoice;
+				rum = ruk.TotalIncVAT;
 				rtm.Text = ruk.InvoiceNumber;
 			}
 			else

@@ -27,14 +27,14 @@ namespace DalnoTra
             tmpFilter.FromDate = dtmpFromDate.Value;
             tmpFilter.ToDate = dtmpToDate.Value;
             // When neither Latest nor Raised is checked, the filter falls back to the due date.
-            tmpFilter.DateCriterion = (optLatest.Checked) ? CInvoiceReportFilter.T_DATE_SPECIFIER.DATE_LATEST :
-                                      (optRaised.Checked) ? CInvoiceReportFilter.T_DATE_SPECIFIER.DATE_RAISED
-                                      : CInvoiceReportFilter.T_DATE_SPECIFIER.DATE_DUE;
+            tmpFilter.DateCriterion = (optLatest.Checked) ? CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates :
+                                      (optRaised.Checked) ? CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates
+                                      : CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
             // Paid and unpaid filtering only happens when that exact option is checked. Any other
             // state means either status is shown.
-            tmpFilter.PaidFilter = (optStatusUnPaid.Checked) ? CInvoiceReportFilter.T_PAID_FILTER.INVOICE_UNPAID :
-                                   (optStatusPaid.Checked) ? CInvoiceReportFilter.T_PAID_FILTER.INVOICE_PAID
-                                   : CInvoiceReportFilter.T_PAID_FILTER.INVOICE_INDIFFERENT;
+            tmpFilter.PaidFilter = (optStatusUnPaid.Checked) ? CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly :
+                                   (optStatusPaid.Checked) ? CInvoiceReportFilter.T_PAID_FILTER.PaidOnly
+                                   : CInvoiceReportFilter.T_PAID_FILTER.All;
             txtSearchString.Text = (optSearchAll.Checked) ? SEARCH_STRING_ALL_INVOICES : tmpFilter.SearchString;
 
             // Marked dirty and changed so the data access is renewed before the list is refilled.
@@ -158,10 +158,10 @@ namespace DalnoTra
                 // When nothing has been paid yet, the part-payment form is used. It may also
                 // update other invoices and credit notes, so each of those that is currently
                 // listed is refreshed on its own.
-                if (oInvoiceData.AmountPaid == 0)
+                if (oInvoiceData.SumOfPayments == 0)
                 {
                     PartPaymentForm frmPartPayment = new PartPaymentForm();
-                    if (frmPartPayment.MakePartPayments(m_DataAccess, oInvoiceData, oInvoiceData.SheetUrl, oInvoiceData.TotalIncVAT, oInvoiceData.Outstanding) == DialogResult.OK)
+                    if (frmPartPayment.MakePartPayments(m_DataAccess, oInvoiceData, oInvoiceData.UniqueID, oInvoiceData.TotalIncVAT, oInvoiceData.Outstanding) == DialogResult.OK)
                     {
                         ReFillInvoiceList();
                         m_InvoiceDataListView.VisibleInvoice = oInvoiceData;

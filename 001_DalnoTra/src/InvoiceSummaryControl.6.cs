@@ -186,8 +186,8 @@ namespace DalnoTra
 		private static DateTime seg(CPayment p) => p.Date;
 		private static string sff(CCustomerData c) => c.ContactName;
 		private static string sfg(CCustomerData c) => c.EmailAddress;
-		private static string sel(CCustomerData c) => c.Telephone;
-		private static string sem(CCustomerData c) => c.Fax;
+		private static string sel(CCustomerData c) => c.PhoneNumber;
+		private static string sem(CCustomerData c) => c.FaxNumber;
 		private static string sfh() => Resources.CREDIT_NOTE_CREDIT_AVAILABLE;
 		private static string sfm() => Resources.OUTSTANDING;
 		private static string sfn() => Resources.VOID;

@@ -11,9 +11,9 @@ namespace DalnoTra
 		{
 			if (this.m_EditInvoice == null)
 				return;
-			if (this.m_EditInvoice.IsPayment)
+			if (this.m_EditInvoice.IsCreditNote)
 				return;
-			this.m_EditInvoice.Recurring = ToRecurring;
+			this.m_EditInvoice.IsRecurring = ToRecurring;
 			this.m_InvoiceModified = true;
 			this.m_InvoiceListView.UpdateInvoice(this.m_EditInvoice);
 			this.m_RecurringDetailsControl.Enabled = ToRecurring;
@@ -37,7 +37,7 @@ namespace DalnoTra
 				UpdateInvoice((CInvoiceData)columnCaption);
 				return;
 			}
-			if (this.m_DataAccess.InvoiceList.Count != 0)
+			if (this.m_DataAccess.InvoiceDataList.NumberOfInvoices != 0)
 			{
 				this.m_ReportPanel.Visible = false;
 				this.m_InvoicesListView.Visible = true;
@@ -78,7 +78,7 @@ namespace DalnoTra
 			{
 				CHelp phelp = new CHelp();
 				phelp.Topic = this.m_HelpLink.Text;
-				phelp.ShowHelp(string.Concat(this.m_DataAccess.Settings.LocalDataDrive, " ", CHelp.HelpURL), "");
+				phelp.ShowHelp(string.Concat(System.IO.Path.GetPathRoot(this.m_DataAccess.DataPath), " ", CHelp.HelpURL), "");
 			}
 			catch (Exception ex)
 			{
@@ -188,7 +188,7 @@ namespace DalnoTra
 		{
 			if (this.m_EditInvoice == null)
 				return;
-			this.m_EditInvoice.RecurringInterval = this.m_RecurringDetailsControl.Interval;
+			this.m_EditInvoice.RecurringDetails = this.m_RecurringDetailsControl.Data;
 			this.m_InvoiceModified = true;
 			UpdatePaymentList(this.m_EditInvoice);
 		}

@@ -26,8 +26,8 @@ namespace DalnoTra
                     uxy.ChargeTax = false;
                 }
                 uxy.InvoiceDate = uyn.Value;
-                uxy.PONumber = vak.Text.Trim();
-                uxy.CustomerReference = vai.Text.Trim();
+                uxy.RefOrder = vak.Text.Trim();
+                uxy.CustomField1 = vai.Text.Trim();
                 HandleAddressUpdates(uxw, uxx, uxy, uyl, uyq);
                 uxy.PaymentTerm = uyp.Value;
                 // The shared sales-people list is stored only when its values were edited (a
@@ -48,11 +48,11 @@ namespace DalnoTra
                 }
                 uxy.ShipVia = vbi.Value;
                 uxy.ShipDate = vbk.Value;
-                uxy.Items = vba.Items;
+                uxy.Items.Clear(); uxy.Items.AddRange(vba.Items);
                 uxy.CustomerMessage = vbc.Message;
                 vbc.AddToStandardIfChosen();
-                uxy.Memo = vav.Text;
-                uxy.Save(uxw);
+                uxy.Notes = vav.Text;
+                if (uxy.IsQuote) uxy.SaveQuote(uxw); else uxy.SaveInvoice(uxw);
             }
             else
             {
@@ -180,7 +180,7 @@ namespace DalnoTra
             tax = 0.0m;
             total = 0.0m;
             vba.Totals(ref subTotal, ref tax, ref total);
-            if (uxw.CompanyData.ChargeTax)
+            if (uxw.CompanyData.VATRegistered)
             {
                 uyt.Location = uye;
                 uyy.Location = uyf;
@@ -209,7 +209,7 @@ namespace DalnoTra
                 location.Y = uyu.Location.Y;
                 uyw.Location = location;
             }
-            format = uxw.Settings.CurrencyFormat;
+            format = uxw.CurrencySymbol + "{0:N2}";
             uys.Text = string.Format(format, subTotal);
             uyt.Text = string.Format(format, total);
             uyx.Text = string.Format(format, tax);
@@ -230,10 +230,10 @@ namespace DalnoTra
 
         private void Admin_CustomerSelected(CCustomerData CustomerData)
         {
-            uyl.Text = CustomerData.BillToAddress;
+            uyl.Text = CustomerData.Address;
             // Setting uyq.Text raises Admin_ShipToTextChanged if the text differs. The branch
             // below then sets the final state of van.
-            uyq.Text = CustomerData.ShipToAddress;
+            uyq.Text = CustomerData.DeliveryAddress;
             uyl.Refresh();
             uyp.SetItems(uxw, CustomerData.PaymentTerm);
             uxx = CustomerData;
@@ -243,7 +243,7 @@ namespace DalnoTra
                 van.Enabled = false;
                 van.Checked = false;
             }
-            else if (uxx.ShipToAddress.Trim() == "")
+            else if (uxx.DeliveryAddress.Trim() == "")
             {
                 van.Enabled = false;
                 van.Checked = false;
@@ -280,7 +280,7 @@ namespace DalnoTra
         {
             // The invoice's ship-to flag always follows the checkbox, including when the code
             // changes it.
-            uxy.UseShipToAddress = van.Checked;
+            uxy.PrintShipTo = van.Checked;
             GeneralChange();
         }
 

@@ -827,6 +827,7 @@ namespace DalnoTra
 		public void AddItem(string[] Values, object Tag) => AddRow(Values, Tag);
 		public int GetSelectedIndex() => SelectedIndex;
 		public PelviMexListView.GLColumnCollection Columns => LV.Columns;
+		public PelviMexListView.GLColumn GetColumnWithTitle(string Title) { foreach (PelviMexListView.GLColumn Column in LV.Columns) if (Column.Text == Title) return Column; return null; }
 		public bool Redraw { set { if (value) LV.EndUpdate(); else LV.BeginUpdate(); } }
     }
 }
