@@ -58,7 +58,6 @@ namespace DalnoTra
 		private ref Label rtj => ref overdueValueLabel;
 		private ref SelectionChangedHandler rui => ref selectionChangedHandler;
 		private ref InvoiceHandler ruj => ref invoiceHandler;
-		private ref InvoiceHandler m_Container => ref invoiceHandler;
 		private ref CInvoiceData ruk => ref currentInvoice;
 		private ref CInvoiceData oInvoiceData => ref currentInvoice;
 		private ref CInvoiceData m_EditInvoice => ref currentInvoice;
@@ -82,6 +81,7 @@ namespace DalnoTra
 		private Label m_ReportPanel, lblInvoiceID, lblNoInvoicesSelected, lblFromDate, lblToDate, lblHowMany, lblTotalOutstanding, m_PendingEmailTextBox;
 		private Label rtn, rtp, rtq, rtr, rts, rtt, rtu, rtv;
 		private LinkLabel m_HelpLink;
+		private InvoiceHandler m_Container;
 		private Button m_TestDataButton, rte;
 		private TabPage dueDateTabPage, invDetailsTabPage;
 		private CInvoiceReportFilter m_CalendarSelectorForm = new CInvoiceReportFilter();
@@ -274,8 +274,9 @@ namespace DalnoTra
 			addPaymentButton.Click += (s, e) => PartPayment();
 			rte.Click += DeletePaymentButton_Click;
 			optStatusOverdue.CheckedChanged += PaymentFilter_Changed;
-			rsl.RowClickedEvent += OnSelectionChanged;
-			rsl.RowDoubleClickedEvent += InvoicesListView_SelectedChanged;
+			rsl.RowClickedEvent += InvoicesListView_SelectedChanged;
+			rsl.RowDoubleClickedEvent += (s, Row, Tag) => ruj?.Invoke();
+			rtd.RowClickedEvent += OnSelectionChanged;
 			m_TestDataButton.Click += (s, e) => ShowTestDialog();
 		}
 	}
