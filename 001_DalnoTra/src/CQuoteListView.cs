@@ -70,11 +70,11 @@ namespace DalnoTra
                             }
                             if (!ContainsStr)
                             {
-                                ContainsStr = FieldMatchesSearch(Filter, Invoice.Address);
+                                ContainsStr = FieldMatchesSearch(Filter, Invoice.BillTo);
                             }
                             if (!ContainsStr)
                             {
-                                ContainsStr = FieldMatchesSearch(Filter, Invoice.DelAddress);
+                                ContainsStr = FieldMatchesSearch(Filter, Invoice.ShipTo);
                             }
                             if (!ContainsStr)
                             {
@@ -90,7 +90,7 @@ namespace DalnoTra
                 // The date test is skipped once Result is false, and both bounds are inclusive.
                 // With FromDate 1 March and ToDate 31 March, a quote dated 31 March passes and one
                 // dated 1 April fails.
-                if (Result && (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AnyDate))
+                if (Result && (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates))
                 {
                     if (Invoice.Date < Filter.FromDate)
                     {
@@ -129,6 +129,16 @@ namespace DalnoTra
         #endregion
 
         #region CONSTRUCTOR
+
+        /// <summary>Puts every field back to its starting value.</summary>
+        private void ClearInit()
+        {
+            DataAccess = null;
+            List = null;
+            DataFilter = null;
+            Worker = null;
+            S_SelectInvoice = null;
+        }
 
         public CQuoteListView(CDataAccess DataAccess, SimpleDataListView List)
         {
