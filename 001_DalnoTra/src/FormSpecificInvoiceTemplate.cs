@@ -92,6 +92,13 @@ namespace DalnoTra
         // Event: Check changed for the invoice checkbox.
         private void checkBoxInvoice_CheckedChanged(object sender, EventArgs e) { singleTemplateSelectorInvoice.Enabled = checkBoxInvoice.Checked; }
 
+        // The dialog look the program's forms share: Tahoma 8.25 on the light control colour.
+        private static void InitializeFormStyle(Form form)
+        {
+            form.Font = new Font("Tahoma", 8.25F);
+            form.BackColor = SystemColors.ControlLight;
+        }
+
         // Event: the OK button has been pressed
         private void buttonOK_Click(object sender, EventArgs e) { this.DialogResult = DialogResult.OK; }
 
