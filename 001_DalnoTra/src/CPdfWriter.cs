@@ -8,55 +8,68 @@ using PdfSharp.Pdf;
 namespace DalnoTra
 {
     /// <summary>
-    /// Writes pages painted by the program's own painters to a PDF file: each page is painted onto
-    /// a white bitmap Graphics, in hundredths of an inch as on a printed page, and placed as an
-    /// image on a PDF page of the same size (PDFsharp).
+    /// Writes a PDF from pages painted by the program's own painters: each page is painted onto
+    /// an A4 bitmap of 200 dots an inch whose Graphics counts in hundredths of an inch (as a
+    /// printer's does), and the
+    /// bitmap becomes one PDF page (PDFsharp).
     /// </summary>
     public static class CPdfWriter
     {
-        /// <summary>A4 in hundredths of an inch, as PrintDocument gives PageBounds.</summary>
-        public static readonly Rectangle A4 = new Rectangle(0, 0, 827, 1169);
+        /// <summary>Paints one page; returns true when another page follows.</summary>
+        public delegate bool PaintPage(Graphics g, Rectangle PageBounds, Rectangle MarginBounds);
 
-        // Pixels per hundredth of an inch: the bitmaps are 200 dpi.
-        const int Scale = 2;
+        private const int Dpi = 200;
 
-        /// <summary>
-        /// Calls PaintPage(g, PageBounds) once per page while it returns true (another page
-        /// follows), then saves the document to FileName.
-        /// </summary>
-        public static void Write(string FileName, Rectangle PageBounds, Func<Graphics, Rectangle, bool> PaintPage)
+        public static bool Save(string FileName, PaintPage Paint)
         {
-            using (PdfDocument Document = new PdfDocument())
+            Rectangle PageBounds = new Rectangle(0, 0, 827, 1169);
+            Rectangle MarginBounds = Rectangle.Inflate(PageBounds, -50, -50);
+            try
             {
-                bool MorePages = true;
-                while (MorePages)
+                using (PdfDocument Document = new PdfDocument())
                 {
-                    using (Bitmap Page = new Bitmap(PageBounds.Width * Scale, PageBounds.Height * Scale))
-                    using (MemoryStream Png = new MemoryStream())
+                    // PDFsharp's deflate of content streams gives a bad checksum under Mono.
+                    Document.Options.CompressContentStreams = false;
+                    bool More = true;
+                    while (More)
                     {
-                        Page.SetResolution(100 * Scale, 100 * Scale);
-                        using (Graphics g = Graphics.FromImage(Page))
+                        using (Bitmap Page = new Bitmap(PageBounds.Width * Dpi / 100, PageBounds.Height * Dpi / 100))
                         {
-                            g.Clear(Color.White);
-                            g.SmoothingMode = System.Drawing.Drawing2D.SmoothingMode.AntiAlias;
-                            g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAlias;
-                            g.ScaleTransform(Scale, Scale);
-                            MorePages = PaintPage(g, PageBounds);
-                        }
-                        Page.Save(Png, ImageFormat.Png);
-                        Png.Position = 0;
-
-                        PdfPage PdfPage = Document.AddPage();
-                        PdfPage.Width = XUnit.FromInch(PageBounds.Width / 100.0);
-                        PdfPage.Height = XUnit.FromInch(PageBounds.Height / 100.0);
-                        using (XGraphics Gfx = XGraphics.FromPdfPage(PdfPage))
-                        using (XImage Image = XImage.FromStream(Png))
-                        {
-                            Gfx.DrawImage(Image, 0, 0, PdfPage.Width.Point, PdfPage.Height.Point);
+                            // At 100 pixels an inch, scaled to the bitmap's 200, one unit is a
+                            // hundredth of an inch and fonts keep their point size.
+                            Page.SetResolution(100, 100);
+                            using (Graphics g = Graphics.FromImage(Page))
+                            {
+                                g.Clear(Color.White);
+                                g.ScaleTransform(Dpi / 100f, Dpi / 100f);
+                                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                                More = Paint(g, PageBounds, MarginBounds);
+                            }
+                            AddPage(Document, Page);
                         }
                     }
+                    Document.Save(FileName);
                 }
-                Document.Save(FileName);
+                return true;
+            }
+            catch (Exception)
+            {
+                return false;
+            }
+        }
+
+        private static void AddPage(PdfDocument Document, Bitmap Page)
+        {
+            PdfPage PdfPage = Document.AddPage();
+            PdfPage.Width = XUnit.FromInch(Page.Width / (double)Dpi);
+            PdfPage.Height = XUnit.FromInch(Page.Height / (double)Dpi);
+            using (MemoryStream Png = new MemoryStream())
+            {
+                Page.Save(Png, ImageFormat.Png);
+                Png.Position = 0;
+                using (XGraphics Gfx = XGraphics.FromPdfPage(PdfPage))
+                using (XImage Image = XImage.FromStream(Png))
+                    Gfx.DrawImage(Image, 0, 0, PdfPage.Width.Point, PdfPage.Height.Point);
             }
         }
     }
