@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 
 namespace TalsaRia
 {
@@ -15,6 +17,10 @@ namespace TalsaRia
         private int m_ThisPageNumber = 1;
         private int m_TotalPageCount = 1;
         private bool m_ThereAreMorePages = false;
+        // Per list: the first row of the page being drawn, and the row after the last one drawn.
+        private Dictionary<string, int> m_FirstRow = new Dictionary<string, int>();
+        private Dictionary<string, int> m_NextRow = new Dictionary<string, int>();
+        private Image m_LogoImage;
 
         /// <summary>
         /// IsStandardTemplate tells whether the form is one of the templates that ship with the
@@ -31,6 +37,62 @@ namespace TalsaRia
         /// The names a text value, a value condition or a column list can ask for.
         /// </summary>
         public abstract List<string> TextValueNames();
+
+        /// <summary>
+        /// The text of a named value; "" when the server has no value of that name. Lines are
+        /// separated by new lines, and the columns of a column list by tabs.
+        /// </summary>
+        public abstract string TextValue(string Name);
+
+        /// <summary>
+        /// The rows of a named list (the items of an invoice, the lines of a statement): each row
+        /// holds the text of each column under the column's standard name.
+        /// </summary>
+        public virtual List<Dictionary<string, string>> Rows(string ValueName)
+        {
+            return new List<Dictionary<string, string>>();
+        }
+
+        /// <summary>
+        /// True when the document is paid in full (the paid condition).
+        /// </summary>
+        public virtual bool IsPaid()
+        {
+            return false;
+        }
+
+        /// <summary>
+        /// A named image: the logo, read from its file when it is given by name; null for none.
+        /// </summary>
+        public virtual Image ImageValue(string Name)
+        {
+            if (m_Logo is Image)
+            {
+                return (Image)m_Logo;
+            }
+            if (m_LogoImage == null && m_Logo is string && File.Exists((string)m_Logo))
+            {
+                m_LogoImage = Image.FromFile((string)m_Logo);
+            }
+            return m_LogoImage;
+        }
+
+        /// <summary>
+        /// The row of the named list the page being drawn starts at.
+        /// </summary>
+        public int FirstRow(string ValueName)
+        {
+            int Row;
+            return m_FirstRow.TryGetValue(ValueName, out Row) ? Row : 0;
+        }
+
+        /// <summary>
+        /// Records the row after the last one drawn on this page; the next page starts there.
+        /// </summary>
+        public void SetNextRow(string ValueName, int Row)
+        {
+            m_NextRow[ValueName] = Row;
+        }
 
         /// <summary>
         /// The options the document is printed with. The object is shared, so a change made while
@@ -52,7 +114,7 @@ namespace TalsaRia
         public object Logo
         {
             get { return m_Logo; }
-            set { m_Logo = value; }
+            set { m_Logo = value; m_LogoImage = null; }
         }
 
         /// <summary>
@@ -91,6 +153,8 @@ namespace TalsaRia
         {
             m_ThisPageNumber = 1;
             m_ThereAreMorePages = false;
+            m_FirstRow.Clear();
+            m_NextRow.Clear();
         }
 
         /// <summary>
@@ -99,6 +163,7 @@ namespace TalsaRia
         public virtual void NewPage()
         {
             m_ThisPageNumber++;
+            m_FirstRow = new Dictionary<string, int>(m_NextRow);
         }
 
         /// <summary>
@@ -107,6 +172,7 @@ namespace TalsaRia
         public virtual void TidyUp()
         {
             m_Logo = null;
+            m_LogoImage = null;
         }
     }
 }
