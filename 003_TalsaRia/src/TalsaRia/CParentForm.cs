@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Drawing;
-using System.IO;
 using PelviMexUtilities;
 
 namespace TalsaRia
@@ -121,18 +120,6 @@ namespace TalsaRia
         public List<CFormObject> FormObjects
         {
             get { return m_FormObjects; }
-        }
-
-        /// <summary>
-        /// Reads a template file (its root holds the ParentForm element); the file name is kept
-        /// without its folder.
-        /// </summary>
-        public static CParentForm LoadForm(string FullPath)
-        {
-            CParentForm Form = new CParentForm();
-            Form.LoadData(CSimpleXmlElement.Load(FullPath));
-            Form.FileName = Path.GetFileName(FullPath);
-            return Form;
         }
 
         /// <summary>
