@@ -15,7 +15,7 @@ namespace DalnoTra
 	/// <summary>
 	/// Control for displaying customer summary 
 	/// </summary>
-	public class CustomerDetailsControl : System.Windows.Forms.UserControl
+	public partial class CustomerDetailsControl : System.Windows.Forms.UserControl
 	{
 		#region Changed Event
 		/// <summary>
