@@ -27,6 +27,40 @@ namespace DalnoTra
         ArrayList DataValues;
 
         /*
+         *      CCustomerProductSalesReportSection::CCustomerProductSalesReportSection
+         *      -----------------------------------------------------------------------
+         *      One line per customer and product, sales then discounts, each block with
+         *      its total, as CCustomerProductSales1Excel writes them.
+         */
+        public CCustomerProductSalesReportSection(bool Display, CDataAccess DataAccess, CInvoiceReportFilter ReportFilter, CCustomerProductReportData ReportData, Color Colour)
+        {
+            int[] Widths = { 250, 257, 130, 130 };
+            int Row = 0;
+
+            SectionColour = Colour;
+            DataValues = new ArrayList();
+            CReportLayout.AddTitle(DataValues, DataAccess, Properties.Resources.CUSTOMER_PRODUCT_SALES_REPORT, ReportFilter, true, ForeColor);
+            AddBlock(Properties.Resources.SALES_FIGURES, ReportData.Sales, Widths, ref Row);
+            AddBlock(Properties.Resources.DISCOUNT_FIGURES, ReportData.Discounts, Widths, ref Row);
+        }
+
+        private void AddBlock(string Title, System.Collections.Generic.SortedDictionary<string, System.Collections.Generic.SortedDictionary<string, CCustomerProductReportItem>> Block, int[] Widths, ref int Row)
+        {
+            decimal Total = 0;
+            CReportLayout.AddGroupTitle(DataValues, Title, ForeColor);
+            CReportLayout.AddHeadings(DataValues, new[] { Properties.Resources.REPORT_CUSTOMER_NAME_TITLE, Properties.Resources.REPORT_PRODUCT_NAME_TITLE,
+                Properties.Resources.REPORT_QUANTITY_TITLE, Properties.Resources.REPORT_VALUE_TITLE }, Widths, 2, ForeColor);
+            foreach (var Customer in Block)
+                foreach (var Item in Customer.Value)
+                {
+                    CReportLayout.AddRow(DataValues, ref Row, new[] { Customer.Key, Item.Key == "" ? Properties.Resources.UNNAMED_PRODUCT : Item.Key,
+                        CReportLayout.Amount(Item.Value.Quantity), CReportLayout.Amount(Item.Value.Value) }, Widths, 2, ForeColor, SectionColour);
+                    Total += Item.Value.Value;
+                }
+            CReportLayout.AddTotal(DataValues, new[] { "", "", "", CReportLayout.Amount(Total) }, Widths, 2, ForeColor);
+        }
+
+        /*
          *      CCustomerProductSalesReportSection::SizeData
          *      --------------------------------------------
          */

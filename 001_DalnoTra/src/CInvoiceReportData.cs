@@ -57,7 +57,7 @@ namespace DalnoTra
 
                 if (ShowInvoice)
                 {
-                    if (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.Any)
+                    if (Filter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
                     {
                         // Both date bounds are inclusive; an invoice dated exactly on FromDate or
                         // ToDate is kept.

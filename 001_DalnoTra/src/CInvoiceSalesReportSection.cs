@@ -35,201 +35,73 @@ namespace DalnoTra
 
         #region Constructors
 
-        public CInvoiceSalesReportSection()
+        public CInvoiceSalesReportSection(bool Display, CDataAccess DataAccess, CInvoiceReportFilter Filter, CInvoiceReportData ReportData, Color Colour)
         {
+            bool VAT = DataAccess.CompanyData.VATRegistered;
+            decimal Total = 0, TotalIncVAT = 0;
+            int Row = 0;
+            int[] Widths = VAT ? new[] { 95, 60, 95, 217, 100, 100, 100 } : new[] { 95, 60, 95, 317, 200 };
+            int RightFrom = 4;
+
             mFields = new ArrayList();
 
-            mFields.Add(new HSpace(5));
-            VSpace lVSpace = new VSpace(5);
+            CReportLayout.AddTitle(mFields, DataAccess, Properties.Resources.SALES_BY_INVOICE_REPORT, Filter, true, mColour);
 
-            // Only this first spacer raises NewLine. The spacers added later have no handler
-            // attached.
-            lVSpace.NewLine += new VSpace.NewLineEventHandler(NewLine);
-            mFields.Add(lVSpace);
-
-            TextBoldElement lT1 = new TextBoldElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "SALES_BY_INVOICE_REPORT", Properties.Resources.SALES_BY_INVOICE_REPORT, 16, mColour);
-            mFields.Add(lT1);
-            
-            mFields.Add(new VSpace(10));
-            
-            
             // Headings
-            
-            if (CDataAccess.CompanyData.VATRegistered)
+
+            if (VAT)
             {
-                ListItemElement lH1 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_ITEM_TYPE_TITLE", Properties.Resources.REPORT_ITEM_TYPE_TITLE, 100, mColour);
-
-                ListItemElement lH2 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_NUM_TITLE", Properties.Resources.REPORT_NUM_TITLE, 40, mColour);
-
-                ListItemElement lH3 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_DATE_TITLE", Properties.Resources.REPORT_DATE_TITLE, 100, mColour);
-
-                ListItemElement lH4 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_NAME_TITLE", Properties.Resources.REPORT_NAME_TITLE, 240, mColour);
-
-                ListItemElement lH5 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_SUBTOTAL_TITLE", Properties.Resources.REPORT_SUBTOTAL_TITLE, 100, mColour);
-
-                ListItemElement lH6 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_TAX_TITLE", CDataAccess.ControlData.TaxName, 120, mColour, HorizontalAlignment.Right);
-
-                ListItemElement lH7 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_TOTAL_TITLE", Properties.Resources.REPORT_TOTAL_TITLE, 120, mColour, HorizontalAlignment.Right);
-
-                mFields.Add(lH1);
-                mFields.Add(lH2);
-                mFields.Add(lH3);
-                mFields.Add(lH4);
-                mFields.Add(lH5);
-                mFields.Add(lH6);
-                mFields.Add(lH7);
-
+                CReportLayout.AddHeadings(mFields, new[] { Properties.Resources.REPORT_ITEM_TYPE_TITLE, Properties.Resources.REPORT_NUM_TITLE,
+                    Properties.Resources.REPORT_DATE_TITLE, Properties.Resources.REPORT_NAME_TITLE, Properties.Resources.REPORT_SUBTOTAL_TITLE,
+                    DataAccess.ControlData.TaxName, Properties.Resources.REPORT_TOTAL_TITLE }, Widths, RightFrom, mColour);
             }
             else
             {
-                ListItemElement lH1 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_ITEM_TYPE_TITLE", Properties.Resources.REPORT_ITEM_TYPE_TITLE, 100, mColour);
-
-                ListItemElement lH2 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_NUM_TITLE", Properties.Resources.REPORT_NUM_TITLE, 40, mColour);
-
-                ListItemElement lH3 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_DATE_TITLE", Properties.Resources.REPORT_DATE_TITLE, 100, mColour);
-
-                ListItemElement lH4 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_NAME_TITLE", Properties.Resources.REPORT_NAME_TITLE, 240, mColour);
-
-                // Without a tax column, the subtotal heading is widened to 120 and right-aligned
-                // to match the total column.
-                ListItemElement lH5 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_SUBTOTAL_TITLE",  Properties.Resources.REPORT_SUBTOTAL_TITLE, 120, mColour, HorizontalAlignment.Right);
-
-                ListItemElement lH6 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_TOTAL_TITLE", Properties.Resources.REPORT_TOTAL_TITLE, 120, mColour, HorizontalAlignment.Right);
-
-                mFields.Add(lH1);
-                mFields.Add(lH2);
-                mFields.Add(lH3);
-                mFields.Add(lH4);
-                mFields.Add(lH5);
-                mFields.Add(lH6);
+                CReportLayout.AddHeadings(mFields, new[] { Properties.Resources.REPORT_ITEM_TYPE_TITLE, Properties.Resources.REPORT_NUM_TITLE,
+                    Properties.Resources.REPORT_DATE_TITLE, Properties.Resources.REPORT_NAME_TITLE, Properties.Resources.REPORT_TOTAL_TITLE }, Widths, RightFrom, mColour);
             }
 
-            mFields.Add(new VSpace(1));
-            mFields.Add(new LineElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_LINE", Color.Black, 2));
-            mFields.Add(new VSpace(1));
-
-            
             // Now list all the invoices within the date range
 
-            foreach (CInvoiceData lInvoiceData in CInvoiceDataDB.SLDBInvoiceDataListCollection)
+            foreach (CInvoiceData lInvoiceData in ReportData)
             {
-                // The whole row is a single tab-separated string placed in one list item. Column
-                // alignment depends on the tab counts below, not on the heading widths.
-                string lInvoiceLable;
+                // Invoices without customer data still get a row, with an empty name.
+                string lCustomer = lInvoiceData.CustomerData != null ? lInvoiceData.CustomerData.CompanyName : "";
 
-                // Type
-
-                if (lInvoiceData.IsCreditNote)
+                if (VAT)
                 {
-                    lInvoiceLable = Properties.Resources.REPORT_CREDIT_NOTE_TYPE;
-                }
-                else
-                {
-                    lInvoiceLable = Properties.Resources.REPORT_INVOICE_TYPE;
-                }
-
-                // Number
-
-                lInvoiceLable += lInvoiceData.InvoiceID;
-                
-                // These tab counts step the text across to the next heading column. If a heading
-                // width changes, the tabs must change with it.
-                lInvoiceLable += "\t\t\t\t";
-
-                // Date
-
-                lInvoiceLable += lInvoiceData.Date.ToShortDateString();
-
-                lInvoiceLable += "\t\t";
-
-                // Customer
-
-                lInvoiceLable += lInvoiceData.CustomerData.CompanyName;
-
-                lInvoiceLable += "\t\t\t\t\t\t\t";
-
-                // Amount + Tax
-
-
-                if (CDataAccess.CompanyData.VATRegistered)
-                {
-                    lInvoiceLable += (lInvoiceData.Total).ToString(CUtilities.Currency(), CUtilities.Culture());
-
-                    lInvoiceLable += "\t\t";
-
                     // Tax is taken as the VAT-inclusive total minus the net total. For example,
                     // 120.00 inclusive and 100.00 net shows 20.00.
-                    lInvoiceLable += (lInvoiceData.TotalIncVAT - lInvoiceData.Total).ToString(CUtilities.Currency(), CUtilities.Culture());
-
-                    lInvoiceLable += "\t\t";
-
-                    lInvoiceLable += lInvoiceData.TotalIncVAT.ToString(CUtilities.Currency(), CUtilities.Culture());
-
-                    // This row is bound to the customer's data, while the non-registered row uses
-                    // the company data, and the two use different widths (100 and 40).
-                    ListItemElement lH7 = new ListItemElement(lInvoiceData.CustomerData, Properties.Resources.CP_REPORT,"", lInvoiceLable, 100, mColour);
-
-                    mFields.Add(lH7);
-
+                    CReportLayout.AddRow(mFields, ref Row, new[] { CReportLayout.ItemType(lInvoiceData), lInvoiceData.InvoiceID.ToString(),
+                        lInvoiceData.Date.ToShortDateString(), lCustomer, CReportLayout.Amount(lInvoiceData.Total),
+                        CReportLayout.Amount(lInvoiceData.TotalIncVAT - lInvoiceData.Total), CReportLayout.Amount(lInvoiceData.TotalIncVAT) }, Widths, RightFrom, mColour, Colour);
                 }
                 else
                 {
-                    lInvoiceLable += lInvoiceData.Total.ToString(CUtilities.Currency(), CUtilities.Culture());
-
-                    ListItemElement lH7 = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "", lInvoiceLable, 40, mColour);
-
-                    mFields.Add(lH7);
-
+                    CReportLayout.AddRow(mFields, ref Row, new[] { CReportLayout.ItemType(lInvoiceData), lInvoiceData.InvoiceID.ToString(),
+                        lInvoiceData.Date.ToShortDateString(), lCustomer, CReportLayout.Amount(lInvoiceData.TotalIncVAT) }, Widths, RightFrom, mColour, Colour);
                 }
+                Total += lInvoiceData.Total;
+                TotalIncVAT += lInvoiceData.TotalIncVAT;
             }
-            // Total
 
-            mFields.Add(new VSpace(1));
-            mFields.Add(new LineElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_LINE", Color.Black, 2));
-            mFields.Add(new VSpace(1));
+            // Totals: the currency symbol is added in front of the formatted amount.
 
-            // The grand total comes from the collection-level InvoiceTotal, not from summing the
-            // rows here. The currency symbol is added in front of the formatted amount.
-            string lTotal = Properties.Resources.REPORT_TOTAL_TITLE;
+            int[] TotalWidths = { 567, 200 };
+            CReportLayout.AddTotal(mFields, new[] { Properties.Resources.REPORT_TOTAL_TITLE,
+                DataAccess.ControlData.CurrencySymbol + CReportLayout.Amount(VAT ? Total : TotalIncVAT) }, TotalWidths, 1, mColour);
 
-            lTotal += CDataAccess.ControlData.CurrencySymbol;
-
-            lTotal += CInvoiceDataDB.InvoiceTotal.ToString(CUtilities.Currency(), CUtilities.Culture());
-
-            ListItemElement lHFinal = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_TOTAL", lTotal, 120, mColour);
-
-            mFields.Add(lHFinal);
-
-            // Totals
-
-            if (CDataAccess.CompanyData.VATRegistered)
+            if (VAT)
             {
-
-                string lTotalVAT = Properties.Resources.REPORT_TOTAL_VAT_TITLE;
-
-                lTotalVAT += CDataAccess.CompanyData.Tax1;
-
-                lTotalVAT += CInvoiceDataDB.TotalVATAmount.ToString(CUtilities.Currency(), CUtilities.Culture());
-
-
-                ListItemElement lHFinalVAT = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_VAT_TOTAL", lTotalVAT, 120, mColour);
-
-                mFields.Add(lHFinalVAT);
+                CReportLayout.AddTotal(mFields, new[] { Properties.Resources.REPORT_TOTAL_VAT_TITLE,
+                    DataAccess.ControlData.CurrencySymbol + CReportLayout.Amount(TotalIncVAT - Total) }, TotalWidths, 1, mColour);
             }
-            
+
             // End Document
-            
-            VSpace lVSpace2 = new VSpace(10);
 
-            mFields.Add(lVSpace2);
-
-            ListItemElement lPF = new ListItemElement(CDataAccess.CompanyData, Properties.Resources.CP_REPORT, "REPORT_END", "* * *", 120, mColour, HorizontalAlignment.Center);
-
-            mFields.Add(lPF);
+            mFields.Add(new CPrintLine(new[] { "", "* * *" }, new[] { 333, 100 }, 1, mColour, Color.White));
         }
 
-        
-        
         #endregion 
     }
 }

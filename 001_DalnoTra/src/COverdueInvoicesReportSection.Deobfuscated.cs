@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using System.Drawing;
 using System.Collections;
+using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 
 namespace DalnoTra
@@ -14,6 +15,48 @@ namespace DalnoTra
     {
         private Color sectionColor;
         private ArrayList printElements;
+
+        /// <summary>
+        /// Per customer each overdue document with its dates, days overdue and balance, a subtotal
+        /// per customer and the total owed at the end, as COverdueInvoicesExcel writes it.
+        /// </summary>
+        public COverdueInvoicesReportSection(bool Display, CDataAccess DataAccess, CCustomerReportData ReportData, Color Colour)
+        {
+            int[] Widths = { 110, 90, 120, 120, 150, 177 };
+            int Row = 0;
+            decimal AllBalance = 0;
+            object Currency = GetCurrencySymbol(GetControlData(DataAccess));
+
+            sectionColor = Colour;
+            printElements = new ArrayList();
+            SetForeColor(this, GetBlack());
+            CReportLayout.AddTitle(printElements, DataAccess, (string)GetReportTitle(), null, false, ForeColor);
+            CReportLayout.AddHeadings(printElements, new[] { (string)GetItemTypeTitle(), (string)GetNumberTitle(), (string)GetDateRaisedTitle(),
+                (string)GetDateDueTitle(), (string)GetDaysOverdueTitle(), (string)GetBalanceTitle() }, Widths, 4, ForeColor);
+
+            foreach (KeyValuePair<string, List<CInvoiceData>> Customer in ReportData)
+            {
+                decimal Balance = 0;
+                CReportLayout.AddGroupTitle(printElements, Customer.Key, GetDarkBlue());
+                foreach (CInvoiceData Invoice in Customer.Value)
+                {
+                    decimal Owed = Subtract(GetTotalIncVat(Invoice), GetSumOfPayments(Invoice));
+                    CReportLayout.AddRow(printElements, ref Row, new[] {
+                        (string)(IsCreditNote(Invoice) ? GetCreditNoteTypeText() : GetInvoiceTypeText()),
+                        GetInvoiceId(Invoice).ToString(),
+                        GetInvoiceDate(Invoice).ToShortDateString(),
+                        GetInvoiceDate(Invoice).AddDays(GetTermDays(GetPaymentTerm(Invoice))).ToShortDateString(),
+                        IsCreditNote(Invoice) ? (string)GetCreditNoteType() : GetDaysOverdue(Invoice).ToString(),
+                        (string)FormatAmount(Owed) }, Widths, 4, ForeColor, sectionColor);
+                    Balance = Add(Balance, Owed);
+                }
+                CReportLayout.AddTotal(printElements, new[] { "", "", "", "", "", (string)FormatAmount(Balance) }, Widths, 4, ForeColor);
+                AllBalance = Add(AllBalance, Balance);
+            }
+
+            CReportLayout.AddTotal(printElements, new[] { (string)GetTotalsTitle(),
+                (string)Concat(Currency, FormatAmount(AllBalance)) }, new[] { 590, 177 }, 1, ForeColor);
+        }
     
         public override void SizeData(ref int Y, CDataPrinter.CDeviceContext dc, ref int PageNumber)
         {

@@ -159,6 +159,44 @@ namespace DalnoTra
         #endregion
 
         /// <summary>
+        /// Per customer each document with its net, tax and total (or only its total when the
+        /// company is not registered for tax) and a subtotal per customer, as CCustomerSalesExcel.
+        /// </summary>
+        public CCustomerSalesReportSection(bool Display, CDataAccess DataAccess, CInvoiceReportFilter ReportFilter, CCustomerReportData ReportData, System.Drawing.Color Colour)
+        {
+            bool VAT = DataAccess.CompanyData.VATRegistered;
+            int[] Widths = VAT ? new[] { 110, 90, 110, 150, 150, 157 } : new[] { 110, 90, 110, 457 };
+            int Row = 0;
+
+            FMyColour = Colour;
+            FPrintSections = new System.Collections.ArrayList();
+            CReportLayout.AddTitle(FPrintSections, DataAccess, DalnoTra.Properties.Resources.SALES_BY_CUSTOMER_REPORT, ReportFilter, true, ForeColor);
+            CReportLayout.AddHeadings(FPrintSections, VAT
+                ? new[] { DalnoTra.Properties.Resources.REPORT_ITEM_TYPE_TITLE, DalnoTra.Properties.Resources.REPORT_NUM_TITLE, DalnoTra.Properties.Resources.REPORT_DATE_TITLE,
+                          DalnoTra.Properties.Resources.REPORT_SUBTOTAL_TITLE, DataAccess.ControlData.TaxName, DalnoTra.Properties.Resources.REPORT_TOTAL_TITLE }
+                : new[] { DalnoTra.Properties.Resources.REPORT_ITEM_TYPE_TITLE, DalnoTra.Properties.Resources.REPORT_NUM_TITLE, DalnoTra.Properties.Resources.REPORT_DATE_TITLE,
+                          DalnoTra.Properties.Resources.REPORT_TOTAL_TITLE }, Widths, 3, ForeColor);
+
+            foreach (string CustomerName in ReportData.Keys)
+            {
+                decimal Sub = 0, Total = 0;
+                CReportLayout.AddGroupTitle(FPrintSections, CustomerName, ForeColor);
+                foreach (CInvoiceData Invoice in ReportData[CustomerName])
+                {
+                    string[] Start = { CReportLayout.ItemType(Invoice), Invoice.InvoiceID.ToString(), Invoice.Date.ToShortDateString() };
+                    CReportLayout.AddRow(FPrintSections, ref Row, VAT
+                        ? new[] { Start[0], Start[1], Start[2], CReportLayout.Amount(Invoice.Total), CReportLayout.Amount(Invoice.TotalIncVAT - Invoice.Total), CReportLayout.Amount(Invoice.TotalIncVAT) }
+                        : new[] { Start[0], Start[1], Start[2], CReportLayout.Amount(Invoice.TotalIncVAT) }, Widths, 3, ForeColor, FMyColour);
+                    Sub += Invoice.Total;
+                    Total += Invoice.TotalIncVAT;
+                }
+                CReportLayout.AddTotal(FPrintSections, VAT
+                    ? new[] { "", "", "", CReportLayout.Amount(Sub), CReportLayout.Amount(Total - Sub), CReportLayout.Amount(Total) }
+                    : new[] { "", "", "", CReportLayout.Amount(Total) }, Widths, 3, ForeColor);
+            }
+        }
+
+        /// <summary>
         /// Computes space required for page layout. See CDataPrinter.CPrintSection in ElneZo for this 
         /// method's description.
         /// </summary>

@@ -10,6 +10,20 @@ public class CExcelReportWriter : CExcelWrapper
 {
     private CCellStyle mHeader1Style, mHeader2Style, mColTitleStyle, mCustomerNameTitleStyle, mHeaderFieldTitleStyle, mHeaderFieldValueStyle, mTotalTitleStyle, mTotalStyle, mNumberStyle, mDateStyle;
 
+    public CExcelReportWriter()
+    {
+        mHeader1Style = new CCellStyle { Bold = true, FontSizeIncrease = 4 };
+        mHeader2Style = new CCellStyle { Bold = true, FontSizeIncrease = 2 };
+        mColTitleStyle = new CCellStyle { Bold = true, BottomBorder = true };
+        mCustomerNameTitleStyle = new CCellStyle { Bold = true };
+        mHeaderFieldTitleStyle = new CCellStyle { Bold = true };
+        mHeaderFieldValueStyle = new CCellStyle();
+        mTotalTitleStyle = new CCellStyle { Bold = true };
+        mTotalStyle = new CCellStyle { Bold = true, TopBorder = true, NumberFormat = "#,##0.00", RightAligned = true };
+        mNumberStyle = new CCellStyle { NumberFormat = "#,##0.00", RightAligned = true };
+        mDateStyle = new CCellStyle { RightAligned = true };
+    }
+
     public CCellStyle Header1Style
     {
         get { return this.mHeader1Style; }
@@ -117,7 +131,7 @@ public class CExcelReportWriter : CExcelWrapper
 
         // Both branches fill the same two rows, so the block has the same height whether or not
         // dates are filtered.
-        if (ReportFilter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.FilterDatesOff)
+        if (ReportFilter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
         {
             WriteCell(Row, Col, Properties.Resources.FROM_DATE, HeaderFieldTitleStyle);
             WriteCell(Row, Col + 1, ReportFilter.FromDate.ToShortDateString());
@@ -167,6 +181,35 @@ public class CCustomerSalesSummaryReportSection : CDataPrinter.CPrintSection
 {
     private Color mColour;
     private ArrayList mElements;
+
+    /// <summary>One line per customer: sales total and share of all sales, then the total.</summary>
+    public CCustomerSalesSummaryReportSection(bool Display, CDataAccess DataAccess, CInvoiceReportFilter Filter, CCustomerReportData ReportData, Color Colour)
+    {
+        int[] Widths = { 447, 160, 160 };
+        decimal AllTotal = 0;
+        int Row = 0;
+        System.Collections.Generic.Dictionary<string, decimal> Totals = new System.Collections.Generic.Dictionary<string, decimal>();
+
+        mColour = Colour;
+        mElements = new ArrayList();
+        foreach (string Customer in ReportData.Keys)
+        {
+            decimal Total = 0;
+            foreach (CInvoiceData Sale in ReportData[Customer])
+                Total += Sale.Total;
+            Totals[Customer] = Total;
+            AllTotal += Total;
+        }
+
+        CReportLayout.AddTitle(mElements, DataAccess, Properties.Resources.SALES_BY_CUSTOMER_SUMMARY_REPORT, Filter, true, ForeColor);
+        CReportLayout.AddHeadings(mElements, new[] { Properties.Resources.REPORT_CUSTOMER_NAME_TITLE,
+            DataAccess.CompanyData.VATRegistered ? Properties.Resources.REPORT_NET_TOTAL_TITLE : Properties.Resources.REPORT_TOTAL_TITLE,
+            Properties.Resources.REPORT_PERCENT_SALES_TITLE }, Widths, 1, ForeColor);
+        foreach (string Customer in ReportData.Keys)
+            CReportLayout.AddRow(mElements, ref Row, new[] { Customer, CReportLayout.Amount(Totals[Customer]),
+                AllTotal == 0 ? "" : CReportLayout.Amount(100 * Totals[Customer] / AllTotal) }, Widths, 1, ForeColor, mColour);
+        CReportLayout.AddTotal(mElements, new[] { "", CReportLayout.Amount(AllTotal), "" }, Widths, 1, ForeColor);
+    }
 
     public override void SizeData(ref int Y, CDataPrinter.CDeviceContext dc, ref int PageNumber)
     {
