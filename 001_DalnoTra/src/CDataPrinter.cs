@@ -153,15 +153,16 @@ namespace DalnoTra
                     using (Brush Fore = new SolidBrush(ForeColor))
                     using (Pen Rule = new Pen(ForeColor))
                     {
-                        int X = Line.Left;
+                        // Widths are given for a 767 wide area and stretched to the margins.
+                        float X = Line.Left, Scale = Line.Width / 767f;
                         for (int i = 0; i < mTexts.Length && i < mWidths.Length; i++)
                         {
                             StringFormat Format = new StringFormat(StringFormatFlags.NoWrap);
                             Format.Trimming = StringTrimming.EllipsisCharacter;
                             Format.LineAlignment = StringAlignment.Center;
                             Format.Alignment = i >= mRightFrom ? StringAlignment.Far : StringAlignment.Near;
-                            dc.g.DrawString(mTexts[i] ?? "", F, Fore, new RectangleF(X + 2, Y, mWidths[i] - 4, H), Format);
-                            X += mWidths[i];
+                            dc.g.DrawString(mTexts[i] ?? "", F, Fore, new RectangleF(X + 2, Y, mWidths[i] * Scale - 4, H), Format);
+                            X += mWidths[i] * Scale;
                         }
                         if (mLineAbove)
                             dc.g.DrawLine(Rule, Line.Left, Y, Line.Right, Y);
