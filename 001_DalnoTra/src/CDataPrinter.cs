@@ -187,6 +187,12 @@ namespace DalnoTra
             set { mHeader = value ?? ""; }
         }
 
+        // The names the on-screen view (ReportingControl.4) uses.
+        public void Start(string Header) => this.Header = Header;
+        public void Prepare(CDeviceContext dc) => ResetPrintPage(dc);
+        public int Layout(CDeviceContext dc, CDataAccess DataAccess, CPrintOptions PrintOptions, ArrayList Sections) => Initialise(dc, DataAccess, PrintOptions, Sections);
+        public bool Render(CDeviceContext dc) => PrintPage(dc);
+
         /// <summary>Starts painting again from the first page.</summary>
         public void ResetPrintPage(CDeviceContext dc)
         {

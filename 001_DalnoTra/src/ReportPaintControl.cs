@@ -49,6 +49,12 @@ namespace DalnoTra {
             Invalidate();
         }
 
+        /// <summary>Back to the top, to be painted anew.</summary>
+        public void Clear() {
+            AutoScrollPosition = Point.Empty;
+            Invalidate();
+        }
+
         protected override void Dispose(bool disposing) {
             if (disposing) {
                 if (components != null) {

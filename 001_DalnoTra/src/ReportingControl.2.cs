@@ -121,15 +121,15 @@ namespace DalnoTra
 			this.nuf.Click -=
 				new System.EventHandler(this.OnSelectReportColor);
 
-			nud.Checked		= nuw.Settings.UseCustomReportColor;
-			nuf.Enabled		= nuw.Settings.UseCustomReportColor;
-			nue.BackColor	= nuw.Settings.ReportColor;
+			nud.Checked		= nuw.ControlData.AlternateReportLines;
+			nuf.Enabled		= nuw.ControlData.AlternateReportLines;
+			nue.BackColor	= nuw.ControlData.AlternateReportLineColor;
 
 			// The stored colour is used only when the custom colour option is on. Otherwise the
 			// default colour is used, but the stored colour is still shown in the swatch.
-			if(nuw.Settings.UseCustomReportColor == true)
+			if(nuw.ControlData.AlternateReportLines == true)
 			{
-				nuo = nuw.Settings.ReportColor;
+				nuo = nuw.ControlData.AlternateReportLineColor;
 			}
 			else
 			{
@@ -161,14 +161,14 @@ namespace DalnoTra
 
 			e = -1;
 
-			for (f = 0; f < nuw.CustomerList.Count; f++)
+			for (f = 0; f < nuw.CustomerDataList.NumberOfCustomers; f++)
 			{
-				g = (CCustomerData)nuw.CustomerList[f];
+				g = nuw.CustomerDataList.CustomerAtIndex(f);
 
-				ntt.Items.Add(g.CustomerCode);
+				ntt.Items.Add(g.CompanyName);
 
-				if (nux.AllCustomers == false &&
-					g.CustomerCode == nux.CustomerCode)
+				if (nux.AnyCustomer == false &&
+					g.CompanyName == nux.SpecificCustomer)
 				{
 					e = f;
 				}
@@ -196,8 +196,8 @@ namespace DalnoTra
 			this.ntr.ValueChanged -=
 				new System.EventHandler(this.OnEndDateChanged);
 
-			nsl.Value = nux.DateFilterStart;
-			ntr.Value = nux.DateFilterEnd;
+			nsl.Value = nux.FromDate;
+			ntr.Value = nux.ToDate;
 
 			this.nsl.ValueChanged +=
 				new System.EventHandler(this.OnStartDateChanged);
@@ -206,7 +206,7 @@ namespace DalnoTra
 
 			PrepareDateFilterControls();
 
-			h = nux.DateFilterSpecifier;
+			h = nux.DateCriterion;
 
 			switch (h)
 			{
@@ -235,8 +235,8 @@ namespace DalnoTra
 
 			// The date pickers can be edited only for a custom date range. The other choices set
 			// their dates themselves or use no dates.
-			nsl.Enabled = (nux.DateFilterSpecifier == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
-			ntr.Enabled = (nux.DateFilterSpecifier == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			nsl.Enabled = (nux.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			ntr.Enabled = (nux.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
 
 			UpdateDateFilterControls();
 
@@ -325,32 +325,32 @@ namespace DalnoTra
 			{
 				// Reverses the offset used when filling the box: box index 3 maps back to customer
 				// list index 2, because item 0 means all customers.
-				nux.CustomerCode = ((CCustomerData)nuw.CustomerList[ntt.SelectedIndex - 1]).CustomerCode;
+				nux.SpecificCustomer = nuw.CustomerDataList.CustomerAtIndex(ntt.SelectedIndex - 1).CompanyName;
 			}
 			else
 			{
-				nux.SelectAllCustomers();
+				nux.SetAnyCustomer();
 			}
 
-			nux.DateFilterStart = nsl.Value;
-			nux.DateFilterEnd = ntr.Value;
+			nux.FromDate = nsl.Value;
+			nux.ToDate = ntr.Value;
 
 			// If none of the first three buttons is checked, the range counts as custom dates.
 			if (nul.Checked == true)
 			{
-				nux.DateFilterSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 			}
 			else if (nuj.Checked == true)
 			{
-				nux.DateFilterSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
+				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
 			}
 			else if (nuk.Checked == true)
 			{
-				nux.DateFilterSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
+				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
 			}
 			else
 			{
-				nux.DateFilterSpecifier = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
+				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
 			}
 
 			// When neither "all" nor "paid" is checked, the filter becomes unpaid only.
@@ -392,8 +392,8 @@ namespace DalnoTra
 			// nothing is saved.
 			if(nuw != null)
 			{
-				nuw.Settings.UseCustomReportColor = nud.Checked;
-				nuw.SaveSettings(nuw.Settings);
+				nuw.ControlData.AlternateReportLines = nud.Checked;
+				nuw.Save(nuw.ControlData);
 			}
 
 			RefreshReport();
@@ -409,7 +409,7 @@ namespace DalnoTra
 				nsl.Value = ntr.Value;
 			}
 
-			nuw.ReportOptions.StartDate = nsl.Value;
+			nuw.CompanyData.StartReportDate = nsl.Value;
 			RefreshReport();
 		}
 

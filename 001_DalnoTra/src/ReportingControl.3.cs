@@ -32,18 +32,18 @@ namespace DalnoTra
 					// Unpaid and overdue reports build their own filter over all dates instead of
 					// calling BuildReportFilter, so the user's filter settings are ignored here.
 					CInvoiceReportFilter unpaidFilter = new CInvoiceReportFilter();
-					unpaidFilter.Reset();
-					unpaidFilter.SetDateSpecifier(CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
-					unpaidFilter.SetPaidFilter(CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly);
+					unpaidFilter.Default();
+					unpaidFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+					unpaidFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
 					nuz = new CCustomerReportData(nuw, unpaidFilter);
 					break;
 				}
 				case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
 				{
 					CInvoiceReportFilter overdueFilter = new CInvoiceReportFilter();
-					overdueFilter.Reset();
-					overdueFilter.SetDateSpecifier(CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
-					overdueFilter.SetPaidFilter(CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly);
+					overdueFilter.Default();
+					overdueFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+					overdueFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly;
 					nuz = new CCustomerReportData(nuw, overdueFilter);
 					break;
 				}
@@ -62,11 +62,11 @@ namespace DalnoTra
 					break;
 				case T_REPORT_TYPE.QUOTES_BY_SALESPERSON :
 					BuildReportFilter();
-					nvb = new CSalesPersonReportData((CInvoiceDataList)nuw.GetQuotes(), nuw, nux);
+					nvb = new CSalesPersonReportData(nuw.QuoteDataList, nuw, nux);
 					break;
 				case T_REPORT_TYPE.SALES_BY_SALESPERSON:
 					BuildReportFilter();
-					nvb = new CSalesPersonReportData((CInvoiceDataList)nuw.GetInvoices(), nuw, nux);
+					nvb = new CSalesPersonReportData(nuw.InvoiceDataList, nuw, nux);
 					break;
 				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1 :
 				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2 :

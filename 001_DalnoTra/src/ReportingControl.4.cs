@@ -21,7 +21,7 @@ namespace DalnoTra
             {
                 this.m_DataPrinter.Start("");
 
-                Rectangle BoundsRectangle = this.m_ReportPaintControl.Bounds;
+                Rectangle BoundsRectangle = this.m_ReportPaintControl.ClientRectangle;
                 // The page width stays fixed whatever the control's width, so the layout does not
                 // change when the control is resized.
                 BoundsRectangle.Width = 827;

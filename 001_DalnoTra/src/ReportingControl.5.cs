@@ -79,7 +79,7 @@ namespace DalnoTra
             }
 
             // Only the print path passes generateWebKey(this) on to its dialog.
-            openPreviewDialogPrintOnly(reportSender, generateWebKey(this), sectionArrayList, dbPointerCopy, printDocument, printDialog);
+            openPreviewDialogPrintOnly(reportSender, this, sectionArrayList, dbPointerCopy, printDocument, printDialog);
         }
 
         /// <summary>

@@ -5,6 +5,7 @@ using System.Drawing.Printing;
 using System.Drawing;
 using System.Runtime.CompilerServices;
 using ElneZo;
+using b = global::CComponentGlobals;
 
 namespace DalnoTra
 {
@@ -46,7 +47,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    new q.bc(nuw, nux, nvc, writer);
+                    new CPaymentReportDataExcel(nuw, nux, nvc, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_MONTH:
@@ -84,7 +85,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.OUTSTANDING_CUSTOMER_INVOICES:
-                    new l.au(nuw, nuz, writer);
+                    new CUnpaidInvoicesReport(nuw, nuz, writer);
                     break;
 
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
@@ -274,8 +275,8 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetachPeriodHandlers()
         {
-            oaj(nsl, new System.EventHandler(nvl));
-            oaj(ntr, new System.EventHandler(nvk));
+            oaj(nsl, new System.EventHandler(OnStartDateChanged));
+            oaj(ntr, new System.EventHandler(OnEndDateChanged));
             oap(num, new System.EventHandler(OnCustomRangeSelected));
             oap(nul, new System.EventHandler(OnAllDatesSelected));
             oap(nuj, new System.EventHandler(OnLastMonthSelected));
@@ -285,8 +286,8 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AttachPeriodHandlers()
         {
-            nyd(nsl, new System.EventHandler(nvl));
-            nyd(ntr, new System.EventHandler(nvk));
+            nyd(nsl, new System.EventHandler(OnStartDateChanged));
+            nyd(ntr, new System.EventHandler(OnEndDateChanged));
             nya(num, new System.EventHandler(OnCustomRangeSelected));
             nya(nul, new System.EventHandler(OnAllDatesSelected));
             nya(nuj, new System.EventHandler(OnLastMonthSelected));

@@ -268,12 +268,6 @@ namespace DalnoTra
             ( ( System.Windows.Forms.ContainerControl )container ).AutoScaleMode = mode;
         }
 
-        [MethodImpl( MethodImplOptions.NoInlining )]
-        internal static object GetControls( object control )
-        {
-            return ( ( System.Windows.Forms.Control )control ).Controls;
-        }
-
         /// <summary>
         /// DoubleBuffered is protected on Control, so it can only be set from inside this class.
         /// That is why the argument is cast to ReportingControl rather than to Control, and passing
@@ -283,18 +277,6 @@ namespace DalnoTra
         internal static void SetDoubleBuffered( object control, bool doubleBuffered )
         {
             ( ( ReportingControl )control ).DoubleBuffered = doubleBuffered;
-        }
-
-        [MethodImpl( MethodImplOptions.NoInlining )]
-        internal static void SetName( object control, object name )
-        {
-            ( ( System.Windows.Forms.Control )control ).Name = ( string )name;
-        }
-
-        [MethodImpl( MethodImplOptions.NoInlining )]
-        internal static void SetSize( object control, System.Drawing.Size size )
-        {
-            ( ( System.Windows.Forms.Control )control ).Size = size;
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
@@ -330,7 +312,7 @@ namespace DalnoTra
         [MethodImpl( MethodImplOptions.NoInlining )]
         internal static void RunUtilitiesRoutine()
         {
-            u.bt.yvq();
+            global::u.bt.yvq();
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]

@@ -90,15 +90,8 @@ namespace DalnoTra
         /// </summary>
         private ArrayList bitmaps;
         #region *************************private classes ************************************
-        private enum T_REPORT_TYPE
-        {
-            INVOICE,
-            PAYMENT
-        };
-
         /// <summary>
-        /// Chooses whether the invoice or the payment filters and output options drive the next
-        /// report run; only INVOICE and PAYMENT exist, so any other source needs a new member here.
+        /// The report type the page shows (T_REPORT_TYPE in ReportingControl.8.cs).
         /// </summary>
         private T_REPORT_TYPE reportType;
         private CDataPrinter.CDeviceContext deviceContext;

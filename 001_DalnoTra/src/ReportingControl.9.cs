@@ -1,0 +1,255 @@
+using System;
+using System.Collections;
+using System.Drawing;
+using System.Windows.Forms;
+using DalnoTra.Properties;
+
+// Interfaces the pieces name on the class; they ask for no members.
+namespace QuariLix.PriSys.Forms { }
+namespace CReportBase { public interface IReportingControl { } }
+namespace CComponentGlobals { public interface z { } }
+
+namespace DalnoTra
+{
+    public interface IFormTemplateReportPaintControl { }
+    public interface IFormSkinning { }
+    public interface IReportOutputControl { }
+
+    /// <summary>
+    /// The layout of the Reports page, and the other names the pieces give to its state: the
+    /// fields declared in ReportingControl.cs hold it, the obfuscated (.2, .3, .6), m_ (.4) and
+    /// camelCase (.5) names point at them, and the obfuscated helper names at the helpers of .7/.8.
+    /// </summary>
+    public partial class ReportingControl
+    {
+        #region names
+        private ref Color nuo => ref backgroundColor;
+        private ref CDataPrinter nup => ref printer;
+        private ref bool nuq => ref useWYSIWYG;
+        private ref CPrintOptions nur => ref printOptions;
+        private ref ArrayList nus => ref bitmaps;
+        private ref T_REPORT_TYPE nut => ref reportType;
+        private ref CDataPrinter.CDeviceContext nuu => ref deviceContext;
+        private ref CDataPrinter.CDeviceContext nuv => ref minDeviceContext;
+        private ref CDataAccess nuw => ref invoiceDataAccess;
+        private ref CInvoiceReportFilter nux => ref invoiceFilter;
+        private ref CInvoiceReportData nuy => ref invoiceData;
+        private ref CCustomerReportData nuz => ref customerData;
+        private ref CProductReportData nva => ref productData;
+        private ref CSalesPersonReportData nvb => ref salesPersonData;
+        private ref CPaymentReportData nvc => ref paymentData;
+        private ref CCustomerProductReportData nvd => ref customerProductData;
+
+        private ref Color m_BackgroundColor => ref backgroundColor;
+        private ref CDataPrinter m_DataPrinter => ref printer;
+        private ref bool m_RequiresPageBreak => ref useWYSIWYG;
+        private ref CPrintOptions m_PrintOptions => ref printOptions;
+        private ref ArrayList m_Sections => ref bitmaps;
+        private ref T_REPORT_TYPE m_ReportType => ref reportType;
+        private ref CDataPrinter.CDeviceContext m_DeviceContext => ref deviceContext;
+        private ref CDataAccess m_DataAccess => ref invoiceDataAccess;
+        private ref CInvoiceReportFilter m_InvoiceReportFilter => ref invoiceFilter;
+        private ref CInvoiceReportData m_InvoiceReportData => ref invoiceData;
+        private ref CCustomerReportData m_CustomerReportData => ref customerData;
+        private ref CProductReportData m_ProductReportData => ref productData;
+        private ref CSalesPersonReportData m_SalesPersonReportData => ref salesPersonData;
+        private ref CPaymentReportData m_PaymentReportData => ref paymentData;
+        private ref CCustomerProductReportData m_CustomerProductReportData => ref customerProductData;
+        private ref ReportPaintControl m_ReportPaintControl => ref paintPanel;
+
+        private ref Color m_ActiveFormColor => ref backgroundColor;
+        private ref T_REPORT_TYPE reportTypeIndex => ref reportType;
+        private ref CDataAccess dbPointerCopy => ref invoiceDataAccess;
+        private ref CInvoiceReportFilter invoiceReportFilter => ref invoiceFilter;
+        private ref CInvoiceReportData invoiceReportData => ref invoiceData;
+        private ref CCustomerReportData customerReportData => ref customerData;
+        private ref CProductReportData productReportData => ref productData;
+        private ref CSalesPersonReportData salesPersonReportData => ref salesPersonData;
+        private ref CPaymentReportData paymentReportData => ref paymentData;
+        private ref CCustomerProductReportData customerProductReportData => ref customerProductData;
+
+        // The controls, by kind in the order the declarations give them.
+        private ref ComboBox ntx => ref paymentTypeCB;
+        private ref ComboBox ntt => ref paymentStageCB;
+        private ref DateTimePicker nsl => ref invoiceFromDT;
+        private ref DateTimePicker ntr => ref invoiceToDT;
+        private ref TaskPanelLibrary.RoundPanel ntz => ref optionPanel;
+        private ref TaskPanelLibrary.RoundPanel nub => ref selectionPanel;
+        private ref ReportPaintControl nua => ref paintPanel;
+        private ref CheckBox nud => ref useExcelCSVCheckBox;
+        private ref CheckBox nuh => ref pdfLandscapeCheckBox;
+        private ref Button nue => ref colorChangerPanelButton;
+        private ref Button nuf => ref colorChangeDialogButton;
+        private ref ColorDialog nug => ref colorDialogBox;
+        private ref RadioButton ntw => ref invoicePDF;
+        private ref RadioButton ntu => ref paymentPDF;
+        private ref RadioButton ntv => ref paymentTXT;
+        private ref RadioButton nul => ref invoicePDFPortrait;
+        private ref RadioButton nuk => ref invoicePDFLandscape;
+        private ref RadioButton nuj => ref paymentPDFLandscape;
+        private ref RadioButton num => ref paymentPDFPortrait;
+
+        private void nvo(object Sender, PaintEventArgs e) => ReportPaintControl_Paint(Sender, e);
+        private void nvh() => InitializeFilters();
+        private void InitializeTheReport(T_REPORT_TYPE ReportType) => Prepare(ReportType);
+        private void BuildReportFilter() => UpdateTheOurFilterObject();
+        private void OnSelectReportColor(object Sender, EventArgs e) => OnSelectColour(Sender, e);
+        private void OnFilterSettingModified(object Sender, EventArgs e) => RefreshReport();
+        private static string GetAllCustomersText() => (string)GetAnyCustomerFilterValue();
+        private static Color GetInitialReportColor() => GetDefaultReportColor();
+        private static Color GetDefaultReportColor() => GetWhite();
+
+        private static void nzr(object c, bool v) => SetEnabled(c, v);
+        private static bool nzt(object c) => GetCheckBoxChecked(c);
+        private static object nzo(object d) => GetControlData(d);
+        private static void nzw(object d, object c) => SaveControlData(d, c);
+        private static void ocm(object d, Color c) => SetDialogColor(d, c);
+        private static DialogResult ocn(object d) => ShowCommonDialog(d);
+        private static Color oco(object d) => GetDialogColor(d);
+        private static void ocp(object c, Color v) => SetAlternateReportLineColor(c, v);
+        private static DateTime ocq() => GetToday();
+        private static DateTime ocr(object c) => GetStartReportDate(c);
+        private static object obc(object d) => GetCompanyData(d);
+        private static void oal(object p, DateTime v) => SetDateTimePickerValue(p, v);
+        private static bool oax(object r) => GetRadioButtonChecked(r);
+        private static void oaj(object p, object h) => RemoveDateTimePickerValueChanged(p, h);
+        private static void oap(object r, object h) => RemoveRadioButtonCheckedChanged(r, h);
+        private static void nyd(object p, object h) => AddDateTimePickerValueChanged(p, h);
+        private static void nya(object r, object h) => AddRadioButtonCheckedChanged(r, h);
+        private static void ocs(object l) => ClearInvoiceList(l);
+        private static void oct(object l) => ClearInvoiceDictionary(l);
+        private static void ocu(object l) => ClearProductReportItems(l);
+        private static void ocv(object l) => ClearCustomerProductReportItems(l);
+        private static object obx() => GetSalesBySalespersonReport();
+        private static object oby() => GetQuotesBySalespersonReport();
+        private static void oci(object x) => CallNewWorkBook(x);
+        private static CExcelWrapper.T_STATUS ocj(object x, object f) => CallLoadWorkBook(x, f);
+        private static CExcelWrapper.T_STATUS ock(object x) => CallAddSheet(x);
+        private static CExcelWrapper.T_STATUS ocl(object x, object f) => CallSaveWorkBook(x, f);
+        private static int addToList(object l, object i) => AddToArrayList(l, i);
+        private static object getSalesPersonReportTitle() => GetSalesBySalespersonReport();
+        private static object getQuotesReportTitle() => GetQuotesBySalespersonReport();
+        private static void openPreviewDialogPrintOnly(object s, object o, object r, object d, object p, object g) => SenderPrintReport(s, o, r, d, p, g);
+        private static void openPreviewDialog(object s, object r, object d, object p, object g) => SenderPrintPreviewReport(s, r, d, p, g);
+        private static void openPreviewDialogEmailOnly(object s, IntPtr w, object r, object d, object p, object f) => SenderEmailReport(s, w, r, d, p, f);
+        private static bool saveReportAsPdfFile(object s, object r, object d, object f) => CallSaveReportAsPdf(s, r, d, f);
+        #endregion
+
+        private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (ntw.Checked) RefreshReport(); }
+        private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntu.Checked) RefreshReport(); }
+        private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntv.Checked) RefreshReport(); }
+
+        private void ApplyFormSkin(Control Control)
+        {
+            Control.BackColor = GetWhite();
+        }
+
+        private void PrepareDateFilterControls()
+        {
+            SetDateTimePickerFormat(nsl, DateTimePickerFormat.Short);
+            SetDateTimePickerFormat(ntr, DateTimePickerFormat.Short);
+        }
+
+        /// <summary>The month choices set the pickers: the filter takes their dates.</summary>
+        private void UpdateDateFilterControls()
+        {
+            nux.FromDate = nsl.Value;
+            nux.ToDate = ntr.Value;
+        }
+
+        /// <summary>Hooks the page's own events; the filter events are hooked by LoadData.</summary>
+        private void InitializeReportLayout()
+        {
+            AddReportPaintEvent(nua, new ReportPaintControl.PaintHandler(OnChartPaint));
+            nua.Resize += ReportPaintControl_Resize;
+            AddComboBoxSelectedIndexChanged(ntx, new EventHandler(OnReportSelectionChanged));
+            nya(num, new EventHandler(OnCustomRangeSelected));
+            nya(nul, new EventHandler(OnAllDatesSelected));
+            nya(nuj, new EventHandler(OnLastMonthSelected));
+            nya(nuk, new EventHandler(OnThisMonthSelected));
+        }
+
+        private void InitializeComponent()
+        {
+            optionPanel = new TaskPanelLibrary.RoundPanel();
+            selectionPanel = new TaskPanelLibrary.RoundPanel();
+            paperPanel = new Panel();
+            paintPanel = new ReportPaintControl();
+            paymentTypeCB = new ComboBox();
+            paymentStageCB = new ComboBox();
+            invoiceFromDT = new DateTimePicker();
+            invoiceToDT = new DateTimePicker();
+            useExcelCSVCheckBox = new CheckBox();
+            pdfLandscapeCheckBox = new CheckBox();
+            colorChangerPanelButton = new Button();
+            colorChangeDialogButton = new Button();
+            colorDialogBox = new ColorDialog();
+            invoicePDF = new RadioButton();
+            paymentPDF = new RadioButton();
+            paymentTXT = new RadioButton();
+            invoicePDFPortrait = new RadioButton();
+            invoicePDFLandscape = new RadioButton();
+            paymentPDFLandscape = new RadioButton();
+            paymentPDFPortrait = new RadioButton();
+            invoiceTypeLabel = new Label();
+            paymentCustomerLabel = new Label();
+            invoiceFromLabel = new Label();
+            label1 = new Label();
+            SuspendLayout();
+
+            Place(invoiceTypeLabel, optionPanel, 10, 10, 200, 16, Resources.REPORT_NAME_TITLE);
+            Place(paymentTypeCB, optionPanel, 10, 28, 210, 21, "");
+            paymentTypeCB.DropDownStyle = ComboBoxStyle.DropDownList;
+            paymentTypeCB.DropDownHeight = 300;
+            paymentTypeCB.Items.AddRange(new object[] {
+                Resources.UNPAID_CUSTOMER_INVOICES_REPORT, Resources.OVERDUE_INVOICES_REPORT, Resources.SALES_BY_CUSTOMER_SUMMARY_REPORT,
+                Resources.SALES_BY_CUSTOMER_REPORT, Resources.SALES_BY_INVOICE_REPORT, Resources.SALES_BY_MONTH_REPORT,
+                Resources.PRODUCT_SALES_REPORT, Resources.CUSTOMER_PRODUCT_SALES_REPORT, Resources.CUSTOMER_PRODUCT_SALES_2_REPORT,
+                Resources.SALES_BY_SALESPERSON_REPORT, Resources.QUOTES_BY_SALESPERSON_REPORT, Resources.PAYMENT_SUMMARY_REPORT });
+
+            Place(selectionPanel, optionPanel, 5, 60, 220, 310, "");
+            Place(paymentCustomerLabel, selectionPanel, 8, 8, 200, 16, Resources.CUSTOMER);
+            Place(paymentStageCB, selectionPanel, 8, 26, 200, 21, "");
+            paymentStageCB.DropDownStyle = ComboBoxStyle.DropDownList;
+            Place(invoicePDFPortrait, selectionPanel, 8, 56, 200, 20, Resources.ALL_DATES_INCLUDED);
+            Place(invoicePDFLandscape, selectionPanel, 8, 78, 200, 20, "This month");
+            Place(paymentPDFLandscape, selectionPanel, 8, 100, 200, 20, "Last month");
+            Place(paymentPDFPortrait, selectionPanel, 8, 122, 200, 20, "Specified dates");
+            Place(invoiceFromLabel, selectionPanel, 8, 152, 60, 16, Resources.FROM_DATE);
+            Place(invoiceFromDT, selectionPanel, 70, 148, 138, 20, "");
+            Place(label1, selectionPanel, 8, 178, 60, 16, Resources.TO_DATE);
+            Place(invoiceToDT, selectionPanel, 70, 174, 138, 20, "");
+            Place(paperPanel, selectionPanel, 8, 206, 200, 70, "");
+            Place(invoicePDF, paperPanel, 0, 0, 200, 20, Resources.PAID_AND_UNPAID_INVOICES_INCLUDED);
+            Place(paymentPDF, paperPanel, 0, 22, 200, 20, Resources.PAID_INVOICES_ONLY);
+            Place(paymentTXT, paperPanel, 0, 44, 200, 20, Resources.UNPAID_INVOICES_INCLUDED);
+
+            Place(useExcelCSVCheckBox, optionPanel, 10, 380, 210, 20, "Alternate line colour");
+            Place(colorChangerPanelButton, optionPanel, 10, 404, 40, 22, "");
+            Place(colorChangeDialogButton, optionPanel, 56, 404, 30, 22, "...");
+
+            optionPanel.Dock = DockStyle.Left;
+            optionPanel.Width = 230;
+            optionPanel.BorderColor = Color.SteelBlue;
+            optionPanel.FillColor = GetAliceBlue();
+            selectionPanel.BorderColor = Color.SteelBlue;
+            selectionPanel.FillColor = GetWhite();
+            paperPanel.BackColor = GetWhite();
+            paintPanel.Anchor = AnchorStyles.Top | AnchorStyles.Bottom | AnchorStyles.Left | AnchorStyles.Right;
+            paintPanel.SetBounds(231, 0, 569, 600);
+            Name = "ReportingControl";
+            Size = new Size(800, 600);
+            Controls.Add(paintPanel);
+            Controls.Add(optionPanel);
+            ResumeLayout(false);
+        }
+
+        private static void Place(Control Control, Control Parent, int X, int Y, int Width, int Height, string Text)
+        {
+            Control.SetBounds(X, Y, Width, Height);
+            if (Text != "")
+                Control.Text = Text;
+            Parent.Controls.Add(Control);
+        }
+    }
+}
