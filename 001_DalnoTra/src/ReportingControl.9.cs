@@ -135,6 +135,17 @@ namespace DalnoTra
         private static bool saveReportAsPdfFile(object s, object r, object d, object f) => CallSaveReportAsPdf(s, r, d, f);
         #endregion
 
+        /// <summary>The main window's name for LoadData when the Reports page is shown.</summary>
+        public void GenerateReport(CDataAccess DataAccess) => LoadData(DataAccess);
+
+        /// <summary>
+        /// The main window drops each page's e-mail client setup when it changes page; this page
+        /// keeps none (EmailReport makes its PDF anew each time).
+        /// </summary>
+        public void DiscardEmailClientSetup()
+        {
+        }
+
         private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (ntw.Checked) RefreshReport(); }
         private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntu.Checked) RefreshReport(); }
         private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntv.Checked) RefreshReport(); }
