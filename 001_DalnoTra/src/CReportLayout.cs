@@ -3,6 +3,9 @@ using System.Collections;
 using System.Drawing;
 using DalnoTra.Properties;
 
+// A namespace CSalesPersonSalesExcel names in a using line; nothing in it is used.
+namespace DalnoTraUtilities { }
+
 namespace DalnoTra
 {
     /// <summary>

@@ -11,8 +11,6 @@ using System.Runtime.CompilerServices;
 using Microsoft.Win32;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
-using u = global::SliQUtilities.CUtilities;
-using d = global::ElneZo.CDataAccess;
 using b = global::CComponentGlobals;
 using EASendMail;
 using ElneZo;
@@ -312,7 +310,7 @@ namespace DalnoTra
         [MethodImpl( MethodImplOptions.NoInlining )]
         internal static void RunUtilitiesRoutine()
         {
-            global::u.bt.yvq();
+            u.bt.yvq();
         }
 
         [MethodImpl( MethodImplOptions.NoInlining )]
