@@ -26,6 +26,26 @@ namespace VistaDB.DDA
 			return new IVistaDBDatabase(FileName);
 		}
 
+		// Packing rebuilds the file without its free pages; repairing rebuilds the indexes and the
+		// file when SQLite's integrity check finds a fault.
+		public void PackDatabase(string FileName, string Password) { Run(FileName, "VACUUM"); }
+
+		public void RepairDatabase(string FileName, string Password)
+		{
+			if (!"ok".Equals(Run(FileName, "PRAGMA integrity_check")))
+				Run(FileName, "REINDEX; VACUUM");
+		}
+
+		static object Run(string FileName, string Sql)
+		{
+			using (SqliteConnection Connection = new SqliteConnection("Data Source=" + FileName))
+			using (SqliteCommand Command = new SqliteCommand(Sql, Connection))
+			{
+				Connection.Open();
+				return Command.ExecuteScalar();
+			}
+		}
+
 		public void Dispose() { }
 	}
 
