@@ -17,7 +17,12 @@ namespace DalnoTra
     {
         private const string DatabaseExt3 = "SliQInvoicingCompany.vdb3";
 
-        private static string DatabaseExt;
+        private static string DatabaseExt = Path.GetExtension(DatabaseExt3);
+
+        /// <summary>
+        /// The extension of a company file, as CreateDefaultDBAccessObject names it.
+        /// </summary>
+        public static string DatabaseFileExtension { [MethodImpl(MethodImplOptions.NoInlining)] get { return DatabaseExtension(); } }
 
         /// <summary>
         /// Set when the email template editor is the running application
@@ -251,9 +256,6 @@ namespace DalnoTra
                 StrippedName = "";
             }
 
-            // DatabaseExt is never assigned in this file. Until it is set elsewhere, the extension
-            // appended here and in UniqueFileName is null, which string concatenation treats as
-            // empty.
             StrippedName = StrippedName + DatabaseExtension();
 
             return Path.Combine(PathToFile, StrippedName); 
@@ -267,10 +269,31 @@ namespace DalnoTra
         private ProductDataList mProducts;
         private CControlData CurrentControlData;
         private CVATRates mVATItems;
-        private CPaymentTerms PaymentTerms;
+        private CPaymentTerms isv;       // read and written through the PaymentTerms property
         private CCompanyData mCompany;
         private CSliQInvoicingOptions mCompanyOptions;
         CAppConfiguration mAppConfig;
+        private string itb;              // the sales tax name, see TaxName
+        private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
+
+        // DataObjects.us.cs and CDataAccess.2/.3 name the state above by these names.
+        CCustomerDataList iso { get => mCustomers; set => mCustomers = value; }
+        CCustomerMessageList isp { get => mCustomerMessages; set => mCustomerMessages = value; }
+        CInvoiceDataList isq { get => mInvoiceData; set => mInvoiceData = value; }
+        CInvoiceDataList isr { get => mInvoiceDataFile; set => mInvoiceDataFile = value; }   // the quotes
+        ProductDataList iss { get => mProducts; set => mProducts = value; }
+        CControlData ist { get => CurrentControlData; set => CurrentControlData = value; }
+        CVATRates isu { get => mVATItems; set => mVATItems = value; }
+        CCompanyData isw { get => mCompany; set => mCompany = value; }
+        CSliQInvoicingOptions isx { get => mCompanyOptions; set => mCompanyOptions = value; }
+        CAppConfiguration isy { get => mAppConfig; set => mAppConfig = value; }
+        string isz => mDataPath;
+        string ita { get => mCurrentCurrencySymbol; set => mCurrentCurrencySymbol = value; }
+        bool itc { get => mbCachedSettingsValid; set => mbCachedSettingsValid = value; }   // TaxName read
+        bool itd { get => mbCachedValuesValid; set => mbCachedValuesValid = value; }       // CurrencySymbol read
+        CSliQConnection itf => mCon;
+        public bool ReadOnly => mbReadOnly;
+        public string FileName => DataPath;
         /// <summary>
         /// This is the default symbol until another value is set.
         /// </summary>
@@ -423,6 +446,8 @@ namespace DalnoTra
             InitializeThis();
 
             DataPath = ThePath;
+            // The getters that read the XML root of an old file find an empty one here.
+            mRootElement = new CSimpleXmlElement("SliQ");
 
             // The connection is created and then opened right away through LockDB, so a newly
             // built ADO object starts out holding the database open.
