@@ -89,6 +89,16 @@ namespace DalnoTra
 
         public bool TaxInclusivePrices { get; set; }
 
+        // Used only by CDataAccess.PerformModelCheck; this program keeps no separate payment
+        // details, so nothing here is stored and the caller saves the company data itself.
+        public string PaymentDetailsString { get; set; }
+        public bool UsesDetailsString { get; set; }
+        public string NewAccountName { get; set; }
+        public string NewACNumber { get; set; }
+        public string NewBankName { get; set; }
+        public string NewSortCode { get; set; }
+        public void UpdateDatabase(bool Start) { }
+
         /// <summary>
         /// Reuses a form already open for the chosen invoice template. Failing that, it calls
         /// LoadConsistentTemplateSelection, which can change the selected file names, and then

@@ -39,6 +39,7 @@ namespace DalnoTra
             get { return het; }
             set { het = value; }
         }
+        partial void OnCreated(CCustomerData Customer);
         #region Constructors
 		/// <summary>
 		/// Default constructor

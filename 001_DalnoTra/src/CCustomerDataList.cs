@@ -41,6 +41,8 @@ namespace DalnoTra
 // UNIQUE ID HANDLING
 //============================================================================================================================
 
+        partial void Register(CCustomerDataList List);
+
         public string UniqueCustomerID()
         {
           string      UniqueID;

@@ -67,6 +67,8 @@ public CCustomerMessage (CDataAccess DataAccess)
 }
 
         // The message title
+        partial void ygb(CCustomerMessage Message);
+
         public string Title
         {
             get { return mTitle; }

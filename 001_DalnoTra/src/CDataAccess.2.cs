@@ -46,7 +46,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement);
                     }
                     cSimpleXmlElement = (CSimpleXmlElement)RootElement.AddElement("AppConfig");
-                    appConfiguration.SaveToXML(cSimpleXmlElement);
+                    appConfiguration.AddToData(cSimpleXmlElement);
                     CVATRates vATRates = VATRates;
                     // Each section below follows the same remove-then-add rule, so repeated saves
                     // never duplicate a section.
@@ -56,7 +56,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(VATRatesCurrSection);
                     }
                     VATRatesCurrSection = (CSimpleXmlElement)RootElement.AddElement("VATRates");
-                    vATRates.SaveToXML(VATRatesCurrSection);
+                    vATRates.AddToData(VATRatesCurrSection);
                     CPaymentTerms paymentTerms = PaymentTerms;
                     CSimpleXmlElement CurrSection8 = (CSimpleXmlElement)RootElement.FindElementNoCase("PaymentTerms");
                     if (CurrSection8 != null)
@@ -64,7 +64,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(CurrSection8);
                     }
                     CurrSection8 = (CSimpleXmlElement)RootElement.AddElement("PaymentTerms");
-                    paymentTerms.SaveToXML(CurrSection8);
+                    paymentTerms.AddToData(CurrSection8);
                     CCompanyData companyData = CompanyData;
                     CSimpleXmlElement companySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Company");
                     if (companySection != null)
@@ -72,7 +72,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(companySection);
                     }
                     companySection = (CSimpleXmlElement)RootElement.AddElement("Company");
-                    companyData.SaveToXML(companySection);
+                    companyData.AddToData(companySection);
                     CCustomerDataList customerDataList = CustomerDataList;
                     CSimpleXmlElement cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.FindElementNoCase("Customers");
                     if (cSimpleXmlElement3 != null)
@@ -80,7 +80,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement3);
                     }
                     cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.AddElement("Customers");
-                    customerDataList.StoreListInto(cSimpleXmlElement3);
+                    customerDataList.AddToData(cSimpleXmlElement3);
                     CCustomerMessageList customerMessageList = CustomerMessageList;
                     CSimpleXmlElement cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.FindElementNoCase("Messages");
                     if (cSimpleXmlElement4 != null)
@@ -88,7 +88,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement4);
                     }
                     cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.AddElement("Messages");
-                    customerMessageList.WriteTextListInto(cSimpleXmlElement4);
+                    customerMessageList.AddToData(cSimpleXmlElement4);
                     CInvoiceDataList invoiceDataList = InvoiceDataList;
                     CSimpleXmlElement cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.FindElementNoCase("Invoices");
                     if (cSimpleXmlElement5 != null)
@@ -96,7 +96,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement5);
                     }
                     cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.AddElement("Invoices");
-                    invoiceDataList.StoreListInto(cSimpleXmlElement5);
+                    invoiceDataList.AddToData(cSimpleXmlElement5);
                     CInvoiceDataList quoteDataList = QuoteDataList;
                     CSimpleXmlElement cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.FindElementNoCase("Quotes");
                     if (cSimpleXmlElement6 != null)
@@ -104,7 +104,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement6);
                     }
                     cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.AddElement("Quotes");
-                    quoteDataList.StoreListInto(cSimpleXmlElement6);
+                    quoteDataList.AddToData(cSimpleXmlElement6);
                     ProductDataList productList = ProductList;
                     CSimpleXmlElement cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.FindElementNoCase("ItemCodes");
                     if (cSimpleXmlElement7 != null)
@@ -112,7 +112,7 @@ namespace DalnoTra
                         RootElement.RemoveElement(cSimpleXmlElement7);
                     }
                     cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.AddElement("ItemCodes");
-                    productList.StoreListInto(cSimpleXmlElement7);
+                    productList.AddToData(cSimpleXmlElement7);
                     string currencySymbol = CurrencySymbol;
                     // Currency and TaxName are written as plain text elements rather than built by
                     // a SaveToXML call. They follow the same remove-then-add rule.

@@ -11,10 +11,13 @@ namespace DalnoTra
         // this is how we do it
         void RefreshFromDatabase()
         {
-            // Each refresh calls UpdateInvoicesFromData and then appends payments and items to
-            // whatever invoices it finds. The appended data does not replace what was added
-            // before.
+            // Only a company file has these tables. Each refresh reads the payments and items
+            // afresh, so what an earlier refresh attached is dropped first.
             TableData<CInvoiceData> LoadedInvoices;
+            if (!UsingADO)
+                return;
+            ClearItemsAndPayments(isq);
+            ClearItemsAndPayments(isr);
             // reload invoices
 
             if (UsingADO)
@@ -24,22 +27,22 @@ namespace DalnoTra
                 if (AddTo != null)
                 {
                     LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                    isq.UpdateInvoicesFromData(LoadedInvoices.GetItems(), this, false);
+                    isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 }
                 // do the quotes
                 AddTo = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
                 if (AddTo != null)
                 {
                     LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
-                    isr.UpdateInvoicesFromData(LoadedInvoices.GetItems(), this, true);
+                    isr.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
                 }
             }
             else
             {
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                isq.UpdateInvoicesFromData(LoadedInvoices.GetItems(), this, false);
+                isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
-                isr.UpdateInvoicesFromData(LoadedInvoices.GetItems(), this, true);
+                isr.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
             }
 
             TableData<CPayment> LoadedPayments = new TableData<CPayment>(itf, "Payments", "");
@@ -51,8 +54,8 @@ namespace DalnoTra
                 {
                     // Payments are attached only to invoices, never to quotes. Payments with no
                     // matching invoice are ignored.
-                    string invoicenumber = loaded.InvoiceNumber;
-                    CInvoiceData find = (CInvoiceData)isq.FindMatchingInvoice(invoicenumber);
+                    string invoicenumber = loaded.UniqueParentID;
+                    CInvoiceData find = (CInvoiceData)isq.InvoiceWithUniqueID(invoicenumber);
                     if (find != null)
                         find.Payments.Add(loaded);
                 }
@@ -64,16 +67,16 @@ namespace DalnoTra
             {
                 foreach (CInvoiceItem loaded in Items)
                 {
-                    string invoicenumber = (string)loaded.InvoiceNumber;
+                    string invoicenumber = (string)loaded.UniqueParentID;
 
-                    CInvoiceData find = (CInvoiceData)isq.FindMatchingInvoice(invoicenumber);
+                    CInvoiceData find = (CInvoiceData)isq.InvoiceWithUniqueID(invoicenumber);
                     if (find != null)
                     {
                         find.AddItem(loaded);
                     }
                     else
                     {
-                        CInvoiceData find2 = (CInvoiceData)isr.FindMatchingInvoice(invoicenumber);
+                        CInvoiceData find2 = (CInvoiceData)isr?.InvoiceWithUniqueID(invoicenumber);
                         if (find2 != null)
                             find2.AddItem(loaded);
                     }
@@ -111,8 +114,9 @@ namespace DalnoTra
                     }
                     else
                     {
-                        TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                        isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
+                        PelviMexUtilities.CSimpleXmlElement InvoiceElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Invoices");
+                        if (InvoiceElement != null)
+                            isq.LoadFromData(InvoiceElement, this, false);
                         RefreshFromDatabase();
                     }
                 }
@@ -150,18 +154,16 @@ namespace DalnoTra
                         else
                         {
                             Console.WriteLine("Loading Quotes using ADO");
-                            // This branch reads the "Invoices" table into the invoice list, not
-                            // the quote list. isr stays empty apart from what RefreshFromDatabase
-                            // adds.
-                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Invoices", "");
-                            isq.LoadInvoicesFromData(LoadedQuotes.GetItems(), this);
+                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
+                            isr.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
                             RefreshFromDatabase();
                         }
                     }
                     else
                     {
-                        TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
-                        isr.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
+                        PelviMexUtilities.CSimpleXmlElement QuoteElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
+                        if (QuoteElement != null)
+                            isr.LoadFromData(QuoteElement, this, true);
                         RefreshFromDatabase();
                     }
                 }
@@ -206,14 +208,15 @@ namespace DalnoTra
             get
             {
                 PelviMexUtilities.CSimpleXmlElement ItemCodesElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("ItemCodes");
-                // In ADO mode products load once from the "ItemCodes" XML. Otherwise the first
-                // read uses the "ProductsDiscounts" table and later reads reload from XML.
-                if (UsingADO)
+                // An old XML file loads its products once from "ItemCodes". A company file reads
+                // the "ProductsDiscounts" table on the first read; it has no "ItemCodes" section.
+                if (!UsingADO)
                 {
                     if (iss == null)
                     {
                         iss = new ProductDataList();
-                        iss.LoadFromCSimpleXmlElement(ItemCodesElement, false);
+                        if (ItemCodesElement != null)
+                            iss.LoadFromData(ItemCodesElement, false);
                     }
                 }
                 else
@@ -224,9 +227,9 @@ namespace DalnoTra
                         iss = new ProductDataList();
                         iss.LoadFromData(NewData.GetItems());
                     }
-                    else
+                    else if (ItemCodesElement != null)
                     {
-                        iss.LoadFromCSimpleXmlElement(ItemCodesElement, false);
+                        iss.LoadFromData(ItemCodesElement, false);
                     }
                 }
                 return iss;
@@ -268,10 +271,10 @@ namespace DalnoTra
             CCustomerDataList CustDataList = CustomerDataList;
            
 
-            for (int s=0; s < CustDataList.Count;s++) 
+            for (int s=0; s < CustDataList.NumberOfCustomers;s++) 
             {
-                CCustomerData thecust = (CCustomerData)CustDataList[s];
-                if (thecust.GetCompanyName == CompanyName)
+                CCustomerData thecust = (CCustomerData)CustDataList.CustomerAtIndex(s);
+                if (thecust.CompanyName == CompanyName)
                     return thecust;
             }
             return null;
@@ -306,11 +309,11 @@ namespace DalnoTra
             {
                 if (VATRates != null)
                 {
-                    if (VATRates.GetItems().Count == 0)
+                    if (VATRates.Count == 0)
                         return true;
                     if (CompanyData != null)
                     {
-                        if ((string)CompanyData.VatNumber != "")
+                        if ((string)CompanyData.VATNumber != "")
                             return false;
                     }
                 }
@@ -324,9 +327,9 @@ namespace DalnoTra
         {
             bool found = false;
             CInvoiceDataList Invoices = InvoiceDataList;
-            for (int i = 0; i < Invoices.Count; i++)
+            for (int i = 0; i < Invoices.NumberOfInvoices; i++)
             {
-                CInvoiceData InvoiceData = (CInvoiceData)Invoices[i];
+                CInvoiceData InvoiceData = (CInvoiceData)Invoices.InvoiceAtIndex(i);
                 if (InvoiceData.DefaultTaxRate != InvoiceData.VATRate)
                 {
                     found = true;
@@ -339,10 +342,10 @@ namespace DalnoTra
                 }
             }
             CInvoiceDataList Quotes = QuoteDataList;
-            for (int x = 0; x < Quotes.Count; x++)
+            for (int x = 0; x < Quotes.NumberOfInvoices; x++)
             {
                 CInvoiceData QuoteData;
-                QuoteData = (CInvoiceData)Quotes[x];
+                QuoteData = (CInvoiceData)Quotes.InvoiceAtIndex(x);
                 if (QuoteData.DefaultTaxRate != QuoteData.VATRate)
                 {
                     found = true;
@@ -483,9 +486,9 @@ namespace DalnoTra
                 {
                     CInvoiceDataList Invoices = ((CDataAccess)o).InvoiceDataList;
 
-                    for (int i = 0; i < Invoices.Count; i++)
+                    for (int i = 0; i < Invoices.NumberOfInvoices; i++)
                     {
-                        CInvoiceData InvoiceData = (CInvoiceData)Invoices[i];
+                        CInvoiceData InvoiceData = (CInvoiceData)Invoices.InvoiceAtIndex(i);
                         InvoiceData.UpdateDatabase(true);
                         InvoiceData.CurExchangeRate = 1M;
                         InvoiceData.CurrencyCode = "GBP";
@@ -493,10 +496,10 @@ namespace DalnoTra
                     }
                     CInvoiceDataList Quotes = ((CDataAccess)o).QuoteDataList;
 
-                    for (int i = 0; i < Quotes.Count; i++)
+                    for (int i = 0; i < Quotes.NumberOfInvoices; i++)
                     {
                         CInvoiceData QuoteData;
-                        QuoteData = (CInvoiceData)Quotes[i];
+                        QuoteData = (CInvoiceData)Quotes.InvoiceAtIndex(i);
                         QuoteData.UpdateDatabase(true);
                         QuoteData.CurExchangeRate = 1M;
                         QuoteData.CurrencyCode = "GBP";

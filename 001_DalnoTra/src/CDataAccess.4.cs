@@ -79,7 +79,7 @@ namespace DalnoTra
             CDataAccess
             DBAccess
             =
-            new CDataAccess(ThePath, FileName, false);
+            new CDataAccess(DatabaseFile);
 
             //
             // Add the standard tax rates
@@ -90,46 +90,46 @@ namespace DalnoTra
             =
             new CVATRate();
 
-            DefaultRate.SetVATRateNoCheck(0.0m);
+            DefaultRate.VATRateValue = (0.0m);
 
             new TableData<CVATRate>
-                (DBAccess.GetCurrentConnection(),
+                (DBAccess.Connection,
                 "StandardTaxRates",
                 "");
 
-            DefaultRate.Key = -1;
+            DefaultRate.ID = -1;
 
-            DBAccess.AddVATRate(DefaultRate);
-
-            DefaultRate
-            =
-            new CVATRate();
-
-            DefaultRate.SetVATRateNoCheck(5.0m);
-
-            DefaultRate.Key = -1;
-
-            DBAccess.AddVATRate(DefaultRate);
+            DBAccess.Save(DefaultRate);
 
             DefaultRate
             =
             new CVATRate();
 
-            DefaultRate.SetVATRateNoCheck(17.5m);
+            DefaultRate.VATRateValue = (5.0m);
 
-            DefaultRate.Key = -1;
+            DefaultRate.ID = -1;
 
-            DBAccess.AddVATRate(DefaultRate);
+            DBAccess.Save(DefaultRate);
 
             DefaultRate
             =
             new CVATRate();
 
-            DefaultRate.SetVATRateNoCheck(20.0m);
+            DefaultRate.VATRateValue = (17.5m);
 
-            DefaultRate.Key = -1;
+            DefaultRate.ID = -1;
 
-            DBAccess.AddVATRate(DefaultRate);
+            DBAccess.Save(DefaultRate);
+
+            DefaultRate
+            =
+            new CVATRate();
+
+            DefaultRate.VATRateValue = (20.0m);
+
+            DefaultRate.ID = -1;
+
+            DBAccess.Save(DefaultRate);
 
             //
             // Update Payment Options
@@ -141,9 +141,9 @@ namespace DalnoTra
             =
             new CPaymentTerms();
 
-            PaymentTerms.CreateDefaults();
+            PaymentTerms.Default();
 
-            PaymentTerms.Save(DBAccess);
+            PaymentTerms.AddToData(DBAccess);
 
             //
             // Set up company data with defaults
@@ -153,13 +153,9 @@ namespace DalnoTra
             =
             new CCompanyData();
 
-            CompanyData.IsNewCompany = true;
+            CompanyData.Default();
 
-            CompanyData.UseDefaultTemplates = true;
-
-            CompanyData.UseDefaultSettings = true;
-
-            DBAccess.SetCompanyData(CompanyData);
+            DBAccess.SaveItemAsFirstEntry(CompanyData);
 
             return DBAccess;
         }
@@ -226,35 +222,27 @@ namespace DalnoTra
             CControlData
             ControlData
             =
-            NewDB.GetControlData();
+            NewDB.ControlData;
 
-            ControlData.TotalProducts
+            ControlData.CurrencySymbol
             =
-            OldDB.NumberOfProducts;
+            OldDB.CurrencySymbol;
 
-            ControlData.TotalCustomers
+            ControlData.TaxName
             =
-            OldDB.NumberOfCustomers;
+            OldDB.TaxName;
 
-            ControlData.TotalInvoices
-            =
-            OldDB.GetControlData().TotalInvoices;
-
-            ControlData.TotalQuotes
-            =
-            OldDB.GetControlData().TotalQuotes;
-
-            NewDB.SetControlData(ControlData);
+            NewDB.SaveItemAsFirstEntry(ControlData);
 
             CInvoiceDataList
             Invoices
             =
-            OldDB.GetInvoices();
+            OldDB.InvoiceDataList;
 
             CInvoiceDataList
             Quotes
             =
-            OldDB.GetQuotes();
+            OldDB.QuoteDataList;
 
             List<CInvoiceData>
             InvoicesToAdd
@@ -279,14 +267,14 @@ namespace DalnoTra
             //
             // Invoices, with their payments and line items
             //
-            for (int Index = 0; Index < Invoices.Count; Index++)
+            for (int Index = 0; Index < Invoices.NumberOfInvoices; Index++)
             {
                 CInvoiceData
                 Invoice
                 =
-                (CInvoiceData)Invoices[Index];
+                (CInvoiceData)Invoices.InvoiceAtIndex(Index);
 
-                Invoice.Key = -1;
+                Invoice.ID = -1;
 
                 InvoicesToAdd.Add(Invoice);
 
@@ -304,10 +292,10 @@ namespace DalnoTra
                         =
                         Payments[PayIndex] as CPayment;
 
-                        Payment.SetParentKey
-                        (Invoice.InvoiceNumber);
+                        Payment.UniqueParentID
+                        = Invoice.UniqueID;
 
-                        Payment.Key = -1;
+                        Payment.ID = -1;
 
                         PaymentDataToAdd.Add(Payment);
                     }
@@ -316,16 +304,16 @@ namespace DalnoTra
                 ArrayList
                 LineItems
                 =
-                Invoice.ChildRecords;
+                Invoice.Items;
 
                 if (LineItems != null)
                 {
                     foreach (CInvoiceItem item in LineItems)
                     {
-                        item.SetParentKey
-                        (Invoice.InvoiceNumber);
+                        item.UniqueParentID
+                        = Invoice.UniqueID;
 
-                        item.Key = -1;
+                        item.ID = -1;
 
                         InvoiceItems.Add(item);
                     }
@@ -343,30 +331,30 @@ namespace DalnoTra
             //
             // Quotes, with their line items
             //
-            for (int Index = 0; Index < Quotes.Count; Index++)
+            for (int Index = 0; Index < Quotes.NumberOfInvoices; Index++)
             {
                 CInvoiceData
                 Quote
                 =
-                (CInvoiceData)Quotes[Index];
+                (CInvoiceData)Quotes.InvoiceAtIndex(Index);
 
-                Quote.Key = -1;
+                Quote.ID = -1;
 
                 QuotesToAdd.Add(Quote);
 
                 ArrayList
                 LineItems
                 =
-                Quote.ChildRecords;
+                Quote.Items;
 
                 if (LineItems != null)
                 {
                     foreach (CInvoiceItem I in LineItems)
                     {
-                        I.SetParentKey
-                        (Quote.InvoiceNumber);
+                        I.UniqueParentID
+                        = Quote.UniqueID;
 
-                        I.Key = -1;
+                        I.ID = -1;
 
                         InvoiceItems.Add(I);
                     }
@@ -387,7 +375,7 @@ namespace DalnoTra
             CTemplateSelection
             TemplateSelection
             =
-            OldDB.GetTemplateSelection();
+            OldDB.OldTemplateSelection;
 
             if (TemplateSelection != null)
             {
@@ -398,52 +386,52 @@ namespace DalnoTra
 
                 if (TemplateSelection.UseRtfStatement)
                 {
-                    OldDB.CompanyData.Templates.SetStatementTemplate
-                        (TemplateName + ".str");
+                    OldDB.CompanyData.TemplateSelection.StatementTemplateFileName
+                        = TemplateName + ".str";
                 }
                 else
                 {
-                    OldDB.CompanyData.Templates.SetStatementTemplate
-                        (TemplateName + ".sta");
+                    OldDB.CompanyData.TemplateSelection.StatementTemplateFileName
+                        = TemplateName + ".sta";
                 }
 
                 if (TemplateSelection.UseRtfInvoice)
                 {
-                    OldDB.CompanyData.Templates.SetInvoiceTemplate
-                        (TemplateName + ".inr");
+                    OldDB.CompanyData.TemplateSelection.TemplateFileName
+                        = TemplateName + ".inr";
                 }
                 else
                 {
-                    OldDB.CompanyData.Templates.SetInvoiceTemplate
-                        (TemplateName + ".inv");
+                    OldDB.CompanyData.TemplateSelection.TemplateFileName
+                        = TemplateName + ".inv";
                 }
 
-                OldDB.CompanyData.Templates.SetQuoteTemplate
-                    (TemplateName + ".quo");
+                OldDB.CompanyData.TemplateSelection.QuoteTemplateFileName
+                    = TemplateName + ".quo";
 
-                OldDB.CompanyData.Templates.SetCreditNoteTemplate
-                    (TemplateName + ".cre");
+                OldDB.CompanyData.TemplateSelection.CreditNoteTemplateFileName
+                    = TemplateName + ".cre";
             }
 
             //
             // Company data
             //
-            OldDB.CompanyData.LastInvoiceNumber
+            OldDB.CompanyData.InitialInvoiceNumber
             =
-            OldDB.GetInvoices().LastNumber;
+            OldDB.InvoiceDataList.InitialNumber;
 
-            OldDB.CompanyData.LastQuoteNumber
+            OldDB.CompanyData.InitialQuoteNumber
             =
-            OldDB.GetQuotes().LastNumber;
+            OldDB.QuoteDataList.InitialNumber;
 
-            NewDB.SetCompanyData(OldDB.CompanyData);
+            NewDB.SaveItemAsFirstEntry(OldDB.CompanyData);
 
-            if (OldDB.CompanyData.GraphicLogo != "")
+            if (OldDB.CompanyData.LogoName != "")
             {
-                NewDB.SetGraphicLogo(OldDB.CompanyData.GraphicLogo);
+                NewDB.SaveLogo(OldDB.CompanyData.LogoName);
             }
 
-            NewDB.UpdateCompanySettings();
+            NewDB.ReloadDB();
 
             //
             // Payment terms
@@ -451,7 +439,7 @@ namespace DalnoTra
             CPaymentTerms
             PaymentTerms
             =
-            OldDB.GetPaymentTerms();
+            OldDB.PaymentTerms;
 
             List<CPaymentTerm>
             PaymentTermsToAdd
@@ -460,14 +448,14 @@ namespace DalnoTra
 
             foreach (CPaymentTerm Term in PaymentTerms)
             {
-                Term.Key = -1;
+                Term.ID = -1;
 
                 PaymentTermsToAdd.Add(Term);
             }
 
             NewDB.AddPaymentTerms(PaymentTermsToAdd);
 
-            NewDB.UpdatePaymentTermsList();
+            NewDB.ReloadDB();
 
             //
             // Tax rates
@@ -475,7 +463,7 @@ namespace DalnoTra
             CVATRates
             OldVATRates
             =
-            OldDB.GetVATRates();
+            OldDB.VATRates;
 
             List<CVATRate>
             VATRates
@@ -484,7 +472,7 @@ namespace DalnoTra
 
             foreach (CVATRate RateData in OldVATRates)
             {
-                RateData.Key = -1;
+                RateData.ID = -1;
 
                 VATRates.Add(RateData);
             }
@@ -497,25 +485,25 @@ namespace DalnoTra
             CCustomerMessageList
             CustomerMessages
             =
-            OldDB.GetCustomerMessages();
+            OldDB.CustomerMessageList;
 
             List<CCustomerMessage>
             MessagesToAdd
             =
             new List<CCustomerMessage>();
 
-            for (int MessageIndex = 0; MessageIndex < CustomerMessages.Count; MessageIndex++)
+            for (int MessageIndex = 0; MessageIndex < CustomerMessages.NumberOfMessages; MessageIndex++)
             {
                 CCustomerMessage
                 Message
                 =
                 CustomerMessages
                 .
-                        GetMessage
+                        MessageAtIndex
                 (
                 MessageIndex);
 
-                Message.CustomerKey
+                Message.ID
                 =
                 -1;
 
@@ -532,21 +520,21 @@ namespace DalnoTra
             ProductDataList
             Products
             =
-            OldDB.GetProducts();
+            OldDB.ProductList;
 
             List<ProductData>
             ProductsToAdd
             =
             new List<ProductData>();
 
-            for (int ProductIndex = 0; ProductIndex < Products.Count; ProductIndex++)
+            for (int ProductIndex = 0; ProductIndex < Products.NumberOfProducts; ProductIndex++)
             {
                 ProductData
                 Product
                 =
-                (ProductData)Products[ProductIndex];
+                (ProductData)Products.ProductAtIndex(ProductIndex);
 
-                Product.Key = -1;
+                Product.ID = -1;
 
                 ProductsToAdd.Add(Product);
             }
@@ -561,21 +549,21 @@ namespace DalnoTra
             CCustomerDataList
             Customers
             =
-            OldDB.GetCustomers();
+            OldDB.CustomerDataList;
 
             List<CCustomerData>
             NewCustomers
             =
             new List<CCustomerData>();
 
-            for (int CustomerIndex = 0; CustomerIndex < Customers.Count; CustomerIndex++)
+            for (int CustomerIndex = 0; CustomerIndex < Customers.NumberOfCustomers; CustomerIndex++)
             {
                 CCustomerData
                 Customer
                 =
-                (CCustomerData)Customers[CustomerIndex];
+                (CCustomerData)Customers.CustomerAtIndex(CustomerIndex);
 
-                Customer.Key = -1;
+                Customer.ID = -1;
 
                 NewCustomers.Add(Customer);
             }

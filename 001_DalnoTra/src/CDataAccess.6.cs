@@ -86,7 +86,8 @@ namespace DalnoTra
             DB_EXISTS_BUT_CANT_OPEN = 1,
             UP_TO_DATE_DB_EXISTS = 2,
             UNABLE_TO_UPDATE_DB_STRUCTURE = 3,
-            UP_TO_DATE_DB_EXISTS_BUT_NEEDS_PACKING = 4
+            UP_TO_DATE_DB_EXISTS_BUT_NEEDS_PACKING = 4,
+            DB_NOT_FOUND = 5
         }
     }
 }

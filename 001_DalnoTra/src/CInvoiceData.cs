@@ -283,6 +283,27 @@ namespace DalnoTra
 			return Prefix + InvoiceID + ".pdf";
 		}
 
+		#region Used only by CDataAccess.PerformModelCheck and UpdateVATRates; not stored
+		public decimal DefaultTaxRate { get; set; }
+		public decimal VATRate { get; set; }
+		public string DefaultTaxCode { get; set; }
+		public string VatCode { get; set; }
+		public decimal CurExchangeRate { get; set; }
+		public string CurrencyCode { get; set; }
+
+		/// <summary>UpdateDatabase(true) starts a change, UpdateDatabase(false) stores it.</summary>
+		public void UpdateDatabase(bool Start)
+		{
+			if (!Start && DataAccess != null && DataAccess.UsingADO)
+			{
+				if (IsQuote)
+					SaveQuote(DataAccess);
+				else
+					SaveInvoice(DataAccess);
+			}
+		}
+		#endregion
+
 		#region XML (version 1 files)
 		public bool LoadFromData(CSimpleXmlElement Element, CDataAccess DataAccess)
 		{

@@ -996,6 +996,8 @@ namespace DalnoTra
 
         #region Constructor/Destructor
 
+        partial void qlz(CInvoiceDataList List);
+
 
         [System.Runtime.CompilerServices.MethodImpl(
             System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]

@@ -192,7 +192,7 @@ namespace DalnoTra
       // The new file name is derived from the company name, so two old databases with the same
       // company name map to the same new path.
       strName = CDataAccess.GetFileNameForCompany(strV2Path, objV1Access.CompanyData.Name);
-      objV2Access = (CDataAccess)CDataAccess.CreateDefaultDBAccessObject(Path.GetDirectoryName(strName), Path.GetFileName(strName));
+      objV2Access = (CDataAccess)CDataAccess.CreateDefaultDBAccessObject(Path.GetDirectoryName(strName), Path.GetFileNameWithoutExtension(strName));
       if (objV2Access == null)
       {
         return "";

@@ -26,6 +26,8 @@ namespace DalnoTra
             ID = -1;
         }
 
+        partial void xya(CVATRate Rate);
+
         public decimal VATRateValue { get => vatRateValue; set => vatRateValue = value; }
 
         public override string ToString()

@@ -482,6 +482,8 @@ namespace DalnoTra
 
                 return isv;
             }
+            // ReloadDB and Reload drop the cached terms through this.
+            set { isv = value; }
         }
 
         /// <summary>

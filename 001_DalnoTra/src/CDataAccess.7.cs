@@ -1,0 +1,209 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Xml;
+using ElneZo;
+using SliQUtilities;
+using VistaDB.Provider;
+
+namespace DalnoTra
+{
+	/// <summary>
+	/// The members of CDataAccess that its callers use and no piece defines: opening a company
+	/// file (PrepareDBAccess), the default database, the names OpenCompanyFile uses, and the small
+	/// helpers the other pieces call by their obfuscated names.
+	/// </summary>
+	public partial class CDataAccess
+	{
+		partial void InitializeThis();
+
+		public void Dispose()
+		{
+			DisposeOfConnection();
+		}
+
+		/// <summary>
+		/// Reads the lists of a newly opened file, so that a file that cannot be read fails here.
+		/// </summary>
+		public void LoadData()
+		{
+			CCompanyData Company = CompanyData;
+			CCustomerDataList Customers = CustomerDataList;
+			ProductDataList Products = ProductList;
+			CInvoiceDataList Invoices = InvoiceDataList;
+			CInvoiceDataList Quotes = QuoteDataList;
+		}
+
+		static string CreateDataFileName()
+		{
+			return Path.GetFileNameWithoutExtension(DatabaseExt3);
+		}
+
+		static bool IsValidFilename(string Name)
+		{
+			return Name.Trim() != "" && Name.IndexOfAny(Path.GetInvalidFileNameChars()) < 0;
+		}
+
+		#region Opening a company file
+		/// <summary>
+		/// Brings the file up to the current layout (UpdateDB) and opens it.
+		/// </summary>
+		public static CDataAccess PrepareDBAccess(string ThePath, string FileName, out T_DB_STATUS Status)
+		{
+			bool ManagementTableCreated = false;
+			bool Updated;
+
+			Status = T_DB_STATUS.DB_NOT_FOUND;
+			if (!File.Exists(Path.Combine(ThePath, FileName)))
+				return null;
+			Status = T_DB_STATUS.DB_EXISTS_BUT_CANT_OPEN;
+			try
+			{
+				Updated = UpdateDB(ConnectionDocument(Path.Combine(ThePath, FileName)), ref ManagementTableCreated);
+			}
+			catch (Exception)
+			{
+				return null;
+			}
+			CDataAccess DataAccess = CreateDBAccessObject(ThePath, FileName, false);
+			if (DataAccess == null)
+				return null;
+			// A new Management table starts from this open, so the file is not offered for packing
+			// straight away.
+			if (ManagementTableCreated)
+			{
+				CManagement Management = new CManagement();
+				Management.LastPackDate = DateTime.Now;
+				DataAccess.SaveItemAsFirstEntry(Management);
+			}
+			Status = Updated ? T_DB_STATUS.UP_TO_DATE_DB_EXISTS : T_DB_STATUS.UNABLE_TO_UPDATE_DB_STRUCTURE;
+			return DataAccess;
+		}
+
+		/// <summary>
+		/// The file a new company file is copied from: made once from the shipped schema
+		/// (Data/CompanySchema.sql) and brought up to date by UpdateDB.
+		/// </summary>
+		public static string GetDefaultDatabaseFile()
+		{
+			string Reference = ReferenceDBPath();
+			if (!File.Exists(Reference))
+			{
+				Directory.CreateDirectory(Path.GetDirectoryName(Reference));
+				string Schema;
+				using (StreamReader Reader = new StreamReader(typeof(CDataAccess).Assembly.GetManifestResourceStream("DalnoTra.CompanySchema.sql")))
+					Schema = Reader.ReadToEnd();
+				using (CSliQConnection Connection = new CSliQConnection(Reference))
+				{
+					Connection.Open();
+					using (VistaDBCommand Command = new VistaDBCommand(Schema, Connection.Connection))
+						Command.ExecuteNonQuery();
+					Connection.Close();
+				}
+				T_DB_STATUS Status;
+				CDataAccess DataAccess = PrepareDBAccess(Path.GetDirectoryName(Reference), Path.GetFileName(Reference), out Status);
+				if (DataAccess != null)
+					DataAccess.Dispose();
+			}
+			return Reference;
+		}
+
+		public static CDataAccess CreateDefaultAccessObject(string ThePath, string FileName)
+		{
+			return CreateDefaultDBAccessObject(ThePath, FileName);
+		}
+
+		// What OpenCompanyFile (DalnoTraForm.3) calls these jobs.
+		public static string DBPassword => "";
+		public static string FactoryLocationForPassword => DBPassword;
+		public string DBPath => DataPath;
+		public CManagement GetDBManagement() => ManagementData;
+		public void UpdateDBManagement(CManagement Management) => SaveItemAsFirstEntry(Management);
+		public CCompanyData GetCompanyData() => CompanyData;
+		public void CloseDB() => UnLockDB();
+		public void OpenDB() => LockDB();
+		#endregion
+
+		#region Used by CDataAccess.3
+		static void ClearItemsAndPayments(CInvoiceDataList Invoices)
+		{
+			if (Invoices != null)
+			{
+				foreach (CInvoiceData Invoice in Invoices.TheInvoices)
+				{
+					Invoice.Payments.Clear();
+					Invoice.DeleteAllItems();
+				}
+			}
+		}
+
+		/// <summary>Only files kept in pounds are converted by UpdateVATRates; others keep their rates.</summary>
+		static partial void SetForeignCurrencyRates(object DataAccess);
+
+		static void SaveRootElement(object DataAccess, CSimpleXmlElement Root)
+		{
+			((CDataAccess)DataAccess).Save();
+		}
+		#endregion
+
+		#region What UpdateDB works with
+		/// <summary>
+		/// UpdateDB is handed the connection as an XML document naming the company file.
+		/// </summary>
+		static XmlDocument ConnectionDocument(string DatabaseFile)
+		{
+			XmlDocument Document = new XmlDocument();
+			Document.AppendChild(Document.CreateElement("Connection")).InnerText = DatabaseFile;
+			return Document;
+		}
+
+		static string GetLocalConnectionString(XmlDocument aXmlConnectionDoc)
+		{
+			return aXmlConnectionDoc.DocumentElement.InnerText;
+		}
+
+		static partial void PrepareDBUpdate(XmlDocument aXmlConnectionDoc);
+		static partial void FinishDBUpdate(XmlDocument aXmlConnectionDoc);
+		static partial void UpdateDBData(XmlDocument aXmlConnectionDoc);
+
+		static bool DBDataUpdateRequired(XmlDocument aXmlConnectionDoc)
+		{
+			return true;
+		}
+
+		/// <summary>A new ListValues table gets the standard lists.</summary>
+		static void AddDefaultListValues(XmlDocument aXmlConnectionDoc)
+		{
+			using (CDataAccess DataAccess = new CDataAccess(GetLocalConnectionString(aXmlConnectionDoc)))
+				CheckAndMakeListValuesTable(DataAccess);
+		}
+		#endregion
+
+		#region Calls the obfuscator split out of DataObjects.us.cs and CDataAccess.6
+		static object ivb(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
+		static void iwb(TableData<CCustomerData> Table) => Table.DeleteAll();
+		static bool iwc(CInvoiceData Data) => Data.IsQuote;
+		static int iwd(List<CSliQInvoicingOptions> Items) => Items.Count;
+		static int iwg(List<CCompanyData> Items) => Items.Count;
+		static int iwo(List<CManagement> Items) => Items.Count;
+		static int iwp(List<CControlData> Items) => Items.Count;
+		static void iwe(CCompanyData Company) => Company.Default();
+		static void iwf(CCompanyData Company, bool Value) => Company.NewModel = Value;
+		static void iwl(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
+		static bool iwi(CCompanyData Company) => Company.NewModelCheckDone;
+		static void iwh(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
+		static partial void iwj();
+		static partial void iwk();
+		static void iwm(CVATRates Rates, CSimpleXmlElement Element) => Rates.LoadFromData(Element);
+		static void iwn(CAppConfiguration Config, CSimpleXmlElement Element) => Config.LoadFromData(Element);
+		static void iwq(CPaymentTerms Terms, CSimpleXmlElement Element) => Terms.LoadFromData(Element);
+		static void iwr(CCustomerDataList Customers, CSimpleXmlElement Element, bool NewIDs) => Customers.LoadFromData(Element, NewIDs);
+		static void iws(CCustomerMessageList Messages, CSimpleXmlElement Element) => Messages.LoadFromData(Element);
+		static int iwt(CCustomerMessageList Messages) => Messages.NumberOfMessages;
+		static string iwu() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;
+		static void iwv(CCustomerMessage Message, string Text) => Message.Message = Text;
+		static void iww(CCustomerMessageList Messages, CCustomerMessage Message) => Messages.Add(Message);
+		static partial void iti(object Target);
+		#endregion
+	}
+}
