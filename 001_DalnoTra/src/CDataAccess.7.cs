@@ -81,30 +81,28 @@ namespace DalnoTra
 		}
 
 		/// <summary>
-		/// The file a new company file is copied from: made once from the shipped schema
+		/// The file a new company file is copied from: made afresh from the shipped schema
 		/// (Data/CompanySchema.sql) and brought up to date by UpdateDB.
 		/// </summary>
 		public static string GetDefaultDatabaseFile()
 		{
 			string Reference = ReferenceDBPath();
-			if (!File.Exists(Reference))
+			Directory.CreateDirectory(Path.GetDirectoryName(Reference));
+			File.Delete(Reference);
+			string Schema;
+			using (StreamReader Reader = new StreamReader(typeof(CDataAccess).Assembly.GetManifestResourceStream("DalnoTra.CompanySchema.sql")))
+				Schema = Reader.ReadToEnd();
+			using (CSliQConnection Connection = new CSliQConnection(Reference))
 			{
-				Directory.CreateDirectory(Path.GetDirectoryName(Reference));
-				string Schema;
-				using (StreamReader Reader = new StreamReader(typeof(CDataAccess).Assembly.GetManifestResourceStream("DalnoTra.CompanySchema.sql")))
-					Schema = Reader.ReadToEnd();
-				using (CSliQConnection Connection = new CSliQConnection(Reference))
-				{
-					Connection.Open();
-					using (VistaDBCommand Command = new VistaDBCommand(Schema, Connection.Connection))
-						Command.ExecuteNonQuery();
-					Connection.Close();
-				}
-				T_DB_STATUS Status;
-				CDataAccess DataAccess = PrepareDBAccess(Path.GetDirectoryName(Reference), Path.GetFileName(Reference), out Status);
-				if (DataAccess != null)
-					DataAccess.Dispose();
+				Connection.Open();
+				using (VistaDBCommand Command = new VistaDBCommand(Schema, Connection.Connection))
+					Command.ExecuteNonQuery();
+				Connection.Close();
 			}
+			T_DB_STATUS Status;
+			CDataAccess DataAccess = PrepareDBAccess(Path.GetDirectoryName(Reference), Path.GetFileName(Reference), out Status);
+			if (DataAccess != null)
+				DataAccess.Dispose();
 			return Reference;
 		}
 

@@ -502,29 +502,29 @@ namespace DalnoTra
             // dump the caches and fetch new values by getting new data from the file.
             if (mCustomers != null)
             {
-                // Clear is called before the reference is dropped, so any other holder of the same
-                // list sees it empty rather than stale.
-                mCustomers.Clear();
+                // The list is emptied before the reference is dropped, so any other holder of the
+                // same list sees it empty rather than stale.
+                mCustomers.Dispose();
                 mCustomers = null;
             }
             if (mCustomerMessages != null)
             {
-                mCustomerMessages.Clear();
+                mCustomerMessages.Dispose();
                 mCustomerMessages = null;
             }
             if (mInvoiceData != null)
             {
-                mInvoiceData.Clear();
+                mInvoiceData.Dispose();
                 mInvoiceData = null;
             }
             if (mInvoiceDataFile != null)
             {
-                mInvoiceDataFile.Clear();
+                mInvoiceDataFile.Dispose();
                 mInvoiceDataFile = null;
             }
             if (mProducts != null)
             {
-                mProducts.Clear();
+                mProducts.Dispose();
                 mProducts = null;
             }
             if (mVATItems != null)
