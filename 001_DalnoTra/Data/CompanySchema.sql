@@ -10,10 +10,10 @@ CREATE TABLE ControlData (
 
 CREATE TABLE Company (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
-	CompanyName NVARCHAR(255), Address NTEXT, PhoneNumber NVARCHAR(50), FaxNumber NVARCHAR(50),
+	CompanyName NVARCHAR(255), Address TEXT, PhoneNumber NVARCHAR(50), FaxNumber NVARCHAR(50),
 	EmailAddress NVARCHAR(255), Website NVARCHAR(255), VATNumber NVARCHAR(50), StartReportDate DATETIME,
 	RoundUp BIT, NMCheckDone BIT, NewModel BIT, PrintAutoInvoices BIT, ConfirmAutoInvoices BIT,
-	Comments NTEXT, Notes NTEXT, TaxInclusivePrices BIT, DateFormat INT,
+	Comments TEXT, Notes TEXT, TaxInclusivePrices BIT, DateFormat INT,
 	SMTPServer NVARCHAR(100), SMTPPort INT, SMTPFromEmailAddress NVARCHAR(255), UseSMTP BIT, UseOutlook BIT,
 	SMTPUsername NVARCHAR(50), SMTPPassword NVARCHAR(50), LogoName NVARCHAR(255),
 	InitialInvoiceNumber INT, InitialQuoteNumber INT,
@@ -37,12 +37,12 @@ CREATE TABLE StandardPaymentTerms (
 
 CREATE TABLE CustomerMessages (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
-	Title NVARCHAR(100), Message NTEXT, UniqueID NVARCHAR(40));
+	Title NVARCHAR(100), Message TEXT, UniqueID NVARCHAR(40));
 
 CREATE TABLE Customers (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
-	CompanyName NVARCHAR(255), Address NTEXT, DeliveryAddress NTEXT, PhoneNumber NVARCHAR(50),
-	FaxNumber NVARCHAR(50), EmailAddress NVARCHAR(255), Website NVARCHAR(255), Notes NTEXT,
+	CompanyName NVARCHAR(255), Address TEXT, DeliveryAddress TEXT, PhoneNumber NVARCHAR(50),
+	FaxNumber NVARCHAR(50), EmailAddress NVARCHAR(255), Website NVARCHAR(255), Notes TEXT,
 	PaymentTermDays INT, PaymentTermMessage NVARCHAR(50), UniqueID NVARCHAR(40), TaxNumber NVARCHAR(40),
 	Title NVARCHAR(50), FirstName NVARCHAR(255), ContactName NVARCHAR(255), AccountNumber NVARCHAR(50),
 	InvoiceTemplateFileName NVARCHAR(255), CreditNoteTemplateFileName NVARCHAR(255),
@@ -50,15 +50,15 @@ CREATE TABLE Customers (
 
 CREATE TABLE ProductsDiscounts (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
-	ItemKind NVARCHAR(1), DiscountType NVARCHAR(1), ItemCode NVARCHAR(100), Description NTEXT,
-	UnitPrice DECIMAL(18,5), TaxRateA DECIMAL(8,3), UniqueID NVARCHAR(40), Notes NTEXT);
+	ItemKind NVARCHAR(1), DiscountType NVARCHAR(1), ItemCode NVARCHAR(100), Description TEXT,
+	UnitPrice DECIMAL(18,5), TaxRateA DECIMAL(8,3), UniqueID NVARCHAR(40), Notes TEXT);
 
 CREATE TABLE Invoices (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
 	InvoiceID NVARCHAR(50), UniqueID NVARCHAR(40), CustomerID NVARCHAR(40), InvoiceDate DATETIME,
-	BillTo NTEXT, ShipTo NTEXT, UseDeliveryAddress BIT, PrintShipTo BIT, CustomerMessage NTEXT, Notes NTEXT,
+	BillTo TEXT, ShipTo TEXT, UseDeliveryAddress BIT, PrintShipTo BIT, CustomerMessage TEXT, Notes TEXT,
 	RefQuote NVARCHAR(50), RefOrder NVARCHAR(50), RefUniqueID NVARCHAR(40), SalesPerson NVARCHAR(40),
-	CustomField1 NVARCHAR(255), ShipVia NVARCHAR(40), ShipDate SMALLDATETIME, QuoteTerm NVARCHAR(70),
+	CustomField1 NVARCHAR(255), ShipVia NVARCHAR(40), ShipDate DATETIME, QuoteTerm NVARCHAR(70),
 	IsCreditNote BIT, Void BIT, Sent BIT, TaxInclusivePrices BIT, ProductInvoice BIT,
 	PaymentTermDays INT, PaymentTermMessage NVARCHAR(50),
 	Recurring BIT, RecurringPeriod INT, InvoiceNTimes INT, NumberOfInvoicesRaised INT,
@@ -67,9 +67,9 @@ CREATE TABLE Invoices (
 CREATE TABLE Quotes (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
 	InvoiceID NVARCHAR(50), UniqueID NVARCHAR(40), CustomerID NVARCHAR(40), InvoiceDate DATETIME,
-	BillTo NTEXT, ShipTo NTEXT, UseDeliveryAddress BIT, PrintShipTo BIT, CustomerMessage NTEXT, Notes NTEXT,
+	BillTo TEXT, ShipTo TEXT, UseDeliveryAddress BIT, PrintShipTo BIT, CustomerMessage TEXT, Notes TEXT,
 	RefQuote NVARCHAR(50), RefOrder NVARCHAR(50), RefUniqueID NVARCHAR(40), SalesPerson NVARCHAR(40),
-	CustomField1 NVARCHAR(255), ShipVia NVARCHAR(40), ShipDate SMALLDATETIME, QuoteTerm NVARCHAR(70),
+	CustomField1 NVARCHAR(255), ShipVia NVARCHAR(40), ShipDate DATETIME, QuoteTerm NVARCHAR(70),
 	IsCreditNote BIT, Void BIT, Sent BIT, TaxInclusivePrices BIT, ProductInvoice BIT,
 	PaymentTermDays INT, PaymentTermMessage NVARCHAR(50),
 	Recurring BIT, RecurringPeriod INT, InvoiceNTimes INT, NumberOfInvoicesRaised INT,
@@ -78,7 +78,7 @@ CREATE TABLE Quotes (
 CREATE TABLE InvoiceItems (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
 	ProductID NVARCHAR(100), TaxRateA DECIMAL(8,3), Quantity DECIMAL(18,5), UnitPrice DECIMAL(18,5),
-	Description NTEXT, UniqueParentID NVARCHAR(40), PriceIsPercentage BIT);
+	Description TEXT, UniqueParentID NVARCHAR(40), PriceIsPercentage BIT);
 
 CREATE TABLE Payments (
 	ID INTEGER PRIMARY KEY AUTOINCREMENT,
