@@ -14,7 +14,7 @@ namespace DalnoTra
 		/// <summary>Throws when the engine cannot be loaded.</summary>
 		public static void CheckVistaDBLoads(string ThePath)
 		{
-			new VistaDBConnection().Dispose();
+			new VistaDBConnection("Data Source=:memory:").Dispose();
 		}
 	}
 }
