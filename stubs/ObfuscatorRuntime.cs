@@ -47,3 +47,25 @@ namespace v
 		public static RuntimeTypeHandle yvt(int token) { return default(RuntimeTypeHandle); }
 	}
 }
+
+namespace j
+{
+	// Number formatting the obfuscator moved out of the classes that use it.
+	public static class ao
+	{
+		// The value with at least MinDecimals and at most MaxDecimals decimal places, e.g. 17.5.
+		public static string kzk(decimal Value, int MinDecimals, int MaxDecimals)
+		{
+			string Format = "0";
+			if (MaxDecimals > 0)
+				Format += "." + new string('0', MinDecimals) + new string('#', MaxDecimals - MinDecimals);
+			return Value.ToString(Format);
+		}
+
+		// An amount with two decimal places and grouped thousands.
+		public static string kzg(decimal Amount)
+		{
+			return Amount.ToString("N2");
+		}
+	}
+}

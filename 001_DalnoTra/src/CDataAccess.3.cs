@@ -133,11 +133,11 @@ namespace DalnoTra
             {
                 if (isr == null)
                 {
-                    // isq is created here so that RefreshFromDatabase, called below, can run
-                    // isq.FindMatchingInvoice without a null list.
+                    // The invoices are loaded first, so that RefreshFromDatabase, called below, finds
+                    // them in isq.
                     if (isq == null)
                     {
-                        isq = new CInvoiceDataList();
+                        isq = InvoiceDataList;
                     }
 
                     isr = new CInvoiceDataList();

@@ -205,3 +205,8 @@ namespace DalnoTra
 		#endregion
 	}
 }
+
+// CDataAccess.cs names this namespace in a using line; no class of the program is in it.
+namespace SliQInvoicingTemplateFormControls
+{
+}
