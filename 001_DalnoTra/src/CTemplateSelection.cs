@@ -132,9 +132,12 @@ namespace DalnoTra
 			CParentForm Form;
 			if (!OpenForms.TryGetValue(FullPath, out Form))
 			{
-				if (!File.Exists(FullPath))
+				CSimpleXmlElement Root = File.Exists(FullPath) ? CSimpleXmlParser.ParseXMLFile(FullPath) : null;
+				if (Root == null)
 					return null;
-				Form = CParentForm.LoadForm(FullPath);
+				Form = new CParentForm();
+				Form.LoadData(Root);
+				Form.FileName = Path.GetFileName(FileName);
 				OpenForms[FullPath] = Form;
 			}
 			return Form;
