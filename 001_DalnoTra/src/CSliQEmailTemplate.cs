@@ -852,3 +852,8 @@ namespace DalnoTra
         }
     }
 }
+
+// The e-mail template editor's namespace, named in the using lines above.
+namespace SliQEmailTemplateEditor
+{
+}
