@@ -853,3 +853,8 @@ namespace DalnoTra
         }
     }
 }
+
+// The e-mail template editor's namespace, named in the using lines above.
+namespace SliQEmailTemplateEditor
+{
+}
