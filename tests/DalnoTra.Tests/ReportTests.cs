@@ -16,6 +16,9 @@ namespace DalnoTra.Tests
 
 		// Two customers and a product; invoice 1001 (Acme, last January, paid), 1002 (Brook, 90
 		// days old, unpaid, so overdue), credit note 1003 (Acme, today) and quote 2001 (Brook).
+		// One company for all the tests here: the reports only read it.
+		static readonly Lazy<CDataAccess> Shared = new Lazy<CDataAccess>(Company);
+
 		static CDataAccess Company()
 		{
 			string folder = Path.Combine(Path.GetTempPath(), "dalnotra-" + Guid.NewGuid().ToString("N"));
@@ -79,8 +82,8 @@ namespace DalnoTra.Tests
 		[InlineData(ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY, "20")]
 		public void EachReportIsShownAndSavedAsPdfAndWorkbook(ReportingControl.T_REPORT_TYPE type, string expected)
 		{
-			CDataAccess company = Company();
-			string file = Path.Combine(Path.GetDirectoryName(company.DataPath), "report");
+			CDataAccess company = Shared.Value;
+			string file = Path.Combine(Path.GetDirectoryName(company.DataPath), type.ToString());
 			// The last four types are offered only in the template editor edition.
 			CDataAccess.TemplateEditor = true;
 			try
@@ -105,14 +108,13 @@ namespace DalnoTra.Tests
 			finally
 			{
 				CDataAccess.TemplateEditor = false;
-				company.Dispose();
 			}
 		}
 
 		[Fact]
 		public void TheFilterChoosesInvoicesByDateCustomerAndPaidState()
 		{
-			CDataAccess company = Company();
+			CDataAccess company = Shared.Value;
 			Func<Action<CInvoiceReportFilter>, string[]> numbers = set =>
 			{
 				var filter = new CInvoiceReportFilter();
@@ -126,13 +128,12 @@ namespace DalnoTra.Tests
 			Assert.Equal(new[] { "1001" }, numbers(f => f.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly));
 			Assert.Equal(new[] { "1002", "1003" }, numbers(f => f.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly));
 			Assert.Equal(new[] { "1002", "1003" }, numbers(f => f.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly));
-			company.Dispose();
 		}
 
 		[Fact]
 		public void AReportGoesIntoANewSheetOfAnExistingWorkbook()
 		{
-			CDataAccess company = Company();
+			CDataAccess company = Shared.Value;
 			string file = Path.Combine(Path.GetDirectoryName(company.DataPath), "book.xlsx");
 			using (var page = new ReportingControl())
 			{
@@ -144,7 +145,6 @@ namespace DalnoTra.Tests
 			using (var book = new XLWorkbook(file))
 				Assert.Equal(2, book.Worksheets.Count);
 			Assert.Equal(Cells(file, 1), Cells(file, 2));
-			company.Dispose();
 		}
 	}
 }
