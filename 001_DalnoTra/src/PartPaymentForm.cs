@@ -138,7 +138,6 @@ namespace DalnoTra
 
         private void AllocateCredit()
         {
-            CreditNoteAllocationForm theForm = new CreditNoteAllocationForm();
             ArrayList theCredits = m_DataAccess.InvoiceDataList.UnAllocatedCreditNotesForCustomer(m_Invoice.CustomerData);
             Hashtable theCounts = new Hashtable();
 
@@ -146,10 +145,13 @@ namespace DalnoTra
             foreach (CInvoiceData theCredit in theCredits)
                 theCounts[theCredit] = theCredit.Payments.Count;
 
-            if (theForm.AllocateCredit(m_DataAccess, m_Invoice, theCredits, labelInvoiceNumber.Text, m_dclTotal, m_Invoice.Outstanding) == DialogResult.OK)
+            using (CreditNoteAllocationForm theForm = new CreditNoteAllocationForm())
             {
-                foreach (CInvoiceData theDocument in theForm.UpdatedInvoicesAndCreditNotes)
-                    Touch(theDocument, (int)theCounts[theDocument]);
+                if (theForm.AllocateCredit(m_DataAccess, m_Invoice, theCredits, labelInvoiceNumber.Text, m_dclTotal, m_Invoice.Outstanding) == DialogResult.OK)
+                {
+                    foreach (CInvoiceData theDocument in theForm.UpdatedInvoicesAndCreditNotes)
+                        Touch(theDocument, (int)theCounts[theDocument]);
+                }
             }
         }
 

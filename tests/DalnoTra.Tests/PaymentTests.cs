@@ -31,9 +31,11 @@ namespace DalnoTra.Tests
 		// Opens the dialog on the invoice as the Invoices page does, runs the steps once it shows, then closes it with the button.
 		static DialogResult Pay(CDataAccess company, CInvoiceData invoice, string close, Action<Form> steps)
 		{
-			var form = new PartPaymentForm();
-			form.Shown += (s, e) => form.BeginInvoke((Action)(() => { steps(form); Click(form, close); }));
-			return form.MakePartPayments(company, invoice, invoice.InvoiceID, invoice.TotalIncVAT, invoice.Outstanding);
+			using (var form = new PartPaymentForm())
+			{
+				form.Shown += (s, e) => form.BeginInvoke((Action)(() => { steps(form); Click(form, close); }));
+				return form.MakePartPayments(company, invoice, invoice.InvoiceID, invoice.TotalIncVAT, invoice.Outstanding);
+			}
 		}
 
 		static void Add(Form form, CPayment.T_PAYMENT_KIND kind, decimal amount, bool tooMuch = false)
