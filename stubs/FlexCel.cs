@@ -147,6 +147,8 @@ namespace FlexCel.XlsAdapter
 			TFormula Formula = Value as TFormula;
 			if (Formula != null)
 				Cell.FormulaA1 = Formula.Text.StartsWith("=") ? Formula.Text.Substring(1) : Formula.Text;
+			else if (Value is string)
+				Cell.SetValue((string)Value); // text stays text, as the caller wrote it
 			else
 				Cell.Value = Value;
 		}
