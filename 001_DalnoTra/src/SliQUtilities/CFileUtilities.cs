@@ -20,6 +20,12 @@ namespace SliQUtilities
 					System.IO.File.Copy(File, Target, true);
 			}
 		}
+
+		/// <summary>True when the file is there and lies directly in the folder.</summary>
+		public static bool FileExistsInFolder(string Folder, string FileName)
+		{
+			return System.IO.File.Exists(FileName) && Path.GetFullPath(Path.Combine(Folder, Path.GetFileName(FileName))) == Path.GetFullPath(FileName);
+		}
 	}
 }
 
