@@ -17,9 +17,9 @@ namespace TalsaRia
         private int m_ThisPageNumber = 1;
         private int m_TotalPageCount = 1;
         private bool m_ThereAreMorePages = false;
-        // Per list: the first row of the page being drawn, and the row after the last one drawn.
-        private Dictionary<string, int> m_FirstRow = new Dictionary<string, int>();
-        private Dictionary<string, int> m_NextRow = new Dictionary<string, int>();
+        // Per page number, per list: the row the page starts at (page 1 starts at row 0), so that
+        // setting the page number, as the painters' counting pass does, picks that page's rows.
+        private Dictionary<int, Dictionary<string, int>> m_PageStart = new Dictionary<int, Dictionary<string, int>>();
         private Image m_LogoImage;
 
         /// <summary>
@@ -83,7 +83,8 @@ namespace TalsaRia
         public int FirstRow(string ValueName)
         {
             int Row;
-            return m_FirstRow.TryGetValue(ValueName, out Row) ? Row : 0;
+            Dictionary<string, int> Start;
+            return m_PageStart.TryGetValue(m_ThisPageNumber, out Start) && Start.TryGetValue(ValueName, out Row) ? Row : 0;
         }
 
         /// <summary>
@@ -91,7 +92,10 @@ namespace TalsaRia
         /// </summary>
         public void SetNextRow(string ValueName, int Row)
         {
-            m_NextRow[ValueName] = Row;
+            Dictionary<string, int> Start;
+            if (!m_PageStart.TryGetValue(m_ThisPageNumber + 1, out Start))
+                m_PageStart[m_ThisPageNumber + 1] = Start = new Dictionary<string, int>();
+            Start[ValueName] = Row;
         }
 
         /// <summary>
@@ -153,8 +157,7 @@ namespace TalsaRia
         {
             m_ThisPageNumber = 1;
             m_ThereAreMorePages = false;
-            m_FirstRow.Clear();
-            m_NextRow.Clear();
+            m_PageStart.Clear();
         }
 
         /// <summary>
@@ -163,7 +166,6 @@ namespace TalsaRia
         public virtual void NewPage()
         {
             m_ThisPageNumber++;
-            m_FirstRow = new Dictionary<string, int>(m_NextRow);
         }
 
         /// <summary>

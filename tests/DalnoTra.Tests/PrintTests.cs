@@ -1,0 +1,100 @@
+using System;
+using System.IO;
+using DalnoTra;
+using PdfSharp.Pdf.IO;
+using Xunit;
+
+namespace DalnoTra.Tests
+{
+	public class PrintTests
+	{
+		// One customer, Acme (no tax: the company is not registered), owing invoice 1001 (100.00,
+		// 20.00 paid, 60 days old), credit note 1002 (10.00) and invoice 1003 of eighty lines (8000.00).
+		static readonly Lazy<CDataAccess> Shared = new Lazy<CDataAccess>(Company);
+		static readonly string Folder = Path.Combine(Path.GetTempPath(), "dalnotra-" + Guid.NewGuid().ToString("N"));
+
+		static CDataAccess Company()
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(Folder, "Print");
+			// The standard templates, as the main window's template manager finds them.
+			var templates = new CTemplateManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), Folder, null, Folder);
+			templates.SetCompany(company);
+			company.CompanyData.TemplateSelection.LoadConsistentTemplateSelection(templates.TemplateFiles.Templates, templates);
+			var acme = new CCustomerData(company) { CompanyName = "Acme" };
+			company.CustomerDataList.AddCustomer(acme);
+			company.Save(acme);
+			Document(company, "1001", DateTime.Today.AddDays(-60), 1, 20m, false);
+			Document(company, "1002", DateTime.Today, 1, 0m, true, 1m);
+			Document(company, "1003", DateTime.Today, 80, 0m, false);
+			return company;
+		}
+
+		static void Document(CDataAccess company, string number, DateTime date, int lines, decimal paid, bool credit, decimal quantity = 10m)
+		{
+			var document = new CInvoiceData(company, false) { InvoiceID = number, CustomerData = company.CustomerDataList.CustomerAtIndex(0), Date = date, IsCreditNote = credit };
+			for (int i = 1; i <= lines; i++)
+				document.AddItem(new CInvoiceItem(company) { Description = "Widget " + i, Quantity = quantity, UnitPrice = 10m, VATRate = new CVATRate { VATRateValue = 20m } });
+			if (paid != 0m)
+				document.AddPayment(paid, date.AddDays(1), CPayment.T_PAYMENT_KIND.Cheque, "");
+			company.InvoiceDataList.AddInvoice(document);
+			document.SaveInvoice(company);
+		}
+
+		static CInvoiceData Invoice(string number)
+		{
+			CInvoiceDataList list = Shared.Value.InvoiceDataList;
+			for (int i = 0; i < list.NumberOfInvoices; i++)
+				if (list.InvoiceAtIndex(i).InvoiceID == number)
+					return list.InvoiceAtIndex(i);
+			return null;
+		}
+
+		static int Pages(string file)
+		{
+			using (var pdf = PdfReader.Open(file, PdfDocumentOpenMode.Import))
+				return pdf.PageCount;
+		}
+
+		// Each kind as its PDF button writes it; the long invoice runs over three pages.
+		[Theory]
+		[InlineData("1001", false, false, false, 1)]
+		[InlineData("1001", true, false, false, 1)]
+		[InlineData("1002", false, true, false, 1)]
+		[InlineData("1001", false, false, true, 1)]
+		[InlineData("1003", false, false, false, 3)]
+		public void EachDocumentKindIsWrittenAsPdf(string number, bool quote, bool credit, bool delivery, int pages)
+		{
+			string file = Path.Combine(Folder, number + quote + credit + delivery + ".pdf");
+			using (var printer = new CInvoicePrinter(null))
+				printer.OutputToPDF(Shared.Value, Invoice(number), false, quote, credit, delivery, file);
+			Assert.Equal(pages, Pages(file));
+		}
+
+		[Fact]
+		public void TheValueServerGivesTheDocumentsValues()
+		{
+			CDataAccess company = Shared.Value;
+			var server = new CInvoiceValueServer(null, company, Invoice("1001"), CInvoiceValueServer.T_ITEM_TYPE.INVOICE, null, true);
+			Assert.Equal("Acme", server.TextValue("CustomerName"));
+			Assert.Equal("1001", server.TextValue("DocumentNumber"));
+			Assert.Equal("Widget 1", server.Rows("Items")[0]["Description"]);
+			Assert.Equal(100m.ToString("N2"), server.TextValue("Total"));
+			Assert.Equal(80m.ToString("N2"), server.TextValue("AmountDue"));
+		}
+
+		// The statement owes 80.00 + 8000.00 less the credit note's 10.00, and prints.
+		[Fact]
+		public void StatementShowsTheBalanceAndIsWrittenAsPdf()
+		{
+			CDataAccess company = Shared.Value;
+			CCustomerData acme = company.CustomerDataList.CustomerAtIndex(0);
+			CCustomerStatement statement = new CCustomerStatementData(company, CCustomerStatementData.T_OWED_FILTER.ALL_CUSTOMERS).CustomerStatement(acme, DateTime.Today);
+			Assert.Equal(8070m, statement.TotalBalanceOutstanding);
+
+			string file = Path.Combine(Folder, "statement.pdf");
+			using (var printer = new CStatementPrinter(null))
+				printer.OutputToPDF(company, statement, acme, file);
+			Assert.Equal(1, Pages(file));
+		}
+	}
+}
