@@ -70,6 +70,26 @@ namespace DalnoTra.Tests
 			Assert.Equal(pages, Pages(file));
 		}
 
+		// The painter counts pages by drawing each page number in turn: the page number set picks
+		// that page's rows, so the eighty lines take three pages.
+		[Fact]
+		public void PagesAreCountedByPageNumber()
+		{
+			CDataAccess company = Shared.Value;
+			var server = new CInvoiceValueServer(null, company, Invoice("1003"), CInvoiceValueServer.T_ITEM_TYPE.INVOICE, null, true);
+			var form = new TalsaRia.CDisplayForm(null, Invoice("1003").TemplateForm(company), server);
+			int pages = 0;
+			using (var page = new System.Drawing.Bitmap(827, 1169))
+			using (var g = System.Drawing.Graphics.FromImage(page))
+				do
+				{
+					server.ThereAreMorePages = false;
+					server.SetThisPageNumber(++pages);
+					form.Paint(g, false, false);
+				} while (server.ThereAreMorePages && pages < 20);
+			Assert.Equal(3, pages);
+		}
+
 		[Fact]
 		public void TheValueServerGivesTheDocumentsValues()
 		{
