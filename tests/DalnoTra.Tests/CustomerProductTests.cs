@@ -13,14 +13,17 @@ namespace DalnoTra.Tests
 	{
 		static CDataAccess NewCompany()
 		{
-			return CDataAccess.CreateDefaultDBAccessObject(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), "Company");
+			string folder = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName());
+			Directory.CreateDirectory(folder);
+			return CDataAccess.CreateDefaultDBAccessObject(folder, "Company");
 		}
 
 		static CDataAccess Reopen(CDataAccess DataAccess)
 		{
-			string file = DataAccess.FileName;
-			DataAccess.DisposeOfConnection();
-			return CDataAccess.CreateDBAccessObject(Path.GetDirectoryName(file), Path.GetFileName(file), false);
+			string file = DataAccess.DataPath;
+			DataAccess.Dispose();
+			CDataAccess.T_DB_STATUS status;
+			return CDataAccess.PrepareDBAccess(Path.GetDirectoryName(file), Path.GetFileName(file), out status);
 		}
 
 		static T Find<T>(Control Root, string Name) where T : Control
