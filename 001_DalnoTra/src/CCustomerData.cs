@@ -759,6 +759,12 @@ namespace DalnoTra
 			if (hec == "")
 				hec = ID.ToString();
 		}
+		// The names the XML import (DalnoTraForm.9) uses: the tag that matches customers is the
+		// e-mail address, and a customer is created once the stored batch has given it its ID.
+		public string GetTag() => EmailAddress;
+		public void SetTag(string Tag) => EmailAddress = Tag;
+		public void Update(CCustomerData IntoData, bool CopyUniqueID, bool CopyCustomerID) => CopyInto(IntoData, CopyUniqueID, CopyCustomerID);
+		public void Create() => RefreshAccountNumber();
 		/// <summary>
 		/// Loads this from a database row.
 		/// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows.Forms;
 using SliQUtilities;
 
@@ -223,6 +224,23 @@ namespace DalnoTra
           {
             return SortedCustomers.Count;
           }
+        }
+
+        // The names the XML import and export (DalnoTraForm.9) use; a customer's tag is its e-mail address.
+        public int Count => NumberOfCustomers;
+        public CCustomerData this[int Index] => CustomerAtIndex(Index);
+        public bool SaveToXml(CSimpleXmlElement Element) => AddToData(Element);
+        public bool LoadFromXml(CSimpleXmlElement Element, bool CreateNewUniqueID) => LoadFromData(Element, CreateNewUniqueID);
+        public T_UPDATE_STATUS Add(CCustomerData Data) => AddCustomer(Data);
+        public int GetNextNewID() => uIDCustomers.Values.Select(Data => Data.ID).DefaultIfEmpty(0).Max() + 1;
+        public CCustomerData GetCustomerByTag(string Tag)
+        {
+          foreach (CCustomerData Data in SortedCustomers.Values)
+          {
+            if (Data.GetTag().ToUpper().Equals(Tag.ToUpper()))
+              return Data;
+          }
+          return null;
         }
  
 //============================================================================================================================

@@ -120,6 +120,14 @@ namespace DalnoTra
 		public CCompanyData GetCompanyData() => CompanyData;
 		public void CloseDB() => UnLockDB();
 		public void OpenDB() => LockDB();
+
+		// What the XML import and export (DalnoTraForm.9) call these jobs. Company files opened
+		// through ADO are written at each save, so only an XML company file has anything to commit.
+		public CCustomerDataList GetAllCustomers() => CustomerDataList;
+		public ProductDataList GetAllProducts() => ProductList;
+		public void UpdateCustomer(CCustomerData Data) => Save(Data);
+		public void UpdateProduct(ProductData Data) => Save(Data);
+		public void Commit() { if (!UsingADO) Save(); }
 		#endregion
 
 		#region Used by CDataAccess.3

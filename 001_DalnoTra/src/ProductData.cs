@@ -314,6 +314,8 @@ namespace DalnoTra
             return (VATRate.AddToData(E));
         }
 
+        public void Update(ProductData IntoData, bool CopyUniqueID) => CopyInto(IntoData, CopyUniqueID);
+
         public void CopyInto(ProductData IntoData, bool CopyUniqueID)
         {
             CSimpleXmlElement MyXmlElement = new CSimpleXmlElement("temp");

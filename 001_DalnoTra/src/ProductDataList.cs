@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections;
+using System.Linq;
 using SliQUtilities;
 
 namespace DalnoTra
@@ -147,6 +148,15 @@ namespace DalnoTra
 				return mProductList.Count;
 			}//get
 		}//public int NumberOfProducts{get}
+
+		// The names the XML catalog import and export (DalnoTraForm.9) use.
+		public int Count => NumberOfProducts;
+		public ProductData this[int Index] => ProductAtIndex(Index);
+		public bool SaveToXml(CSimpleXmlElement Element) => AddToData(Element);
+		public bool LoadFromXml(CSimpleXmlElement Element, bool CreateNewUniqueID) => LoadFromData(Element, CreateNewUniqueID);
+		public T_UPDATE_STATUS Add(ProductData Data) => AddProduct(Data);
+		public int GetNextNewID() => mProductListByUniqueID.Values.Select(Data => Data.ID).DefaultIfEmpty(0).Max() + 1;
+		public ProductData GetProductByItemCode(String ItemCode) => ProductRecord(ItemCode);
 
 		/// <summary>
 		/// Determines if a particular product name exists.

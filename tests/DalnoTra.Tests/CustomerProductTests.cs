@@ -3,7 +3,9 @@ using System.IO;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
+using System.Collections.Generic;
 using DalnoTra;
+using PelviMexUtilities;
 using Xunit;
 
 namespace DalnoTra.Tests
@@ -207,6 +209,92 @@ namespace DalnoTra.Tests
 			}
 			using (var book = new ClosedXML.Excel.XLWorkbook(files[1]))
 				Assert.Equal(new[] { "SALE", "Discount", "-2.50%", "Spring sale" }, new[] { 1, 2, 3, 4 }.Select(c => book.Worksheet(1).Cell(2, c).GetString()));
+		}
+
+		// The XML export and import as DalnoTraForm.9 runs them (ExportAllCustomers/ImportCustomers, ExportCatalog/ImportCatalog).
+		[Fact]
+		public void CustomersAndProductsExportedToXmlAreMergedByTheImport()
+		{
+			CDataAccess from = NewCompany(), into = NewCompany();
+			foreach (CDataAccess da in new[] { from, into })
+			{
+				CCustomerData customer = new CCustomerData(da) { CompanyName = "North Shop", EmailAddress = "sales@north.example", PhoneNumber = da == from ? "111" : "999" };
+				da.Save(customer);
+				da.CustomerDataList.AddCustomer(customer);
+				ProductData widget = new ProductData(da, ProductData.T_ITEM_KIND.Product) { ItemCode = "WIDGET", UnitPrice = da == from ? 12m : 10m };
+				da.Save(widget);
+				da.ProductList.AddProduct(widget);
+			}
+			CCustomerData south = new CCustomerData(from) { CompanyName = "South Shop", EmailAddress = "south@example.org" };
+			from.Save(south);
+			from.CustomerDataList.AddCustomer(south);
+			ProductData sale = new ProductData(from, ProductData.T_ITEM_KIND.Discount) { ItemCode = "SALE", DiscountType = ProductData.T_DISCOUNT.AMOUNT, UnitPrice = 2.5m };
+			from.Save(sale);
+			from.ProductList.AddProduct(sale);
+
+			string[] files = { Path.GetTempFileName(), Path.GetTempFileName() };
+			CSimpleXmlElement customerList = (CSimpleXmlElement)new CSimpleXmlElement("AllCustomers").Add("Customers");
+			((CCustomerDataList)from.GetAllCustomers()).SaveToXml(customerList);
+			customerList.Save(files[0], true);
+			CSimpleXmlElement itemCodes = (CSimpleXmlElement)new CSimpleXmlElement("Products").Add("ItemCodes");
+			((ProductDataList)from.GetAllProducts()).SaveToXml(itemCodes);
+			itemCodes.Save(files[1], true);
+
+			CCustomerDataList importedCustomers = new CCustomerDataList();
+			importedCustomers.LoadFromXml((CSimpleXmlElement)((CSimpleXmlElement)CSimpleXmlElement.Load(files[0])).Get("Customers"), true);
+			CCustomerDataList customersInHand = (CCustomerDataList)into.GetAllCustomers();
+			List<CCustomerData> customersToBeAdded = new List<CCustomerData>();
+			for (int i = 0; i < importedCustomers.Count; i++)
+			{
+				CCustomerData customer = (CCustomerData)importedCustomers[i];
+				CCustomerData matchingCustomer = (CCustomerData)customersInHand.GetCustomerByTag(customer.GetTag().Trim());
+				if (matchingCustomer == null)
+				{
+					customer.SetID(customersInHand.GetNextNewID());
+					customersInHand.Add(customer);
+					customersToBeAdded.Add(customer);
+				}
+				else if (!customer.Equals(matchingCustomer))
+				{
+					customer.Update(matchingCustomer, false, false);
+					into.UpdateCustomer(matchingCustomer);
+				}
+			}
+			into.AddCustomers(customersToBeAdded);
+			customersToBeAdded.ForEach(customer => customer.Create());
+
+			ProductDataList importedProds = new ProductDataList();
+			importedProds.LoadFromXml((CSimpleXmlElement)((CSimpleXmlElement)CSimpleXmlElement.Load(files[1])).Get("ItemCodes"), true);
+			ProductDataList originalProds = (ProductDataList)into.GetAllProducts();
+			List<ProductData> prodsToBeAdded = new List<ProductData>();
+			for (int i = 0; i < importedProds.Count; i++)
+			{
+				ProductData prod = (ProductData)importedProds[i];
+				ProductData matchingProd = (ProductData)originalProds.GetProductByItemCode(prod.ItemCode.Trim());
+				if (matchingProd != null)
+				{
+					prod.Update(matchingProd, false);
+					into.UpdateProduct(matchingProd);
+				}
+				else
+				{
+					prod.SetID(originalProds.GetNextNewID());
+					originalProds.Add(prod);
+					prodsToBeAdded.Add(prod);
+				}
+			}
+			into.AddProducts(prodsToBeAdded);
+			into.Commit();
+			Assert.Equal(new[] { "111", "" }, new[] { 0, 1 }.Select(i => into.CustomerDataList[i].PhoneNumber));
+			Assert.NotEqual("", into.CustomerDataList[1].AccountNumber);
+
+			into = Reopen(into);
+			Assert.Equal(new[] { "North Shop/111", "South Shop/" }, new[] { 0, 1 }.Select(i => into.CustomerDataList[i].CompanyName + "/" + into.CustomerDataList[i].PhoneNumber));
+			Assert.Equal(12m, into.ProductList.GetProductByItemCode("WIDGET").UnitPrice);
+			ProductData discount = into.ProductList.GetProductByItemCode("SALE");
+			Assert.Equal(ProductData.T_ITEM_KIND.Discount, discount.ItemKind);
+			Assert.Equal(ProductData.T_DISCOUNT.AMOUNT, discount.DiscountType);
+			Assert.Equal(2.5m, discount.UnitPrice);
 		}
 
 		static Form Host(Control Page)
