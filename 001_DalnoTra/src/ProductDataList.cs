@@ -156,7 +156,20 @@ namespace DalnoTra
 		public bool LoadFromXml(CSimpleXmlElement Element, bool CreateNewUniqueID) => LoadFromData(Element, CreateNewUniqueID);
 		public T_UPDATE_STATUS Add(ProductData Data) => AddProduct(Data);
 		public int GetNextNewID() => mProductListByUniqueID.Values.Select(Data => Data.ID).DefaultIfEmpty(0).Max() + 1;
-		public ProductData GetProductByItemCode(String ItemCode) => ProductRecord(ItemCode);
+
+		/// <summary>
+		/// Walks the products, as ProductNameClash does, since a product renamed on the Products
+		/// page keeps the key of the code it was added with.
+		/// </summary>
+		public ProductData GetProductByItemCode(String ItemCode)
+		{
+			foreach (ProductData TempProduct in mProductList.Values)
+			{
+				if (TempProduct.ItemCode.ToUpper().Equals(ItemCode.ToUpper()))
+					return TempProduct;
+			}
+			return null;
+		}
 
 		/// <summary>
 		/// Determines if a particular product name exists.

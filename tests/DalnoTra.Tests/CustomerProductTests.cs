@@ -221,9 +221,10 @@ namespace DalnoTra.Tests
 				CCustomerData customer = new CCustomerData(da) { CompanyName = "North Shop", EmailAddress = "sales@north.example", PhoneNumber = da == from ? "111" : "999" };
 				da.Save(customer);
 				da.CustomerDataList.AddCustomer(customer);
-				ProductData widget = new ProductData(da, ProductData.T_ITEM_KIND.Product) { ItemCode = "WIDGET", UnitPrice = da == from ? 12m : 10m };
-				da.Save(widget);
+				ProductData widget = new ProductData(da, ProductData.T_ITEM_KIND.Product) { ItemCode = "Product1", UnitPrice = da == from ? 12m : 10m };
 				da.ProductList.AddProduct(widget);
+				widget.ItemCode = "WIDGET";	// renamed on the page after it was added
+				da.Save(widget);
 			}
 			CCustomerData south = new CCustomerData(from) { CompanyName = "South Shop", EmailAddress = "south@example.org" };
 			from.Save(south);
