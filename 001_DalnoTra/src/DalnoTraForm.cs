@@ -751,10 +751,10 @@ namespace DalnoTra
         private static string cnh(string Folder, string Name) => Path.Combine(Folder, Name);
         private static string clo(Exception ex) => ex.Message;
         private static void cku(ConfigurationDetailsControl Control, string AppDataFolder, CDataAccess DataAccess) => Control.LoadData(AppDataFolder, DataAccess);
-        private static void cma(CDataAccess DataAccess) => DataAccess.Save();
-        private static void cmb(CDataAccess DataAccess) => DataAccess.ReloadDB();
+        private static void cma(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void cmb(CDataAccess DataAccess) => DataAccess.LockDB();
         private static bool cnv(CDataAccess DataAccess) => DataAccess.UsingADO;
-        private static void cnw(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void cnw(CDataAccess DataAccess) => DataAccess.DisposeOfConnection();
         private static void cnx(CDataAccess DataAccess) => DataAccess.Dispose();
         private static CDataAccess cnq(string Folder, string FileName, bool CheckForExistingData) => CDataAccess.CreateDBAccessObject(Folder, FileName, CheckForExistingData);
         private static string cnt() => Properties.Resources.DATABASE_FAILED_TO_COPY_TO;
