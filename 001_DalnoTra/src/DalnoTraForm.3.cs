@@ -230,6 +230,7 @@ namespace DalnoTra
                 bsy.Click += new EventHandler(bsy_Click);
                 btc.Click += new EventHandler(btc_Click);
                 btd.Click += new EventHandler(btd_Click);
+                ribbonButtonSavePDFDeliveryNote.Click += new EventHandler(exportToPDFInvoiceButton_Click);
             }
             catch (System.Exception ex)
             {

@@ -235,6 +235,8 @@ namespace DalnoTra
         private QuoteSummaryControl quoteSummaryControl;
 
         private ActiveState initialWizardRunMode;
+        /// <summary>The run mode of the start wizard; nothing sets initialWizardRunMode.</summary>
+        private enum ActiveState { }
 
         private CMRUManager recentSupplierFilesManager;
 
@@ -426,7 +428,7 @@ namespace DalnoTra
         private void cji(object DataAccess) => ((CDataAccess)DataAccess).ReopenDBConnection();
         private void cjn(InvoiceSummaryControl Control, CDataAccess DataAccess, CInvoiceData Invoice) => Control.Populate(DataAccess, Invoice);
         private void cjo(QuoteSummaryControl Control, CDataAccess DataAccess, CInvoiceData Quote) => Control.Populate(DataAccess, Quote);
-        private object cjp(CInvoiceData Invoice) => Invoice.Customer;
+        private object cjp(CInvoiceData Invoice) => Invoice.CustomerData;
         private void cjq(CustomerDetailsControl Control, CDataAccess DataAccess, CCustomerData Customer) => Control.Populate(DataAccess, Customer);
         private void cjr(ProductDetailsControl Control, CDataAccess DataAccess) => Control.Populate(DataAccess);
 
@@ -488,7 +490,7 @@ namespace DalnoTra
         private void ribbonButtonExistingInvoicesCheckRecurring_Click(object sender, EventArgs e) => RaiseRecurringInvoices(true);
         private void ribbonSplitButtonExistingInvoicesPrintPrint_Click(object sender, EventArgs e) => OnMenuPrintInvoiceButtonClick(sender, e);
         private void ribbonSplitButtonInvoiceEmail_Click(object sender, EventArgs e) => emailInvoiceButton_Click(sender, e);
-        private void ribbonSplitButtonInvoicePDF_Click(object sender, EventArgs e) => exportToPDFInvoiceButton_Click(sender, e);
+        private void ribbonSplitButtonInvoicePDF_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
         private void ribbonButtonQuotesView_Click(object sender, EventArgs e) => OnEditQuoteButton_Click(sender, e);
         private void ribbonButtonQuotePDF_Click(object sender, EventArgs e) => btnExportSelectedQuote_Click(sender, e);
         private void ribbonSplitButtonCustomersStatementPrint_Click(object sender, EventArgs e) => OnStatementPagePrintButton_Click(sender, e);
@@ -719,7 +721,7 @@ namespace DalnoTra
         private void ribbonButtonQuotesDelete_Click(object sender, EventArgs e) => buo.DeleteQuote();
         private void ribbonButtonInvoicesQuote_Click(object sender, EventArgs e) => bun.InvoiceToQuote();
         private void ribbonButtonCustomerTemplates_Click(object sender, EventArgs e) => buk.EditCustomerTemplates();
-        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => buk.ShowStatementWizard(bus);
+        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => new FormStatementWizard(bur, bus, bnd, bne, bnc).ShowDialog(this);
         private void ribbonSplitButtonReportingExcelExport_Click(object sender, EventArgs e) => ExportReportToExcel(true);
 
         // The obfuscator's one-line call wrappers, each calling what does the work.
@@ -805,12 +807,12 @@ namespace DalnoTra
         private static void coi(C1.Win.C1Ribbon.RibbonCheckBox Box, bool Checked) => Box.Checked = Checked;
         private static void com(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged -= Handler;
         private static void cgo(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged += Handler;
-        private static System.Collections.ICollection coc(CInvoiceData Invoice) => Invoice.PaymentList;
+        private static System.Collections.ICollection coc(CInvoiceData Invoice) => Invoice.Payments;
         private static int cod(System.Collections.ICollection Payments) => Payments.Count;
         private static bool coe(CInvoiceData Invoice) => Invoice.IsCreditNote;
         private static string cof() => Properties.Resources.CREDIT_NOTE_PAYMENTS_DELETED_WHEN_VOIDED;
         private static string cog() => Properties.Resources.INVOICE_PAYMENTS_DELETED_WHEN_VOIDED;
-        private static void coh(CInvoiceData Invoice, CDataAccess DataAccess) => Invoice.DeletePayments(DataAccess);
+        private static void coh(CInvoiceData Invoice, CDataAccess DataAccess) => Invoice.DeleteAllPayments(DataAccess);
         private static void cok(CDataAccess DataAccess, CInvoiceData Invoice) => DataAccess.SaveInvoice(Invoice);
         private static void col(InvoiceSummaryControl Control, CInvoiceData Invoice) => Control.UpdateInvoice(Invoice);
         private static void con(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PrintOutput += Handler;
