@@ -56,7 +56,7 @@ namespace DalnoTra
 
                     // Credit notes and ordinary invoices go through the same printer and differ
                     // only in the third flag passed to PrintInvoice.
-                    if (actualInvoice.IsCreditNote())
+                    if (actualInvoice.IsCreditNote)
                     {
                         printer.PrintInvoice(dataAccess, actualInvoice, false, false, true, false, folderDlg.FileName);
                     }

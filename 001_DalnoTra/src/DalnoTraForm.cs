@@ -315,9 +315,6 @@ namespace DalnoTra
         private C1.Win.C1Ribbon.C1Ribbon c1RibbonSLI;
         private C1.Win.C1Ribbon.RibbonToolBar ribbonToolBar1111;
         private System.Windows.Forms.Panel panelBody;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Font Font;
 
         // The pieces of this form were written under several names for one thing; the holders
         // are the fields above and the layout's fields, the other names point at them.
@@ -753,7 +750,7 @@ namespace DalnoTra
         private static string cnh(string Folder, string Name) => Path.Combine(Folder, Name);
         private static string clo(Exception ex) => ex.Message;
         private static void cku(ConfigurationDetailsControl Control, string AppDataFolder, CDataAccess DataAccess) => Control.LoadData(AppDataFolder, DataAccess);
-        private static void cma(CDataAccess DataAccess) => DataAccess.Save();
+        private static void cma(CDataAccess DataAccess) => DataAccess.DisposeOfConnection();
         private static void cmb(CDataAccess DataAccess) => DataAccess.ReloadDB();
         private static bool cnv(CDataAccess DataAccess) => DataAccess.UsingADO;
         private static void cnw(CDataAccess DataAccess) => DataAccess.UnLockDB();
