@@ -1,3 +1,4 @@
+global using CPelviMexEmailTemplate = DalnoTra.CSliQEmailTemplate;
 using System;
 using System.Data;
 using ElneZo;
@@ -851,4 +852,9 @@ namespace DalnoTra
             return m_ID;
         }
     }
+}
+
+// The e-mail template editor's namespace, named in the using lines above.
+namespace SliQEmailTemplateEditor
+{
 }
