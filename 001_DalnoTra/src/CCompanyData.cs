@@ -380,6 +380,13 @@ namespace DalnoTra
             set { cTheCompanyName = value; }
         }
 
+        public string BusinessName => Name;
+        public string CompanyName => Name;
+        public int StartInvoiceNumber => InitialInvoiceNumber;
+        public int ConfigID => GetID();
+        /// <summary>The company name is the one detail that must be entered (CCompanyControl.FieldsOk).</summary>
+        public bool IsValid => Name != null && Name.Trim() != "";
+
         public string Address
         {
             get { return cTheAddress; }

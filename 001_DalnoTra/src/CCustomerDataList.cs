@@ -229,6 +229,8 @@ namespace DalnoTra
         // The names the XML import and export (DalnoTraForm.9) use; a customer's tag is its e-mail address.
         public int Count => NumberOfCustomers;
         public CCustomerData this[int Index] => CustomerAtIndex(Index);
+        public CCustomerData GetDataAt(int Index) => CustomerAtIndex(Index);
+        public CCustomerData GetCustomerAt(int Index) => CustomerAtIndex(Index);
         public bool SaveToXml(CSimpleXmlElement Element) => AddToData(Element);
         public bool LoadFromXml(CSimpleXmlElement Element, bool CreateNewUniqueID) => LoadFromData(Element, CreateNewUniqueID);
         public T_UPDATE_STATUS Add(CCustomerData Data) => AddCustomer(Data);

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Xml;
 using ElneZo;
 using SliQUtilities;
@@ -128,6 +129,29 @@ namespace DalnoTra
 		public void UpdateCustomer(CCustomerData Data) => Save(Data);
 		public void UpdateProduct(ProductData Data) => Save(Data);
 		public void Commit() { if (!UsingADO) Save(); }
+
+		// What the main window's other pieces (DalnoTraForm.2.designer, .3, .5 to .8) call these jobs.
+		public CInvoiceDataList InvoiceList => InvoiceDataList;
+		public CInvoiceDataList Invoices => InvoiceDataList;
+		public CInvoiceDataList BusinessDetails => InvoiceDataList;
+		public CInvoiceDataList QuoteList => QuoteDataList;
+		public CCustomerDataList CustomerList => CustomerDataList;
+		public CPaymentTerms PaymentTermList => PaymentTerms;
+		public CCompanyData ConfigurationData => CompanyData;
+		public void LoadEnvironment(CCompanyData Company) => LoadData();
+		public void Change(CInvoiceData Invoice) => SaveInvoice(Invoice);
+		public void ChangeQuote(CInvoiceData Quote) => SaveQuote(Quote);
+		public void Refresh() => ReopenDBConnection();
+		/// <summary>Invoices not yet sent, the ones a printed copy or an e-mail is still due for.</summary>
+		public List<CInvoiceData> GetInvoicesToPrintHardDuplicates() => InvoiceDataList.TheInvoices.Cast<CInvoiceData>().Where(Invoice => !Invoice.Sent).ToList();
+		public List<CInvoiceData> GetInvoicesReadyForEmails() => GetInvoicesToPrintHardDuplicates();
+		public static CDataAccess SynchToTempDB(string TempFolder, string FileName, out T_DB_STATUS Status) => PrepareDBAccess(Path.GetDirectoryName(FileName), Path.GetFileName(FileName), out Status);
+		public static CDataAccess OpenDatabase(string Name, string FileName) => CreateAccessObject(Path.GetDirectoryName(FileName), Path.GetFileName(FileName));
+		public static CDataAccess CreateDatabase(string Name, string FileName) => CreateDefaultDBAccessObject(Path.GetDirectoryName(FileName), Path.GetFileName(FileName));
+		public string GetDatabaseName() => Path.GetFileName(DataPath);
+		public bool IsEmpty => CustomerDataList.Count == 0 && ProductList.Count == 0 && InvoiceDataList.NumberOfInvoices == 0 && QuoteDataList.NumberOfInvoices == 0;
+		public void Close() => DisposeOfConnection();
+		public void ConvertTo(CDataAccess NewDB) => CopyXmlIntoAccessDB(this, NewDB);
 		#endregion
 
 		#region Used by CDataAccess.3

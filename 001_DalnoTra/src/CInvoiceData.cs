@@ -236,6 +236,7 @@ namespace DalnoTra
 			IsQuote = false;
 			DataAccess.SaveInvoice(this);
 			UpdateAllItems();
+			ChangeCount++;
 		}
 
 		public void SaveQuote(CDataAccess DataAccess)
@@ -244,6 +245,7 @@ namespace DalnoTra
 			IsQuote = true;
 			DataAccess.SaveQuote(this);
 			UpdateAllItems();
+			ChangeCount++;
 		}
 		#endregion
 
@@ -282,6 +284,38 @@ namespace DalnoTra
 				: Properties.Resources.INVOICE_FILE_NAME_PREFIX;
 			return Prefix + InvoiceID + ".pdf";
 		}
+
+		#region The names the main window's pieces (DalnoTraForm.2.designer, .6 to .9) use
+		public CCustomerData Customer { get { return CustomerData; } set { CustomerData = value; } }
+		public ArrayList PaymentList => Payments;
+		public string InvoiceName => InvoiceNumber;
+		public DateTime SupplyDate { get { return ShipDate; } set { ShipDate = value; } }
+		public bool IsEmailed { get { return Sent; } set { Sent = value; } }
+		public bool IsProForma => IsQuote;
+		/// <summary>A void document is closed: it is viewed, not edited.</summary>
+		public bool IsProcessed => Void;
+		/// <summary>The company's configuration it was made under; not stored, a company file has one.</summary>
+		public int ConfigID { get; set; }
+		/// <summary>A document is e-mailed to its customer's address.</summary>
+		public string EmailAddress { get { return CustomerData == null ? "" : CustomerData.EmailAddress; } set { } }
+		// The payment details are those of the payments; setting them to "none" clears the payments.
+		CPayment LastPayment => Payments.Count == 0 ? null : (CPayment)Payments[Payments.Count - 1];
+		public bool IsPaid { get { return PaidinFull; } set { if (!value) Payments.Clear(); } }
+		public DateTime? PaymentDate { get { return LastPayment?.Date; } set { if (value == null) Payments.Clear(); } }
+		public string PaymentReference { get { return LastPayment == null ? "" : LastPayment.UniqueReference; } set { if (value == "") Payments.Clear(); } }
+		/// <summary>Counts the saves, so a caller can tell whether an edit saved anything.</summary>
+		public int ChangeCount { get; private set; }
+		public CInvoiceData ChangeTracker => this;
+		public CInvoiceData UndoMemento { get; private set; }
+		public void SaveUndoMemento() { UndoMemento = new CInvoiceData(); CopyIntoWithPayments(UndoMemento); }
+		public void CopyDataTo(CInvoiceData IntoData) => CopyInto(IntoData);
+		public void WriteData(CDataAccess DataAccess) => SaveInvoice(DataAccess);
+		public void DeleteData() => DataAccess.Delete(this);
+		bool mFileNameFormat;
+		public void SetFileNameFormat(bool FileName) => mFileNameFormat = FileName;
+		public string DocumentTitle => mFileNameFormat ? GetDefaultFileName() : InvoiceID;
+		public string GetDefaultFileName() => PDFFileName();
+		#endregion
 
 		#region Used only by CDataAccess.PerformModelCheck and UpdateVATRates; not stored
 		public decimal DefaultTaxRate { get; set; }

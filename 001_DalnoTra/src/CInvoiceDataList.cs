@@ -1011,5 +1011,17 @@ namespace DalnoTra
 
 
         #endregion Constructor/Destructor
+
+        // The names the main window's pieces (DalnoTraForm.5 to .8) use.
+        public int Count => NumberOfInvoices;
+        public int InvoiceCount => NumberOfInvoices;
+        public CInvoiceData this[int Index] => InvoiceAtIndex(Index);
+        public CInvoiceData GetDataAt(int Index) => InvoiceAtIndex(Index);
+        public CInvoiceData GetLastItem() => LastInvoice;
+        public bool Add(CInvoiceData Data) => AddInvoice(Data);
+        public CInvoiceData RemoveInvoice(CDataAccess DataAccess, CInvoiceData Invoice) => Delete(DataAccess, Invoice);
+        public CInvoiceData EraseInvoice(CDataAccess DataAccess, CInvoiceData Invoice) => Delete(DataAccess, Invoice);
+        public int GetNextInvoiceNumber(int InitialNumber) => NextFreeID(InitialNumber);
+        public string NextInvoiceID => NextFreeID(InitialNumber).ToString();
     }
 }
