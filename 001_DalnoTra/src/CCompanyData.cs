@@ -88,6 +88,7 @@ namespace DalnoTra
         }
 
         public bool TaxInclusivePrices { get; set; }
+        public bool ChargeTax => VATRegistered;
 
         // Used only by CDataAccess.PerformModelCheck; this program keeps no separate payment
         // details, so nothing here is stored and the caller saves the company data itself.

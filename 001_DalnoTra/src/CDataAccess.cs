@@ -293,6 +293,11 @@ namespace DalnoTra
         bool itd { get => mbCachedValuesValid; set => mbCachedValuesValid = value; }       // CurrencySymbol read
         CSliQConnection itf => mCon;
         public bool ReadOnly => mbReadOnly;
+        /// <summary>Set when the filters change so lists are read afresh.</summary>
+        public bool DataChanged { get; set; }
+        /// <summary>The company file is open for writing here (not read-only).</summary>
+        public bool DesktopMode => !ReadOnly;
+        public bool ReadOnlyWarning() { if (ReadOnly) MessageBox.Show(Properties.Resources.SYNCH_CHECK_FILE_ISNT_READ_ONLY); return !ReadOnly; }
         public string FileName => DataPath;
         /// <summary>
         /// This is the default symbol until another value is set.

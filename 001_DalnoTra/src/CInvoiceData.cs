@@ -68,6 +68,9 @@ namespace DalnoTra
 		public bool Void { get; set; }
 		public bool Sent { get; set; }
 		public bool TaxInclusivePrices { get; set; }
+		/// <summary>Set from the company when the invoice is saved; not stored.</summary>
+		public bool ChargeTax { get; set; }
+		public string CheckNumber { get; set; }
 		public bool ProductInvoice { get; set; }
 		public CPaymentTerm PaymentTerm { get; set; }
 		public CRecurringDetails RecurringDetails { get; set; }
@@ -213,6 +216,17 @@ namespace DalnoTra
 			}
 			Payments.Clear();
 			return true;
+		}
+
+		/// <summary>Removes the payment at Index from the company file and the document; returns why not, or "".</summary>
+		public string DeletePayment(CDataAccess DataAccess, int Index)
+		{
+			if (Index < 0 || Index >= Payments.Count)
+				return Properties.Resources.ERR_PAYMENT_DEL_NOT_ALLOWED;
+			if (((CPayment)Payments[Index]).ID != -1)
+				DataAccess.Delete((CPayment)Payments[Index]);
+			Payments.RemoveAt(Index);
+			return "";
 		}
 
 		/// <summary>Stores every item and payment, tied to this document.</summary>

@@ -445,7 +445,7 @@ namespace DalnoTra
 				Data.BillTo = "";
 				Data.ShipTo = "";
 
-				DataAccess.SaveCustomer(Data.CustomerData);
+				DataAccess.Save(Data.CustomerData);
 				Data.CustomerData.CompanyName = Data.BillTo.ToString();
 				return;
 			}
@@ -539,7 +539,7 @@ namespace DalnoTra
 			// The invoice is saved before the client record. Both saves happen on every path past
 			// the empty-client branch.
 			DataAccess.SaveInvoice(Data);
-			DataAccess.SaveCustomer(Data.CustomerData);
+			DataAccess.Save(Data.CustomerData);
 		}
 	}
 }

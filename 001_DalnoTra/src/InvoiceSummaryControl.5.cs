@@ -5,7 +5,6 @@ using C1.Win.C1Ribbon;
 using C1.Win.C1SuperTooltip;
 using EASendMail;
 using Microsoft.Office.Interop.Outlook;
-using SLList;
 using ElneZo;
 using PelviMexEmailTemplateEditor;
 using TalsaRia;

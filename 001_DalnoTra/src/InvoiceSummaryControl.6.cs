@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using DalnoTra.Properties;
 
 namespace SliQOptionButton { }
-namespace SLList { }
 
 namespace DalnoTra
 {

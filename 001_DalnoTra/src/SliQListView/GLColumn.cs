@@ -35,7 +35,13 @@ namespace PelviMexListView
 
 		public string Name { get; set; }
 		public string Text { get; set; }
-		public int Width { get; set; }
+		/// <summary>A hidden column keeps its width for later but takes no room.</summary>
+		public int Width { get { return IsColumnHidden ? 0 : m_Width; } set { m_Width = value; } }
+		private int m_Width;
+		public bool IsColumnHidden { get; set; }
+		public SliQListView.GLCellFormat CellFormat { get; set; }
+		/// <summary>How the column's cells are aligned (the header keeps its own).</summary>
+		public void SetCellFormat(SliQListView.GLCellFormat format, bool header) { CellFormat = format; }
 		public bool CheckBoxes { get; set; }
 		public T_SORT_COMPARE_KIND SortCompareKind { get; set; }
 

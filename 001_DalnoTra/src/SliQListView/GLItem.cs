@@ -13,6 +13,7 @@ namespace SliQListView
 	public enum GLGridTypes { gridNormal, gridOnExists }
 	/// <summary>Every kind but None sorts the rows, stably, when a column header is clicked.</summary>
 	public enum SortTypes { None, InsertionSort, MergeSort, QuickSort }
+	public enum GLCellFormat { LEFT_ALIGN, CENTRE_ALIGN }
 
 	public delegate void ClickedEventHandler(object source, ClickEventArgs e);
 	public delegate void ChangedEventHandler(object source, ChangedEventArgs e);

@@ -295,6 +295,8 @@ namespace PelviMexListView
 				for (int c = 0; c < m_Columns.Count; c++)
 				{
 					GLSubItem cell = item.SubItems[c];
+					if (m_Columns[c].Width == 0) continue;
+					format.Alignment = m_Columns[c].CellFormat == GLCellFormat.CENTRE_ALIGN ? StringAlignment.Center : StringAlignment.Near;
 					Rectangle rc = new Rectangle(ColumnLeft(c), y, m_Columns[c].Width, rowHeight);
 					bool selected = item.Selected && (FullRowSelect || c == 0);
 					Color fill = selected ? SelectionColor : cell.BackColor != Color.Empty ? cell.BackColor : back;
@@ -327,6 +329,7 @@ namespace PelviMexListView
 				else format.FormatFlags &= ~StringFormatFlags.NoWrap;
 				for (int c = 0; c <= m_Columns.Count; c++)
 				{
+					if (c < m_Columns.Count && m_Columns[c].Width == 0) continue;
 					Rectangle rc = c < m_Columns.Count ? new Rectangle(ColumnLeft(c), 0, m_Columns[c].Width, HeaderHeight) : new Rectangle(width, 0, Math.Max(0, right - width), HeaderHeight);
 					Color headerBack = HotColumnTracking && c == m_HotColumn ? HotTrackingColor : ControlStyle == GLControlStyles.SuperFlat ? SuperFlatHeaderColor : SystemColors.Control;
 					using (Brush brush = new SolidBrush(headerBack)) g.FillRectangle(brush, rc);
@@ -335,6 +338,7 @@ namespace PelviMexListView
 					else
 						ControlPaint.DrawBorder3D(g, rc, Border3DStyle.RaisedInner);
 					if (c == m_Columns.Count) break;
+					format.Alignment = StringAlignment.Near;
 					using (Brush brush = new SolidBrush(ForeColor))
 						g.DrawString(m_Columns[c].Text, Font, brush, new Rectangle(rc.X + 4, 0, rc.Width - 16, HeaderHeight), format);
 					if (m_Columns[c] == m_SortColumn)
