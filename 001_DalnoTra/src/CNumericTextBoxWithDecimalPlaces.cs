@@ -75,14 +75,14 @@ namespace DalnoTra
             set { this.textBox.TextAlign = value; }
         }
 
-        /// <summary>The text as typed; setting it shows the number it holds, formatted.</summary>
+        /// <summary>The text as typed; setting it shows the number it holds, formatted (with its % sign where percentages are allowed).</summary>
         public string Value
         {
             get { return this.textBox.Text; }
             set
             {
                 decimal number;
-                this.textBox.Text = this.TryParse(value, out number) ? this.Format(number) : value;
+                this.textBox.Text = this.TryParse(value, out number) ? this.Format(number) + (this.AllowPercentages && value.Trim().EndsWith("%") ? "%" : "") : value;
             }
         }
 
