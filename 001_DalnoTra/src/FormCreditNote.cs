@@ -33,6 +33,8 @@ namespace DalnoTra
 				CreditNote.Sent = false;
 				CreditNote.IsRecurring = false;
 			}
+			else
+				CreditNote.CustomerData = LastCustomer;
 			CreditNote.IsCreditNote = true;
 			CreditNote.InvoiceID = DataAccess.InvoiceDataList.NextFreeID(DataAccess.InvoiceDataList.InitialNumber).ToString();
 			EditInvoice(DataAccess, CreditNote, false);

@@ -45,6 +45,9 @@ namespace DalnoTra
 			Text = Properties.Resources.INVOICE_TYPE;
 		}
 
+		/// <summary>A new document's customer when none is picked: the last one listed, as a new invoice takes.</summary>
+		protected CCustomerData LastCustomer => DataAccess.CustomerDataList.NumberOfCustomers == 0 ? null : DataAccess.CustomerDataList.CustomerAtIndex(DataAccess.CustomerDataList.NumberOfCustomers - 1);
+
 		public bool GetTaxInclusivePrices() => Invoice != null && Invoice.TaxInclusivePrices;
 
 		/// <summary>Shows the invoice for editing until the window closes; Existing is false for a new or copied one.</summary>

@@ -18,6 +18,7 @@ namespace DalnoTra
 			{
 				CInvoiceData Quote = new CInvoiceData(DataAccess, true);
 				Quote.InvoiceID = DataAccess.QuoteDataList.NextFreeID(DataAccess.QuoteDataList.InitialNumber).ToString();
+				Quote.CustomerData = LastCustomer;
 				Edit(DataAccess, Quote, false);
 			}
 			base.OnLoad(e);

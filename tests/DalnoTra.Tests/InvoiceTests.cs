@@ -77,8 +77,8 @@ namespace DalnoTra.Tests
 
 		static string Lines(CInvoiceData document) => string.Join("; ", document.Items.Cast<CInvoiceItem>().Select(i => i.Description + " " + i.Quantity.ToString("0.##") + " x " + i.PriceAsString + " @" + i.VATRate.VATRateValue.ToString("0.##")));
 
-		// A new invoice as the Invoices page starts one: the next number, no customer yet.
-		static CInvoiceData NewInvoice(CDataAccess company) => new CInvoiceData(company, false) { InvoiceID = company.InvoiceDataList.NextFreeID(company.InvoiceDataList.InitialNumber).ToString() };
+		// A new invoice as the Invoices page starts one: the next number, the last customer listed.
+		static CInvoiceData NewInvoice(CDataAccess company) => new CInvoiceData(company, false) { InvoiceID = company.InvoiceDataList.NextFreeID(company.InvoiceDataList.InitialNumber).ToString(), CustomerData = company.CustomerDataList.CustomerAtIndex(1) };
 
 		static CInvoiceData EnterInvoice(CDataAccess company, string customer)
 		{
@@ -110,6 +110,75 @@ namespace DalnoTra.Tests
 			// 200 at 20% and 50 at 5%, less 10% of the 50 at 5%: net 245.00, tax 40.00 + 2.50 - 0.25.
 			Assert.Equal(245.00m, stored.Total);
 			Assert.Equal(287.25m, stored.TotalIncVAT);
+		}
+	
+		[Fact]
+		public void ANewQuoteIsStoredAndTheQuotesPageCopiesItAndRaisesAnInvoiceWithItsLinesAndDeletesIt()
+		{
+			CDataAccess company = NewCompany();
+			var form = new FormQuote(company);
+			Run(form, () => form.ShowDialog(), f => { Customer(f, "Alpha Ltd"); Type(f, new object[] { "Survey", 1m, "300", 20m }, new object[] { "Report", 2m, "25", 0m }); }, "Save");
+			CInvoiceData quote = Reopen(company).QuoteDataList.InvoiceAtIndex(0);
+			Assert.Equal("Survey 1 x 300.00 @20; Report 2 x 25.00 @0", Lines(quote));
+
+			var page = new QuoteSummaryControl();
+			new Form { Controls = { page } }.Show();
+			page.Populate(company, company.QuoteDataList.InvoiceAtIndex(0));
+			page.CopyQuote();
+			page.QuoteToInvoice();
+			CDataAccess stored = Reopen(company);
+			Assert.Equal(2, stored.QuoteDataList.NumberOfInvoices);
+			CInvoiceData invoice = stored.InvoiceDataList.InvoiceAtIndex(0);
+			Assert.Equal(Lines(quote), Lines(invoice));
+			Assert.Equal("Alpha Ltd", invoice.CustomerData.CompanyName);
+			Assert.Equal(350m, invoice.Total);
+
+			Run(new Form(), () => page.DeleteQuote(), f => { }, "Cancel");
+			Assert.Equal(1, Reopen(company).QuoteDataList.NumberOfInvoices);
+		}
+
+		[Fact]
+		public void ACreditNoteFromAnInvoiceTakesItsCustomerAndLinesAndCreditsItsTotal()
+		{
+			CDataAccess company = NewCompany();
+			CInvoiceData invoice = EnterInvoice(company, "Alpha Ltd");
+			var form = new FormCreditNote(company);
+			Run(form, () => form.EditCreditNote(company, invoice, true), f => { }, "Save");
+			CInvoiceData credit = Reopen(company).InvoiceDataList.InvoiceAtIndex(1);
+			Assert.True(credit.IsCreditNote);
+			Assert.Equal(invoice.UniqueID, credit.RefUniqueID);
+			Assert.Equal("Alpha Ltd", credit.CustomerData.CompanyName);
+			Assert.Equal(Lines(invoice), Lines(credit));
+			Assert.Equal(-287.25m, credit.TotalIncVAT);
+		}
+
+		// The Invoices page's "raise recurring invoices": the due ones are listed, the ticked ones raised and stored.
+		static int Raise(CDataAccess company)
+		{
+			List<CInvoiceData> due = company.InvoiceDataList.RaiseAutoInvoices(DateTime.Today, company);
+			if (due.Count == 0) return 0;
+			var form = new FormRecurringInvoicesRaised(company, due, false);
+			Run(form, () => form.ShowInvoicesPickingDialog(), f => { }, "OK");
+			company.InvoiceDataList.AddNewInvoices(form.InvoicesToBeRaised, company, company.InvoiceDataList.InitialNumber, true);
+			company.InvoiceDataList.SaveReferencedInvoices(company, due);
+			return form.InvoicesToBeRaised.Count;
+		}
+
+		[Fact]
+		public void ARecurringInvoiceIsRaisedOnceOnItsDateAndNotAgain()
+		{
+			CDataAccess company = NewCompany();
+			CInvoiceData invoice = EnterInvoice(company, "Alpha Ltd");
+			invoice.IsRecurring = true;
+			invoice.RecurringDetails.NextDate = DateTime.Today;
+			invoice.SaveInvoice(company);
+
+			Assert.Equal(1, Raise(company));
+			CDataAccess stored = Reopen(company);
+			Assert.Equal(2, stored.InvoiceDataList.NumberOfInvoices);
+			Assert.Equal(Lines(invoice), Lines(stored.InvoiceDataList.InvoiceAtIndex(1)));
+			Assert.Equal(0, Raise(stored));
+			Assert.Equal(2, Reopen(company).InvoiceDataList.NumberOfInvoices);
 		}
 	}
 }
