@@ -36,6 +36,8 @@ namespace DalnoTra
 		private ref RadioButton rsw => ref optStatusUnPaid;
 		private ref TextBox ruf => ref searchTextBox;
 		private ref TextBox txtSearchString => ref searchTextBox;
+		/// <summary>An invoice is found through the search box of the list filter.</summary>
+		public void FindInvoice() => searchTextBox.Focus();
 		private ref TaskPanelLibrary.RoundPanel rty => ref filterPanel;
 		private ref Label rtw => ref m_ReportPanel;
 		private ref Button rug => ref m_TestDataButton;
