@@ -96,6 +96,11 @@ namespace DalnoTra
       return true;
     }
 
+    public bool OkToClose() => FieldsOk();
+
+    /// True when the file is an image the logo can be loaded from.
+    public static bool ValidImageLogoExists( string FileName ) { using( Bitmap Logo = CDataAccess.ValidImageLogoExists( FileName ) ) { return Logo != null; } }
+
     /// Public read of the Company data.
     public CCompanyData CompanyData
     {

@@ -281,6 +281,8 @@ namespace DalnoTra
 		{
 			u.bt.yvq();
 		}
+
+		private static void InitializeTemplateState(CTemplateEditInfo Instance) { }
 		
 		/// <summary>
 		/// The underlying values 0 to 6 follow declaration order. Inserting or reordering members

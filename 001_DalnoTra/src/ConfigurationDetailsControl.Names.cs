@@ -147,6 +147,9 @@ namespace DalnoTra
         private void lny(QuickTemplateSelectorControl Control, QuickTemplateSelectorControl.SelectedTemplateChangedHandler Handler) => Control.SelectedTemplateChanged += Handler;
         private bool lnz(InvoicePreviewControl Preview) => Preview.IsStandardTemplate;
         private void loa(Control Control, bool Enabled) => Control.Enabled = Enabled;
+        private void lij(CCompanyControl Control, CCompanyControl.DataChangedHandler Handler) => Control.DataChanged += Handler;
+        private void ljf(PaymentTermsControl Control, PaymentTermsControl.UndoEnabledHandler Handler) => Control.UndoEnabled += Handler;
+        private void ljj(VATRatesControl Control, VATRatesControl.UndoEnabledHandler Handler) => Control.UndoEnabled += Handler;
         private void lob(PaymentTermsControl Control, PaymentTermsControl.UndoEnabledHandler Handler) => Control.UndoEnabled -= Handler;
         private void loc(PaymentTermsControl Control, CDataAccess DataAccess) => Control.LoadPaymentTerms(DataAccess);
         private void lod(VATRatesControl Control, VATRatesControl.UndoEnabledHandler Handler) => Control.UndoEnabled -= Handler;

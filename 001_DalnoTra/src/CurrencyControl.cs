@@ -219,6 +219,8 @@ namespace DalnoTra
 			}
 		}
 
+		public bool CurrencyOK() => DataOK;
+
 		/// <summary>
 		/// Reading this can show a message box and move focus, so read it once per check.
 		/// </summary>

@@ -1,6 +1,7 @@
 using System;
 using System.Drawing;
 using System.Windows.Forms;
+using TalsaRia;
 
 namespace DalnoTra
 {
@@ -111,6 +112,7 @@ namespace DalnoTra
         public void ReloadCompanyDetails() => Rebuild();
         public void InvalidateLogo() => Rebuild();
         public void DisableTabs(bool Enable) => Enabled = Enable;
+        public void Invalidate(RectangleF Area) => Invalidate();
 
         private void Rebuild()
         {

@@ -2,11 +2,11 @@ using System;
 using System.Drawing;
 using System.ComponentModel;
 using System.Windows.Forms;
-using u = Utilities.SQLUtilities;
 using bl = Utilities.BitLogic;
  
 namespace DalnoTra
 {
+	using u = global::Utilities.SQLUtilities;
 	/// <summary>
 	/// Handles the MultiLineTextEditControl of the invoicing application.  
 	/// The class is used to manage and control the multi line text control within the application's grid.
@@ -170,6 +170,14 @@ namespace DalnoTra
 					textBox.BackColor  = Color.White;
 				}
 			} 
+		}
+
+		/// <summary>
+		/// Sets the scroll bars of the text box
+		/// </summary>
+		public RichTextBoxScrollBars ScrollBars
+		{
+			set { textBox.ScrollBars = (System.Windows.Forms.ScrollBars)((int)value & 3); }
 		}
 
 		/// <summary>

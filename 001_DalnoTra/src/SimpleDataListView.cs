@@ -47,6 +47,10 @@ namespace DalnoTra
 
 		public bool BlockEvents { get; set; }
 
+		// Layout settings of a designer: the columns always come from AddColumns, and cells are not edited in place.
+		public bool AutoGenerateColumns { get; set; }
+		public bool CellEditUseWholeCell { get; set; }
+
 		/// <summary>
 		/// Detaches the click handler during the loop so selecting each item does not raise a row
 		/// click. The handler is attached again afterwards.

@@ -6,6 +6,7 @@ using System.Windows.Forms;
 using System.IO;
 using PelviMexUtilities;
 using TalsaRia;
+using MessageBox = System.Windows.Forms.MessageBox;
 
 
 namespace DalnoTra

@@ -10,6 +10,12 @@ namespace SliQUtilities
 			return File.Exists(FileName);
 		}
 
+		public static void DeleteFile(string FileName)
+		{
+			if (File.Exists(FileName))
+				File.Delete(FileName);
+		}
+
 		/// <summary>
 		/// The name of the next copy, numbered as the program numbers copies: "invoice" gives
 		/// "invoice (1)", "invoice (1)" gives "invoice (2)".

@@ -365,5 +365,7 @@ namespace WizardBase
         {
             u.bt.yvq();
         }
+
+        private static void lam(CFormatter Instance) { }
     }
 }
