@@ -7,6 +7,7 @@ namespace DalnoTra {
 
     using TalsaRia;
     using PelviMexUtilities;
+    using MessageBox = System.Windows.Forms.MessageBox;
 
     public class CInvoicePainter
     {

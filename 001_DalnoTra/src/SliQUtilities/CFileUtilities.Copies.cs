@@ -10,6 +10,14 @@ namespace SliQUtilities
 			return File.Exists(FileName);
 		}
 
+		/// <summary>
+		/// True when the file is there and lies directly in the folder.
+		/// </summary>
+		public static bool FileExistsInFolder(string Folder, string FileName)
+		{
+			return File.Exists(FileName) && string.Equals(Path.GetFullPath(Path.GetDirectoryName(FileName)).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(Folder).TrimEnd(Path.DirectorySeparatorChar), System.StringComparison.OrdinalIgnoreCase);
+		}
+
 		public static void DeleteFile(string FileName)
 		{
 			if (File.Exists(FileName))
