@@ -235,6 +235,8 @@ namespace DalnoTra
         private QuoteSummaryControl quoteSummaryControl;
 
         private ActiveState initialWizardRunMode;
+        /// <summary>The run mode of the start wizard; nothing sets initialWizardRunMode.</summary>
+        private enum ActiveState { }
 
         private CMRUManager recentSupplierFilesManager;
 
@@ -313,9 +315,6 @@ namespace DalnoTra
         private C1.Win.C1Ribbon.C1Ribbon c1RibbonSLI;
         private C1.Win.C1Ribbon.RibbonToolBar ribbonToolBar1111;
         private System.Windows.Forms.Panel panelBody;
-        private System.Drawing.SizeF AutoScaleDimensions;
-        private System.Drawing.Size ClientSize;
-        private System.Drawing.Font Font;
 
         // The pieces of this form were written under several names for one thing; the holders
         // are the fields above and the layout's fields, the other names point at them.
@@ -426,7 +425,7 @@ namespace DalnoTra
         private void cji(object DataAccess) => ((CDataAccess)DataAccess).ReopenDBConnection();
         private void cjn(InvoiceSummaryControl Control, CDataAccess DataAccess, CInvoiceData Invoice) => Control.Populate(DataAccess, Invoice);
         private void cjo(QuoteSummaryControl Control, CDataAccess DataAccess, CInvoiceData Quote) => Control.Populate(DataAccess, Quote);
-        private object cjp(CInvoiceData Invoice) => Invoice.Customer;
+        private object cjp(CInvoiceData Invoice) => Invoice.CustomerData;
         private void cjq(CustomerDetailsControl Control, CDataAccess DataAccess, CCustomerData Customer) => Control.Populate(DataAccess, Customer);
         private void cjr(ProductDetailsControl Control, CDataAccess DataAccess) => Control.Populate(DataAccess);
 
@@ -488,7 +487,7 @@ namespace DalnoTra
         private void ribbonButtonExistingInvoicesCheckRecurring_Click(object sender, EventArgs e) => RaiseRecurringInvoices(true);
         private void ribbonSplitButtonExistingInvoicesPrintPrint_Click(object sender, EventArgs e) => OnMenuPrintInvoiceButtonClick(sender, e);
         private void ribbonSplitButtonInvoiceEmail_Click(object sender, EventArgs e) => emailInvoiceButton_Click(sender, e);
-        private void ribbonSplitButtonInvoicePDF_Click(object sender, EventArgs e) => exportToPDFInvoiceButton_Click(sender, e);
+        private void ribbonSplitButtonInvoicePDF_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
         private void ribbonButtonQuotesView_Click(object sender, EventArgs e) => OnEditQuoteButton_Click(sender, e);
         private void ribbonButtonQuotePDF_Click(object sender, EventArgs e) => btnExportSelectedQuote_Click(sender, e);
         private void ribbonSplitButtonCustomersStatementPrint_Click(object sender, EventArgs e) => OnStatementPagePrintButton_Click(sender, e);
@@ -719,7 +718,7 @@ namespace DalnoTra
         private void ribbonButtonQuotesDelete_Click(object sender, EventArgs e) => buo.DeleteQuote();
         private void ribbonButtonInvoicesQuote_Click(object sender, EventArgs e) => bun.InvoiceToQuote();
         private void ribbonButtonCustomerTemplates_Click(object sender, EventArgs e) => buk.EditCustomerTemplates();
-        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => buk.ShowStatementWizard(bus);
+        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => new FormStatementWizard(bur, bus, bnd, bne, bnc).ShowDialog(this);
         private void ribbonSplitButtonReportingExcelExport_Click(object sender, EventArgs e) => ExportReportToExcel(true);
 
         // The obfuscator's one-line call wrappers, each calling what does the work.
@@ -751,10 +750,10 @@ namespace DalnoTra
         private static string cnh(string Folder, string Name) => Path.Combine(Folder, Name);
         private static string clo(Exception ex) => ex.Message;
         private static void cku(ConfigurationDetailsControl Control, string AppDataFolder, CDataAccess DataAccess) => Control.LoadData(AppDataFolder, DataAccess);
-        private static void cma(CDataAccess DataAccess) => DataAccess.Save();
-        private static void cmb(CDataAccess DataAccess) => DataAccess.ReloadDB();
+        private static void cma(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void cmb(CDataAccess DataAccess) => DataAccess.LockDB();
         private static bool cnv(CDataAccess DataAccess) => DataAccess.UsingADO;
-        private static void cnw(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void cnw(CDataAccess DataAccess) => DataAccess.DisposeOfConnection();
         private static void cnx(CDataAccess DataAccess) => DataAccess.Dispose();
         private static CDataAccess cnq(string Folder, string FileName, bool CheckForExistingData) => CDataAccess.CreateDBAccessObject(Folder, FileName, CheckForExistingData);
         private static string cnt() => Properties.Resources.DATABASE_FAILED_TO_COPY_TO;
@@ -805,12 +804,12 @@ namespace DalnoTra
         private static void coi(C1.Win.C1Ribbon.RibbonCheckBox Box, bool Checked) => Box.Checked = Checked;
         private static void com(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged -= Handler;
         private static void cgo(C1.Win.C1Ribbon.RibbonCheckBox Box, EventHandler Handler) => Box.CheckedChanged += Handler;
-        private static System.Collections.ICollection coc(CInvoiceData Invoice) => Invoice.PaymentList;
+        private static System.Collections.ICollection coc(CInvoiceData Invoice) => Invoice.Payments;
         private static int cod(System.Collections.ICollection Payments) => Payments.Count;
         private static bool coe(CInvoiceData Invoice) => Invoice.IsCreditNote;
         private static string cof() => Properties.Resources.CREDIT_NOTE_PAYMENTS_DELETED_WHEN_VOIDED;
         private static string cog() => Properties.Resources.INVOICE_PAYMENTS_DELETED_WHEN_VOIDED;
-        private static void coh(CInvoiceData Invoice, CDataAccess DataAccess) => Invoice.DeletePayments(DataAccess);
+        private static void coh(CInvoiceData Invoice, CDataAccess DataAccess) => Invoice.DeleteAllPayments(DataAccess);
         private static void cok(CDataAccess DataAccess, CInvoiceData Invoice) => DataAccess.SaveInvoice(Invoice);
         private static void col(InvoiceSummaryControl Control, CInvoiceData Invoice) => Control.UpdateInvoice(Invoice);
         private static void con(FormInvoice Form, FormInvoice.InvoiceOutputHandler Handler) => Form.PrintOutput += Handler;
