@@ -79,7 +79,7 @@ namespace DalnoTra
         private void lek(object sender, EventArgs e) => OnInvoiceCheckedChanged(sender, e);
 
         // Called by the main window.
-        public CCompanyData CompanyDetails => CompanyData;
+        public CCompanyData CompanyDetails => ldf == null ? null : CompanyData;
         public object PreviewInvoice => InvoiceSetupValue;
         public object PreviewStatement => StatementSetupalue;
         public object PreviewCustomer => CustomerSetupValue;
