@@ -429,15 +429,16 @@ namespace DalnoTra
         private void cjq(CustomerDetailsControl Control, CDataAccess DataAccess, CCustomerData Customer) => Control.Populate(DataAccess, Customer);
         private void cjr(ProductDetailsControl Control, CDataAccess DataAccess) => Control.Populate(DataAccess);
 
-        // The layout's tab handlers: each shows its page.
+        // The layout's tab handlers: each shows its page and, as the pieces do after SetAppMode, fills it with the open company.
+        private void ShowPage(ab Page) { if (SetAppMode(Page) && IsDatabaseOpen()) UpdateRibbonState(); }
         private void ribbonTabSetup_Select(object sender, EventArgs e) => ShowConfigurationDetailsTab();
-        private void ribbonTabCustomers_Select(object sender, EventArgs e) => ActivatePanel(ab.CustomerPanel);
-        private void ribbonTabProducts_Select(object sender, EventArgs e) => ActivatePanel(ab.InvoicePanel);
-        private void ribbonTabQuotes_Select(object sender, EventArgs e) => ActivatePanel(ab.QuoteManagementPanel);
-        private void ribbonTabReporting_Select(object sender, EventArgs e) => ActivatePanel(ab.ReportManagementPanel);
-        private void ribbonTabExistingInvoices_Select(object sender, EventArgs e) => ActivatePanel(ab.InvoiceManagementPanel);
+        private void ribbonTabCustomers_Select(object sender, EventArgs e) => ShowPage(ab.CustomerPanel);
+        private void ribbonTabProducts_Select(object sender, EventArgs e) => ShowPage(ab.InvoicePanel);
+        private void ribbonTabQuotes_Select(object sender, EventArgs e) => ShowPage(ab.QuoteManagementPanel);
+        private void ribbonTabReporting_Select(object sender, EventArgs e) { if (SetAppMode(ab.ReportManagementPanel)) SelectReportEvent(sender, e); }
+        private void ribbonTabExistingInvoices_Select(object sender, EventArgs e) => ShowPage(ab.InvoiceManagementPanel);
         /// <summary>The invoices tab has no Select handler in the layout; the ribbon's change of tab shows it.</summary>
-        private void c1RibbonSLI_SelectedTabChanged(object sender, EventArgs e) { if (bnj.Selected && bup != ab.InvoiceManagementPanel) ActivatePanel(ab.InvoiceManagementPanel); }
+        private void c1RibbonSLI_SelectedTabChanged(object sender, EventArgs e) { if (bnj.Selected && bup != ab.InvoiceManagementPanel) ShowPage(ab.InvoiceManagementPanel); }
 
         // The layout's Exit & Save buttons close the form, which saves through DalnoTraForm_FormClosing.
         private void ribbonButtonCloseSave_Click(object sender, EventArgs e) => Close();

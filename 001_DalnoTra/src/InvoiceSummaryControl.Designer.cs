@@ -195,7 +195,7 @@ namespace DalnoTra
 
 		public bool OkToClose(bool Shutdown)
 		{
-			this.m_InvoiceListView.StoreColumnWidths();
+			this.m_InvoiceListView?.StoreColumnWidths();
 			if (this.m_InvoiceModified)
 			{
 				if (this.m_EditInvoice != null)
