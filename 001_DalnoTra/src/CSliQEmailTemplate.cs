@@ -854,7 +854,7 @@ namespace DalnoTra
     }
 }
 
-// The e-mail template editor's namespace, named in the using lines above.
-namespace SliQEmailTemplateEditor
-{
-}
+// The e-mail template editor's namespace under both of its names, named in using lines; its
+// classes are in DalnoTra.
+namespace SliQEmailTemplateEditor { }
+namespace PelviMexEmailTemplateEditor { }

@@ -6,10 +6,6 @@ using System.Windows.Forms;
 using DalnoTra.Properties;
 using Outlook = Microsoft.Office.Interop.Outlook;
 
-// The e-mail template editor's namespace, under both of its names; its classes are in DalnoTra.
-namespace SliQEmailTemplateEditor { }
-namespace PelviMexEmailTemplateEditor { }
-
 namespace DalnoTra
 {
     /// <summary>
