@@ -17,7 +17,8 @@ namespace DalnoTra
     {
         private const string DatabaseExt3 = "SliQInvoicingCompany.vdb3";
 
-        private static string DatabaseExt = Path.GetExtension(DatabaseExt3);
+        // The extension the Open and Save As dialogs of the main window look for.
+        private static string DatabaseExt = ".slinvoice";
 
         /// <summary>
         /// The extension of a company file, as CreateDefaultDBAccessObject names it.

@@ -637,7 +637,15 @@ namespace DalnoTra
         private bool QuitApplication() => CanLeaveCurrentPanel();
         private void CreateNewCompanyFile() => NewCompany_Click(this, EventArgs.Empty);
         private void bxv() => MRUManagerAction();
-        private void CreateCompanyFromBackup() => ribbonButtonBackupsRestore_Click(this, EventArgs.Empty);
+        private void CreateCompanyFromBackup()
+        {
+            string FileName = BackupRestore.CreateCompanyFromBackup();
+            if (FileName != "")
+            {
+                CloseCurrentCompany();
+                OpenInvoicingCompany(FileName, true, true, true, true);
+            }
+        }
         private string buz() => GetMonitorFolderPath();
         private string GetDefaultCopyOption() => buz();
         private void byd(object sender, FormClosingEventArgs e) => DalnoTraForm_FormClosing(sender, e);
