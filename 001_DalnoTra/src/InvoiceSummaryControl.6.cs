@@ -4,9 +4,6 @@ using System.Windows.Forms;
 using DalnoTra.Properties;
 
 namespace SliQOptionButton { }
-// The namespaces .5 imports, until SliQEmailTemplateEditor.cs and WizardBase/CFormatter.cs build.
-namespace PelviMexEmailTemplateEditor { }
-namespace WizardBase { }
 
 namespace DalnoTra
 {

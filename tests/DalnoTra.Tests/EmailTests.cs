@@ -86,6 +86,8 @@ namespace DalnoTra.Tests
 			da.CompanyData.SMTPServer = "127.0.0.1";
 			da.CompanyData.SMTPPort = sink == null ? 25 : sink.Port;
 			da.CompanyData.SMTPFromEmailAddress = "accounts@dalno.test";
+			da.CompanyData.TemplateSelection.TemplateFileName = "Standard.inv";
+			new CTemplateManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), NewFolder(), null, "").SetCompany(da);
 			for (int i = 0; i < addresses.Length; i++)
 			{
 				CCustomerData customer = new CCustomerData(da) { CompanyName = "Shop " + i, FirstName = "Ann", EmailAddress = addresses[i] };
@@ -120,6 +122,76 @@ namespace DalnoTra.Tests
 			// a token the invoice fields do not list stays as typed
 			Assert.Equal("Dear Ann, {QUOTENUMBER}", filled.GetBody());
 			Assert.Equal("accounts@dalno.test; boss@shop.test", filled.GetCC());
+		}
+
+		[Fact]
+		public void OneInvoiceIsHandedToTheDefaultMailProgramWithItsPdf()
+		{
+			List<CInvoiceData> invoices = new List<CInvoiceData>();
+			CDataAccess da = Company(null, invoices, "ann@shop.test");
+			da.CompanyData.UseSMTP = false;
+			CSliQEmailTemplate template = CSliQEmailTemplate.Template(invoices[0], da, CSliQEmailTemplate.DefaultInvoiceTemplate(), CSliQEmailTemplate.InvoiceTemplateFields(), "InvoiceEmailTemplate");
+			string folder = NewFolder();
+
+			Assert.True(SliQEmailTemplateEditor.SendEmailInvoice(template, invoices[0], da, null, folder));
+
+			string handed = File.ReadAllText(Path.Combine(Path.GetTempPath(), "DefaultMailProgram.txt"));
+			string pdf = Path.Combine(folder, invoices[0].PDFFileName());
+			Assert.Contains("To: ann@shop.test", handed);
+			Assert.Contains("Subject: Invoice 1000 from Dalno Trading", handed);
+			Assert.Contains("Attachments: " + pdf, handed);
+			Assert.StartsWith("%PDF-", File.ReadAllText(pdf));
+		}
+
+		[Fact]
+		public void BulkEmailSendsEachInvoiceWithItsPdfAndMarksItSent()
+		{
+			using (SmtpSink sink = new SmtpSink())
+			{
+				List<CInvoiceData> invoices = new List<CInvoiceData>();
+				CDataAccess da = Company(sink, invoices, "ann@shop.test", "bob@shop.test");
+
+				FormBulkEmail.EmailInvoices(invoices, da, NewFolder());
+
+				Assert.Equal(2, sink.Messages.Count);
+				for (int i = 0; i < 2; i++)
+				{
+					Assert.Contains("To: " + invoices[i].CustomerData.EmailAddress, sink.Messages[i]);
+					Assert.Contains("Subject: Invoice " + invoices[i].InvoiceID + " from Dalno Trading", sink.Messages[i]);
+					Assert.Contains(invoices[i].PDFFileName(), sink.Messages[i]);
+					Assert.Contains("JVBERi0", sink.Messages[i]); // "%PDF-" in base 64
+					Assert.True(SavedAsSent(da, invoices[i]));
+				}
+			}
+		}
+
+		[Fact]
+		public void MissingAddressCancelledSendsNothing()
+		{
+			using (SmtpSink sink = new SmtpSink())
+			{
+				List<CInvoiceData> invoices = new List<CInvoiceData>();
+				CDataAccess da = Company(sink, invoices, "ann@shop.test", "");
+				bool asked = false;
+				System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
+				timer.Tick += (s, e) =>
+				{
+					foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
+						if (form is FormMissingCustomerEmailAddresses)
+						{
+							asked = true;
+							form.DialogResult = DialogResult.Cancel;
+						}
+				};
+				timer.Start();
+
+				FormBulkEmail.EmailInvoices(invoices, da, NewFolder());
+				timer.Stop();
+
+				Assert.True(asked);
+				Assert.Empty(sink.Messages);
+				Assert.False(SavedAsSent(da, invoices[0]));
+			}
 		}
 	}
 }
