@@ -186,7 +186,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.TemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.InvoiceForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the delivery note form.
@@ -207,7 +207,7 @@ namespace DalnoTra
 			}
 			
 			// still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.DeliveryNoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.DeliveryNoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the credit note form.
@@ -228,7 +228,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.CreditNoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.CreditNoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the quote form.
@@ -249,7 +249,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.QuoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.QuoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the statement form.
@@ -270,7 +270,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.StatementTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.StatementForm(DataAccess);
         }
 		/// <summary>
 		/// Gets and sets the statement date.
