@@ -460,8 +460,7 @@ namespace DalnoTra
 
         static void CheckAndMakeListValuesTable(object db)
         {
-            // The list is named "Titles", but the values are payment methods.
-            CListValues NewListValues = new CListValues((CDataAccess)db, "ListValues", "Titles");
+            CListValues NewListValues = new CListValues((CDataAccess)db, "ListValues", "PaymentOptions");
             List<string> InitialValues = new List<string>();
 
             InitialValues.Add(PelviMexStrings.ListValueNone());
