@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using TalsaRia;
@@ -50,8 +51,17 @@ namespace DalnoTra
 		/// </summary>
 		public string FullPathOfTemplate(string FileName)
 		{
-			string custom = Path.Combine(m_CustomPath, Path.GetFileName(FileName));
-			return File.Exists(custom) ? custom : Path.Combine(m_TemplatePath, Path.GetFileName(FileName));
+			string custom = InFolder(m_CustomPath, FileName);
+			return File.Exists(custom) ? custom : InFolder(m_TemplatePath, FileName);
+		}
+
+		// The program keeps template names lowercased, as Windows compares file names: the file
+		// is found whatever the case of its name.
+		private static string InFolder(string Folder, string FileName)
+		{
+			string Name = Path.GetFileName(FileName);
+			string Found = Directory.Exists(Folder) ? Array.Find(Directory.GetFiles(Folder), f => string.Equals(Path.GetFileName(f), Name, StringComparison.OrdinalIgnoreCase)) : null;
+			return Found ?? Path.Combine(Folder, Name);
 		}
 
 		/// <summary>
@@ -62,7 +72,7 @@ namespace DalnoTra
 		{
 			CreatedNew = false;
 			string source = FullPathOfTemplate(FileName);
-			if (source == Path.Combine(m_CustomPath, Path.GetFileName(FileName)))
+			if (source == InFolder(m_CustomPath, FileName))
 				return true;
 			try
 			{

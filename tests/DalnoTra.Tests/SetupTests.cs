@@ -158,5 +158,125 @@ namespace DalnoTra.Tests
 			Assert.Equal("Net 45", term.Message);
 			company.Dispose();
 		}
+
+		// A second invoice template of the company's own, beside the standard one.
+		static void AddOwnInvoiceTemplate(CDataAccess company)
+		{
+			string custom = Path.Combine(Path.GetDirectoryName(company.DataPath), "Custom");
+			Directory.CreateDirectory(custom);
+			File.Copy(company.TemplateManager.FullPathOfTemplate("Standard.inv"), Path.Combine(custom, "Tailored.inv"));
+			company.TemplateManager.ReloadTemplateFiles();
+		}
+
+		static void Pick(SingleTemplateSelectorControl selector, string name)
+		{
+			var combo = Find<ComboBox>(selector, "comboBoxTemplateName");
+			combo.SelectedItem = combo.Items.Cast<CFormName>().First(f => Path.GetFileName(f.FileName).Equals(name, StringComparison.OrdinalIgnoreCase));
+		}
+
+		// Runs the job while a timer hands each modal form of type T to the user's steps.
+		static void WithDialog<T>(Action<T> steps, Action job) where T : Form
+		{
+			var timer = new Timer { Interval = 50 };
+			timer.Tick += (s, e) => { T form = Application.OpenForms.OfType<T>().FirstOrDefault(); if (form != null && form.Visible) { timer.Stop(); steps(form); } };
+			timer.Start();
+			try { job(); } finally { timer.Dispose(); }
+		}
+
+		[Fact]
+		public void TheChosenTemplateAndTheTemplateOptionsAreKeptAcrossReopening()
+		{
+			CDataAccess company = NewCompany();
+			AddOwnInvoiceTemplate(company);
+			var page = Page(company);
+			// A new company has no stored template names: the tab fills them from the templates there are.
+			ShowTab(page, "tabPageInvoiceSetup");
+			Pick(Find<SingleTemplateSelectorControl>(Find<QuickTemplateSelectorControl>(page, "quickTemplateSelectorControl"), "singleTemplateSelectorInvoice"), "Tailored.inv");
+			ShowTab(page, "Options");
+			Find<CheckBox>(page, "checkBoxPaidWatermark").Checked = true;
+			Find<RadioButton>(page, "radioButtonContactName").Checked = true;
+			Find<NumericUpDown>(page, "numericUpDownInterRowSpacing").Value = 40;
+			page.Save();
+
+			company = Reopen(company);
+			Assert.Equal("tailored.inv", company.CompanyData.TemplateSelection.TemplateFileName);
+			Assert.Equal("Tailored.inv", new CCustomerData().InvoiceForm(company).FileName, true);
+			Assert.Equal("Standard.sta", new CCustomerData().StatementForm(company).FileName, true);
+			Assert.True(company.CompanyData.TemplateOptions.ShowPaidWatermark);
+			Assert.Equal(TalsaRia.CTemplateOptions.T_ADDRESS_NAME_OPTIONS.CONTACT_NAME, company.CompanyData.AddressNameOption);
+			Assert.Equal(40, company.CompanyData.TemplateOptions.InterRowFactor);
+			company.Dispose();
+		}
+
+		[Fact]
+		public void ACustomerGivenItsOwnTemplatePrintsWithItAfterReopening()
+		{
+			CDataAccess company = NewCompany();
+			AddOwnInvoiceTemplate(company);
+			var customers = new CustomerDetailsControl();
+			new Form { Controls = { customers } }.Show();
+			customers.Populate(company, null);
+			customers.NewCustomer();
+			Find<TextBox>(customers, "textBoxCompanyName").Text = "North Shop";
+			WithDialog<FormCustomerSpecificTemplates>(form =>
+			{
+				Find<CheckBox>(form, "checkBoxInvoice").Checked = true;
+				Pick(Find<SingleTemplateSelectorControl>(form, "singleTemplateSelectorInvoice"), "Tailored.inv");
+				Find<Button>(form, "buttonOK").PerformClick();
+			}, customers.EditCustomerTemplates);
+
+			company = Reopen(company);
+			CCustomerData customer = company.CustomerDataList.CustomerAtIndex(0);
+			Assert.Equal("tailored.inv", customer.InvoiceTemplateFileName);
+			Assert.Equal("", customer.QuoteTemplateFileName);
+			Assert.Equal("Tailored.inv", customer.InvoiceForm(company).FileName, true);
+			company.Dispose();
+		}
+
+		[Fact]
+		public void ListValuesAreAddedAndRemovedInTheListEditor()
+		{
+			CDataAccess company = NewCompany();
+			var payment = new CListValues(company, "ListValues", "PaymentOptions").Values;
+			using (var editor = new FormListEditor(company))
+			{
+				editor.Show();
+				var list = editor.Controls.OfType<ListBox>().Single();
+				foreach (string title in new[] { "Prof", "Mr", "Mr" })
+				{
+					Find<ComboBox>(editor, "comboBox").Text = title;
+					editor.Controls.OfType<Button>().First(b => b.Text == "Add").PerformClick();
+				}
+				list.SelectedItem = "Mr";
+				editor.Controls.OfType<Button>().First(b => b.Text == "Remove").PerformClick();
+			}
+			company = Reopen(company);
+			Assert.Equal(new[] { "Prof" }, company.TitleValuesList.Values);
+			Assert.Equal(payment, new CListValues(company, "ListValues", "PaymentOptions").Values);
+			company.Dispose();
+		}
+
+		[Fact]
+		public void ACustomerMessageAddedAndWrittenIsKept()
+		{
+			CDataAccess company = NewCompany();
+			int before = company.CustomerMessageList.NumberOfMessages;
+			var form = new FormCustomerMessages();
+			Func<string, Button> ribbon = text => Controls(form).OfType<Button>().First(b => b.Text.StartsWith(text));
+			WithDialog<FormCustomerMessages>(f =>
+			{
+				var box = Find<TextBox>(f, "textBoxCustomerMessage");
+				ribbon("Add").PerformClick();
+				box.Text = "Payment within 14 days, please.";
+				ribbon("Close").PerformClick();
+			}, () => Assert.Equal(DialogResult.OK, form.EditMessages(company)));
+
+			company = Reopen(company);
+			Assert.Equal(before + 1, company.CustomerMessageList.NumberOfMessages);
+			Assert.Equal("Payment within 14 days, please.", ((CCustomerMessage)company.CustomerMessageList.MessageAtIndex(before)).Message);
+			company.Dispose();
+		}
+
+		static System.Collections.Generic.IEnumerable<Control> Controls(Control parent) => parent.Controls.Cast<Control>().SelectMany(c => new[] { c }.Concat(Controls(c)));
 	}
 }
