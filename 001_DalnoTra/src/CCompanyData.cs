@@ -88,6 +88,7 @@ namespace DalnoTra
         }
 
         public bool TaxInclusivePrices { get; set; }
+        public bool ChargeTax => VATRegistered;
 
         // Used only by CDataAccess.PerformModelCheck; this program keeps no separate payment
         // details, so nothing here is stored and the caller saves the company data itself.
@@ -379,6 +380,13 @@ namespace DalnoTra
             get { return cTheCompanyName; }
             set { cTheCompanyName = value; }
         }
+
+        public string BusinessName => Name;
+        public string CompanyName => Name;
+        public int StartInvoiceNumber => InitialInvoiceNumber;
+        public int ConfigID => GetID();
+        /// <summary>The company name is the one detail that must be entered (CCompanyControl.FieldsOk).</summary>
+        public bool IsValid => Name != null && Name.Trim() != "";
 
         public string Address
         {

@@ -186,7 +186,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.TemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.InvoiceForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the delivery note form.
@@ -207,7 +207,7 @@ namespace DalnoTra
 			}
 			
 			// still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.DeliveryNoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.DeliveryNoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the credit note form.
@@ -228,7 +228,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.CreditNoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.CreditNoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the quote form.
@@ -249,7 +249,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.QuoteTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.QuoteForm(DataAccess);
         }
 		/// <summary>
 		/// Gets the statement form.
@@ -270,7 +270,7 @@ namespace DalnoTra
             }
             
             // still not there? use the company template
-            return (TalsaRia.CParentForm)CTemplateSelection.OpenForm(DataAccess.CompanyData.TemplateSelection.StatementTemplateFileName, DataAccess.TemplateManager);
+            return DataAccess.CompanyData.StatementForm(DataAccess);
         }
 		/// <summary>
 		/// Gets and sets the statement date.
@@ -759,6 +759,12 @@ namespace DalnoTra
 			if (hec == "")
 				hec = ID.ToString();
 		}
+		// The names the XML import (DalnoTraForm.9) uses: the tag that matches customers is the
+		// e-mail address, and a customer is created once the stored batch has given it its ID.
+		public string GetTag() => EmailAddress;
+		public void SetTag(string Tag) => EmailAddress = Tag;
+		public void Update(CCustomerData IntoData, bool CopyUniqueID, bool CopyCustomerID) => CopyInto(IntoData, CopyUniqueID, CopyCustomerID);
+		public void Create() => RefreshAccountNumber();
 		/// <summary>
 		/// Loads this from a database row.
 		/// </summary>

@@ -11,6 +11,20 @@ namespace SliQUtilities
 		}
 
 		/// <summary>
+		/// True when the file is there and lies directly in the folder.
+		/// </summary>
+		public static bool FileExistsInFolder(string Folder, string FileName)
+		{
+			return File.Exists(FileName) && string.Equals(Path.GetFullPath(Path.GetDirectoryName(FileName)).TrimEnd(Path.DirectorySeparatorChar), Path.GetFullPath(Folder).TrimEnd(Path.DirectorySeparatorChar), System.StringComparison.OrdinalIgnoreCase);
+		}
+
+		public static void DeleteFile(string FileName)
+		{
+			if (File.Exists(FileName))
+				File.Delete(FileName);
+		}
+
+		/// <summary>
 		/// The name of the next copy, numbered as the program numbers copies: "invoice" gives
 		/// "invoice (1)", "invoice (1)" gives "invoice (2)".
 		/// </summary>
