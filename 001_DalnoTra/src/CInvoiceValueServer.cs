@@ -60,7 +60,8 @@ namespace DalnoTra
         {
             CInvoiceData Invoice = m_Invoice;
             CCustomerData Customer = Invoice.CustomerData ?? new CCustomerData();
-            string BillTo = Invoice.BillTo != "" ? Invoice.BillTo : Customer.CompanyName + "\n" + Customer.Address;
+            string NameLines = AddressName(StandardOptions(), Customer);
+            string BillTo = Lines(NameLines, Invoice.BillTo != "" ? Invoice.BillTo : Customer.Address);
             switch (Name)
             {
                 case "DocumentTitle":
@@ -71,7 +72,7 @@ namespace DalnoTra
                 case "CustomerName": return Customer.CompanyName;
                 case "CustomerAccount": return Customer.AccountNumber;
                 case "BillTo": return BillTo;
-                case "ShipTo": return Invoice.UseDeliveryAddress && Invoice.ShipTo != "" ? Invoice.ShipTo : BillTo;
+                case "ShipTo": return Invoice.UseDeliveryAddress && Invoice.ShipTo != "" ? Lines(NameLines, Invoice.ShipTo) : BillTo;
                 case "DocumentNumber": return Invoice.InvoiceID;
                 case "DocumentDate": return Invoice.Date.ToShortDateString();
                 case "DueDate": return Invoice.PaymentTerm == null ? "" : Invoice.DueDate.ToShortDateString();
@@ -99,6 +100,21 @@ namespace DalnoTra
                     return Totals;
             }
             return CompanyValue(m_DataAccess, Name);
+        }
+
+        /// <summary>
+        /// The name lines above the customer's address, as the address name option of the
+        /// template options chooses.
+        /// </summary>
+        public static string AddressName(CTemplateOptions Options, CCustomerData Customer)
+        {
+            switch (Options.AddressNameOption)
+            {
+                case CTemplateOptions.T_ADDRESS_NAME_OPTIONS.ContactName: return Customer.ContactName;
+                case CTemplateOptions.T_ADDRESS_NAME_OPTIONS.ContactAndCompanyName: return Lines(Customer.ContactName, Customer.CompanyName);
+                case CTemplateOptions.T_ADDRESS_NAME_OPTIONS.NoName: return "";
+            }
+            return Customer.CompanyName;
         }
 
         /// <summary>
@@ -153,7 +169,7 @@ namespace DalnoTra
             return Value.ToString("N2");
         }
 
-        private static string Lines(params string[] Parts)
+        public static string Lines(params string[] Parts)
         {
             return string.Join("\n", Array.FindAll(Parts, Part => !string.IsNullOrEmpty(Part)));
         }

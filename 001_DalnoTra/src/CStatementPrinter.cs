@@ -23,6 +23,9 @@ namespace DalnoTra
             m_Document = Document;
             if (m_Document != null)
             {
+                // Mono's preview leaves its preview controller on the document, so a print after
+                // a preview would go to the preview again: each printer starts from the standard one.
+                m_Document.PrintController = new StandardPrintController();
                 m_Document.BeginPrint += OnBeginPrint;
                 m_Document.PrintPage += OnPrintPage;
                 m_Document.EndPrint += OnEndPrint;

@@ -56,7 +56,7 @@ namespace DalnoTra
                 case "DocumentTitle": return Properties.Resources.DOC_TITLE_STATEMENT;
                 case "CustomerName": return m_Customer.CompanyName;
                 case "CustomerAccount": return m_Customer.AccountNumber;
-                case "CustomerAddress": return m_Customer.CompanyName + "\n" + m_Customer.Address;
+                case "CustomerAddress": return CInvoiceValueServer.Lines(CInvoiceValueServer.AddressName(StandardOptions(), m_Customer), m_Customer.Address);
                 case "StatementDate": return StatementDate.ToShortDateString();
                 case "TotalBalanceOutstanding": return CInvoiceValueServer.Amount(TotalBalanceOutstanding);
                 case "AmountOverdue": return CInvoiceValueServer.Amount(AmountOverdue);

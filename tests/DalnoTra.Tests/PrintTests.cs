@@ -97,6 +97,7 @@ namespace DalnoTra.Tests
 			var server = new CInvoiceValueServer(null, company, Invoice("1001"), CInvoiceValueServer.T_ITEM_TYPE.INVOICE, null, true);
 			Assert.Equal("Acme", server.TextValue("CustomerName"));
 			Assert.Equal("1001", server.TextValue("DocumentNumber"));
+			Assert.StartsWith("Acme\n", server.TextValue("BillTo"));
 			Assert.Equal("Widget 1", server.Rows("Items")[0]["Description"]);
 			Assert.Equal(100m.ToString("N2"), server.TextValue("Total"));
 			Assert.Equal(80m.ToString("N2"), server.TextValue("AmountDue"));

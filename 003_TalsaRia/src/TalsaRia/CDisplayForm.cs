@@ -457,7 +457,8 @@ namespace TalsaRia
         {
             if (string.IsNullOrEmpty(Text))
                 return;
-            using (StringFormat Format = new StringFormat())
+            // Not clipped to the area: Mono drops clipped text on a printer page.
+            using (StringFormat Format = new StringFormat(StringFormatFlags.NoClip))
             using (Brush TextBrush = new SolidBrush(TextColor))
             {
                 Format.Alignment = Horizontal == CAttributeBase.T_HORIZONTAL_JUSTIFICATION.Left ? StringAlignment.Near
