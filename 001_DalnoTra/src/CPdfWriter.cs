@@ -33,20 +33,8 @@ namespace DalnoTra
                     bool More = true;
                     while (More)
                     {
-                        using (Bitmap Page = new Bitmap(PageBounds.Width * Dpi / 100, PageBounds.Height * Dpi / 100))
-                        {
-                            // At 100 pixels an inch, scaled to the bitmap's 200, one unit is a
-                            // hundredth of an inch and fonts keep their point size.
-                            Page.SetResolution(100, 100);
-                            using (Graphics g = Graphics.FromImage(Page))
-                            {
-                                g.Clear(Color.White);
-                                g.ScaleTransform(Dpi / 100f, Dpi / 100f);
-                                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
-                                More = Paint(g, PageBounds, MarginBounds);
-                            }
+                        using (Bitmap Page = PaintBitmap(Paint, PageBounds, MarginBounds, out More))
                             AddPage(Document, Page);
-                        }
                     }
                     Document.Save(FileName);
                 }
@@ -56,6 +44,25 @@ namespace DalnoTra
             {
                 return false;
             }
+        }
+
+        /// <summary>
+        /// Paints one page onto a bitmap of 200 dots an inch; More tells whether another page follows.
+        /// </summary>
+        public static Bitmap PaintBitmap(PaintPage Paint, Rectangle PageBounds, Rectangle MarginBounds, out bool More)
+        {
+            Bitmap Page = new Bitmap(PageBounds.Width * Dpi / 100, PageBounds.Height * Dpi / 100);
+            // At 100 pixels an inch, scaled to the bitmap's 200, one unit is a
+            // hundredth of an inch and fonts keep their point size.
+            Page.SetResolution(100, 100);
+            using (Graphics g = Graphics.FromImage(Page))
+            {
+                g.Clear(Color.White);
+                g.ScaleTransform(Dpi / 100f, Dpi / 100f);
+                g.TextRenderingHint = System.Drawing.Text.TextRenderingHint.AntiAliasGridFit;
+                More = Paint(g, PageBounds, MarginBounds);
+            }
+            return Page;
         }
 
         private static void AddPage(PdfDocument Document, Bitmap Page)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Drawing;
 using System.Drawing.Printing;
 
 namespace DalnoTra
@@ -106,7 +107,12 @@ namespace DalnoTra
                 e.HasMorePages = false;
                 return;
             }
-            e.HasMorePages = m_Painter.Paint(e.Graphics, e.PageBounds) || NextStatement();
+            // Painted on a bitmap first, as for a PDF: Mono's printer pages place text at
+            // another scale than lines.
+            bool More;
+            using (Bitmap Page = CPdfWriter.PaintBitmap((g, PageBounds, MarginBounds) => m_Painter.Paint(g, PageBounds), new Rectangle(Point.Empty, e.PageBounds.Size), e.MarginBounds, out More))
+                e.Graphics.DrawImage(Page, e.PageBounds);
+            e.HasMorePages = More || NextStatement();
         }
 
         private void OnEndPrint(object sender, PrintEventArgs e)

@@ -457,8 +457,7 @@ namespace TalsaRia
         {
             if (string.IsNullOrEmpty(Text))
                 return;
-            // Not clipped to the area: Mono drops clipped text on a printer page.
-            using (StringFormat Format = new StringFormat(StringFormatFlags.NoClip))
+            using (StringFormat Format = new StringFormat())
             using (Brush TextBrush = new SolidBrush(TextColor))
             {
                 Format.Alignment = Horizontal == CAttributeBase.T_HORIZONTAL_JUSTIFICATION.Left ? StringAlignment.Near
