@@ -25,6 +25,9 @@ namespace DalnoTra.Tests
 		public void TheStartOpensTheLastCompanyOnTheCustomersPage()
 		{
 			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()), "Start");
+			// A company is valid with a name (the wizard asks for it); a nameless one is refused.
+			company.CompanyData.Name = "Start Ltd";
+			company.Save(company.CompanyData);
 			string file = company.FileName;
 			company.DisposeOfConnection();
 			RibbonApplicationMenu menu = new RibbonApplicationMenu();
