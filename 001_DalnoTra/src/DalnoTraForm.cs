@@ -580,9 +580,10 @@ namespace DalnoTra
         private C1.Win.C1Ribbon.RibbonButton btnCopyQuote => ribbonButtonQuotesCopy; private C1.Win.C1Ribbon.RibbonButton btnConvertQuote => ribbonButtonQuotesInvoice; private C1.Win.C1Ribbon.RibbonButton btnQuoteReport => ribbonButtonQuotePDF;
         private C1.Win.C1Ribbon.RibbonSplitButton btnPrintQuote => ribbonSplitButtonExistingQuotesPrint; private C1.Win.C1Ribbon.RibbonSplitButton btnEmailQuote => ribbonSplitButtonQuoteEmail;
         private C1.Win.C1Ribbon.RibbonCheckBox chkShowProcessed => ribbonCheckBoxVoid; private C1.Win.C1Ribbon.RibbonCheckBox chkShowLineItems => ribbonCheckBoxRecurring;
-        /// <summary>The invoice lines are edited in the invoice window; the main window has no line buttons, save toggles or grid.</summary>
+        /// <summary>The invoice lines are edited in the invoice window; the main window has no line buttons or grid. The layout has no save toggles:
+        /// these holders stay unchecked, as the document windows save their own changes.</summary>
         private C1.Win.C1Ribbon.RibbonButton btnAddLineItem, btnRemoveLineItem, btnMoveLineItemUp, btnMoveLineItemDown;
-        private C1.Win.C1Ribbon.RibbonToggleButton tglSaveProcessedInvoice, tglSaveEditedInvoice, tglSaveQuote;
+        private C1.Win.C1Ribbon.RibbonToggleButton tglSaveProcessedInvoice = new C1.Win.C1Ribbon.RibbonToggleButton(), tglSaveEditedInvoice = new C1.Win.C1Ribbon.RibbonToggleButton(), tglSaveQuote = new C1.Win.C1Ribbon.RibbonToggleButton();
         private DataGridView grdMyInvoice;
 
         // The selected invoice and quote, the document windows and the output flags under the pieces' names.
