@@ -57,7 +57,13 @@ namespace TalsaRia
             {
                 e.Graphics.FillRectangle(Fill, Tab);
             }
-            TextRenderer.DrawText(e.Graphics, TabPages[e.Index].Text, Font, Tab, ForeColor,
+            TabPage Page = TabPages[e.Index];
+            if (ImageList != null && Page.ImageIndex >= 0 && Page.ImageIndex < ImageList.Images.Count)
+            {
+                e.Graphics.DrawImage(ImageList.Images[Page.ImageIndex], Tab.X + 4, Tab.Y + (Tab.Height - ImageList.ImageSize.Height) / 2);
+                Tab = new Rectangle(Tab.X + ImageList.ImageSize.Width + 6, Tab.Y, Tab.Width - ImageList.ImageSize.Width - 6, Tab.Height);
+            }
+            TextRenderer.DrawText(e.Graphics, Page.Text, Font, Tab, ForeColor,
                 TextFormatFlags.HorizontalCenter | TextFormatFlags.VerticalCenter);
         }
     }
