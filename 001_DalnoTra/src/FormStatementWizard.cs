@@ -40,6 +40,7 @@ namespace DalnoTra
 			MaximizeBox = MinimizeBox = false;
 			ClientSize = new Size(430, 190);
 			Controls.Add(new Label { Text = Properties.Resources.STATEMENT_DATE, Location = new Point(12, 15), AutoSize = true });
+			mStatementDate.Format = mStartDate.Format = mEndDate.Format = DateTimePickerFormat.Short;
 			mStatementDate.Bounds = new Rectangle(130, 12, 140, 22);
 			mOpenItems.Bounds = new Rectangle(12, 45, 110, 22);
 			mDateRange.Bounds = new Rectangle(12, 75, 110, 22);

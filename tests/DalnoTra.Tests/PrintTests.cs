@@ -20,7 +20,7 @@ namespace DalnoTra.Tests
 			var templates = new CTemplateManager(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Templates"), Folder, null, Folder);
 			templates.SetCompany(company);
 			company.CompanyData.TemplateSelection.LoadConsistentTemplateSelection(templates.TemplateFiles.Templates, templates);
-			var acme = new CCustomerData(company) { CompanyName = "Acme" };
+			var acme = new CCustomerData(company) { CompanyName = "Acme", Address = "1 Mill Lane" };
 			company.CustomerDataList.AddCustomer(acme);
 			company.Save(acme);
 			Document(company, "1001", DateTime.Today.AddDays(-60), 1, 20m, false);
@@ -97,7 +97,7 @@ namespace DalnoTra.Tests
 			var server = new CInvoiceValueServer(null, company, Invoice("1001"), CInvoiceValueServer.T_ITEM_TYPE.INVOICE, null, true);
 			Assert.Equal("Acme", server.TextValue("CustomerName"));
 			Assert.Equal("1001", server.TextValue("DocumentNumber"));
-			Assert.StartsWith("Acme\n", server.TextValue("BillTo"));
+			Assert.Equal("Acme\n1 Mill Lane", server.TextValue("BillTo"));
 			Assert.Equal("Widget 1", server.Rows("Items")[0]["Description"]);
 			Assert.Equal(100m.ToString("N2"), server.TextValue("Total"));
 			Assert.Equal(80m.ToString("N2"), server.TextValue("AmountDue"));
