@@ -161,7 +161,7 @@ namespace DalnoTra
                 if (oInvoiceData.SumOfPayments == 0)
                 {
                     PartPaymentForm frmPartPayment = new PartPaymentForm();
-                    if (frmPartPayment.MakePartPayments(m_DataAccess, oInvoiceData, oInvoiceData.UniqueID, oInvoiceData.TotalIncVAT, oInvoiceData.Outstanding) == DialogResult.OK)
+                    if (frmPartPayment.MakePartPayments(m_DataAccess, oInvoiceData, oInvoiceData.InvoiceID, oInvoiceData.TotalIncVAT, oInvoiceData.Outstanding) == DialogResult.OK)
                     {
                         ReFillInvoiceList();
                         m_InvoiceDataListView.VisibleInvoice = oInvoiceData;

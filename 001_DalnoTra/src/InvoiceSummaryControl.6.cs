@@ -175,7 +175,7 @@ namespace DalnoTra
 		private static string sfc(CInvoiceData i) => i.Notes;
 		private static decimal sfi(CInvoiceData i) => i.Outstanding;
 		private static decimal sdu(CInvoiceData i) => i.TotalIncVAT;
-		private static string sdv(CInvoiceData i) => i.UniqueID;
+		private static string sdv(CInvoiceData i) => i.InvoiceID;
 		private static DateTime sfp(CInvoiceData i) => i.Date;
 		private static int sfv(CInvoiceData i) => (DateTime.Today - i.Date).Days;
 		private static int sfx(CInvoiceData i) => (i.DueDate - DateTime.Today).Days;
