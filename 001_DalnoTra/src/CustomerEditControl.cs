@@ -791,8 +791,9 @@ namespace DalnoTra
         private void TextBoxCompanyName_Validating(object sender, CancelEventArgs e)
         {
             // Without an open connection the duplicate checks cannot run, so focus is allowed to
-            // leave without validation.
-            if ((this._DataAccess == null) || !this._DataAccess.ConnectionIsOpen)
+            // leave without validation. Nor is a hidden or disabled control checked: mono validates
+            // every child when the window closes, not only the one being edited.
+            if ((this._DataAccess == null) || !this._DataAccess.ConnectionIsOpen || !this.CanFocus)
             {
                 return;
             }
@@ -819,7 +820,7 @@ namespace DalnoTra
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         private void TextBoxCustomerNumber_Validating(object sender, CancelEventArgs e)
         {
-            if ((this._DataAccess == null) || !this._DataAccess.ConnectionIsOpen)
+            if ((this._DataAccess == null) || !this._DataAccess.ConnectionIsOpen || !this.CanFocus)
             {
                 return;
             }
