@@ -38,34 +38,14 @@ namespace TalsaRia
         }
     }
 
-    public class CLineColor : CAttributeBase
+    /// <summary>
+    /// Colour of a line: a foreground colour stored under its own element name.
+    /// </summary>
+    public class CLineColor : CForeColor
     {
-        private Color m_Color = Color.Black;
-
         public CLineColor(CParentForm ParentForm)
             : base(ParentForm, "LineColor")
         {
-        }
-
-        public Color Color
-        {
-            get { return m_Color; }
-            set { m_Color = value; }
-        }
-
-        public override void Reset()
-        {
-            m_Color = Color.Black;
-        }
-
-        public override void LoadData(CSimpleXmlElement Parent)
-        {
-            m_Color = ColorFromString(LoadValue(Parent, ""), Color.Black);
-        }
-
-        public override void SaveData(CSimpleXmlElement Parent)
-        {
-            SaveValue(Parent, ColorToString(m_Color));
         }
     }
 

@@ -121,7 +121,12 @@ namespace TalsaRia
         private Color m_Color = Color.Black;
 
         public CForeColor(CParentForm ParentForm)
-            : base(ParentForm, "ForeColor")
+            : this(ParentForm, "ForeColor")
+        {
+        }
+
+        protected CForeColor(CParentForm ParentForm, string ElementName)
+            : base(ParentForm, ElementName)
         {
         }
 
