@@ -336,11 +336,14 @@ namespace DalnoTra
             }
             if (lcdaTempDataAccess != null)
                 ConnectDataAccess(lcdaTempDataAccess, force, aPackInvoiceTab, aEmailsTab);
-            // Controls are refreshed when coming from the wizard even if opening failed and null
-            // is returned.
+            // Controls are refreshed when coming from the wizard; when opening failed and no
+            // company is open, the pages are cleared instead (they have no data to show).
             if (aFromWizard)
             {
-                RefreshControls();
+                if (bur != null)
+                    RefreshControls();
+                else
+                    ClearScreenForStartup();
                 SelectStartTab();
             }
             return lcdaTempDataAccess;

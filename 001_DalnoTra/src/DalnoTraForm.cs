@@ -668,7 +668,7 @@ namespace DalnoTra
         private void ShowAboutForm(IWin32Window Owner) => new AboutBoxDalnoTra().ShowDialog(Owner);
         private void ShowAboutBox() => ShowAbout();
         private void LogException(Exception ex) => CProcedures.LogException("ImportCustomers", ex);
-        private void myoMRU_AddRecentFileEvenIfDuplicate(object sender, EventArgs e) => buq.AddFileName(bns, cis(bur));
+        private void myoMRU_AddRecentFileEvenIfDuplicate(object sender, EventArgs e) { if (IsDatabaseOpen()) buq.AddFileName(bns, cis(bur)); }
         private void chkShowProcessed_CheckedChanged(object sender, EventArgs e) => RefreshProcessedInvoiceList();
         private void chkShowLineItems_CheckedChanged(object sender, EventArgs e) => RefreshInvoiceList();
 
