@@ -735,7 +735,7 @@ namespace DalnoTra
         private static bool cip(string a, string b) => a != b;
         private static bool cnr(string a, string b) => a == b;
         private static string ciw(string a, string b, string c) => string.Concat(a, b, c);
-        private static void ciq(object DataAccess) => ((CDataAccess)DataAccess).DisposeOfConnection();
+        private static void ciq(object DataAccess) => cma((CDataAccess)DataAccess);
         private static void cir() => GC.Collect();
         private static bool cit(string Source, string Target) { try { File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
         private static string civ() => System.Runtime.InteropServices.Marshal.GetLastWin32Error().ToString();
