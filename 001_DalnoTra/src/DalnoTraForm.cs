@@ -628,7 +628,7 @@ namespace DalnoTra
         private void SetInvoiceLimit(string Connection) => UpdateTitle(Connection);
         private void bvl() => UpdateTitle();
         private void SetSoftwareMode() => Text = ApplicationName();
-        private void SelectStartTab() { if (bnh.Selected) ShowPage(ab.CustomerPanel); else bnh.Selected = true; }
+        private void SelectStartTab() { if (bnh.Selected && IsDatabaseOpen()) ShowPage(ab.CustomerPanel); else bnh.Selected = true; }
         private void ClearScreenForStartup() => _UpdateOnDatabaseChanged();
         private void _ResetViews() => DiscardEmailClientSetups();
         private void ConnectDataAccess(CDataAccess DataAccess, bool Force, bool PackInvoiceTab, bool EmailsTab) => LoadCompany(DataAccess, Force, PackInvoiceTab, EmailsTab);
