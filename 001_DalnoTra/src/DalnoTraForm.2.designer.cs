@@ -175,6 +175,7 @@ namespace DalnoTra
                     if (myform.ShowDialog() != DialogResult.OK)
                     {
                         Close();
+                        return;
                     }
                 }
 
