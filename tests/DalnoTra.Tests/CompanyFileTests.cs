@@ -99,6 +99,23 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
+		public void TheBackupCommandLeavesTheOpenCompanyWorking()
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Open Company");
+			company.CompanyData.Name = "Before Backup";
+			company.Save(company.CompanyData);
+			// What the main window's Backup button runs on the open company.
+			typeof(DalnoTraForm).GetMethod("BackupMonitorFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { company });
+			Assert.Single(Directory.GetFiles(Path.Combine(BackupRestore.GetMonitoringFolderBackupPath(), "temp"), "Open Company *.slbackup"));
+			company.CompanyData.Name = "After Backup";
+			company.Save(company.CompanyData);
+			company.Dispose();
+			company = Open(company.FileName);
+			Assert.Equal("After Backup", company.CompanyData.Name);
+			company.Dispose();
+		}
+
+		[Fact]
 		public void RecentFilesKeepTheNewestFirstDropRemovedOnesAndTheLastOpensAtTheNextStart()
 		{
 			string list = Path.Combine(NewFolder(), "recentfiles.xml");
