@@ -125,6 +125,12 @@ namespace DalnoTra
 		public void CalculateTotal(ref decimal IncVat, ref decimal ExcVat, ref decimal SubTotal, ref decimal SubTotalTax)
 		{
 			decimal Vat = 0.0m;
+			// A line without a description is not saved (InvoiceItemsEditControl.InvoiceItems), so it adds nothing.
+			if (((CInvoiceItem)Data).Description.Trim() == "")
+			{
+				Total.Text = "";
+				return;
+			}
 			((CInvoiceItem)Data).Totals(InvoiceConfig.GetTaxInclusivePrices(), ExcVat, ref ExcVat, ref Vat, ref IncVat, ref SubTotal, ref SubTotalTax);
 			Total.Text = Formatting.CurrencyDecimalToString(InvoiceConfig.GetTaxInclusivePrices() ? IncVat : ExcVat);
 		}
