@@ -347,7 +347,7 @@ namespace DalnoTra
 
 			else if (!ExistingInvoice || InvoiceNumber.ToUpper() != Data.InvoiceNumber.ToUpper())
 			{
-				CInvoiceData DuplicateInvoice = DataAccess.InvoiceDataList.ExistsWithInvoiceID(Data, InvoiceNumber);
+				CInvoiceData DuplicateInvoice = (Data.IsQuote ? DataAccess.QuoteDataList : DataAccess.InvoiceDataList).ExistsWithInvoiceID(Data, InvoiceNumber);
 
 				if (DuplicateInvoice != null)
 				{
