@@ -269,10 +269,10 @@ namespace DalnoTra
 			CustomerNameControl.Populate(DataAccess, Data.CustomerData);
 			fCustomerData = Data.CustomerData;
 
-			// Displays the previously entered bill to and ship to information.
+			// Displays the previously entered bill to and ship to information; a blank one is the client's.
 
-			textBoxBillTo.Text = Data.BillTo;
-			textBoxShipTo.Text = Data.ShipTo;
+			textBoxBillTo.Text = Data.BillTo != "" || Data.CustomerData == null ? Data.BillTo : Data.CustomerData.Address.Trim();
+			textBoxShipTo.Text = Data.ShipTo != "" || Data.CustomerData == null ? Data.ShipTo : Data.CustomerData.DeliveryAddress.Trim();
 
 			// Sets the payment type information.
 
@@ -454,8 +454,8 @@ namespace DalnoTra
 
 			if (Data.CustomerData != CustomerData)
 			{
-				// Clearing these first means the checks below compare against empty addresses
-				// rather than ones kept for the previous client.
+				// Clearing these first means the checks below compare against the new client's
+				// addresses rather than ones kept for the previous client.
 				Data.BillTo = "";
 				Data.ShipTo = "";
 			}
@@ -464,8 +464,9 @@ namespace DalnoTra
 
 			string CustomerAddress = textBoxCustomerAddress.Text.Trim();
 			string DeliveryAddress = textBoxDeliveryAddress.Text.Trim();
-			string OldCustomerAddress = Data.BillTo;
-			string OldDeliveryAddress = Data.ShipTo;
+			// A blank address on the invoice stands for the client's own, shown in the box.
+			string OldCustomerAddress = Data.BillTo != "" ? Data.BillTo : CustomerData.Address.Trim();
+			string OldDeliveryAddress = Data.ShipTo != "" ? Data.ShipTo : CustomerData.DeliveryAddress.Trim();
 
 			// First check.  If the address is empty, the client's address is put back.
 
