@@ -513,7 +513,7 @@ namespace DalnoTra
         private void ribbonSplitButtonProductsExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(bur, CExcelDataExport.T_DATA.PRODUCT_DATA);
         private void ribbonSplitButtonCustomersExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(bur, CExcelDataExport.T_DATA.CUSTOMER_DATA);
         private void ribbonButtonReportingReportEmail_Click(object sender, EventArgs e) => bum.EmailReport(Handle, bnd, Path.GetTempPath());
-        private void ribbonButtonQuotesNew_Click(object sender, EventArgs e) => CreateQuoteForm().ShowDialog(this);
+        private void ribbonButtonQuotesNew_Click(object sender, EventArgs e) { CreateQuoteForm().ShowDialog(this); RefreshQuoteList(); }
         private void ribbonSplitButtonExistingQuotesPrint_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), false);
         private void ribbonSplitButtonQuoteEmail_Click(object sender, EventArgs e) => SliQEmailQuote((CInvoiceData)quotes.GetSelectedQuote());
         private void ribbonButtonCustomerMessagesManage_Click(object sender, EventArgs e) => new FormCustomerMessages().EditMessages(bur);
