@@ -101,7 +101,8 @@ namespace DalnoTra
 		public void DisplayInvoice(CDataAccess DataAccess, CInvoiceData Invoice) => Populate(DataAccess, Invoice);
 		public void DisplayInvoiceData(CDataAccess DataAccess, CInvoiceData Invoice) => Populate(DataAccess, Invoice);
 		public void RefreshInvoice(CInvoiceData Invoice) => UpdateInvoice(Invoice);
-		public void NotifyPanelSaved(CInvoiceData Invoice) => UpdateInvoice(Invoice);
+		/// <summary>Refills the list, so a document saved from the invoice shown (a credit note) joins it.</summary>
+		public void NotifyPanelSaved(CInvoiceData Invoice) => Populate(ruo, Invoice);
 		public void DiscardEmailClientSetup() => m_PendingEmailTextBox.Text = "";
 		public void DiscardChanges(CInvoiceData Invoice) => m_InvoiceModified = false;
 		public void Save(CDataAccess DataAccess, CInvoiceData Invoice) { Invoice.SaveInvoice(DataAccess); UpdateInvoice(Invoice); }
@@ -240,7 +241,7 @@ namespace DalnoTra
 			cmbSpecificPeriod.SelectedIndex = 0;
 			Panel StatusPanel = new Panel { Dock = DockStyle.Fill };
 			Filters.Controls.AddRange(new Control[] { customerComboBox, searchTextBox, allDatesRadioButton, dateRangeRadioButton, fromDatePicker, new Label { Text = "-", AutoSize = true }, toDatePicker, StatusPanel, lblHowMany, m_TestDataButton });
-			StatusPanel.Size = new Size(420, 26);
+			StatusPanel.Size = new Size(500, 26);
 			FlowLayoutPanel Status = new FlowLayoutPanel { Dock = DockStyle.Fill };
 			Status.Controls.AddRange(new Control[] { optStatusAll, optStatusPaid, optStatusUnPaid, optStatusOverdue });
 			StatusPanel.Controls.Add(Status);
