@@ -493,7 +493,7 @@ namespace DalnoTra
             // A duplicate gets its own number and ID so it is not confused with the invoice it was
             // copied from.
             NewInvoiceData.InvoiceID = DataAccessSession.InvoiceList.NextInvoiceID;
-            NewInvoiceData.InvoiceDate = DateTime.Now;
+            NewInvoiceData.InvoiceDate = DateTime.Now.Date;
 
             // Reset the payment details
             NewInvoiceData.PaymentList.Clear();
