@@ -203,7 +203,8 @@ namespace DalnoTra {
                     }
                 }
                 else if (CustomerName != m_NameText) {
-                    if (m_DataAccess.CustomerDataList.CustomerExists(CustomerName) == true) {
+                    // By the names customers have now: one renamed in this session keeps the key it was added with.
+                    if (m_DataAccess.CustomerDataList.CustomerRecord(CustomerName) != null) {
                         SetItems(m_DataAccess, m_DataAccess.CustomerRecord(CustomerName));
                     }
                     else {

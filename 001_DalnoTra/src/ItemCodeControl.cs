@@ -282,11 +282,13 @@ namespace DalnoTra
                 // it avoids prompting again on every focus change.
                 if (text != this.lastText)
                 {
-                    if (this.dataAccess.ProductList.ProductExists(text))
+                    // Looked up by the codes the products have now (a product renamed in this
+                    // session keeps the key it was added with).
+                    if (this.dataAccess.ProductList.GetProductByItemCode(text) != null)
                     {
                         // A known code is selected by rebuilding the list. Because SetItems holds
                         // the updating flag, ItemCodeSelected is not raised on this path.
-                        this.SetItems(this.dataAccess, (ProductData)this.dataAccess.ProductList.ProductRecord(text));
+                        this.SetItems(this.dataAccess, this.dataAccess.ProductList.GetProductByItemCode(text));
                         return;
                     }
                     DialogResult dialogResult = MessageBox.Show(Properties.Resources.NEW_ITEM_CODE, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
