@@ -138,6 +138,21 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
+		public void AQuoteNumberedAsAnInvoiceIsSavedWithNoQuestionAndANewInvoiceShowsNoBlankLineInItsTotal()
+		{
+			CDataAccess company = NewCompany();
+			EnterInvoice(company, "Alpha Ltd");
+			var quote = new FormQuote(company);
+			Assert.Equal(0, Run(quote, () => quote.ShowDialog(), f => { Customer(f, "Alpha Ltd"); Type(f, new object[] { "Survey", 1m, "300", 20m }); }, "Save"));
+			Assert.Equal("1", Reopen(company).QuoteDataList.InvoiceAtIndex(0).InvoiceID);
+
+			var form = new FormInvoice(company);
+			decimal net = 0, tax = 0, total = 0;
+			Run(form, () => form.EditInvoice(company, NewInvoice(company), false), f => All(f).OfType<InvoiceItemsEditControl>().Single().Totals(ref net, ref tax, ref total), "Cancel");
+			Assert.Equal(0m, total);
+		}
+
+		[Fact]
 		public void ACreditNoteFromAnInvoiceTakesItsCustomerAndLinesAndCreditsItsTotal()
 		{
 			CDataAccess company = NewCompany();
