@@ -29,8 +29,8 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Writes the report as a PDF into TempPath for the mail client. Reports are not e-mailed
-        /// through SMTP.
+        /// Writes the report as a PDF into TempPath and hands it to the mail client (Outlook or the
+        /// default mail program) as a new message. Reports are not e-mailed through SMTP.
         /// </summary>
         public void EmailReport(IntPtr MainWindow, ArrayList Reports, CDataAccess DataAccess, PrintDocument Document, string TempPath)
         {
@@ -39,8 +39,11 @@ namespace DalnoTra
                 MessageBox.Show(Resources.REPORT_EMAILING_SMTP_NOT_SUPP, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
-            if (!SaveReportAsPDF(Reports, DataAccess, Path.Combine(TempPath, Resources.REPORT_FILE_NAME + "." + Resources.PDF_EXTENSION)))
+            string FileName = Path.Combine(TempPath, Resources.REPORT_FILE_NAME + "." + Resources.PDF_EXTENSION);
+            if (!SaveReportAsPDF(Reports, DataAccess, FileName))
                 MessageBox.Show(Resources.EMAIL_FAILED_TO_CREATE_PDF, Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+            else
+                SliQEmailTemplateEditor.Email(Control.FromHandle(MainWindow), DataAccess, "", new CSliQEmailTemplate(), FileName, true);
         }
 
         public bool SaveReportAsPDF(ArrayList Reports, CDataAccess DataAccess, string FileName)

@@ -146,5 +146,19 @@ namespace DalnoTra.Tests
 				Assert.Equal(2, book.Worksheets.Count);
 			Assert.Equal(Cells(file, 1), Cells(file, 2));
 		}
+
+		[Fact]
+		public void AnEmailedReportIsHandedToTheMailProgramWithItsPdf()
+		{
+			CDataAccess company = Shared.Value;
+			string folder = Path.GetDirectoryName(company.DataPath);
+			using (var page = new ReportingControl())
+			{
+				page.LoadUnpaidInvoicesReport(company);
+				page.EmailReport(IntPtr.Zero, new System.Drawing.Printing.PrintDocument(), folder);
+			}
+			string handed = File.ReadAllText(Path.Combine(Path.GetTempPath(), "DefaultMailProgram.txt"));
+			Assert.Contains("Attachments: " + Path.Combine(folder, "Report.pdf"), handed);
+		}
 	}
 }
