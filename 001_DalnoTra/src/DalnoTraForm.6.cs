@@ -64,7 +64,7 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// This function sends the invoices that have not been sent yet through e-mail in bulk
+        /// This function sends the quotes that have not been sent yet through e-mail in bulk
         /// </summary>
         private void BulkEmailInvoices()
         {
@@ -77,15 +77,16 @@ namespace DalnoTra
             CInvoiceData objInvoiceDatumPrimary;
 
             lngCount = 0;
-            objInvoiceDataList = m_objCDataAccess.InvoiceDataList;
+            // The unsent quotes: they go through the quote template and are saved as quotes below.
+            objInvoiceDataList = m_objCDataAccess.QuoteDataList;
 
             // Use a list to contain all of the invoices to be sent.
             objInvoiceDataBulkList = new List<CInvoiceData>();
 
-            // Go through every invoice of the database and keep the ones that have not been sent.
+            // Go through every quote of the database and keep the ones that have not been sent.
             for (i = 0; i < objInvoiceDataList.Count; i++)
             {
-                // The cast assumes that every item in InvoiceDataList is a CInvoiceData.
+                // The cast assumes that every item in QuoteDataList is a CInvoiceData.
                 objInvoiceDatum = (CInvoiceData)objInvoiceDataList.GetDataAt(i);
 
                 if (!objInvoiceDatum.Sent)
