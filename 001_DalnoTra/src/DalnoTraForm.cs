@@ -515,7 +515,7 @@ namespace DalnoTra
         private void ribbonButtonReportingReportEmail_Click(object sender, EventArgs e) => bum.EmailReport(Handle, bnd, Path.GetTempPath());
         private void ribbonButtonQuotesNew_Click(object sender, EventArgs e) => CreateQuoteForm().ShowDialog(this);
         private void ribbonSplitButtonExistingQuotesPrint_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), false);
-        private void ribbonSplitButtonQuoteEmail_Click(object sender, EventArgs e) => SliQEmailQuote((CInvoiceData)quotes.GetSelectedQuote());
+        private void ribbonSplitButtonQuoteEmail_Click(object sender, EventArgs e) => SendInvoiceByEmail((CInvoiceData)quotes.GetSelectedQuote());
         private void ribbonButtonCustomerMessagesManage_Click(object sender, EventArgs e) => new FormCustomerMessages().EditMessages(bur);
 
         // The constructor's names for the items it wires (the layout leaves them unwired), in the
