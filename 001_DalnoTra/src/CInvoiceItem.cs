@@ -104,7 +104,7 @@ namespace DalnoTra
 			{
 				// Gives the product's item code, or an empty string when the product ID is
 				// unknown.
-				ProductData ProductRecord = (ProductData)this.dataAccess.ProductList.ProductRecord(this.productID);
+				ProductData ProductRecord = (ProductData)this.dataAccess.ProductList.ProductWithID(this.productID);
 				if(ProductRecord == null)
 					return "";
 				return ProductRecord.ItemCode;

@@ -23,6 +23,7 @@ namespace DalnoTra.Tests
 			var acme = new CCustomerData(company) { CompanyName = "Acme", Address = "1 Mill Lane" };
 			company.CustomerDataList.AddCustomer(acme);
 			company.Save(acme);
+			company.ProductList.AddProduct(new ProductData(company, ProductData.T_ITEM_KIND.Product) { ItemCode = "W1" });
 			Document(company, "1001", DateTime.Today.AddDays(-60), 1, 20m, false);
 			Document(company, "1002", DateTime.Today, 1, 0m, true, 1m);
 			Document(company, "1003", DateTime.Today, 80, 0m, false);
@@ -33,7 +34,7 @@ namespace DalnoTra.Tests
 		{
 			var document = new CInvoiceData(company, false) { InvoiceID = number, CustomerData = company.CustomerDataList.CustomerAtIndex(0), Date = date, IsCreditNote = credit };
 			for (int i = 1; i <= lines; i++)
-				document.AddItem(new CInvoiceItem(company) { Description = "Widget " + i, Quantity = quantity, UnitPrice = 10m, VATRate = new CVATRate { VATRateValue = 20m } });
+				document.AddItem(new CInvoiceItem(company) { ProductID = company.ProductList.GetProductByItemCode("W1").UniqueID, Description = "Widget " + i, Quantity = quantity, UnitPrice = 10m, VATRate = new CVATRate { VATRateValue = 20m } });
 			if (paid != 0m)
 				document.AddPayment(paid, date.AddDays(1), CPayment.T_PAYMENT_KIND.Cheque, "");
 			company.InvoiceDataList.AddInvoice(document);
@@ -99,6 +100,7 @@ namespace DalnoTra.Tests
 			Assert.Equal("1001", server.TextValue("DocumentNumber"));
 			Assert.Equal("Acme\n1 Mill Lane", server.TextValue("BillTo"));
 			Assert.Equal("Widget 1", server.Rows("Items")[0]["Description"]);
+			Assert.Equal("W1", server.Rows("Items")[0]["Item code"]);
 			Assert.Equal(100m.ToString("N2"), server.TextValue("Total"));
 			Assert.Equal(80m.ToString("N2"), server.TextValue("AmountDue"));
 		}
