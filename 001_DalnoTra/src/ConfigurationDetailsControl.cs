@@ -187,6 +187,7 @@ namespace DalnoTra
             ldg = new CInvoiceData(ldf, false);
             ldh = new CInvoiceData(ldf, false);
             ldi = new CInvoiceData(ldf, false);
+            RefreshPreviewPanel();
 
             ldu();
             lap.DisableTabs(true);
