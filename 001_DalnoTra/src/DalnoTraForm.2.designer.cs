@@ -354,6 +354,13 @@ namespace DalnoTra
                         if (!CProcedures.IsCloseConfirmed(e.CloseReason))
                             bCancelClose = true;
                     }
+
+                    //
+                    //  The page shown keeps its edits (the Setup page saves them) or refuses
+                    //
+
+                    if (!bCancelClose && !QuitApplication())
+                        bCancelClose = true;
                 }
             }
             catch (Exception ee)
