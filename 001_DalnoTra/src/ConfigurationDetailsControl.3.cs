@@ -255,6 +255,8 @@ namespace DalnoTra
 			lox(lat);
 			FormTaxRateWizard formTaxRateWizard = new FormTaxRateWizard(ldf);
 			lpl(formTaxRateWizard);
+			// The page shows the rates the wizard left, so the page's next save keeps them.
+			loe(lat, ldf);
 		}
 
 		/// <summary>
