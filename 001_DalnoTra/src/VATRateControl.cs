@@ -24,6 +24,8 @@ namespace DalnoTra {
                 // Each read builds a new CVATRate, so changing the returned object does not change
                 // the box.
                 CVATRate TheVATRate = new CVATRate();
+                // A rate outside the box's range (0 to 100) is brought inside it.
+                textBoxVATRate.ClipAmount();
                 TheVATRate.VATRateValue = textBoxVATRate.ValueAsNumber;
                 return TheVATRate;
             }
