@@ -51,7 +51,10 @@ namespace DalnoTra
 			this.Shown += new EventHandler(this.EditMessages_Shown);
 			DialogResult result = this.ShowDialog();
 			// Runs after ShowDialog returns, so FormClosing has already saved; empty messages are
-			// removed whatever the dialog result.
+			// removed whatever the dialog result, from the company file as well as from the list.
+			for (int i = 0; i < this.dataAccess.CustomerMessageList.NumberOfMessages; i++)
+				if (this.dataAccess.CustomerMessageList.MessageAtIndex(i).Message == "")
+					this.dataAccess.Delete(this.dataAccess.CustomerMessageList.MessageAtIndex(i));
 			this.dataAccess.CustomerMessageList.RemoveEmptyMessages();
 			// Detaching keeps repeated EditMessages calls on this instance from stacking Shown
 			// handlers and loading the list more than once.
