@@ -123,17 +123,17 @@ namespace DalnoTra.Tests
 			Assert.True(refused('-'));
 			Assert.False(refused('7'));
 
-			using (var wizard = new FormTaxRateWizard(company))
+			// The wizard runs from the rates page, whose next save keeps the wizard's rate.
+			page = Page(company);
+			ShowTab(page, "tabPageVATRates");
+			WithDialog<FormTaxRateWizard>(wizard =>
 			{
-				wizard.Shown += (s, e) =>
-				{
-					var rate = wizard.Controls.OfType<ComboBox>().Single();
-					rate.SelectedItem = rate.Items.Cast<CVATRate>().First(r => r.VATRateValue == 20m);
-					wizard.Controls.OfType<NumericUpDown>().Single().Value = 21m;
-					((Button)wizard.AcceptButton).PerformClick();
-				};
-				Assert.Equal(DialogResult.OK, wizard.ShowDialog());
-			}
+				var rate = wizard.Controls.OfType<ComboBox>().Single();
+				rate.SelectedItem = rate.Items.Cast<CVATRate>().First(r => r.VATRateValue == 20m);
+				wizard.Controls.OfType<NumericUpDown>().Single().Value = 21m;
+				((Button)wizard.AcceptButton).PerformClick();
+			}, Find<Button>(page, "buttonTaxWizard").PerformClick);
+			page.Save();
 			company = Reopen(company);
 			Assert.Equal(new[] { 0m, 5m, 12.5m, 21m }, ((CVATRates)company.VATRates).Cast<CVATRate>().Select(r => r.VATRateValue));
 			Assert.Equal(21m, company.ProductList.ProductRecord("w1").VATRate.VATRateValue);
@@ -191,6 +191,7 @@ namespace DalnoTra.Tests
 			var page = Page(company);
 			// A new company has no stored template names: the tab fills them from the templates there are.
 			ShowTab(page, "tabPageInvoiceSetup");
+			Assert.NotNull(page.PreviewInvoice);
 			Pick(Find<SingleTemplateSelectorControl>(Find<QuickTemplateSelectorControl>(page, "quickTemplateSelectorControl"), "singleTemplateSelectorInvoice"), "Tailored.inv");
 			ShowTab(page, "Options");
 			Find<CheckBox>(page, "checkBoxPaidWatermark").Checked = true;
@@ -257,7 +258,7 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
-		public void ACustomerMessageAddedAndWrittenIsKept()
+		public void ACustomerMessageAddedAndWrittenIsKeptAndAnEmptiedOneIsDropped()
 		{
 			CDataAccess company = NewCompany();
 			int before = company.CustomerMessageList.NumberOfMessages;
@@ -268,6 +269,8 @@ namespace DalnoTra.Tests
 				var box = Find<TextBox>(f, "textBoxCustomerMessage");
 				ribbon("Add").PerformClick();
 				box.Text = "Payment within 14 days, please.";
+				ribbon("Add").PerformClick();
+				box.Text = "";
 				ribbon("Close").PerformClick();
 			}, () => Assert.Equal(DialogResult.OK, form.EditMessages(company)));
 
