@@ -178,6 +178,9 @@ namespace DalnoTra
 
         public string CurrencySymbol {
             get {
+                // A company file keeps its symbol in its control data, which the Setup page sets.
+                if (UsingADO)
+                    return ControlData.CurrencySymbol;
                 // The stored symbol is read from the root XML only once. If it is missing, "£" is
                 // created there as the default.
                 if (itd == false)
