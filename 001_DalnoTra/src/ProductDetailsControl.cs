@@ -613,7 +613,9 @@ namespace DalnoTra
 
             mEditNotesControl.Updated = false;
 
-            mDataAccess.Save(SaveData); // Save the edit notes controls state.
+            // With no product bound the editor holds a blank stand-in, which is not stored.
+            if (mEditProductData != null)
+                mDataAccess.Save(SaveData); // Save the edit notes controls state.
 
             UpdateProduct(SaveData);
 

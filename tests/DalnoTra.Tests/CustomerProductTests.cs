@@ -5,6 +5,7 @@ using System.Threading;
 using System.Windows.Forms;
 using System.Collections.Generic;
 using DalnoTra;
+using Mono.Data.Sqlite;
 using PelviMexUtilities;
 using Xunit;
 
@@ -161,6 +162,12 @@ namespace DalnoTra.Tests
 			}
 			da = Reopen(da);
 			Assert.Equal(2, da.ProductList.NumberOfProducts);
+			// New on the empty page stored no blank row for the editor's empty stand-in.
+			using (SqliteConnection file = new SqliteConnection("Data Source=" + da.DataPath))
+			{
+				file.Open();
+				Assert.Equal(2L, new SqliteCommand("SELECT COUNT(*) FROM ProductsDiscounts", file).ExecuteScalar());
+			}
 			ProductData widget = (ProductData)da.ProductList.ProductRecord("WIDGET");
 			Assert.Equal(12.345m, widget.UnitPrice);
 			ProductData discount = (ProductData)da.ProductList.ProductRecord("SALE");
