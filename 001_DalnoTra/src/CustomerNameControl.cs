@@ -204,8 +204,9 @@ namespace DalnoTra {
                 }
                 else if (CustomerName != m_NameText) {
                     // By the names customers have now: one renamed in this session keeps the key it was added with.
+                    // Found and selected by the same lookup, which ignores case.
                     if (m_DataAccess.CustomerDataList.CustomerRecord(CustomerName) != null) {
-                        SetItems(m_DataAccess, m_DataAccess.CustomerRecord(CustomerName));
+                        SetItems(m_DataAccess, m_DataAccess.CustomerDataList.CustomerRecord(CustomerName));
                     }
                     else {
                         // The name form is shown unless the company's address option is NoName;
