@@ -239,7 +239,7 @@ namespace DalnoTra
 			cmbSpecificPeriod = new ComboBox { Visible = false };
 			cmbSpecificPeriod.Items.Add(Resources.SLH_PERIOD_USER_DEFINED);
 			cmbSpecificPeriod.SelectedIndex = 0;
-			Panel StatusPanel = new Panel { Dock = DockStyle.Fill };
+			Panel StatusPanel = new Panel();
 			Filters.Controls.AddRange(new Control[] { customerComboBox, searchTextBox, allDatesRadioButton, dateRangeRadioButton, fromDatePicker, new Label { Text = "-", AutoSize = true }, toDatePicker, StatusPanel, lblHowMany, m_TestDataButton });
 			StatusPanel.Size = new Size(500, 26);
 			FlowLayoutPanel Status = new FlowLayoutPanel { Dock = DockStyle.Fill };
