@@ -268,13 +268,29 @@ namespace TalsaRia
         }
 
         /// <summary>
+        /// On a standard template, the standard options leave out the quantity and each columns
+        /// and the tax rate and tax value columns when they are off.
+        /// </summary>
+        private bool ColumnShown(CDataColumn Column)
+        {
+            CTemplateOptions Options = m_ValueServer.StandardOptions();
+            if (Options == null || !m_ValueServer.IsStandardTemplate())
+                return true;
+            if (Column.DataName == Properties.Resources.STD_COLUMN_QUANTITY || Column.DataName == Properties.Resources.STD_COLUMN_EACH)
+                return Options.ProductInvoice;
+            if (Column.DataName == Properties.Resources.STD_COLUMN_TAX_RATE)
+                return Options.ShowTaxRateColumn;
+            return Column.DataName != Properties.Resources.STD_COLUMN_VAT || Options.ShowTaxValueColumn;
+        }
+
+        /// <summary>
         /// A table: a heading row, then the rows of the named list from the first one not yet
         /// drawn, as many as fit. Column widths are shares of the table's width; a column whose
         /// cells on the page are numbers is right-aligned.
         /// </summary>
         private void PaintDataColumns(Graphics g, CDataColumns Table, RectangleF Area)
         {
-            List<CDataColumn> Columns = Table.Columns;
+            List<CDataColumn> Columns = Table.Columns.FindAll(ColumnShown);
             if (Columns.Count == 0)
                 return;
             float TotalWidth = 0;
