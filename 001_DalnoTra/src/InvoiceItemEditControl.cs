@@ -82,9 +82,6 @@ namespace DalnoTra
 			{
 				if (Item != null && !Loading)
 				{
-					// A typed known code is selected without ItemCodeSelected, so the line takes its product here.
-					if (ItemCode.Value != null)
-						Item.ProductID = ItemCode.Value.UniqueID;
 					Item.Description = Description.Text;
 					Item.Quantity = Quantity.ValueAsNumber;
 					Item.UnitPrice = Price.ValueAsNumber;

@@ -286,9 +286,14 @@ namespace DalnoTra
                     // session keeps the key it was added with).
                     if (this.dataAccess.ProductList.GetProductByItemCode(text) != null)
                     {
-                        // A known code is selected by rebuilding the list. Because SetItems holds
-                        // the updating flag, ItemCodeSelected is not raised on this path.
+                        // A known code is selected by rebuilding the list. SetItems holds the
+                        // updating flag, so the product is reported explicitly, as a new one is.
                         this.SetItems(this.dataAccess, this.dataAccess.ProductList.GetProductByItemCode(text));
+                        if (this.ItemCodeSelected != null)
+                        {
+                            bool flag = false;
+                            this.ItemCodeSelected(this.dataAccess.ProductList.GetProductByItemCode(text), ref flag);
+                        }
                         return;
                     }
                     DialogResult dialogResult = MessageBox.Show(Properties.Resources.NEW_ITEM_CODE, Application.ProductName, MessageBoxButtons.YesNo, MessageBoxIcon.Question);
