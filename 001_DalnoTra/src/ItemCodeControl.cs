@@ -284,15 +284,16 @@ namespace DalnoTra
                 {
                     // Looked up by the codes the products have now (a product renamed in this
                     // session keeps the key it was added with).
-                    if (this.dataAccess.ProductList.GetProductByItemCode(text) != null)
+                    ProductData knownProduct = this.dataAccess.ProductList.GetProductByItemCode(text);
+                    if (knownProduct != null)
                     {
                         // A known code is selected by rebuilding the list. SetItems holds the
                         // updating flag, so the product is reported explicitly, as a new one is.
-                        this.SetItems(this.dataAccess, this.dataAccess.ProductList.GetProductByItemCode(text));
+                        this.SetItems(this.dataAccess, knownProduct);
                         if (this.ItemCodeSelected != null)
                         {
                             bool flag = false;
-                            this.ItemCodeSelected(this.dataAccess.ProductList.GetProductByItemCode(text), ref flag);
+                            this.ItemCodeSelected(knownProduct, ref flag);
                         }
                         return;
                     }
