@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Data;
+using System.Linq;
 using ElneZo;
 using SliQUtilities;
 
@@ -223,15 +224,29 @@ namespace DalnoTra
 		{
 			if (Index < 0 || Index >= Payments.Count)
 				return Properties.Resources.ERR_PAYMENT_DEL_NOT_ALLOWED;
-			if (((CPayment)Payments[Index]).ID != -1)
-				DataAccess.Delete((CPayment)Payments[Index]);
+			CPayment Payment = (CPayment)Payments[Index];
+			if (Payment.ID != -1)
+				DataAccess.Delete(Payment);
 			Payments.RemoveAt(Index);
+			// A credit allocation is stored on both documents, each naming the other: both go.
+			CInvoiceData Other = Payment.Kind == CPayment.T_PAYMENT_KIND.CreditNote ? DataAccess.InvoiceDataList.InvoiceWithUniqueID(Payment.UniqueReference) : null;
+			CPayment Match = Other?.Payments.Cast<CPayment>().FirstOrDefault(P => P.Kind == Payment.Kind && P.UniqueReference == UniqueID && P.Amount == Payment.Amount);
+			if (Match != null)
+			{
+				if (Match.ID != -1)
+					DataAccess.Delete(Match);
+				Other.Payments.Remove(Match);
+			}
 			return "";
 		}
 
 		/// <summary>Stores every item and payment, tied to this document.</summary>
 		public void UpdateAllItems()
 		{
+			// A line taken off the document is taken out of the file too.
+			foreach (CInvoiceItem Stored in new TableData<CInvoiceItem>(DataAccess.Connection, "InvoiceItems", "").GetItems("UniqueParentID", UniqueID))
+				if (!Items.Cast<CInvoiceItem>().Any(Item => Item.ID == Stored.ID))
+					DataAccess.Delete(Stored);
 			foreach (CInvoiceItem Item in Items)
 			{
 				Item.UniqueParentID = UniqueID;
@@ -322,7 +337,8 @@ namespace DalnoTra
 		public CInvoiceData ChangeTracker => this;
 		public CInvoiceData UndoMemento { get; private set; }
 		public void SaveUndoMemento() { UndoMemento = new CInvoiceData(); CopyIntoWithPayments(UndoMemento); }
-		public void CopyDataTo(CInvoiceData IntoData) => CopyInto(IntoData);
+		/// <summary>Copies into a new document, which keeps its own UniqueID.</summary>
+		public void CopyDataTo(CInvoiceData IntoData) { string OwnID = IntoData.UniqueID; CopyInto(IntoData); IntoData.SetUniqueID(OwnID); }
 		public void WriteData(CDataAccess DataAccess) => SaveInvoice(DataAccess);
 		public void DeleteData() => DataAccess.Delete(this);
 		bool mFileNameFormat;

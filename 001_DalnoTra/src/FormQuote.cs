@@ -19,6 +19,8 @@ namespace DalnoTra
 				CInvoiceData Quote = new CInvoiceData(DataAccess, true);
 				Quote.InvoiceID = DataAccess.QuoteDataList.NextFreeID(DataAccess.QuoteDataList.InitialNumber).ToString();
 				Quote.CustomerData = LastCustomer;
+				if (LastCustomer != null && LastCustomer.PaymentTerm != null)
+					Quote.PaymentTerm = LastCustomer.PaymentTerm;
 				Edit(DataAccess, Quote, false);
 			}
 			base.OnLoad(e);

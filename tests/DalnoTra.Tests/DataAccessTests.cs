@@ -119,6 +119,49 @@ namespace DalnoTra.Tests
 			company.Dispose();
 		}
 
+		static CInvoiceData ThreeLineInvoice(CDataAccess company)
+		{
+			var invoice = new CInvoiceData(company, false) { InvoiceID = "1" };
+			foreach (string line in new[] { "A", "B", "C" })
+				invoice.AddItem(Item(company, line, 1, 10m, 0m));
+			company.InvoiceDataList.AddInvoice(invoice);
+			invoice.SaveInvoice(company);
+			return invoice;
+		}
+
+		[Fact]
+		public void ACopiedInvoiceIsStoredAsItsOwnDocumentLeavingTheOriginalAsItWas()
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Copies");
+			CInvoiceData original = ThreeLineInvoice(company);
+
+			// As DalnoTraForm.CreateDuplicateInvoice does; the editor is then cancelled.
+			var copy = new CInvoiceData(company, false);
+			original.CopyDataTo(copy);
+			copy.InvoiceID = "2";
+			copy.WriteData(company);
+			company.InvoiceDataList.Add(copy);
+
+			company = Reopen(company);
+			Assert.Equal(2, company.InvoiceDataList.NumberOfInvoices);
+			Assert.Equal(new[] { 30m, 30m }, new[] { original, copy }.Select(i => company.InvoiceDataList.InvoiceWithUniqueID(i.UniqueID).Total));
+			company.Dispose();
+		}
+
+		[Fact]
+		public void ALineRemovedFromASavedInvoiceStaysRemoved()
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Lines");
+			CInvoiceData invoice = ThreeLineInvoice(company);
+
+			invoice.Items.RemoveAt(1);
+			invoice.SaveInvoice(company);
+
+			company = Reopen(company);
+			Assert.Equal(new[] { "A", "C" }, company.InvoiceDataList.InvoiceAtIndex(0).Items.Cast<CInvoiceItem>().Select(i => i.Description));
+			company.Dispose();
+		}
+
 		[Fact]
 		public void AVersion1XmlFileIsCopiedIntoANewCompanyFile()
 		{

@@ -96,7 +96,7 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
-		public void ACreditNotePaymentAllocatesTheCustomersCreditToTheInvoice()
+		public void ACreditNotePaymentAllocatesTheCustomersCreditToTheInvoiceAndDeletingItFreesTheCredit()
 		{
 			CCustomerData customer;
 			CDataAccess company = NewCompany(out customer);
@@ -120,6 +120,12 @@ namespace DalnoTra.Tests
 			Assert.Equal(0m, storedCredit.Outstanding);
 			Assert.Equal(credit.UniqueID, ((CPayment)Assert.Single(storedInvoice.Payments)).UniqueReference);
 			Assert.Equal(invoice.UniqueID, ((CPayment)Assert.Single(storedCredit.Payments)).UniqueReference);
+
+			// Deleting the allocation from the invoice's payments, as the Invoices page does, frees the credit again.
+			Assert.Equal("", invoice.DeletePayment(company, 0));
+			company.SaveInvoice(invoice);
+			Assert.Equal(100m, Stored(company, invoice).Outstanding);
+			Assert.Equal(-40m, Stored(company, credit).Outstanding);
 		}
 	}
 }
