@@ -337,13 +337,15 @@ namespace DalnoTra
             if (lcdaTempDataAccess != null)
                 ConnectDataAccess(lcdaTempDataAccess, force, aPackInvoiceTab, aEmailsTab);
             // Controls are refreshed when coming from the wizard; when opening failed and no
-            // company is open, the pages are cleared instead (they have no data to show).
+            // company is open, the startup screen offers the next step instead, as at start.
             if (aFromWizard)
             {
-                if (bur != null)
-                    RefreshControls();
-                else
-                    ClearScreenForStartup();
+                if (bur == null)
+                {
+                    bxv();
+                    return lcdaTempDataAccess;
+                }
+                RefreshControls();
                 SelectStartTab();
             }
             return lcdaTempDataAccess;

@@ -214,6 +214,8 @@ namespace DalnoTra
 		private void CloseCurrentCompany()
 		{
 			CloseDataAccess(ref bur, true);
+			// The page shown belonged to the closed company: it is not asked to leave again.
+			bud = null;
 			bvk("");
 		}
 

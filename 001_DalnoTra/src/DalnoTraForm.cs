@@ -500,7 +500,7 @@ namespace DalnoTra
         private void ribbonSplitButtonReportingReportPrint_Click(object sender, EventArgs e) => bum.PrintReport(bnd, bnc);
         private void ribbonButtonReportingReportRefresh_Click(object sender, EventArgs e) => bum.RefreshReport();
         private void ribbonButtonBackupsSave_Click(object sender, EventArgs e) => BackupMonitorFolder(bur);
-        private void ribbonButtonBackupsRestore_Click(object sender, EventArgs e) => CreateCompanyFromBackup();
+        private void ribbonButtonBackupsRestore_Click(object sender, EventArgs e) { if (bvc()) CreateCompanyFromBackup(); }
         private void ribbonButtonCustomersPaymentsFull_Click(object sender, EventArgs e) => buk.PartPayment();
         private void ribbonButtonCustomersRemindersEmail_Click(object sender, EventArgs e) => OnCustomerPageEmailInvoiceButton_Click(sender, e);
         private void ribbonSplitButtonCustomersRemindersPrint_Click(object sender, EventArgs e) => OnCustomerPagePrintInvoiceButton_Click(sender, e);
@@ -737,7 +737,7 @@ namespace DalnoTra
         private static string ciw(string a, string b, string c) => string.Concat(a, b, c);
         private static void ciq(object DataAccess) => cma((CDataAccess)DataAccess);
         private static void cir() => GC.Collect();
-        private static bool cit(string Source, string Target) { try { File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
+        private static bool cit(string Source, string Target) { try { if (string.Equals(Path.GetFullPath(Source), Path.GetFullPath(Target), StringComparison.OrdinalIgnoreCase)) return false; File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
         private static string civ() => System.Runtime.InteropServices.Marshal.GetLastWin32Error().ToString();
         private static string cix() => Properties.Resources.UNABLE_TO_CREATE_BACKUP_FILE;
         private static string ciz() => MessageBoxCaption();

@@ -116,6 +116,21 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
+		public void SaveAsOntoTheOpenFileIsRefusedAndTheFileKeepsItsCompany()
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Save As");
+			company.CompanyData.Name = "Kept";
+			company.Save(company.CompanyData);
+			// What Save As runs when the open file is chosen as the target: unlock, then copy.
+			company.UnLockDB();
+			Assert.False((bool)typeof(DalnoTraForm).GetMethod("cit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { company.FileName, company.FileName }));
+			company.Dispose();
+			company = Open(company.FileName);
+			Assert.Equal("Kept", company.CompanyData.Name);
+			company.Dispose();
+		}
+
+		[Fact]
 		public void RecentFilesKeepTheNewestFirstDropRemovedOnesAndTheLastOpensAtTheNextStart()
 		{
 			string list = Path.Combine(NewFolder(), "recentfiles.xml");
