@@ -21,7 +21,7 @@ namespace DalnoTra
         private PrintDocument m_Document;
         private CDataAccess m_DataAccess;
         private List<CInvoiceData> m_Invoices = new List<CInvoiceData>();
-        private bool m_Draft;
+        private bool m_Draft, m_DeliveryNote;
         private int m_Index;
         private CInvoicePainter m_Painter;
 
@@ -41,13 +41,15 @@ namespace DalnoTra
 
         /// <summary>
         /// Sets the documents the next print or preview of the PrintDocument shows. Copy is a
-        /// reprint, laid out the same; a draft is not reported as printed.
+        /// reprint, laid out the same; a draft is not reported as printed; IsDeliveryNote prints each
+        /// as its delivery note.
         /// </summary>
-        public void Prepare(CDataAccess DataAccess, List<CInvoiceData> Invoices, bool Copy, bool Draft)
+        public void Prepare(CDataAccess DataAccess, List<CInvoiceData> Invoices, bool Copy, bool Draft, bool IsDeliveryNote = false)
         {
             m_DataAccess = DataAccess;
             m_Invoices = new List<CInvoiceData>(Invoices);
             m_Draft = Draft;
+            m_DeliveryNote = IsDeliveryNote;
         }
 
         public void Prepare(CDataAccess DataAccess, CInvoiceData Invoice, bool Copy, bool IsQuote, bool IsCreditNote, bool IsDeliveryNote, string FileName)
@@ -112,7 +114,7 @@ namespace DalnoTra
             if (++m_Index >= m_Invoices.Count)
                 return false;
             CInvoiceData Invoice = m_Invoices[m_Index];
-            m_Painter = NewPainter(m_DataAccess, Invoice, ItemTypeOf(Invoice));
+            m_Painter = NewPainter(m_DataAccess, Invoice, m_DeliveryNote ? CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE : ItemTypeOf(Invoice));
             if (BeingPrinted != null)
                 BeingPrinted(Invoice, !m_Draft && !m_Document.PrintController.IsPreview);
             return true;

@@ -10,7 +10,7 @@ using ElneZo;
 using C1.Win.C1Ribbon;
 using TalsaRia;
 using ab = DalnoTra.CHelpInvoker.T_HELP_SOURCE;
-using ac = System.Action<DalnoTra.CInvoiceData, bool, bool, bool>;
+using ac = System.Action<DalnoTra.CInvoiceData, bool, bool, bool, bool>;
 using ad = System.Action<bool, bool>;
 using ae = System.Action;
 using MessageBox = System.Windows.Forms.MessageBox;
@@ -148,7 +148,7 @@ namespace DalnoTra
         // Printing and e-mailing
         //______________________________________________________________________________________________________________
 
-        private void OutputInvoice(CInvoiceData invoice, bool blnCopy, bool blnPreview, bool blnDraft)
+        private void OutputInvoice(CInvoiceData invoice, bool blnCopy, bool blnPreview, bool blnDraft, bool blnDeliveryNote = false)
         {
             CInvoicePrinter objPrinter;
             List<CInvoiceData> collInvoices;
@@ -160,7 +160,7 @@ namespace DalnoTra
                 // Re-entry guard: the first call sets bux and queues this same method with the
                 // same arguments; the queued call sees bux set, clears it and does the work. The
                 // dialogs therefore open only after the calling event handler has returned.
-                BeginInvoke(new ac(OutputInvoice), new object[] { invoice, blnCopy, blnPreview, blnDraft });
+                BeginInvoke(new ac(OutputInvoice), new object[] { invoice, blnCopy, blnPreview, blnDraft, blnDeliveryNote });
                 return;
             }
 
@@ -192,7 +192,7 @@ namespace DalnoTra
             collInvoices = new List<CInvoiceData>();
             collInvoices.Add(invoice);
 
-            objPrinter.Prepare(bur, collInvoices, blnCopy, blnDraft);
+            objPrinter.Prepare(bur, collInvoices, blnCopy, blnDraft, blnDeliveryNote);
             // buw is cleared before the dialogs run; afterwards it decides whether anything is
             // saved, so it has to be reset on every output.
             buw = false;

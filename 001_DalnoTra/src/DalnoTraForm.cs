@@ -530,8 +530,8 @@ namespace DalnoTra
         private C1.Win.C1Ribbon.RibbonButton bpw => ribbonButtonExistingInvoicesPrintPreview; private void bpw_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)bun.GetInvoice(), false);
         private C1.Win.C1Ribbon.RibbonButton bpx => ribbonButtonPrintAllUnsentItemsInvoices; private void bpx_Click(object sender, EventArgs e) => PrintUnsentInvoices(false, false);
         private C1.Win.C1Ribbon.RibbonButton bqk => ribbonButtonPrintPreviewAllUnsentItemsInvoices; private void bqk_Click(object sender, EventArgs e) => PrintUnsentInvoices(true, false);
-        private C1.Win.C1Ribbon.RibbonButton bqv => ribbonButtonPrintDeliveryNote; private void bqv_Click(object sender, EventArgs e) => PrintInvoice((CInvoiceData)bun.GetInvoice(), true);
-        private C1.Win.C1Ribbon.RibbonButton bsb => ribbonButtonPrintPreviewDeliveryNote; private void bsb_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)bun.GetInvoice(), true);
+        private C1.Win.C1Ribbon.RibbonButton bqv => ribbonButtonPrintDeliveryNote; private void bqv_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)bun.GetInvoice(), false, false, true, true);
+        private C1.Win.C1Ribbon.RibbonButton bsb => ribbonButtonPrintPreviewDeliveryNote; private void bsb_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)bun.GetInvoice(), false, true, true, true);
         private C1.Win.C1Ribbon.RibbonButton bsc => ribbonButtonEmailAllUnsentInvoices; private void bsc_Click(object sender, EventArgs e) => ButtonEmailUnsent_Click(sender, e);
         private C1.Win.C1Ribbon.RibbonButton bsg => ribbonButtonSavePDF; private void bsg_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
         private C1.Win.C1Ribbon.RibbonButton bsn => ribbonButtonRemindersEmail; private void bsn_Click(object sender, EventArgs e) => EmailInvoice((CInvoiceData)bun.GetInvoice(), true);

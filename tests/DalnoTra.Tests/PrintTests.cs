@@ -1,4 +1,7 @@
 using System;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Drawing.Printing;
 using System.IO;
 using DalnoTra;
 using PdfSharp.Pdf.IO;
@@ -69,6 +72,46 @@ namespace DalnoTra.Tests
 			using (var printer = new CInvoicePrinter(null))
 				printer.OutputToPDF(Shared.Value, Invoice(number), false, quote, credit, delivery, file);
 			Assert.Equal(pages, Pages(file));
+		}
+
+		// Print as Delivery Note prints the invoice's delivery note (no prices): the page a document
+		// marked as a delivery note prints, not the invoice's.
+		[Fact]
+		public void AnInvoiceIsPrintedAsItsDeliveryNote()
+		{
+			CInvoiceData invoice = Invoice("1001");
+			string asDeliveryNote = Printed(invoice, true), asInvoice = Printed(invoice, false);
+			invoice.IsDeliveryNote = true;
+			Assert.NotEqual(asInvoice, asDeliveryNote);
+			Assert.Equal(Printed(invoice, false), asDeliveryNote);
+		}
+
+		// The first page the program's printer paints for the document, as PNG.
+		static string Printed(CInvoiceData invoice, bool deliveryNote)
+		{
+			using (var document = new OnePage())
+			using (var printer = new CInvoicePrinter(document))
+			{
+				printer.Prepare(Shared.Value, new List<CInvoiceData> { invoice }, false, true, deliveryNote);
+				return document.Paint();
+			}
+		}
+
+		// A PrintDocument that needs no printer: it raises its first page on an A4 bitmap.
+		class OnePage : PrintDocument
+		{
+			public string Paint()
+			{
+				using (var page = new Bitmap(827, 1169))
+				using (var g = Graphics.FromImage(page))
+				using (var png = new MemoryStream())
+				{
+					OnBeginPrint(new PrintEventArgs());
+					OnPrintPage(new PrintPageEventArgs(g, new Rectangle(50, 50, 727, 1069), new Rectangle(0, 0, 827, 1169), null));
+					page.Save(png, System.Drawing.Imaging.ImageFormat.Png);
+					return Convert.ToBase64String(png.ToArray());
+				}
+			}
 		}
 
 		// The painter counts pages by drawing each page number in turn: the page number set picks
