@@ -121,10 +121,11 @@ namespace DalnoTra
 
         void EnableSelectionButtons(bool blnPreview, bool blnPrint, bool blnEmail)
         {
-            // Preview and print each drive two buttons; e-mail drives one.
+            // Preview, print and e-mail each drive two buttons.
             boh.Enabled = blnPreview;
             brz.Enabled = blnPreview;
             boj.Enabled = blnEmail;
+            btnEmailQuote.Enabled = blnEmail;
             boi.Enabled = blnPrint;
             bsz.Enabled = blnPrint;
         }
