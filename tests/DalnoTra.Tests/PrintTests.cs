@@ -82,8 +82,10 @@ namespace DalnoTra.Tests
 			CInvoiceData invoice = Invoice("1001");
 			string asDeliveryNote = Printed(invoice, true), asInvoice = Printed(invoice, false);
 			invoice.IsDeliveryNote = true;
+			string marked = Printed(invoice, false);
+			invoice.IsDeliveryNote = false;
 			Assert.NotEqual(asInvoice, asDeliveryNote);
-			Assert.Equal(Printed(invoice, false), asDeliveryNote);
+			Assert.Equal(marked, asDeliveryNote);
 		}
 
 		// The first page the program's printer paints for the document, as PNG.
