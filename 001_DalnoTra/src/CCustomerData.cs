@@ -760,9 +760,9 @@ namespace DalnoTra
 				hec = ID.ToString();
 		}
 		// The names the XML import (DalnoTraForm.9) uses: the tag that matches customers is the
-		// e-mail address, and a customer is created once the stored batch has given it its ID.
-		public string GetTag() => EmailAddress;
-		public void SetTag(string Tag) => EmailAddress = Tag;
+		// customer's name, and a customer is created once the stored batch has given it its ID.
+		public string GetTag() => CompanyName;
+		public void SetTag(string Tag) => CompanyName = Tag;
 		public void Update(CCustomerData IntoData, bool CopyUniqueID, bool CopyCustomerID) => CopyInto(IntoData, CopyUniqueID, CopyCustomerID);
 		public void Create() => RefreshAccountNumber();
 		/// <summary>

@@ -226,7 +226,7 @@ namespace DalnoTra
           }
         }
 
-        // The names the XML import and export (DalnoTraForm.9) use; a customer's tag is its e-mail address.
+        // The names the XML import and export (DalnoTraForm.9) use; a customer's tag is its name.
         public int Count => NumberOfCustomers;
         public CCustomerData this[int Index] => CustomerAtIndex(Index);
         public CCustomerData GetDataAt(int Index) => CustomerAtIndex(Index);

@@ -233,7 +233,8 @@ namespace DalnoTra.Tests
 				widget.ItemCode = "WIDGET";	// renamed on the page after it was added
 				da.Save(widget);
 			}
-			CCustomerData south = new CCustomerData(from) { CompanyName = "South Shop", EmailAddress = "south@example.org" };
+			// South Shop shares North Shop's e-mail address (Copy keeps it): the import matches customers by name.
+			CCustomerData south = new CCustomerData(from) { CompanyName = "South Shop", EmailAddress = "sales@north.example" };
 			from.Save(south);
 			from.CustomerDataList.AddCustomer(south);
 			ProductData sale = new ProductData(from, ProductData.T_ITEM_KIND.Discount) { ItemCode = "SALE", DiscountType = ProductData.T_DISCOUNT.AMOUNT, UnitPrice = 2.5m };
@@ -293,11 +294,13 @@ namespace DalnoTra.Tests
 			}
 			into.AddProducts(prodsToBeAdded);
 			into.Commit();
-			Assert.Equal(new[] { "111", "" }, new[] { 0, 1 }.Select(i => into.CustomerDataList[i].PhoneNumber));
+			Assert.Equal(new[] { "111", "" }, Enumerable.Range(0, into.CustomerDataList.NumberOfCustomers).Select(i => into.CustomerDataList[i].PhoneNumber));
 			Assert.NotEqual("", into.CustomerDataList[1].AccountNumber);
 
 			into = Reopen(into);
-			Assert.Equal(new[] { "North Shop/111", "South Shop/" }, new[] { 0, 1 }.Select(i => into.CustomerDataList[i].CompanyName + "/" + into.CustomerDataList[i].PhoneNumber));
+			Assert.Equal(new[] { "North Shop/111", "South Shop/" }, Enumerable.Range(0, into.CustomerDataList.NumberOfCustomers).Select(i => into.CustomerDataList[i].CompanyName + "/" + into.CustomerDataList[i].PhoneNumber));
+			// Statement > PDF builds its file name from the tag, as the e-mailed statement does from the name.
+			Assert.Equal(CCustomerStatementData.StatementFileName(into.CustomerDataList[1], ""), into.CustomerDataList[1].GetTag().Replace(" ", "_") + "_Statement.pdf");
 			Assert.Equal(12m, into.ProductList.GetProductByItemCode("WIDGET").UnitPrice);
 			ProductData discount = into.ProductList.GetProductByItemCode("SALE");
 			Assert.Equal(ProductData.T_ITEM_KIND.Discount, discount.ItemKind);
