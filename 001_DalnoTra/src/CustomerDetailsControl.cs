@@ -635,9 +635,9 @@ namespace DalnoTra
 				I++;
 			}
 			DataListView.BlockEvents = false;
-			// Statements.Count is unfiltered, as in the async refill. With no customers at all,
-			// the details pane is emptied through LoadData(null).
-			if (Statements.Count > 0)
+			// With no customer listed (none at all, or none matching the search), nothing is
+			// current: the details pane is emptied through LoadData(null).
+			if (DataListView.Count > 0)
 			{
 				if (Index == -1)
 				{
@@ -1076,7 +1076,11 @@ namespace DalnoTra
 			// The save result is ignored, so deletion goes ahead even when the pending edits could
 			// not be saved.
 			OkToClose(false);
-			ConfirmDelete(this.Customer);
+			// As Copy does, nothing happens when no customer is current.
+			if (this.Customer != null)
+			{
+				ConfirmDelete(this.Customer);
+			}
 		}
 
 		///<summary>

@@ -133,6 +133,11 @@ namespace DalnoTra.Tests
 					Pump(() => list.Count == c.Item2);
 					Assert.Equal(c.Item2, list.Count);
 				}
+				// A customer deleted while it is the only one listed does not stay current.
+				search.Text = "02222";
+				Pump(() => list.Count == 1);
+				Assert.Equal(1, Answer("Yes", page.DeleteCustomer));
+				Assert.Null(page.SelectedCustomer);
 			}
 		}
 
