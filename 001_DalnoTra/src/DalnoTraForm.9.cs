@@ -356,7 +356,7 @@ namespace DalnoTra
         /// </summary>
         private void ImportCustomers()
         {
-            if (MessageBox.Show("This action will overwrite existing customers with the same email address as found in the import file. \nDo you want to proceed?", CUtilities.APPLICATION_TITLE, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
+            if (MessageBox.Show("This action will overwrite existing customers with the same name as found in the import file. \nDo you want to proceed?", CUtilities.APPLICATION_TITLE, MessageBoxButtons.OKCancel, MessageBoxIcon.Information) != DialogResult.OK)
             {
                 return;
             }
