@@ -98,36 +98,45 @@ namespace DalnoTra.Tests
 			company.Dispose();
 		}
 
+		// Runs one of the main window's own steps (a private static method) as its command does.
+		static object FormStep(string name, params object[] args) => typeof(DalnoTraForm).GetMethod(name, System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, args);
+
+		static CDataAccess Company(string file, string name)
+		{
+			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), file);
+			company.CompanyData.Name = name;
+			company.Save(company.CompanyData);
+			return company;
+		}
+
+		// Closes the company file and reads the company name it holds when opened again.
+		static string StoredName(CDataAccess company)
+		{
+			company.Dispose();
+			using (CDataAccess reopened = Open(company.FileName))
+				return reopened.CompanyData.Name;
+		}
+
 		[Fact]
 		public void TheBackupCommandLeavesTheOpenCompanyWorking()
 		{
-			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Open Company");
-			company.CompanyData.Name = "Before Backup";
-			company.Save(company.CompanyData);
+			CDataAccess company = Company("Open Company", "Before Backup");
 			// What the main window's Backup button runs on the open company.
-			typeof(DalnoTraForm).GetMethod("BackupMonitorFolder", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { company });
+			FormStep("BackupMonitorFolder", company);
 			Assert.Single(Directory.GetFiles(Path.Combine(BackupRestore.GetMonitoringFolderBackupPath(), "temp"), "Open Company *.slbackup"));
 			company.CompanyData.Name = "After Backup";
 			company.Save(company.CompanyData);
-			company.Dispose();
-			company = Open(company.FileName);
-			Assert.Equal("After Backup", company.CompanyData.Name);
-			company.Dispose();
+			Assert.Equal("After Backup", StoredName(company));
 		}
 
 		[Fact]
 		public void SaveAsOntoTheOpenFileIsRefusedAndTheFileKeepsItsCompany()
 		{
-			CDataAccess company = CDataAccess.CreateDefaultDBAccessObject(NewFolder(), "Save As");
-			company.CompanyData.Name = "Kept";
-			company.Save(company.CompanyData);
+			CDataAccess company = Company("Save As", "Kept");
 			// What Save As runs when the open file is chosen as the target: unlock, then copy.
 			company.UnLockDB();
-			Assert.False((bool)typeof(DalnoTraForm).GetMethod("cit", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).Invoke(null, new object[] { company.FileName, company.FileName }));
-			company.Dispose();
-			company = Open(company.FileName);
-			Assert.Equal("Kept", company.CompanyData.Name);
-			company.Dispose();
+			Assert.False((bool)FormStep("cit", company.FileName, company.FileName));
+			Assert.Equal("Kept", StoredName(company));
 		}
 
 		[Fact]
