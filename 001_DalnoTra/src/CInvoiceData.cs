@@ -207,15 +207,11 @@ namespace DalnoTra
 			Payments.Add(Payment);
 		}
 
-		/// <summary>Removes the stored payments from the company file and from the document.</summary>
+		/// <summary>Removes the stored payments from the company file and from the document, each as DeletePayment does.</summary>
 		public bool DeleteAllPayments(CDataAccess DataAccess)
 		{
-			foreach (CPayment Payment in Payments)
-			{
-				if (Payment.ID != -1)
-					DataAccess.Delete(Payment);
-			}
-			Payments.Clear();
+			while (Payments.Count > 0)
+				DeletePayment(DataAccess, 0);
 			return true;
 		}
 

@@ -95,14 +95,9 @@ namespace DalnoTra.Tests
 			Assert.True(stored.PaidinFull);
 		}
 
-		[Fact]
-		public void ACreditNotePaymentAllocatesTheCustomersCreditToTheInvoiceAndDeletingItFreesTheCredit()
+		// Allocates the customer's credit to the invoice through the part-payment dialog and its credit note dialog.
+		static void Allocate(CDataAccess company, CInvoiceData invoice)
 		{
-			CCustomerData customer;
-			CDataAccess company = NewCompany(out customer);
-			CInvoiceData invoice = Document(company, customer, "1001", 100m, false);
-			CInvoiceData credit = Document(company, customer, "C1", 40m, true);
-
 			EventHandler allocate = null;
 			allocate = (s, e) =>
 			{
@@ -114,6 +109,16 @@ namespace DalnoTra.Tests
 			};
 			Application.Idle += allocate;
 			Assert.Equal(DialogResult.OK, Pay(company, invoice, "buttonOK", f => Add(f, CPayment.T_PAYMENT_KIND.CreditNote, 0m)));
+		}
+
+		[Fact]
+		public void ACreditNotePaymentAllocatesTheCustomersCreditToTheInvoiceAndDeletingItOrTheInvoiceFreesTheCredit()
+		{
+			CCustomerData customer;
+			CDataAccess company = NewCompany(out customer);
+			CInvoiceData invoice = Document(company, customer, "1001", 100m, false);
+			CInvoiceData credit = Document(company, customer, "C1", 40m, true);
+			Allocate(company, invoice);
 
 			CInvoiceData storedInvoice = Stored(company, invoice), storedCredit = Stored(company, credit);
 			Assert.Equal(60m, storedInvoice.Outstanding);
@@ -125,6 +130,13 @@ namespace DalnoTra.Tests
 			Assert.Equal("", invoice.DeletePayment(company, 0));
 			company.SaveInvoice(invoice);
 			Assert.Equal(100m, Stored(company, invoice).Outstanding);
+			Assert.Equal(-40m, Stored(company, credit).Outstanding);
+
+			// So does deleting the invoice from the list, as the Invoices page's Delete does.
+			Allocate(company, invoice);
+			Assert.Equal(0m, Stored(company, credit).Outstanding);
+			invoice.DeleteData();
+			company.InvoiceList.RemoveInvoice(company, invoice);
 			Assert.Equal(-40m, Stored(company, credit).Outstanding);
 		}
 	}
