@@ -236,6 +236,16 @@ namespace DalnoTra
 			return "";
 		}
 
+		/// <summary>Reads the stored document and its lines back from the company file, so what was not saved is dropped.</summary>
+		public void ReadBack()
+		{
+			if (!new TableData<CInvoiceData>(DataAccess.Connection, IsQuote ? "Quotes" : "Invoices", "").GetItem(this))
+				return;
+			Items.Clear();
+			foreach (CInvoiceItem Item in new TableData<CInvoiceItem>(DataAccess.Connection, "InvoiceItems", "").GetItems("UniqueParentID", UniqueID))
+				AddItem(Item);
+		}
+
 		/// <summary>Stores every item and payment, tied to this document.</summary>
 		public void UpdateAllItems()
 		{

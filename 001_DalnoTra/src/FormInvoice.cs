@@ -55,6 +55,9 @@ namespace DalnoTra
 		{
 			Edit(DataAccess, Data, Existing);
 			ShowDialog();
+			// The editor writes into the document as it totals, so a stored one is read back from the file as it closes: edits not saved are dropped.
+			if (Editor.ExistingInvoice)
+				Invoice.ReadBack();
 		}
 
 		protected void Edit(CDataAccess DataAccess, CInvoiceData Data, bool Existing)

@@ -153,6 +153,20 @@ namespace DalnoTra.Tests
 		}
 
 		[Fact]
+		public void AStoredInvoiceOpenedEditedAndCancelledKeepsItsStoredLinesAndAPaymentRecordedAfterDoesNotStoreTheEdit()
+		{
+			CDataAccess company = NewCompany();
+			CInvoiceData invoice = EnterInvoice(company, "Alpha Ltd");
+			string stored = Lines(invoice);
+			var form = new FormInvoice(company);
+			Run(form, () => form.EditInvoice(company, invoice, true), f => ((CNumericTextBoxWithDecimalPlaces)All(f).OfType<InvoiceItemEditControl>().OrderBy(r => r.Top).First().Controls[3]).Value = "30", "Cancel");
+			Assert.Equal(stored, Lines(invoice));
+
+			PaymentTests.Pay(company, invoice, "buttonOK", f => PaymentTests.Add(f, CPayment.T_PAYMENT_KIND.Cash, 1m));
+			Assert.Equal(stored, Lines(Reopen(company).InvoiceDataList.InvoiceWithUniqueID(invoice.UniqueID)));
+		}
+
+		[Fact]
 		public void ACreditNoteFromAnInvoiceTakesItsCustomerAndLinesAndCreditsItsTotal()
 		{
 			CDataAccess company = NewCompany();

@@ -29,7 +29,7 @@ namespace DalnoTra.Tests
 		}
 
 		// Opens the dialog on the invoice as the Invoices page does, runs the steps once it shows, then closes it with the button.
-		static DialogResult Pay(CDataAccess company, CInvoiceData invoice, string close, Action<Form> steps)
+		internal static DialogResult Pay(CDataAccess company, CInvoiceData invoice, string close, Action<Form> steps)
 		{
 			using (var form = new PartPaymentForm())
 			{
@@ -38,7 +38,7 @@ namespace DalnoTra.Tests
 			}
 		}
 
-		static void Add(Form form, CPayment.T_PAYMENT_KIND kind, decimal amount, bool tooMuch = false)
+		internal static void Add(Form form, CPayment.T_PAYMENT_KIND kind, decimal amount, bool tooMuch = false)
 		{
 			Find<ComboBox>(form, "comboBoxKind").SelectedIndex = (int)kind;
 			Find<DateTimePicker>(form, "dateTimePickerDate").Value = new DateTime(2024, 3, 1);
