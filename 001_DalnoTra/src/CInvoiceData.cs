@@ -236,13 +236,16 @@ namespace DalnoTra
 			return "";
 		}
 
+		/// <summary>The document's lines as the company file holds them.</summary>
+		System.Collections.Generic.List<CInvoiceItem> StoredItems => new TableData<CInvoiceItem>(DataAccess.Connection, "InvoiceItems", "").GetItems("UniqueParentID", UniqueID);
+
 		/// <summary>Reads the stored document and its lines back from the company file, so what was not saved is dropped.</summary>
 		public void ReadBack()
 		{
 			if (!new TableData<CInvoiceData>(DataAccess.Connection, IsQuote ? "Quotes" : "Invoices", "").GetItem(this))
 				return;
-			Items.Clear();
-			foreach (CInvoiceItem Item in new TableData<CInvoiceItem>(DataAccess.Connection, "InvoiceItems", "").GetItems("UniqueParentID", UniqueID))
+			DeleteAllItems();
+			foreach (CInvoiceItem Item in StoredItems)
 				AddItem(Item);
 		}
 
@@ -250,7 +253,7 @@ namespace DalnoTra
 		public void UpdateAllItems()
 		{
 			// A line taken off the document is taken out of the file too.
-			foreach (CInvoiceItem Stored in new TableData<CInvoiceItem>(DataAccess.Connection, "InvoiceItems", "").GetItems("UniqueParentID", UniqueID))
+			foreach (CInvoiceItem Stored in StoredItems)
 				if (!Items.Cast<CInvoiceItem>().Any(Item => Item.ID == Stored.ID))
 					DataAccess.Delete(Stored);
 			foreach (CInvoiceItem Item in Items)
