@@ -130,6 +130,7 @@ namespace DalnoTra
           CSimpleXmlElement          E;
 
           SortedCustomers.Clear();
+          uIDCustomers.Clear();
  
           if (Element != null)
           {
@@ -170,6 +171,7 @@ namespace DalnoTra
           CSimpleXmlElement          E;
 
           SortedCustomers.Clear();
+          uIDCustomers.Clear();
 
           if (Element != null)
           {
@@ -339,6 +341,7 @@ namespace DalnoTra
         public bool LoadFromData(List<CCustomerData> Customers)
         {
           SortedCustomers.Clear();
+          uIDCustomers.Clear();
           if (Customers != null)
           {
             foreach (var x in Customers)
