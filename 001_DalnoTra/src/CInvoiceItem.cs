@@ -320,6 +320,7 @@ namespace DalnoTra
 				IncVat = 0;
 				ExcVat = 0;
 				Vat = 0;
+				throw;
 			}
 		}
 
