@@ -40,7 +40,7 @@ namespace DalnoTra {
         }
         public void Clear() => CInvoicePainter.Clear(m_DisplayForm);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void Clear(object e) => ((CDisplayForm)e).Clear();
+        internal static void Clear(object e) => ((CDisplayForm)e)?.Clear();
         public float InterRowSpacingFactor {
             get {
                 return this.m_interRowSpacingFactor;
@@ -333,6 +333,7 @@ namespace DalnoTra {
             if (this.m_DisplayForm == null || CInvoicePainter.GetDisplayFormParentForm(m_DisplayForm) == null) {
                 // nothing to show, paint a blank page
                 CInvoicePainter.DrawRectangle(g, CInvoicePainter.GetWhiteBrush(), PageBounds);
+                return false;
             } else {
                 // the snap grid is drawn in white so it doesn't show on the page
                 CInvoicePainter.SetSnapToGridGridColor(CInvoicePainter.GetDisplayFormSnapGrid(m_DisplayForm), CInvoicePainter.GET_WHITE_COLOR());
@@ -478,7 +479,7 @@ namespace DalnoTra {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static DialogResult MessageBoxDotShow(object e) => MessageBox.Show((string)e);
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void TidyUpValueServer(object e) => ((CValueServer)e).TidyUp();
+        internal static void TidyUpValueServer(object e) => ((CValueServer)e)?.TidyUp();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetInvoiceServerLogo(object e, object f) => ((CInvoiceValueServer)e).Logo = f;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -492,7 +493,7 @@ namespace DalnoTra {
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static void SetDisplayFormParentForm(object e, object f) => ((CDisplayForm)e).ParentForm = (CParentForm)f;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-        internal static void InitialiseValueServer(object e) => ((CValueServer)e).Initialise();
+        internal static void InitialiseValueServer(object e) => ((CValueServer)e)?.Initialise();
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         internal static object GetDisplayFormParentForm(object e) => ((CDisplayForm)e).ParentForm;
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
