@@ -38,7 +38,8 @@ namespace DalnoTra
             Writer.WriteCell(Row, 2, Properties.Resources.REPORT_DATE_TITLE, Writer.ColTitleStyle);
             Writer.WriteCell(Row, 3, Properties.Resources.REPORT_METHOD_TITLE, Writer.ColTitleStyle);
             Writer.WriteCell(Row, 4, Properties.Resources.REPORT_CUSTOMER_NAME_TITLE, Writer.ColTitleStyle);
-            Writer.WriteCell(Row, 5, Properties.Resources.REPORT_AMOUNT_TITLE, Writer.ColTitleStyle);
+            Writer.WriteCell(Row, 5, Properties.Resources.REPORT_NUM_TITLE, Writer.ColTitleStyle);
+            Writer.WriteCell(Row, 6, Properties.Resources.REPORT_AMOUNT_TITLE, Writer.ColTitleStyle);
             //Main Section
             Row++;
             // Each payment takes one row, in the order of PaymentData.Payments.
