@@ -429,11 +429,9 @@ namespace DalnoTra
 
                         if (Invoice == SelectInvoice)
                         {
-                            // This counts source positions from the end, not rows shown. If any
-                            // newer quote was filtered out, the index points past the wanted row.
-                            // Example: with 10 quotes, the quote at index 5 gives 4, but if two of
-                            // the four newer ones were filtered out, it is really row 2.
-                            SelectIndex = InvoiceList.NumberOfInvoices - 1 - index;
+                            // List.Count before AddRow is the index the new row will get, so
+                            // quotes hidden by the filter are not counted.
+                            SelectIndex = List.Count;
                         }
 
                         // Now finally, add the item to the list view

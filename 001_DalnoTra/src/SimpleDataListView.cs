@@ -553,7 +553,8 @@ namespace DalnoTra
         {
             get
             {
-                return LV.Items.Count;
+                // Rows queued by AddRow between BeginUpdate and EndUpdate count too.
+                return LV.Items.Count + mPendingItems.Count;
             }
         }
 		public int SelectedIndex
