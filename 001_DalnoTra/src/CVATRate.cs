@@ -10,7 +10,7 @@ namespace DalnoTra
         private int id;
 
         public int ID { get => id; set => id = value; }
-        private decimal vatRateValue;          // 0.17 so need 2dp and leading 0
+        private decimal vatRateValue;          // a percentage such as 17.5, up to 3 decimal places
         public string VATRateString => (string)j.ao.kzk(vatRateValue, 0, 3);
 
         /// <summary>
@@ -81,9 +81,9 @@ namespace DalnoTra
 
         public bool AddToData(SliQUtilities.CSimpleXmlElement Element)
         {
-            // Written with two decimal places in British format, so the text does not depend on
-            // the machine's culture and more precise values are rounded.
-            Element.AddChildElement("VATRateValue", vatRateValue.ToString("f2", SliQUtilities.CNumericGlobalization.BritishFormat()));
+            // Written in British format, so the text does not depend on the machine's culture
+            // and the full precision of the value is kept.
+            Element.AddChildElement("VATRateValue", vatRateValue.ToString(SliQUtilities.CNumericGlobalization.BritishFormat()));
             return true;
         }
 
