@@ -332,6 +332,7 @@ namespace DalnoTra
             }
             catch (Exception)
             {
+                MessageBox.Show("A problem occurred in importing the catalog. \nPlease verify that the catalog file is valid. If all else fails, please contact PelviMex technical support for assistance.", CUtilities.APPLICATION_TITLE, MessageBoxButtons.OK, MessageBoxIcon.Error);
             }
         }
 
