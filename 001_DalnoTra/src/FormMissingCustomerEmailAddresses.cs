@@ -52,8 +52,7 @@ namespace DalnoTra
             listBoxCustomers.Enabled = true;
             foreach (CCustomerData customer in oCustomers)
             {
-                if (!listBoxCustomers.Items.Contains(customer.CompanyName))
-                    listBoxCustomers.Items.Add(customer.CompanyName);
+                listBoxCustomers.Items.Add(customer.CompanyName);
             }
             // Only reached with at least one item in the list box, so index 0 exists and the first
             // customer starts selected.
@@ -214,7 +213,7 @@ namespace DalnoTra
             this.AutoScaleDimensions = new SizeF(6f, 13f);
             this.AutoScaleMode = AutoScaleMode.Font;
             this.BackColor = SystemColors.ControlLight;
-            this.CancelButton = this.buttonOK;
+            this.CancelButton = this.buttonCancel;
             this.ClientSize = new Size(446, 294);
             this.Controls.Add(this.buttonEdit);
             this.Controls.Add(this.listBoxCustomers);
