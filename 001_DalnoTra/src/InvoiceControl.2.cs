@@ -131,7 +131,7 @@ namespace DalnoTra
         private void chkUseInvoiceAddress_CheckedChanged(object sender, EventArgs e)
         {
             // Update the invoice data record to indicate whether the delivery address section should be printed on the invoice document
-            InvoiceData.UseDeliveryAddress = chkUseInvoiceAddress.Checked;
+            InvoiceData.UseDeliveryAddress = !chkUseInvoiceAddress.Checked;
         }
 
         #endregion
