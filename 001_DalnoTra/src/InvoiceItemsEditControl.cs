@@ -407,10 +407,10 @@ namespace DalnoTra
 				Index = InvoiceItemsList.IndexOf(SelectedItem);
 				if (Index >= 0) {
 					// AddInvoiceItem always places the row at position NumberOfItems - 1, which is
-					// the end of the list only when no pooled spares exist. The row at the end is
-					// removed and reinserted just after the selected row.
+					// the end of the list only when no pooled spares exist. That new row is
+					// removed from that position and reinserted just after the selected row.
 					NewItem = AddInvoiceItem (null);
-					InvoiceItemsList.RemoveAt(InvoiceItemsList.Count - 1);
+					InvoiceItemsList.RemoveAt(NumberOfItems - 1);
 					InvoiceItemsList.Insert(Index + 1, NewItem);
 					AdjustItemPositions ();
 					NewItem.Focus ();
@@ -432,7 +432,7 @@ namespace DalnoTra
 				Index = InvoiceItemsList.IndexOf(SelectedItem);
 				if (Index >= 0) {
 					NewItem = AddInvoiceItem (null);
-					InvoiceItemsList.RemoveAt(InvoiceItemsList.Count - 1);
+					InvoiceItemsList.RemoveAt(NumberOfItems - 1);
 					// Same as AddItem, but the new row is inserted at the selected row's own
 					// index, so it lands before it.
 					InvoiceItemsList.Insert(Index, NewItem);
