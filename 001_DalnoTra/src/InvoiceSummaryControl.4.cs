@@ -73,12 +73,14 @@ namespace DalnoTra
             // The titles and the sort kinds are matched by position. Both arrays must keep the
             // same length and order.
             string[] sArray = { Properties.Resources.AMOUNT_COLUMN_TITLE, Properties.Resources.PAYMENT_DATE_COLUMN_TITLE,
-                                Properties.Resources.PAYMENT_TYPE_COLUMN_TITLE, Properties.Resources.PAYMENT_INFO_COLUMN };
+                                Properties.Resources.PAYMENT_TYPE_COLUMN_TITLE, Properties.Resources.PAYMENT_INFO_COLUMN,
+                                Properties.Resources.INVOICE_PAYMENT_COLUMN };
 
             SliQListView.GLColumn.T_SORT_COMPARE_KIND[] CK_ARRAY = { SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_CURRENCY,
                                                                      SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_DATE,
                                                                      SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_STRING,
-                                                                     SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_INTEGER };
+                                                                     SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_INTEGER,
+                                                                     SliQListView.GLColumn.T_SORT_COMPARE_KIND.COMPARE_STRING };
 
             m_PaymentDataListView.AddColumns(sArray, CK_ARRAY);
 
