@@ -102,6 +102,7 @@ namespace DalnoTra
                         num++;
                     }
                 }
+                Array.Resize(ref productDataList2, num);
                 // Nothing is added here when the count is zero. The list then holds only the
                 // blank, delete and subtotal entries, and auto-complete keeps its earlier source.
                 this.comboBox.Items.AddRange(productDataList2);
