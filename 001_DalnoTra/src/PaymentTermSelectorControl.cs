@@ -127,13 +127,11 @@ namespace DalnoTra
             }
             else
             {
-                // With no term given, the first stored item is selected.
-                iIndex = 0;
+                // With no term given, the first stored item, if any, is selected.
+                iIndex = cboPaymentTerm.Items.Count > 0 ? 0 : -1;
             }
 
             cboPaymentTerm.SelectedIndex = iIndex;
-            // This is reached only when nothing above throws. An exception leaves the flag set and
-            // mutes later user selections.
             bSuppressIndexChangeEvent = false;
         }
 
