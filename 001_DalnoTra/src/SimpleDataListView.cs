@@ -488,6 +488,7 @@ namespace DalnoTra
 		{
             InitializeComponent();
             LV.FullRowSelect = true;
+            LV.ItemChangedEvent -= ItemChangedEvent;
             LV.ItemChangedEvent += ItemChangedEvent;
 		}
 
