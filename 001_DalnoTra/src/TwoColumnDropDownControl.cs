@@ -188,7 +188,7 @@ namespace DalnoTra
             {
                 m_ExtendedComboBoxControl.SelectedItem = m_SelectedValue;
             }
-            else if( m_ExtendedComboBoxControl.Items.Count > 1)
+            else if( m_ExtendedComboBoxControl.Items.Count > 0)
             {
                 m_ExtendedComboBoxControl.SelectedIndex = 0;
             }
