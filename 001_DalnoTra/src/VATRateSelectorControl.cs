@@ -60,8 +60,8 @@ namespace DalnoTra
 
             if (VATRate == null)
             {
-                // With no rate given and no default applied, the first entry is selected.
-                intSelectedIndex = 0;
+                // With no rate given and no default applied, the first entry, if any, is selected.
+                intSelectedIndex = this.comboBoxVATRate.Items.Count > 0 ? 0 : -1;
             }
             else if (intSelectedIndex == -1)
             {
