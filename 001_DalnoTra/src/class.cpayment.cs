@@ -311,7 +311,7 @@ namespace DalnoTra {
         public bool AddToData(CSimpleXmlElement Element) {
             // The kind is written as its numeric code, so LoadFromData finds a Kind element and
             // does not fall back to guessing from the reference.
-            Element.AddChildElement("Date", gss.ToShortDateString());
+            Element.AddChildElement("Date", gss.ToString("d", CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Amount", gst.ToString(CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Reference", gsu);
             Element.AddChildElement("PaymentDescription", gsx);
