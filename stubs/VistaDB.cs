@@ -10,7 +10,7 @@ using Mono.Data.Sqlite;
 
 namespace VistaDB
 {
-	public enum VistaDBType { Char, NVarChar, Text, Int, Bit, DateTime, SmallDateTime, Decimal, Image }
+	public enum VistaDBType { Char, NVarChar, Text, Int, Bit, DateTime, SmallDateTime, Decimal, Image, TinyInt }
 
 	public enum VistaDBDatabaseOpenMode { ExclusiveReadWrite }
 }
@@ -137,6 +137,7 @@ namespace VistaDB.Provider
 			switch (Type)
 			{
 				case VistaDBType.Int: Db = DbType.Int32; break;
+				case VistaDBType.TinyInt: Db = DbType.Byte; break;
 				case VistaDBType.Bit: Db = DbType.Boolean; break;
 				case VistaDBType.DateTime: case VistaDBType.SmallDateTime: Db = DbType.DateTime; break;
 				case VistaDBType.Decimal: Db = DbType.Decimal; break;

@@ -49,9 +49,13 @@ namespace ElneZo
 
             switch (ParameterType)
             {
-                // A single DbType.Byte is mapped to Image, the binary type, rather than to a
-                // one-byte integer.
+                // A single DbType.Byte is mapped to the one-byte integer type; DbType.Binary is
+                // mapped to Image, the binary type.
                 case DbType.Byte:
+                    vType = VistaDBType.TinyInt;
+                    break;
+
+                case DbType.Binary:
                     vType = VistaDBType.Image;
                     break;
 
