@@ -254,6 +254,7 @@ namespace ElneZo
         public void DeleteAllItems()
         {
             LogMethodCall("DeleteAllItems");
+            EnsureOpen();
             using (VistaDBCommand command = new VistaDBCommand())
             {
                 command.CommandText = "delete from " + TableName;
@@ -347,6 +348,7 @@ namespace ElneZo
         public bool DeleteItem(T Data)
         {
             LogMethodCall("DeleteItem");
+            EnsureOpen();
             using (VistaDBCommand command = new VistaDBCommand())
             {
                 command.CommandText = "delete from " + TableName + " WHERE ID = " + Data.GetID().ToString();
@@ -360,6 +362,7 @@ namespace ElneZo
         public bool DeleteItems(string Where)
         {
             LogMethodCall("DeleteItems");
+            EnsureOpen();
             using (VistaDBCommand command = new VistaDBCommand())
             {
                 command.CommandText = "delete from " + TableName + " WHERE " + Where;
