@@ -39,7 +39,7 @@ namespace App.Drawing
 		{
 			// Help content is pushed again only when the bound selection reports a refresh; the
 			// listener is notified either way.
-			if (tmpSpecTextbox.Refresh())
+			if (tmpSpecTextbox != null && tmpSpecWindow != null && tmpSpecTextbox.Refresh())
 			{
 				bvchelpTabControl.showedHelp(tmpSpecWindow.View().GetContent().GetHelpInfo().GetCaption(), tmpSpecWindow.View().GetContent().GetHelpInfo().GetText(), tmpSpecWindow.View().GetContent().GetHelpInfo().GetImage(), tmpSpecWindow.View().GetContent().GetHelpInfo().GetLink(), tmpSpecWindow.View().GetContent().GetHelpInfo().GetFooter(), true);
 			}
