@@ -114,6 +114,7 @@ namespace TalsaRia
             // Leading and trailing whitespace is trimmed only in the stored label; the text box
             // keeps what the user typed.
             TextValue.Label = TextBoxLabel.Text.Trim();
+            TextValueObject.PropertiesChanged();
       
             if (PropertiesUpdatedInterface != null)
                 PropertiesUpdatedInterface.PropertiesChanged();
