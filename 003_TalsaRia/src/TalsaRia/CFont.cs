@@ -111,7 +111,7 @@ namespace TalsaRia
                 }
                 else
                 {
-                    m_FontNameUpdated = false;
+                    m_FontSizeUpdated = false;
                 }
             }
         }
