@@ -170,9 +170,9 @@ namespace TaskPanelLibrary
             set
             {
                 mShowTitle = value;
-                // Assigning TopPadding to itself runs its setter again, which recomputes
+                // Assigning the stored title height to TopPadding runs its setter again, which recomputes
                 // DockPadding.Top for the new ShowTitle state.
-                this.TopPadding = this.TopPadding; // Get proper top padding
+                this.TopPadding = mTopPadding; // Get proper top padding
                 this.Invalidate();
             }
         }
@@ -189,7 +189,7 @@ namespace TaskPanelLibrary
                 // the title bar. Lowering the radius does not shrink it again.
                 if (mRadius > mTopPadding)
                 {
-                    mTopPadding = mRadius;
+                    this.TopPadding = mRadius;
                 }
                 this.Invalidate();
             }
@@ -469,8 +469,8 @@ namespace TaskPanelLibrary
 
             // If the corner radius is greater than or equal to 
             // half the width, or height (whichever is shorter) 
-            // then return a capsule instead of a lozenge 
-            if (radius >= (Math.Min(baseRect.Width, baseRect.Height) / 2.0))
+            // then return a capsule instead of a lozenge when both top and bottom are rounded 
+            if (RoundTop && RoundBottom && radius >= (Math.Min(baseRect.Width, baseRect.Height) / 2.0))
                 return GetCapsule(baseRect);
 
             // Create the arc for the rectangle sides and declare 
@@ -739,7 +739,7 @@ namespace TaskPanelLibrary
             // Now draw title border underline
             PointF ls = new PointF(rectangle.X, rectangle.Y + mTopPadding);
             PointF le = new PointF(rectangle.X + rectangle.Width - 1, ls.Y);
-            e.Graphics.DrawLine(pen, ls, le);
+            if (mShowTitle) e.Graphics.DrawLine(pen, ls, le);
 
             pen.Dispose();
 
@@ -758,12 +758,12 @@ namespace TaskPanelLibrary
                 point.X = rectangle.X + (rectangle.Width - size.Width) / 2.0f;
             point.Y = point.Y + imageOffset;
             SolidBrush sb = new SolidBrush(this.mTitleTextColor);
-            e.Graphics.DrawString(this.mTitle, this.mTitleFont, sb, point);
+            if (mShowTitle) e.Graphics.DrawString(this.mTitle, this.mTitleFont, sb, point);
             sb.Dispose();
 
             // Draw Icon if applicable
 
-            if (mIcon != null)
+            if (mShowTitle && mIcon != null)
             {
                 // The icon is a square six pixels smaller than the title bar, so a 30 pixel bar
                 // gives a 24 x 24 icon at the top-left corner.
