@@ -51,8 +51,11 @@ namespace DalnoTra.Tests
 				Assert.Equal(3, table.GetItems().Count);
 				Assert.Equal(60, table.GetItems("Message", "Owner's 60 days")[0].Term);
 
+				// A delete opens a closed connection, as the reads and writes do.
+				conn.Close();
 				table.DeleteItem(cash);
 				Assert.Null(table.GetItem(cash.ID));
+				conn.Close();
 				table.DeleteAll();
 				Assert.Empty(table.GetItems());
 			}
@@ -80,6 +83,29 @@ namespace DalnoTra.Tests
 
 			File.WriteAllText(file, "<PaymentTerms><Terms>");
 			Assert.Null(SliQUtilities.CSimpleXmlParser.ParseXMLFile(file));
+		}
+
+		[Fact]
+		public void ATaxRateAndAPaymentDateAreReadBackAsWrittenWhateverTheMachinesCulture()
+		{
+			var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+			System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("en-US");
+			try
+			{
+				var element = new SliQUtilities.CSimpleXmlElement("Item");
+				new CVATRate { VATRateValue = 17.125m }.AddToData(element);
+				new CPayment { Date = new System.DateTime(2026, 3, 4) }.AddToData(element);
+				var rate = new CVATRate();
+				rate.LoadFromData(element);
+				var payment = new CPayment();
+				payment.LoadFromData(element);
+				Assert.Equal(17.125m, rate.VATRateValue);
+				Assert.Equal(new System.DateTime(2026, 3, 4), payment.Date);
+			}
+			finally
+			{
+				System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+			}
 		}
 	}
 }

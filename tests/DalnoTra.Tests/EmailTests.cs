@@ -165,8 +165,11 @@ namespace DalnoTra.Tests
 			}
 		}
 
-		[Fact]
-		public void MissingAddressCancelledSendsNothing()
+		// Cancelled with the Cancel button, or with Escape (the form's CancelButton).
+		[Theory]
+		[InlineData(false)]
+		[InlineData(true)]
+		public void MissingAddressCancelledSendsNothing(bool escape)
 		{
 			using (SmtpSink sink = new SmtpSink())
 			{
@@ -177,10 +180,13 @@ namespace DalnoTra.Tests
 				timer.Tick += (s, e) =>
 				{
 					foreach (Form form in new List<Form>(Application.OpenForms.Cast<Form>()))
-						if (form is FormMissingCustomerEmailAddresses)
+						if (form is FormMissingCustomerEmailAddresses && !asked)
 						{
 							asked = true;
-							form.DialogResult = DialogResult.Cancel;
+							if (escape)
+								form.CancelButton.PerformClick();
+							else
+								form.DialogResult = DialogResult.Cancel;
 						}
 				};
 				timer.Start();

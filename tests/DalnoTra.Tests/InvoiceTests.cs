@@ -125,6 +125,12 @@ namespace DalnoTra.Tests
 			new Form { Controls = { page } }.Show();
 			page.Populate(company, company.QuoteDataList.InvoiceAtIndex(0));
 			page.CopyQuote();
+			// The page selects the quote it is given, whichever row it is on.
+			foreach (CInvoiceData each in new[] { company.QuoteDataList.InvoiceAtIndex(1), company.QuoteDataList.InvoiceAtIndex(0) })
+			{
+				page.Populate(company, each);
+				Assert.Same(each, page.CurrentQuote);
+			}
 			page.QuoteToInvoice();
 			CDataAccess stored = Reopen(company);
 			Assert.Equal(2, stored.QuoteDataList.NumberOfInvoices);

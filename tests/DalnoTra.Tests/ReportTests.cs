@@ -103,6 +103,9 @@ namespace DalnoTra.Tests
 
 					Assert.Equal(CExcelWrapper.T_STATUS.Success, page.SaveReportAsExcel(file + ".xlsx", true));
 					Assert.Contains(expected, Cells(file + ".xlsx"));
+					if (type == ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY)
+						using (var book = new XLWorkbook(file + ".xlsx"))
+							Assert.Equal(expected, book.Worksheet(1).CellsUsed().First(c => c.Value.ToString() == "Amount").CellBelow().Value.ToString());
 				}
 			}
 			finally
