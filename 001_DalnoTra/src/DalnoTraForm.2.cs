@@ -21,9 +21,9 @@ namespace DalnoTra
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
             private string GetMonitorFolderPath()
             {
-                // Returns the "temp" folder under bub, creating it if needed; returns "" when it
+                // Returns the "temp" folder under mystrAppDataFolder, creating it if needed; returns "" when it
                 // cannot be created, and callers treat "" as no folder.
-                string      strPath = Path.Combine(bub, "temp");
+                string      strPath = Path.Combine(mystrAppDataFolder, "temp");
 
                 do
                 {
@@ -156,13 +156,13 @@ namespace DalnoTra
 
                 do
                 {
-                    if (bud == null)
+                    if (currentPageControl == null)
                     {
                         bRetFlag = true;
                         break;
                     }
 
-                    if (cjd(bud, false))
+                    if (cjd(currentPageControl, false))
                     {
                         bRetFlag = true;
                     }
@@ -177,10 +177,10 @@ namespace DalnoTra
             {
                 // Each panel's email client setup is dropped before switching, so a setup made in
                 // one panel is not kept when another is shown.
-                bun.DiscardEmailClientSetup();
-                buo.DiscardEmailClientSetup();
-                buk.DiscardEmailClientSetup();
-                bum.DiscardEmailClientSetup();
+                invoiceSummaryControl.DiscardEmailClientSetup();
+                quoteSummaryControl.DiscardEmailClientSetup();
+                customerDetailsControl.DiscardEmailClientSetup();
+                reportingControl.DiscardEmailClientSetup();
             }
 
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -194,44 +194,44 @@ namespace DalnoTra
                 if (CanLeaveCurrentPanel() == false)
                 {
                     // reselect the tab of the current panel without running its handler
-                    eCurFormType = bup;
+                    eCurFormType = currentPage;
 
                     switch (eCurFormType) 
                     {
                         case ab.CustomerPanel:
-                            bnh.Select -= new EventHandler(ribbonTabCustomers_Select);
-                            bnh.Selected = true;
-                            bnh.Select += new EventHandler(ribbonTabCustomers_Select);
+                            ribbonTabCustomers.Select -= new EventHandler(ribbonTabCustomers_Select);
+                            ribbonTabCustomers.Selected = true;
+                            ribbonTabCustomers.Select += new EventHandler(ribbonTabCustomers_Select);
                         break;
 
                         case ab.InvoiceManagementPanel:
-                            bnj.Select -= new EventHandler(ribbonTabExistingInvoices_Select);
-                            bnj.Selected = true;
-                            bnj.Select += new EventHandler(ribbonTabExistingInvoices_Select);
+                            ribbonTabExistingInvoices.Select -= new EventHandler(ribbonTabExistingInvoices_Select);
+                            ribbonTabExistingInvoices.Selected = true;
+                            ribbonTabExistingInvoices.Select += new EventHandler(ribbonTabExistingInvoices_Select);
                         break;
 
                         case ab.InvoicePanel:
-                            bng.Select -= new EventHandler(ribbonTabProducts_Select);
-                            bng.Selected = true;
-                            bng.Select += new EventHandler(ribbonTabProducts_Select);
+                            ribbonTabProducts.Select -= new EventHandler(ribbonTabProducts_Select);
+                            ribbonTabProducts.Selected = true;
+                            ribbonTabProducts.Select += new EventHandler(ribbonTabProducts_Select);
                         break;
 
                         case ab.QuoteManagementPanel:
-                            bpg.Select -= new EventHandler(ribbonTabQuotes_Select);
-                            bpg.Selected = true;
-                            bpg.Select += new EventHandler(ribbonTabQuotes_Select);
+                            ribbonTabQuotes.Select -= new EventHandler(ribbonTabQuotes_Select);
+                            ribbonTabQuotes.Selected = true;
+                            ribbonTabQuotes.Select += new EventHandler(ribbonTabQuotes_Select);
                         break;
 
                         case ab.ConfigurationPanel:
-                            bnf.Select -= new EventHandler(ribbonTabSetup_Select);
-                            bnf.Selected = true;
-                            bnf.Select += new EventHandler(ribbonTabSetup_Select);
+                            ribbonTabSetup.Select -= new EventHandler(ribbonTabSetup_Select);
+                            ribbonTabSetup.Selected = true;
+                            ribbonTabSetup.Select += new EventHandler(ribbonTabSetup_Select);
                         break;
 
                         case ab.ReportManagementPanel:
-                            bow.Select -= new EventHandler(ribbonTabReporting_Select);
-                            bow.Selected = true;
-                            bow.Select += new EventHandler(ribbonTabReporting_Select);
+                            ribbonTabReporting.Select -= new EventHandler(ribbonTabReporting_Select);
+                            ribbonTabReporting.Selected = true;
+                            ribbonTabReporting.Select += new EventHandler(ribbonTabReporting_Select);
                         break;
 
                         default:
@@ -242,112 +242,112 @@ namespace DalnoTra
                 }
 
                 // Only reached once the current panel agreed to close; the old panel state is
-                // discarded before bup changes.
+                // discarded before currentPage changes.
                 DiscardEmailClientSetups();
 
-                bup = eNewFormType;
+                currentPage = eNewFormType;
 
                 // Runs cji on the open data before the new panel is shown; skipped when no data is
                 // open.
-                if (bur != null)
+                if (daPublic != null)
                 {
-                    cji(bur);
+                    cji(daPublic);
                 }
 
-                // Each case hides the other panels, docks the chosen one to fill bnv and records
-                // it in bud, so exactly one panel is visible and bud always matches bup. An
-                // unknown type leaves bud unchanged.
-                switch (bup)
+                // Each case hides the other panels, docks the chosen one to fill panelBody and records
+                // it in currentPageControl, so exactly one panel is visible and currentPageControl always matches currentPage. An
+                // unknown type leaves currentPageControl unchanged.
+                switch (currentPage)
                 {
                     case ab.CustomerPanel:
                     {
-                        buo.Visible = false;
-                        bum.Visible = false;
-                        bul.Visible = false;
-                        bun.Visible = false;
-                        buj.Visible = false;
+                        quoteSummaryControl.Visible = false;
+                        reportingControl.Visible = false;
+                        productDetailsControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
+                        configurationDetailsControl.Visible = false;
 
-                        buk.Parent = bnv;
-                        buk.Dock = System.Windows.Forms.DockStyle.Fill;
-                        buk.Visible = true;
+                        customerDetailsControl.Parent = panelBody;
+                        customerDetailsControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        customerDetailsControl.Visible = true;
 
-                        bud = buk;
+                        currentPageControl = customerDetailsControl;
                         break;
                     }
                     case ab.InvoiceManagementPanel:
                     {
-                        buo.Visible = false;
-                        bul.Visible = false;
-                        bum.Visible = false;
-                        buk.Visible = false;
-                        buj.Visible = false;
+                        quoteSummaryControl.Visible = false;
+                        productDetailsControl.Visible = false;
+                        reportingControl.Visible = false;
+                        customerDetailsControl.Visible = false;
+                        configurationDetailsControl.Visible = false;
 
-                        bun.Parent = bnv;
-                        bun.Dock = System.Windows.Forms.DockStyle.Fill;
-                        bun.Visible = true;
+                        invoiceSummaryControl.Parent = panelBody;
+                        invoiceSummaryControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        invoiceSummaryControl.Visible = true;
 
-                        bud = bun;
+                        currentPageControl = invoiceSummaryControl;
                         break;
                     }
                     case ab.InvoicePanel:
                     {
-                        buo.Visible = false;
-                        bum.Visible = false;
-                        buk.Visible = false;
-                        bun.Visible = false;
-                        buj.Visible = false;
+                        quoteSummaryControl.Visible = false;
+                        reportingControl.Visible = false;
+                        customerDetailsControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
+                        configurationDetailsControl.Visible = false;
 
-                        bul.Parent = bnv;
-                        bul.Dock = System.Windows.Forms.DockStyle.Fill;
-                        bul.Visible = true;
+                        productDetailsControl.Parent = panelBody;
+                        productDetailsControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        productDetailsControl.Visible = true;
 
-                        bud = bul;
+                        currentPageControl = productDetailsControl;
                         break;
                     }
                     case ab.QuoteManagementPanel:
                     {
-                        bul.Visible = false;
-                        bum.Visible = false;
-                        buk.Visible = false;
-                        bun.Visible = false;
-                        buj.Visible = false;
-                        bun.Visible = false;
+                        productDetailsControl.Visible = false;
+                        reportingControl.Visible = false;
+                        customerDetailsControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
+                        configurationDetailsControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
 
-                        buo.Parent = bnv;
-                        buo.Dock = System.Windows.Forms.DockStyle.Fill;
-                        buo.Visible = true;
+                        quoteSummaryControl.Parent = panelBody;
+                        quoteSummaryControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        quoteSummaryControl.Visible = true;
 
-                        bud = buo;
+                        currentPageControl = quoteSummaryControl;
                         break;
                     }
                     case ab.ConfigurationPanel:
                     {
-                        buo.Visible = false;
-                        bum.Visible = false;
-                        bun.Visible = false;
-                        buk.Visible = false;
-                        bul.Visible = false;
+                        quoteSummaryControl.Visible = false;
+                        reportingControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
+                        customerDetailsControl.Visible = false;
+                        productDetailsControl.Visible = false;
 
-                        buj.Parent = bnv;
-                        buj.Dock = System.Windows.Forms.DockStyle.Fill;
-                        buj.Visible = true;
+                        configurationDetailsControl.Parent = panelBody;
+                        configurationDetailsControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        configurationDetailsControl.Visible = true;
 
-                        bud = buj;
+                        currentPageControl = configurationDetailsControl;
                         break;
                     }
                     case ab.ReportManagementPanel:
                     {
-                        buo.Visible = false;
-                        bul.Visible = false;
-                        buk.Visible = false;
-                        bun.Visible = false;
-                        buj.Visible = false;
+                        quoteSummaryControl.Visible = false;
+                        productDetailsControl.Visible = false;
+                        customerDetailsControl.Visible = false;
+                        invoiceSummaryControl.Visible = false;
+                        configurationDetailsControl.Visible = false;
 
-                        bum.Parent = bnv;
-                        bum.Dock = System.Windows.Forms.DockStyle.Fill;
-                        bum.Visible = true;
+                        reportingControl.Parent = panelBody;
+                        reportingControl.Dock = System.Windows.Forms.DockStyle.Fill;
+                        reportingControl.Visible = true;
 
-                        bud = bum;
+                        currentPageControl = reportingControl;
                         break;
                     }
                     default:
@@ -367,31 +367,31 @@ namespace DalnoTra
 
                 // Only the panels listed here are refreshed; the configuration and report panels
                 // are left as they are.
-                switch (bup)
+                switch (currentPage)
                 {
                     case ab.InvoiceManagementPanel:
-                        cjn(bun, bur, buu);
+                        cjn(invoiceSummaryControl, daPublic, latestInvoice);
                     break;
 
                     case ab.QuoteManagementPanel:
-                        cjo(buo, bur, buv);
+                        cjo(quoteSummaryControl, daPublic, latestQuote);
                     break;
 
                     case ab.CustomerPanel:
                         customer = null;
 
-                        // With no current selection in buu the customer panel is refreshed with a
+                        // With no current selection in latestInvoice the customer panel is refreshed with a
                         // null customer.
-                        if (buu != null)
+                        if (latestInvoice != null)
                         {
-                            customer = (CCustomerData) cjp(buu);
+                            customer = (CCustomerData) cjp(latestInvoice);
                         }
 
-                        cjq(buk, bur, customer);
+                        cjq(customerDetailsControl, daPublic, customer);
                     break;
 
                     case ab.InvoicePanel:
-                        cjr(bul, bur);
+                        cjr(productDetailsControl, daPublic);
                     break;
 
                     default:
@@ -410,14 +410,14 @@ namespace DalnoTra
                 List<CInvoiceData>           invoices, invoicesToRaise;
                 FormRecurringInvoicesRaised  controlsRecurringInvoicesRaised;
 
-                if (bur == null)
+                if (daPublic == null)
                 {
                     return iRetVal;
                 }
 
                 do
                 {
-                    invoices = ((CInvoiceDataList) cjs(bur)).RaiseAutoInvoices(cjt(), bur);
+                    invoices = ((CInvoiceDataList) cjs(daPublic)).RaiseAutoInvoices(cjt(), daPublic);
 
                     if ((invoices == null) || (invoices.Count == 0))
                     {
@@ -427,31 +427,31 @@ namespace DalnoTra
 
                     // Unless the setting checked by cjw asks for confirmation or the caller forces
                     // the dialog, all due invoices are added and saved without asking.
-                    if ((cjw(cjv(bur)) == false) && (bAlwaysShowDialog == false))
+                    if ((cjw(cjv(daPublic)) == false) && (bAlwaysShowDialog == false))
                     {
-                        ((CInvoiceDataList) cjs(bur)).AddNewInvoices(invoices, bur, cjz(cjv(bur)), true);
-                        ((CInvoiceDataList) cjs(bur)).SaveReferencedInvoices(bur, invoices);
+                        ((CInvoiceDataList) cjs(daPublic)).AddNewInvoices(invoices, daPublic, cjz(cjv(daPublic)), true);
+                        ((CInvoiceDataList) cjs(daPublic)).SaveReferencedInvoices(daPublic, invoices);
 
-                        bsj.AddStatusText(invoices.Count.ToString() + " " + S1000.INV_AUTORAISED, Color.Black);
+                        trayPopup.AddStatusText(invoices.Count.ToString() + " " + S1000.INV_AUTORAISED, Color.Black);
 
                         iRetVal = invoices.Count;
                         break;
                     }
 
-                    controlsRecurringInvoicesRaised    = new FormRecurringInvoicesRaised(bur, invoices, cjx(cjv(bur)));
+                    controlsRecurringInvoicesRaised    = new FormRecurringInvoicesRaised(daPublic, invoices, cjx(cjv(daPublic)));
                     // Cancelling the dialog reloads the referenced invoices, undoing changes
                     // RaiseAutoInvoices made to them in memory.
                     if (controlsRecurringInvoicesRaised.ShowInvoicesPickingDialog() != DialogResult.OK)
                     {
-                        ((CInvoiceDataList) cjs(bur)).ReloadReferencedInvoices(bur, invoices);
+                        ((CInvoiceDataList) cjs(daPublic)).ReloadReferencedInvoices(daPublic, invoices);
                         break;
                     }
 
-                    ((CInvoiceDataList) cjs(bur)).AddNewInvoices(controlsRecurringInvoicesRaised.InvoicesToBeRaised, bur, cjz(cjv(bur)), true);
+                    ((CInvoiceDataList) cjs(daPublic)).AddNewInvoices(controlsRecurringInvoicesRaised.InvoicesToBeRaised, daPublic, cjz(cjv(daPublic)), true);
                     // Only the picked invoices are added, but the referenced invoices of the full
                     // due list are saved either way.
                     invoicesToRaise = controlsRecurringInvoicesRaised.InvoicesToBeRaised;
-                    ((CInvoiceDataList) cjs(bur)).SaveReferencedInvoices(bur, invoices);
+                    ((CInvoiceDataList) cjs(daPublic)).SaveReferencedInvoices(daPublic, invoices);
 
                     if ((invoicesToRaise == null) || (invoicesToRaise.Count == 0))
                     {
@@ -459,14 +459,14 @@ namespace DalnoTra
                     }
 
                     // The dialog choice decides whether the raised invoices are then handled by
-                    // bwv or by bwz; at most one of the two runs.
+                    // OutputInvoices or by EmailInvoices; at most one of the two runs.
                     if (cka(controlsRecurringInvoicesRaised))
                     {
-                        bwv(invoicesToRaise, false, false);
+                        OutputInvoices(invoicesToRaise, false, false);
                     }
                     else if (ckb(controlsRecurringInvoicesRaised))
                     {
-                        bwz(invoicesToRaise);
+                        EmailInvoices(invoicesToRaise);
                     }
 
                     iRetVal = invoicesToRaise.Count;
@@ -474,7 +474,7 @@ namespace DalnoTra
                 while (false);
 
                 // Runs on every path past the null check, including cancel and nothing due.
-                cji(bur);
+                cji(daPublic);
 
                 return iRetVal;
             }
@@ -499,13 +499,13 @@ namespace DalnoTra
 
                     if (iNumberOfInvoicesRaised == -1)
                     {
-                        SLMsgBox.Show(ckg() + " " + ckh(cjv(bur)), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        SLMsgBox.Show(ckg() + " " + ckh(cjv(daPublic)), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     }
 
-                    if (bup == ab.InvoiceManagementPanel)
+                    if (currentPage == ab.InvoiceManagementPanel)
                     {
-                        bvi(false);
+                        UpdateInvoicePage(false);
                     }
                 }
                 while (false);

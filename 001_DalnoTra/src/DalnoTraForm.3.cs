@@ -38,15 +38,15 @@ namespace DalnoTra
 
             // The first call only selects the tab and returns; the rest runs when selection raises
             // this method again with the tab already selected.
-            if (!bnj.Selected)
+            if (!ribbonTabExistingInvoices.Selected)
             {
-                bnj.Selected = true;
+                ribbonTabExistingInvoices.Selected = true;
                 return;
             }
-            // Keeps buu pointing at an item still in the list. Index 0 throws if the list is
+            // Keeps latestInvoice pointing at an item still in the list. Index 0 throws if the list is
             // empty, so callers must reach here only with at least one invoice.
-            if (buu == null || !bur.GetInvoicesToPrintHardDuplicates().Contains(buu))
-                buu = (CInvoiceData)bur.GetInvoicesToPrintHardDuplicates()[0];
+            if (latestInvoice == null || !daPublic.GetInvoicesToPrintHardDuplicates().Contains(latestInvoice))
+                latestInvoice = (CInvoiceData)daPublic.GetInvoicesToPrintHardDuplicates()[0];
             // The template editor controls are hidden only when continuing into the packaging
             // step.
             if (aContinuing && CDataAccess.TemplateEditor)
@@ -82,14 +82,14 @@ namespace DalnoTra
         private void UpdateInvoicesReadyForEmailsTab()
         {
             // Same two-pass pattern as the packaging tab: select first, then act on the re-entry.
-            if (!bpg.Selected)
+            if (!ribbonTabQuotes.Selected)
             {
-                bpg.Selected = true;
+                ribbonTabQuotes.Selected = true;
                 return;
             }
             // Falls back to the first ready invoice; an empty list throws here.
-            if (buv == null || !bur.GetInvoicesReadyForEmails().Contains(buv))
-                buv = (CInvoiceData)bur.GetInvoicesReadyForEmails()[0];
+            if (latestQuote == null || !daPublic.GetInvoicesReadyForEmails().Contains(latestQuote))
+                latestQuote = (CInvoiceData)daPublic.GetInvoicesReadyForEmails()[0];
             if (SetAppMode(T_APP_MODE.EMAIL))
                 UpdateRibbonState();
         }
@@ -117,10 +117,10 @@ namespace DalnoTra
             // and the file name.
             if (asConnection != "")
                 lsTitle = lsTitle + " - " + asConnection;
-            // The database file name is shown only while bur is set.
-            if (bur != null)
+            // The database file name is shown only while daPublic is set.
+            if (daPublic != null)
             {
-                lsDBFile = Path.GetFileName(bur.DBPath);
+                lsDBFile = Path.GetFileName(daPublic.DBPath);
                 lsTitle = lsTitle + " - " + lsDBFile;
             }
             this.Text = lsTitle;
@@ -133,8 +133,8 @@ namespace DalnoTra
 
             // The business name is trimmed so padding does not widen the title; with no company
             // data the title has no business part.
-            if (bur != null && bur.GetCompanyData() != null)
-                lsBusinessName = ((CCompanyData)bur.GetCompanyData()).BusinessName.Trim();
+            if (daPublic != null && daPublic.GetCompanyData() != null)
+                lsBusinessName = ((CCompanyData)daPublic.GetCompanyData()).BusinessName.Trim();
             UpdateTitle(lsBusinessName);
         }
 
@@ -142,35 +142,35 @@ namespace DalnoTra
         private void ShowConfigurationDetailsTab()
         {
             // Selecting the tab re-enters this method, which then loads the settings.
-            if (!bnf.Selected)
+            if (!ribbonTabSetup.Selected)
             {
-                bnf.Selected = true;
+                ribbonTabSetup.Selected = true;
                 return;
             }
             // Settings are reloaded only when the mode switches to START.
             if (SetAppMode(T_APP_MODE.START))
-                buj.LoadData(bub, bur);
+                configurationDetailsControl.LoadData(mystrAppDataFolder, daPublic);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         public DalnoTraForm()
         {
             bua = DateTime.Now;
-            bub = "";
+            mystrAppDataFolder = "";
             buf = "";
-            buj = new ConfigurationDetailsControl();
-            buk = new CustomerDetailsControl();
-            bul = new ProductDetailsControl();
-            bum = new ReportingControl();
-            bun = new InvoiceSummaryControl();
-            buo = new QuoteSummaryControl();
-            bup = T_APP_MODE.START;
-            bus = new CStatementWizardData();
+            configurationDetailsControl = new ConfigurationDetailsControl();
+            customerDetailsControl = new CustomerDetailsControl();
+            productDetailsControl = new ProductDetailsControl();
+            reportingControl = new ReportingControl();
+            invoiceSummaryControl = new InvoiceSummaryControl();
+            quoteSummaryControl = new QuoteSummaryControl();
+            currentPage = T_APP_MODE.START;
+            statementWizardData = new CStatementWizardData();
             try
             {
                 InitializeComponent();
                 // The tab group is shown only when that file exists on the machine.
-                btg.Visible = File.Exists("c:\\directories.cs");
+                ribbonButtonTest.Visible = File.Exists("c:\\directories.cs");
                 bsu.Visible = CDataAccess.TemplateEditor;
                 bol.Visible = CDataAccess.TemplateEditor;
                 bth.Visible = CDataAccess.TemplateEditor;
@@ -180,56 +180,56 @@ namespace DalnoTra
                 bsh.Visible = CDataAccess.TemplateEditor;
                 // Stored size is the summary control plus the ribbon height and a ten-pixel
                 // margin, e.g. 400 + 150 + 10 = 560.
-                btz = bun.Height + bnu.Height + 10;
-                bty = bun.Width + 5;
-                bnu.Qat.Visible = false;
-                btx.Click += new EventHandler(btx_Click);
-                btt.Click += new EventHandler(btt_Click);
-                btw.Click += new EventHandler(btw_Click);
-                btu.Click += new EventHandler(btu_Click);
-                bov.Click += new EventHandler(bov_Click);
-                brd.Click += new EventHandler(brd_Click);
-                bsg.Click += new EventHandler(bsg_Click);
-                btn.Click += new EventHandler(btn_Click);
-                bto.Click += new EventHandler(bto_Click);
-                btq.Click += new EventHandler(btq_Click);
-                btk.Click += new EventHandler(btk_Click);
-                btj.Click += new EventHandler(btj_Click);
-                btm.Click += new EventHandler(btm_Click);
-                bqv.Click += new EventHandler(bqv_Click);
-                bun.Invoice += new InvoiceSummaryControl.InvoiceHandler(bun_Invoice);
-                buo.Quote += new QuoteSummaryControl.QuoteHandler(buo_Quote);
-                bun.SelectionChanged += new InvoiceSummaryControl.SelectionChangedHandler(bun_SelectionChanged);
-                buo.SelectionChanged += new QuoteSummaryControl.SelectionChangedHandler(buo_SelectionChanged);
-                buk.CustomerSelectionChanged += new CustomerDetailsControl.CustomerSelectionChangedHandler(buk_CustomerSelectionChanged);
-                buk.InvoiceSelectionChanged += new CustomerDetailsControl.InvoiceSelectionChangedHandler(buk_InvoiceSelectionChanged);
-                buk.EditInvoice += new CustomerDetailsControl.EditInvoiceHandler(buk_EditInvoice);
-                buj.BusinessDetailsUpdated += new ConfigurationDetailsControl.BusinessDetailsUpdatedHandler(buj_BusinessDetailsUpdated);
-                buj.UndoEnabled += new ConfigurationDetailsControl.UndoEnabledHandler(buj_UndoEnabled);
-                buj.PrintPreviewClicked += new ConfigurationDetailsControl.PrintPreviewClickedHandler(buj_PrintPreviewClicked);
-                buj.VerifyCompanyFile += new ConfigurationDetailsControl.VerifyCompanyFileHandler(buj_VerifyCompanyFile);
-                bul.ButtonStates += new ProductDetailsControl.ButtonStatesHandler(bul_ButtonStates);
-                bpw.Click += new EventHandler(bpw_Click);
-                bpf.Click += new EventHandler(bpf_Click);
-                bpx.Click += new EventHandler(bpx_Click);
-                bop.Click += new EventHandler(bop_Click);
-                boo.Click += new EventHandler(boo_Click);
-                boq.Click += new EventHandler(boq_Click);
-                bor.Click += new EventHandler(bor_Click);
-                bos.Click += new EventHandler(bos_Click);
-                bss.Click += new EventHandler(bss_Click);
-                bsq.Click += new EventHandler(bsq_Click);
-                bqk.Click += new EventHandler(bqk_Click);
-                bsc.Click += new EventHandler(bsc_Click);
-                bsb.Click += new EventHandler(bsb_Click);
-                bsn.Click += new EventHandler(bsn_Click);
-                bso.Click += new EventHandler(bso_Click);
-                bsp.Click += new EventHandler(bsp_Click);
-                bsr.Click += new EventHandler(rbbNew_Click);
-                bsw.Click += new EventHandler(bsw_Click);
-                bsy.Click += new EventHandler(bsy_Click);
-                btc.Click += new EventHandler(btc_Click);
-                btd.Click += new EventHandler(btd_Click);
+                windowHeight = invoiceSummaryControl.Height + c1RibbonSLI.Height + 10;
+                windowWidth = invoiceSummaryControl.Width + 5;
+                c1RibbonSLI.Qat.Visible = false;
+                ribbonButtonExitSliQ.Click += new EventHandler(ribbonButtonExitSliQ_Click);
+                ribbonButtonReportingReportPrintPreview.Click += new EventHandler(ribbonButtonReportingReportPrintPreview_Click);
+                ribbonButtonReportExcelExportExisting.Click += new EventHandler(ribbonButtonReportExcelExportExisting_Click);
+                ribbonButtonReportExcelExportNew.Click += new EventHandler(ribbonButtonReportExcelExportNew_Click);
+                ribbonButtonExistingInvoicesNewInvoice.Click += new EventHandler(ribbonButtonExistingInvoicesNewInvoice_Click);
+                ribbonButtonCustomersReminderPrintPreview.Click += new EventHandler(ribbonButtonCustomersReminderPrintPreview_Click);
+                ribbonButtonSavePDF.Click += new EventHandler(ribbonButtonSavePDF_Click);
+                ribbonButtonEmailAllUnsentQuotes.Click += new EventHandler(ribbonButtonEmailAllUnsentQuotes_Click);
+                ribbonButtonOpenCompany.Click += new EventHandler(ribbonButtonOpenCompany_Click);
+                ribbonButtonSaveAsCompany.Click += new EventHandler(ribbonButtonSaveAsCompany_Click);
+                ribbonButtonPrintPreviewAllUnsentItemsQuotes.Click += new EventHandler(ribbonButtonPrintPreviewAllUnsentItemsQuotes_Click);
+                ribbonButtonPrintAllUnsentItemsQuotes.Click += new EventHandler(ribbonButtonPrintAllUnsentItemsQuotes_Click);
+                ribbonButtonHelp.Click += new EventHandler(ribbonButtonHelp_Click);
+                ribbonButtonPrintDeliveryNote.Click += new EventHandler(ribbonButtonPrintDeliveryNote_Click);
+                invoiceSummaryControl.Invoice += new InvoiceSummaryControl.InvoiceHandler(invoiceSummaryControl_Invoice);
+                quoteSummaryControl.Quote += new QuoteSummaryControl.QuoteHandler(quoteSummaryControl_Quote);
+                invoiceSummaryControl.SelectionChanged += new InvoiceSummaryControl.SelectionChangedHandler(invoiceSummaryControl_SelectionChanged);
+                quoteSummaryControl.SelectionChanged += new QuoteSummaryControl.SelectionChangedHandler(quoteSummaryControl_SelectionChanged);
+                customerDetailsControl.CustomerSelectionChanged += new CustomerDetailsControl.CustomerSelectionChangedHandler(customerDetailsControl_CustomerSelectionChanged);
+                customerDetailsControl.InvoiceSelectionChanged += new CustomerDetailsControl.InvoiceSelectionChangedHandler(customerDetailsControl_InvoiceSelectionChanged);
+                customerDetailsControl.EditInvoice += new CustomerDetailsControl.EditInvoiceHandler(customerDetailsControl_EditInvoice);
+                configurationDetailsControl.BusinessDetailsUpdated += new ConfigurationDetailsControl.BusinessDetailsUpdatedHandler(configurationDetailsControl_BusinessDetailsUpdated);
+                configurationDetailsControl.UndoEnabled += new ConfigurationDetailsControl.UndoEnabledHandler(configurationDetailsControl_UndoEnabled);
+                configurationDetailsControl.PrintPreviewClicked += new ConfigurationDetailsControl.PrintPreviewClickedHandler(configurationDetailsControl_PrintPreviewClicked);
+                configurationDetailsControl.VerifyCompanyFile += new ConfigurationDetailsControl.VerifyCompanyFileHandler(configurationDetailsControl_VerifyCompanyFile);
+                productDetailsControl.ButtonStates += new ProductDetailsControl.ButtonStatesHandler(productDetailsControl_ButtonStates);
+                ribbonButtonExistingInvoicesPrintPreview.Click += new EventHandler(ribbonButtonExistingInvoicesPrintPreview_Click);
+                ribbonButtonExistingInvoicesCreateCreditNote.Click += new EventHandler(ribbonButtonExistingInvoicesCreateCreditNote_Click);
+                ribbonButtonPrintAllUnsentItemsInvoices.Click += new EventHandler(ribbonButtonPrintAllUnsentItemsInvoices_Click);
+                ribbonButtonExportSliQProducts.Click += new EventHandler(ribbonButtonExportSliQProducts_Click);
+                ribbonButtonProductsExportExcel.Click += new EventHandler(ribbonButtonProductsExportExcel_Click);
+                ribbonButtonCustomersPrintPreviewStatement.Click += new EventHandler(ribbonButtonCustomersPrintPreviewStatement_Click);
+                ribbonButtonCustomersExportExcel.Click += new EventHandler(ribbonButtonCustomersExportExcel_Click);
+                ribbonButtonExportCustomersInSliQFormat.Click += new EventHandler(ribbonButtonExportCustomersInSliQFormat_Click);
+                ribbonButtonAddCustomer.Click += new EventHandler(ribbonButtonAddCustomer_Click);
+                ribbonButtonUnpaidInvoicesReport.Click += new EventHandler(ribbonButtonUnpaidInvoicesReport_Click);
+                ribbonButtonPrintPreviewAllUnsentItemsInvoices.Click += new EventHandler(ribbonButtonPrintPreviewAllUnsentItemsInvoices_Click);
+                ribbonButtonEmailAllUnsentInvoices.Click += new EventHandler(ribbonButtonEmailAllUnsentInvoices_Click);
+                ribbonButtonPrintPreviewDeliveryNote.Click += new EventHandler(ribbonButtonPrintPreviewDeliveryNote_Click);
+                ribbonButtonRemindersEmail.Click += new EventHandler(ribbonButtonRemindersEmail_Click);
+                ribbonButtonNewInvoice.Click += new EventHandler(ribbonButtonNewInvoice_Click);
+                ribbonButtonQuote.Click += new EventHandler(ribbonButtonQuote_Click);
+                ribbonButtonNewCompany.Click += new EventHandler(rbbNew_Click);
+                ribbonButtonAddProduct.Click += new EventHandler(ribbonButtonAddProduct_Click);
+                ribbonButtonBackupCompany.Click += new EventHandler(ribbonButtonBackupCompany_Click);
+                ribbonButtonRestoreCompany.Click += new EventHandler(ribbonButtonRestoreCompany_Click);
+                ribbonButtonExistingQuotesPrintPreview.Click += new EventHandler(ribbonButtonExistingQuotesPrintPreview_Click);
                 ribbonButtonSavePDFDeliveryNote.Click += new EventHandler(exportToPDFInvoiceButton_Click);
             }
             catch (System.Exception ex)
@@ -269,8 +269,8 @@ namespace DalnoTra
             if (lenmDBStatus == CDataAccess.T_DB_STATUS.DB_NOT_FOUND)
             {
                 MessageBox.Show(Properties.Resources.DatabaseNotFound, AboutBoxDalnoTra.AssemblyTitle, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-                // A file that cannot be found is dropped from the list held by bns.
-                buq.RemoveFileName(bns, fileName);
+                // A file that cannot be found is dropped from the list held by ribbonApplicationMenu1.
+                recentSupplierFilesManager.RemoveFileName(ribbonApplicationMenu1, fileName);
                 CloseDataAccess(ref lcdaTempDataAccess, false);
             }
             else if (lenmDBStatus == CDataAccess.T_DB_STATUS.DB_EXISTS_BUT_CANT_OPEN)
@@ -340,9 +340,9 @@ namespace DalnoTra
             // company is open, the startup screen offers the next step instead, as at start.
             if (aFromWizard)
             {
-                if (bur == null)
+                if (daPublic == null)
                 {
-                    bxv();
+                    MRUManagerAction();
                     return lcdaTempDataAccess;
                 }
                 RefreshControls();

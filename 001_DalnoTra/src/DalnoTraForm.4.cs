@@ -25,28 +25,28 @@ namespace DalnoTra
 			List<string> thirdFiles;
 			List<string> fourthFiles;
 			List<string> fifthFiles;
-			but.CategorisedFiles(out firstFiles, out secondFiles, out thirdFiles, out fourthFiles, out fifthFiles);
+			TemplateMngr.CategorisedFiles(out firstFiles, out secondFiles, out thirdFiles, out fourthFiles, out fifthFiles);
 
 			// Each document type gets the first file of its category only when cmj rejects its
 			// current template and that category is non-empty; an accepted template is never
 			// overwritten.
-			if (!cmj(but, cmi(cmh(company))) && cmk(firstFiles) > 0)
+			if (!cmj(TemplateMngr, cmi(cmh(company))) && cmk(firstFiles) > 0)
 			{
 				cml(cmh(company), firstFiles[0]);
 			}
-			if (!cmj(but, cmm(cmh(company))) && cmk(secondFiles) > 0)
+			if (!cmj(TemplateMngr, cmm(cmh(company))) && cmk(secondFiles) > 0)
 			{
 				cmn(cmh(company), secondFiles[0]);
 			}
-			if (!cmj(but, cmo(cmh(company))) && cmk(thirdFiles) > 0)
+			if (!cmj(TemplateMngr, cmo(cmh(company))) && cmk(thirdFiles) > 0)
 			{
 				cmp(cmh(company), thirdFiles[0]);
 			}
-			if (!cmj(but, cmq(cmh(company))) && cmk(fourthFiles) > 0)
+			if (!cmj(TemplateMngr, cmq(cmh(company))) && cmk(fourthFiles) > 0)
 			{
 				cmr(cmh(company), fourthFiles[0]);
 			}
-			if (!cmj(but, cms(cmh(company))) && cmk(fifthFiles) > 0)
+			if (!cmj(TemplateMngr, cms(cmh(company))) && cmk(fifthFiles) > 0)
 			{
 				cmt(cmh(company), fifthFiles[0]);
 			}
@@ -56,13 +56,13 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void LoadCompany(CDataAccess dataAccess, bool resetCompanyView, bool companyViewOption, bool reserved)
 		{
-			// The open company is closed before the new data access replaces bur, so the old one
+			// The open company is closed before the new data access replaces daPublic, so the old one
 			// is never left open and unreferenced.
 			CloseCurrentCompany();
-			bur = dataAccess;
-			cmu(bur);
+			daPublic = dataAccess;
+			cmu(daPublic);
 
-			CCompanyData company = (CCompanyData)cjv(bur);
+			CCompanyData company = (CCompanyData)cjv(daPublic);
 			if (!cmv(company))
 			{
 				cmx();
@@ -72,22 +72,22 @@ namespace DalnoTra
 				cmw();
 			}
 
-			CPelviMexInvoicingOptions options = (CPelviMexInvoicingOptions)cmy(bur);
+			CPelviMexInvoicingOptions options = (CPelviMexInvoicingOptions)cmy(daPublic);
 			cna(cmz(options));
-			bxx();
-			cnb(bur, but);
-			cnc(but, bur);
-			cnd(buq, bns, cis(bur));
-			bvl();
+			ApplyConfigurationDetails();
+			cnb(daPublic, TemplateMngr);
+			cnc(TemplateMngr, daPublic);
+			cnd(recentSupplierFilesManager, ribbonApplicationMenu1, cis(daPublic));
+			UpdateTitle();
 			// Cached selections belong to the previous company and are cleared so they are not
 			// used against the new data.
-			buu = null;
-			buv = null;
+			latestInvoice = null;
+			latestQuote = null;
 
 			if (resetCompanyView)
 			{
-				bud = null;
-				bvi(companyViewOption);
+				currentPageControl = null;
+				UpdateInvoicePage(companyViewOption);
 			}
 		}
 
@@ -95,12 +95,12 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private DialogResult ShowNewCompanyWizard(bool reserved)
 		{
-			FormCompanyWizard wizard = new FormCompanyWizard(bub, buz());
+			FormCompanyWizard wizard = new FormCompanyWizard(mystrAppDataFolder, GetMonitorFolderPath());
 			DialogResult result = cjy(wizard);
 
 			// A cancelled wizard, no data access, or a wizard whose cis value fails cip against ""
 			// are all reported as Cancel, so NewCompany_Click can restore the previous state
-			// through bxv.
+			// through MRUManagerAction.
 			if (result != DialogResult.OK || cne(wizard) == null || !cip(cis(cne(wizard)), ""))
 			{
 				return DialogResult.Cancel;
@@ -127,7 +127,7 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void SaveCompanyAs_Click(object sender, EventArgs args)
 		{
-			if (!bvc())
+			if (!CanLeaveCurrentPanel())
 			{
 				return;
 			}
@@ -135,7 +135,7 @@ namespace DalnoTra
 			SaveFileDialog dialog = new SaveFileDialog();
 			cnf(dialog, true);
 			cng(dialog, ".slinvoice");
-			cni(dialog, cnh(clt(cis(bur)), ckh(cjv(bur))));
+			cni(dialog, cnh(clt(cis(daPublic)), ckh(cjv(daPublic))));
 			cnk(dialog, cnj());
 			cnl(dialog, true);
 			cnn(dialog, cnm());
@@ -148,11 +148,11 @@ namespace DalnoTra
 			try
 			{
 				// cma runs on the current data before the copy is made; if anything later throws,
-				// cmb runs on bur in the catch block.
-				cma(bur);
+				// cmb runs on daPublic in the catch block.
+				cma(daPublic);
 				string fileName = (string)cnp(dialog);
 
-				if (!cit(cis(bur), cnp(dialog)))
+				if (!cit(cis(daPublic), cnp(dialog)))
 				{
 					cja(ciw(cnt(), " ", fileName), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
@@ -172,7 +172,7 @@ namespace DalnoTra
 			catch (Exception ex)
 			{
 				cja(ciw(cnu(), " ", clo(ex)), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				cmb(bur);
+				cmb(daPublic);
 			}
 		}
 
@@ -186,9 +186,9 @@ namespace DalnoTra
 				{
 					// In the Configuration view, cku is called with an empty string and null
 					// before the data access is closed.
-					if (bup == ab.Configuration)
+					if (currentPage == ab.Configuration)
 					{
-						cku(buj, "", null);
+						cku(configurationDetailsControl, "", null);
 					}
 
 					cma(dataAccess);
@@ -213,28 +213,28 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void CloseCurrentCompany()
 		{
-			CloseDataAccess(ref bur, true);
+			CloseDataAccess(ref daPublic, true);
 			// The page shown belonged to the closed company: it is not asked to leave again.
-			bud = null;
-			bvk("");
+			currentPageControl = null;
+			UpdateTitle("");
 		}
 
 		//********************************************************************
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void NewCompany_Click(object sender, EventArgs args)
 		{
-			if (!bvc())
+			if (!CanLeaveCurrentPanel())
 			{
 				return;
 			}
 
 			// Unlike the open command, the company is closed before the wizard is shown, so
-			// cancelling the wizard leaves no company open until bxv runs.
+			// cancelling the wizard leaves no company open until MRUManagerAction runs.
 			CloseCurrentCompany();
 
 			if (ShowNewCompanyWizard(true) == DialogResult.Cancel)
 			{
-				bxv();
+				MRUManagerAction();
 			}
 		}
 
@@ -258,7 +258,7 @@ namespace DalnoTra
 			// The current company is closed only after the user confirms a file, so cancelling the
 			// dialog keeps it open.
 			CloseCurrentCompany();
-			bvo((string)cnp(dialog), true, true, true, true);
+			OpenCompanyFile((string)cnp(dialog), true, true, true, true);
 			return result;
 		}
 
@@ -266,7 +266,7 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OpenCompany_Click(object sender, EventArgs args)
 		{
-			if (bvc())
+			if (CanLeaveCurrentPanel())
 			{
 				ShowOpenCompanyDialog();
 			}
@@ -276,20 +276,20 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ToggleCustomerWebVisibility()
 		{
-			if (bup != ab.InvoiceSummary)
+			if (currentPage != ab.InvoiceSummary)
 			{
 				return;
 			}
 
-			buu = (CInvoiceData)cnz(bun);
-			if (buu == null)
+			latestInvoice = (CInvoiceData)cnz(invoiceSummaryControl);
+			if (latestInvoice == null)
 			{
 				return;
 			}
 
 			// If the stored flag already matches the check box there is nothing to do, which also
 			// absorbs programmatic changes of the check box.
-			if (coa(buu) == cob(bsh))
+			if (coa(latestInvoice) == cob(ribbonCheckBoxVoid))
 			{
 				return;
 			}
@@ -299,10 +299,10 @@ namespace DalnoTra
 			// Confirmation is asked only when turning publishing on for an item whose collection
 			// is non-null and has a non-zero count; coh then runs before the flag changes and the
 			// whole list is refreshed instead of one row.
-			if (!coa(buu) && coc(buu) != null && cod(coc(buu)) != 0)
+			if (!coa(latestInvoice) && coc(latestInvoice) != null && cod(coc(latestInvoice)) != 0)
 			{
 				DialogResult answer;
-				if (coe(buu))
+				if (coe(latestInvoice))
 				{
 					answer = cja(cof(), ciz(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 				}
@@ -315,26 +315,26 @@ namespace DalnoTra
 				{
 					// Declining restores the check box to unchecked, because the invoice stays
 					// unpublished.
-					coi(bsh, false);
+					coi(ribbonCheckBoxVoid, false);
 					return;
 				}
 
-				coh(buu, bur);
+				coh(latestInvoice, daPublic);
 				refreshAll = true;
 			}
 
 			// The flag is flipped only after confirmation or when no confirmation is needed; a
 			// declined prompt returns before this, so the stored state stays unchanged.
-			coj(buu, !coa(buu));
-			cok(bur, buu);
+			coj(latestInvoice, !coa(latestInvoice));
+			cok(daPublic, latestInvoice);
 
 			if (refreshAll)
 			{
-				cjn(bun, bur, buu);
+				cjn(invoiceSummaryControl, daPublic, latestInvoice);
 			}
 			else
 			{
-				col(bun, buu);
+				col(invoiceSummaryControl, latestInvoice);
 			}
 		}
 
@@ -344,40 +344,40 @@ namespace DalnoTra
 		{
 			// The handler is detached while the toggle runs so that resetting the ribbon check box
 			// on a declined prompt does not re-enter this method; it is reattached afterwards.
-			com(bsh, new EventHandler(ShowCustomerWeb_CheckedChanged));
+			com(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
 			ToggleCustomerWebVisibility();
-			cgo(bsh, new EventHandler(ShowCustomerWeb_CheckedChanged));
+			cgo(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
 		}
 
 		//********************************************************************
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private FormInvoice CreateInvoiceForm()
 		{
-			bug = new FormInvoice(bur);
-			con(bug, new FormInvoice.InvoiceOutputHandler(bwo));
-			coo(bug, new FormInvoice.InvoiceOutputHandler(bwn));
-			cop(bug, new FormInvoice.InvoiceOutputHandler(bwm));
-			return bug;
+			lastDisplayedInvoiceForm = new FormInvoice(daPublic);
+			con(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
+			coo(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
+			cop(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
+			return lastDisplayedInvoiceForm;
 		}
 
 		//********************************************************************
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void ReleaseInvoiceForm()
 		{
-			if (bug != null)
+			if (lastDisplayedInvoiceForm != null)
 			{
-				coq(bug, new FormInvoice.InvoiceOutputHandler(bwo));
-				cor(bug, new FormInvoice.InvoiceOutputHandler(bwn));
-				cos(bug, new FormInvoice.InvoiceOutputHandler(bwm));
+				coq(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
+				cor(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
+				cos(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
 				// The three handlers are removed before cot so the released form keeps no
 				// delegates pointing back to this form.
-				cot(bug);
-				bug = null;
+				cot(lastDisplayedInvoiceForm);
+				lastDisplayedInvoiceForm = null;
 			}
 
-			if (bur != null)
+			if (daPublic != null)
 			{
-				cji(bur);
+				cji(daPublic);
 			}
 		}
 
@@ -385,29 +385,29 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private FormCreditNote CreateCreditNoteForm()
 		{
-			bui = new FormCreditNote(bur);
-			cou(bui, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteUpdated));
-			cov(bui, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteOutput));
-			cow(bui, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteCreated));
-			return bui;
+			lastDisplayedCreditNoteForm = new FormCreditNote(daPublic);
+			cou(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteUpdated));
+			cov(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteOutput));
+			cow(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteCreated));
+			return lastDisplayedCreditNoteForm;
 		}
 
 		//********************************************************************
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private FormQuote CreateQuoteForm()
 		{
-			buh = new FormQuote(bur);
-			cox(buh, new FormQuote.InvoiceOutputHandler(OnQuoteUpdated));
-			coy(buh, new FormQuote.InvoiceOutputHandler(OnQuoteOutput));
-			coz(buh, new FormQuote.InvoiceOutputHandler(OnQuoteCreated));
-			return buh;
+			lastDisplayedQuoteForm = new FormQuote(daPublic);
+			cox(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteUpdated));
+			coy(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteOutput));
+			coz(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteCreated));
+			return lastDisplayedQuoteForm;
 		}
 
 		//********************************************************************
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnQuoteCreated(CInvoiceData quote)
 		{
-			bxn(quote, true);
+			PrintQuote(quote, true);
 		}
 
 		//********************************************************************
@@ -416,7 +416,7 @@ namespace DalnoTra
 		{
 			List<CInvoiceData> documents = new List<CInvoiceData>();
 			documents.Add(quote);
-			bwz(documents);
+			EmailInvoices(documents);
 			cpa(documents);
 		}
 
@@ -424,7 +424,7 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnQuoteUpdated(CInvoiceData quote)
 		{
-			bxn(quote, false);
+			PrintQuote(quote, false);
 		}
 
 		//********************************************************************
@@ -440,7 +440,7 @@ namespace DalnoTra
 		{
 			List<CInvoiceData> documents = new List<CInvoiceData>();
 			documents.Add(creditNote);
-			bwz(documents);
+			EmailInvoices(documents);
 			cpa(documents);
 		}
 

@@ -27,51 +27,51 @@ namespace DalnoTra
         void CleanupCreditNoteForm()
         {
             // Cleanup the credit note form if it's been opened
-            if (bui != null)
+            if (lastDisplayedCreditNoteForm != null)
             {
                 // Each handler is removed before Dispose so the disposed form keeps no reference
-                // to this form's handlers. bui is then cleared so the next credit note builds a
+                // to this form's handlers. lastDisplayedCreditNoteForm is then cleared so the next credit note builds a
                 // fresh form.
-                bui.PrintOutput -= new FormCreditNote.InvoiceOutputHandler(bwj);
-                bui.EmailOutput -= new FormCreditNote.InvoiceOutputHandler(bwi);
-                bui.PreviewOutput -= new FormCreditNote.InvoiceOutputHandler(bwh);
-                bui.Dispose();
-                bui = null;
+                lastDisplayedCreditNoteForm.PrintOutput -= new FormCreditNote.InvoiceOutputHandler(OnCreditNoteUpdated);
+                lastDisplayedCreditNoteForm.EmailOutput -= new FormCreditNote.InvoiceOutputHandler(OnCreditNoteOutput);
+                lastDisplayedCreditNoteForm.PreviewOutput -= new FormCreditNote.InvoiceOutputHandler(OnCreditNoteCreated);
+                lastDisplayedCreditNoteForm.Dispose();
+                lastDisplayedCreditNoteForm = null;
             }
 
-            if (bur != null)
+            if (daPublic != null)
             {
                 // The connection is reopened even if no credit note form was open.
-                bur.ReopenDBConnection();
+                daPublic.ReopenDBConnection();
             }
         }
 
         void CleanupQuoteForm()
         {
             // Cleanup the quote form if it's been opened
-            if (buh != null)
+            if (lastDisplayedQuoteForm != null)
             {
                 // Same order as the credit note cleanup: unhook, dispose, clear the field, then
                 // reopen the connection.
-                buh.PrintOutput -= new FormQuote.InvoiceOutputHandler(bwg);
-                buh.EmailOutput -= new FormQuote.InvoiceOutputHandler(bwf);
-                buh.PreviewOutput -= new FormQuote.InvoiceOutputHandler(bwe);
-                buh.Dispose();
-                buh = null;
+                lastDisplayedQuoteForm.PrintOutput -= new FormQuote.InvoiceOutputHandler(OnQuoteUpdated);
+                lastDisplayedQuoteForm.EmailOutput -= new FormQuote.InvoiceOutputHandler(OnQuoteOutput);
+                lastDisplayedQuoteForm.PreviewOutput -= new FormQuote.InvoiceOutputHandler(OnQuoteCreated);
+                lastDisplayedQuoteForm.Dispose();
+                lastDisplayedQuoteForm = null;
             }
 
-            if (bur != null)
+            if (daPublic != null)
             {
-                bur.ReopenDBConnection();
+                daPublic.ReopenDBConnection();
             }
         }
 
         void ApplyConfigurationDetails()
         {
             // Nothing is applied until both the configuration and its company details exist.
-            if ((buj != null) && (buj.CompanyDetails != null))
+            if ((configurationDetailsControl != null) && (configurationDetailsControl.CompanyDetails != null))
             {
-                bvk((string)buj.CompanyDetails.CompanyName);
+                UpdateTitle((string)configurationDetailsControl.CompanyDetails.CompanyName);
             }
         }
 
@@ -106,7 +106,7 @@ namespace DalnoTra
 
         private void RefreshRequested()
         {
-            byk();
+            RefreshTemplates();
         }
 
         //______________________________________________________________________________________________________________
@@ -116,32 +116,32 @@ namespace DalnoTra
 
         void EnableHighlightingButton(bool blnEnable)
         {
-            bou.Enabled = blnEnable;
+            ribbonMenuInvoiceGroup.Enabled = blnEnable;
         }
 
         void EnableSelectionButtons(bool blnPreview, bool blnPrint, bool blnEmail)
         {
             // Preview, print and e-mail each drive two buttons.
-            boh.Enabled = blnPreview;
-            brz.Enabled = blnPreview;
-            boj.Enabled = blnEmail;
+            ribbonButtonExistingInvoicesPrintPreview.Enabled = blnPreview;
+            ribbonButtonExistingQuotesPrintPreview.Enabled = blnPreview;
+            ribbonSplitButtonInvoiceEmail.Enabled = blnEmail;
             btnEmailQuote.Enabled = blnEmail;
-            boi.Enabled = blnPrint;
-            bsz.Enabled = blnPrint;
+            ribbonSplitButtonExistingInvoicesPrintPrint.Enabled = blnPrint;
+            ribbonSplitButtonExistingQuotesPrint.Enabled = blnPrint;
         }
 
         void EnableListButtons(bool blnEnable, bool blnItemCode)
         {
-            boe.Enabled = blnEnable;
-            bta.Enabled = blnEnable;
-            // bod is always enabled, whatever blnEnable is; bof follows only blnItemCode.
-            bod.Enabled = true;
-            bof.Enabled = blnItemCode;
-            bqu.Enabled = blnEnable;
-            bqw.Enabled = blnEnable;
-            bth.Enabled = blnEnable;
-            brq.Enabled = blnEnable;
-            bov.Enabled = blnEnable;
+            ribbonButtonExistingInvoicesInvoiceCopy.Enabled = blnEnable;
+            ribbonButtonInvoicesQuote.Enabled = blnEnable;
+            // ribbonSplitButtonExistingInvoicesNew is always enabled, whatever blnEnable is; ribbonButtonProductsCopy follows only blnItemCode.
+            ribbonSplitButtonExistingInvoicesNew.Enabled = true;
+            ribbonButtonProductsCopy.Enabled = blnItemCode;
+            ribbonButtonExistingInvoicesInvoiceView.Enabled = blnEnable;
+            ribbonButtonDelete.Enabled = blnEnable;
+            ribbonButtonCustomerTemplates.Enabled = blnEnable;
+            ribbonSplitButtonInvoicePDF.Enabled = blnEnable;
+            ribbonButtonExistingInvoicesNewInvoice.Enabled = blnEnable;
         }
 
         //______________________________________________________________________________________________________________
@@ -154,18 +154,18 @@ namespace DalnoTra
             CInvoicePrinter objPrinter;
             List<CInvoiceData> collInvoices;
 
-            if (!bux)
+            if (!outputDeferred)
             {
                 // Run the output once the calling event has completed
-                bux = true;
-                // Re-entry guard: the first call sets bux and queues this same method with the
-                // same arguments; the queued call sees bux set, clears it and does the work. The
+                outputDeferred = true;
+                // Re-entry guard: the first call sets outputDeferred and queues this same method with the
+                // same arguments; the queued call sees outputDeferred set, clears it and does the work. The
                 // dialogs therefore open only after the calling event handler has returned.
                 BeginInvoke(new ac(OutputInvoice), new object[] { invoice, blnCopy, blnPreview, blnDraft, blnDeliveryNote });
                 return;
             }
 
-            bux = false;
+            outputDeferred = false;
 
             // Evaluation copies stop working after the free period
             if (bur.InvoiceList.Count > 30)
@@ -188,79 +188,79 @@ namespace DalnoTra
                 }
             }
 
-            objPrinter = new CInvoicePrinter(bnd);
+            objPrinter = new CInvoicePrinter(printDocument);
 
             collInvoices = new List<CInvoiceData>();
             collInvoices.Add(invoice);
 
-            objPrinter.Prepare(bur, collInvoices, blnCopy, blnDraft, blnDeliveryNote);
-            // buw is cleared before the dialogs run; afterwards it decides whether anything is
+            objPrinter.Prepare(daPublic, collInvoices, blnCopy, blnDraft, blnDeliveryNote);
+            // documentPrinted is cleared before the dialogs run; afterwards it decides whether anything is
             // saved, so it has to be reset on every output.
-            buw = false;
+            documentPrinted = false;
 
             if (!blnDraft)
             {
-                // Drafts never hook BeingPrinted, so buw can only become true through a non-draft
+                // Drafts never hook BeingPrinted, so documentPrinted can only become true through a non-draft
                 // output. Removing the handler below is harmless when it was never added.
-                objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+                objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
             }
 
             if (blnPreview)
             {
-                // Both the preview and the print path print through bnd, which the printer was
+                // Both the preview and the print path print through printDocument, which the printer was
                 // prepared on. A preview can therefore also raise BeingPrinted.
-                bne.ShowDialog();
+                printPreviewDialog.ShowDialog();
             }
-            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            else if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
-                bnd.Print();
+                printDocument.Print();
             }
 
-            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
             objPrinter.TidyUp();
 
-            // For invoices the record saved is buu, not the invoice parameter, and the list view
+            // For invoices the record saved is latestInvoice, not the invoice parameter, and the list view
             // is updated with the parameter. For quotes the parameter itself is saved.
-            if (buw)
+            if (documentPrinted)
             {
-                if (bup == ab.Invoices)
+                if (currentPage == ab.Invoices)
                 {
-                    bur.SaveInvoice(buu);
-                    bun.UpdateInvoice(invoice);
+                    daPublic.SaveInvoice(latestInvoice);
+                    invoiceSummaryControl.UpdateInvoice(invoice);
                 }
-                else if (bup == ab.Quotes)
+                else if (currentPage == ab.Quotes)
                 {
-                    bur.SaveQuote(invoice);
-                    buo.UpdateQuote(invoice);
+                    daPublic.SaveQuote(invoice);
+                    quoteSummaryControl.UpdateQuote(invoice);
                 }
             }
         }
 
         private void OutputInvoices(List<CInvoiceData> Invoices, bool blnPreview, bool blnDraft)
         {
-            CInvoicePrinter objPrinter = new CInvoicePrinter(bnd);
+            CInvoicePrinter objPrinter = new CInvoicePrinter(printDocument);
 
-            objPrinter.Prepare(bur, Invoices, false, blnDraft);
-            buw = false;
+            objPrinter.Prepare(daPublic, Invoices, false, blnDraft);
+            documentPrinted = false;
 
-            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
 
             if (blnPreview)
             {
-                bne.ShowDialog();
+                printPreviewDialog.ShowDialog();
             }
-            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            else if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
-                bnd.Print();
+                printDocument.Print();
             }
 
-            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
             objPrinter.TidyUp();
 
-            // Drafts are never saved, even if buw was set. Only items whose Sent flag is now set
+            // Drafts are never saved, even if documentPrinted was set. Only items whose Sent flag is now set
             // are written, so cancelling the dialog or printing only part of the list saves
             // nothing extra.
-            if (buw && !blnDraft)
+            if (documentPrinted && !blnDraft)
             {
                 // Save the invoices that have been printed
                 foreach (CInvoiceData objInvoice in Invoices)
@@ -271,28 +271,28 @@ namespace DalnoTra
                         // kind.
                         if (objInvoice.IsQuote)
                         {
-                            bur.SaveQuote(objInvoice);
+                            daPublic.SaveQuote(objInvoice);
                         }
                         else
                         {
-                            bur.SaveInvoice(objInvoice);
+                            daPublic.SaveInvoice(objInvoice);
                         }
                     }
                 }
 
                 // The invoice view is refreshed only when it is the current view; quotes printed
                 // from here do not refresh the quote view.
-                if (bup == ab.Invoices)
+                if (currentPage == ab.Invoices)
                 {
-                    bvi(false);
+                    UpdateInvoicePage(false);
                 }
             }
 
             // The connection is reopened whether or not anything was printed, unlike
             // PrintUnsentQuotes, which reopens it only after printing.
-            if (bur != null)
+            if (daPublic != null)
             {
-                bur.ReopenDBConnection();
+                daPublic.ReopenDBConnection();
             }
         }
 
@@ -303,18 +303,18 @@ namespace DalnoTra
             List<CInvoiceData> collInvoices;
             CInvoiceData objInvoice;
 
-            if (!bux)
+            if (!outputDeferred)
             {
-                bux = true;
+                outputDeferred = true;
                 // Same deferred re-entry as in OutputInvoice.
                 BeginInvoke(new ad(PrintUnsentInvoices), new object[] { blnPreview, blnDraft });
                 return;
             }
 
-            bux = false;
+            outputDeferred = false;
 
             iCount = 0;
-            collInvoiceList = (CInvoiceDataList)bur.InvoiceList;
+            collInvoiceList = (CInvoiceDataList)daPublic.InvoiceList;
             collInvoices = new List<CInvoiceData>();
 
             for (int i = 0; i < collInvoiceList.Count; i++)
@@ -348,19 +348,19 @@ namespace DalnoTra
             CInvoiceData objQuote;
             CInvoicePrinter objPrinter;
 
-            if (!bux)
+            if (!outputDeferred)
             {
-                bux = true;
+                outputDeferred = true;
                 // The deferred call always passes false for the draft flag, so unsent quotes are
                 // never printed as drafts.
                 BeginInvoke(new ad(PrintUnsentQuotes), new object[] { blnPreview, false });
                 return;
             }
 
-            bux = false;
+            outputDeferred = false;
 
             iCount = 0;
-            collQuoteList = (CInvoiceDataList)bur.QuoteList;
+            collQuoteList = (CInvoiceDataList)daPublic.QuoteList;
             collQuotes = new List<CInvoiceData>();
 
             for (int i = 0; i < collQuoteList.Count; i++)
@@ -381,45 +381,45 @@ namespace DalnoTra
                 return;
             }
 
-            objPrinter = new CInvoicePrinter(bnd);
-            objPrinter.Prepare(bur, collQuotes, false, false);
-            buw = false;
+            objPrinter = new CInvoicePrinter(printDocument);
+            objPrinter.Prepare(daPublic, collQuotes, false, false);
+            documentPrinted = false;
 
-            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.BeingPrinted += new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
 
             if (blnPreview)
             {
-                bne.ShowDialog();
+                printPreviewDialog.ShowDialog();
             }
-            else if (bnc.ShowDialog(this) == DialogResult.OK)
+            else if (printDialog.ShowDialog(this) == DialogResult.OK)
             {
-                bnd.Print();
+                printDocument.Print();
             }
 
-            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(bxh);
+            objPrinter.BeingPrinted -= new CInvoicePrinter.BeingPrintedHandler(OnObjectBeingPrinted);
             objPrinter.TidyUp();
 
-            // Quotes are saved whenever buw is set. There is no draft test here because the draft
+            // Quotes are saved whenever documentPrinted is set. There is no draft test here because the draft
             // flag is always false by this point.
-            if (buw)
+            if (documentPrinted)
             {
                 // Save the quotes that have been printed
                 foreach (CInvoiceData objPrinted in collQuotes)
                 {
                     if (objPrinted.Sent)
                     {
-                        bur.SaveQuote(objPrinted);
+                        daPublic.SaveQuote(objPrinted);
                     }
                 }
 
-                if (bup == ab.Quotes)
+                if (currentPage == ab.Quotes)
                 {
-                    bvj();
+                    UpdateQuotePage();
                 }
 
-                if (bur != null)
+                if (daPublic != null)
                 {
-                    bur.ReopenDBConnection();
+                    daPublic.ReopenDBConnection();
                 }
             }
         }
@@ -431,18 +431,18 @@ namespace DalnoTra
             List<CInvoiceData> collInvoices;
             CInvoiceData objInvoice;
 
-            if (!bux)
+            if (!outputDeferred)
             {
-                bux = true;
+                outputDeferred = true;
                 // Same deferred re-entry as in OutputInvoice, with no arguments.
                 BeginInvoke(new ae(EmailUnsentInvoices));
                 return;
             }
 
-            bux = false;
+            outputDeferred = false;
 
             iCount = 0;
-            collInvoiceList = (CInvoiceDataList)bur.InvoiceList;
+            collInvoiceList = (CInvoiceDataList)daPublic.InvoiceList;
             collInvoices = new List<CInvoiceData>();
 
             for (int i = 0; i < collInvoiceList.Count; i++)
@@ -465,7 +465,7 @@ namespace DalnoTra
 
             EmailInvoices(collInvoices);
             // The invoice list is refreshed after any e-mail attempt, whichever method was chosen.
-            bvi(false);
+            UpdateInvoicePage(false);
         }
 
         private void EmailInvoices(List<CInvoiceData> Invoices)
@@ -474,7 +474,7 @@ namespace DalnoTra
             // sent, using its kind (credit note, quote or invoice); with BULK the whole list goes
             // to the bulk form. Any other method sends nothing but still reopens the connection.
             // Callers must pass at least one item, because DEFAULT reads index 0.
-            FormBulkEmail.T_EMAIL_METHOD enumMethod = FormBulkEmail.EmailMethod(bur, Invoices.Count);
+            FormBulkEmail.T_EMAIL_METHOD enumMethod = FormBulkEmail.EmailMethod(daPublic, Invoices.Count);
 
             if (enumMethod == FormBulkEmail.T_EMAIL_METHOD.DEFAULT)
             {
@@ -484,25 +484,25 @@ namespace DalnoTra
 
                 if (objInvoice.IsCreditNote)
                 {
-                    bxq(objInvoice);
+                    EmailCreditNote(objInvoice);
                 }
                 else if (objInvoice.IsQuote)
                 {
-                    bxp(objInvoice);
+                    SliQEmailQuote(objInvoice);
                 }
                 else
                 {
-                    bxi(objInvoice, false);
+                    SliQEmailInvoice(objInvoice, false);
                 }
             }
             else if (enumMethod == FormBulkEmail.T_EMAIL_METHOD.BULK)
             {
-                FormBulkEmail.EmailInvoices(Invoices, bur, buz());
+                FormBulkEmail.EmailInvoices(Invoices, daPublic, GetMonitorFolderPath());
             }
 
-            if (bur != null)
+            if (daPublic != null)
             {
-                bur.ReopenDBConnection();
+                daPublic.ReopenDBConnection();
             }
         }
 
@@ -513,7 +513,7 @@ namespace DalnoTra
 
         private void ButtonEmailUnsent_Click(object sender, EventArgs e)
         {
-            if (bvc())
+            if (CanLeaveCurrentPanel())
             {
                 EmailUnsentInvoices();
             }

@@ -15,23 +15,23 @@ namespace DalnoTra
     {
       string  invoiceNumberString = "";
 
-      buu = (CInvoiceData)bun.GetInvoice();
-      invoiceNumberString = buu.InvoiceNumber;
+      latestInvoice = (CInvoiceData)invoiceSummaryControl.GetInvoice();
+      invoiceNumberString = latestInvoice.InvoiceNumber;
 
       // Nothing is erased unless the user answers Yes; the question shows the invoice number read
       // before the erase.
       if(DialogResult.Yes == MessageBox.Show(EraseInvoiceQuestion() + " " + invoiceNumberString + "?", MessageBoxCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Question))
       {
         // The undo memento is saved before erasing so the erased invoice can be restored later.
-        buu.SaveUndoMemento();
-        // The erase call returns the invoice to show next, which replaces buu.
-        buu = (CInvoiceData)bur.BusinessDetails.EraseInvoice(bur, buu);
+        latestInvoice.SaveUndoMemento();
+        // The erase call returns the invoice to show next, which replaces latestInvoice.
+        latestInvoice = (CInvoiceData)daPublic.BusinessDetails.EraseInvoice(daPublic, latestInvoice);
 
         // With no invoices left there is nothing to display, so the invoice page is refreshed
         // without a current invoice instead.
-        if(bur.BusinessDetails.InvoiceCount != 0)
+        if(daPublic.BusinessDetails.InvoiceCount != 0)
         {
-          bun.DisplayInvoice(bur, buu);
+          invoiceSummaryControl.DisplayInvoice(daPublic, latestInvoice);
         }
         else
         {
@@ -153,8 +153,8 @@ namespace DalnoTra
       bool askUser  = false;
       bool confirmationRequired;
 
-      // When buc is false the form always closes without asking, whatever the close reason.
-      if(buc)
+      // When mybWiredEvents is false the form always closes without asking, whatever the close reason.
+      if(mybWiredEvents)
       {
         // Only a close started by the user or with no stated reason asks for confirmation;
         // shutdown, task manager and owner closes go straight through.
@@ -202,35 +202,35 @@ namespace DalnoTra
       // The first call only sets the flag and re-posts itself through BeginInvoke, so the print or
       // preview runs after the current click handler has returned; the posted call finds the flag
       // set, clears it and does the work.
-      if(!bux)
+      if(!outputDeferred)
       {
-        bux = true;
+        outputDeferred = true;
         BeginInvoke(new BoolDelegate(statementPagePrintButton_Click), new object[] { bPreview });
         return;
       }
 
       // Clearing the flag here means the next button click starts the two-step sequence again
       // instead of running at once.
-      bux = false;
+      outputDeferred = false;
 
-      statementPrinter = new CStatementPrinter(bnd);
+      statementPrinter = new CStatementPrinter(printDocument);
       customerStatements = new System.Collections.Generic.List<CCustomerStatement>();
 
       // The printer takes a list, so the single statement of the selected customer is wrapped in a
       // one-item list.
-      customerStatements.Add((CCustomerStatement)buk.Statement);
+      customerStatements.Add((CCustomerStatement)customerDetailsControl.Statement);
 
-      statementPrinter.Prepare(bur, customerStatements);
+      statementPrinter.Prepare(daPublic, customerStatements);
 
       if(bPreview)
       {
         // A preview opens the preview dialog directly; printing first asks for a printer through
-        // bnc and prints only when the user confirms with OK.
-        bne.ShowDialog();
+        // printDialog and prints only when the user confirms with OK.
+        printPreviewDialog.ShowDialog();
       }
-      else if(DialogResult.OK == bnc.ShowDialog(this))
+      else if(DialogResult.OK == printDialog.ShowDialog(this))
       {
-        bnd.Print();
+        printDocument.Print();
       }
 
       customerStatements.Clear();
@@ -258,20 +258,20 @@ namespace DalnoTra
 
       if(AllowFormIO())
       {
-        customer = (CCustomerData)buk.SelectedCustomer;
+        customer = (CCustomerData)customerDetailsControl.SelectedCustomer;
         // Only the DEFAULT and SMTP methods send anything; any other value falls through without
         // e-mailing, but the customer is still refreshed when the customers page is showing.
-        emailMethod = FormBulkEmail.GetEmailMethod(bur, true);
+        emailMethod = FormBulkEmail.GetEmailMethod(daPublic, true);
 
         if(emailMethod == FormBulkEmail.T_EMAIL_METHOD.DEFAULT)
         {
-          EmailStatement((CCustomerStatement)buk.Statement, customer);
+          EmailStatement((CCustomerStatement)customerDetailsControl.Statement, customer);
         }
         else if(emailMethod == FormBulkEmail.T_EMAIL_METHOD.SMTP)
         {
           customerStatements = new System.Collections.Generic.List<CCustomerStatement>();
 
-          customerStatements.Add((CCustomerStatement)buk.Statement);
+          customerStatements.Add((CCustomerStatement)customerDetailsControl.Statement);
 
           EmailStatements(customerStatements);
 
@@ -279,9 +279,9 @@ namespace DalnoTra
         }
 
         // The customer is refreshed only when the customers page is the one showing.
-        if(bup == T_PAGE.CUSTOMERS)
+        if(currentPage == T_PAGE.CUSTOMERS)
         {
-          buk.UpdateCustomer(customer);
+          customerDetailsControl.UpdateCustomer(customer);
         }
       }
     }
@@ -289,31 +289,31 @@ namespace DalnoTra
     {
       // The print, e-mail and preview buttons of the customer page need a selected invoice; the
       // statement buttons need a statement to be available.
-      brc.Enabled = (buk.SelectedInvoice != null);
-      bre.Enabled = (buk.SelectedInvoice != null);
-      brd.Enabled = (buk.SelectedInvoice != null);
-      brh.Enabled = buk.StatementAvailable;
-      bri.Enabled = buk.StatementAvailable;
+      ribbonSplitButtonCustomersRemindersPrint.Enabled = (customerDetailsControl.SelectedInvoice != null);
+      ribbonButtonCustomersRemindersEmail.Enabled = (customerDetailsControl.SelectedInvoice != null);
+      ribbonButtonCustomersReminderPrintPreview.Enabled = (customerDetailsControl.SelectedInvoice != null);
+      ribbonSplitButtonCustomersStatementPrint.Enabled = customerDetailsControl.StatementAvailable;
+      ribbonButtonCustomersStatementEmail.Enabled = customerDetailsControl.StatementAvailable;
     }
     private void OnCustomerPagePrintInvoiceButton_Click(object sender, System.EventArgs e)
     {
       if(AllowFormIO())
       {
-        OutputInvoice((CInvoiceData)buk.SelectedInvoice, true, false, false);
+        OutputInvoice((CInvoiceData)customerDetailsControl.SelectedInvoice, true, false, false);
       }
     }
     private void OnCustomerPageEmailInvoiceButton_Click(object sender, System.EventArgs e)
     {
       if(AllowFormIO())
       {
-        EmailInvoice((CInvoiceData)buk.SelectedInvoice, true);
+        EmailInvoice((CInvoiceData)customerDetailsControl.SelectedInvoice, true);
       }
     }
     private void OnCustomerPagePreviewInvoiceButton_Click(object sender, System.EventArgs e)
     {
       if(AllowFormIO())
       {
-        OutputInvoice((CInvoiceData)buk.SelectedInvoice, true, true, false);
+        OutputInvoice((CInvoiceData)customerDetailsControl.SelectedInvoice, true, true, false);
       }
     }
     private void OnCustomerPageFirstButton_Click(object sender, System.EventArgs e)
@@ -326,7 +326,7 @@ namespace DalnoTra
     {
       if(AllowFormIO())
       {
-        buk.EditCustomer();
+        customerDetailsControl.EditCustomer();
       }
     }
     private void OnCustomerPageThirdButton_Click(object sender, System.EventArgs e)
@@ -336,11 +336,11 @@ namespace DalnoTra
     #region --- Configuration events ---
     private void OnConfigurationSaveButton_Click(object sender, System.EventArgs e)
     {
-      buj.Save();
+      configurationDetailsControl.Save();
     }
     private void OnConfigurationCancelButton_Click(object sender, System.EventArgs e)
     {
-      buj.Cancel();
+      configurationDetailsControl.Cancel();
     }
     /// <summary>
     /// A preview invoice takes priority; the statement preview is tried only when there is no
@@ -356,39 +356,39 @@ namespace DalnoTra
       System.Collections.Generic.List<CCustomerStatement> customerStatements;
       System.Collections.Generic.List<CInvoiceData>       invoices;
 
-      invoice = (CInvoiceData)buj.PreviewInvoice;
+      invoice = (CInvoiceData)configurationDetailsControl.PreviewInvoice;
 
       if(invoice != null)
       {
-        invoicePrinter = new CInvoicePrinter(bnd);
+        invoicePrinter = new CInvoicePrinter(printDocument);
         invoices = new System.Collections.Generic.List<CInvoiceData>();
 
         invoices.Add(invoice);
 
         // bInvoices is passed as the printer's last flag, so the same preview invoice can be laid
         // out in either of two document styles.
-        invoicePrinter.Prepare(bur, invoices, false, bInvoices);
+        invoicePrinter.Prepare(daPublic, invoices, false, bInvoices);
 
-        bne.ShowDialog();
+        printPreviewDialog.ShowDialog();
 
         invoices.Clear();
         invoicePrinter.Dispose();
       }
       else
       {
-        statement = (CCustomerStatement)buj.PreviewStatement;
-        customer = (CCustomerData)buj.PreviewCustomer;
+        statement = (CCustomerStatement)configurationDetailsControl.PreviewStatement;
+        customer = (CCustomerData)configurationDetailsControl.PreviewCustomer;
 
         if(customer != null && statement != null)
         {
-          statementPrinter = new CStatementPrinter(bnd);
+          statementPrinter = new CStatementPrinter(printDocument);
           customerStatements = new System.Collections.Generic.List<CCustomerStatement>();
 
           customerStatements.Add(statement);
 
-          statementPrinter.Prepare(bur, customerStatements);
+          statementPrinter.Prepare(daPublic, customerStatements);
 
-          bne.ShowDialog();
+          printPreviewDialog.ShowDialog();
 
           customerStatements.Clear();
           statementPrinter.Dispose();
@@ -401,20 +401,20 @@ namespace DalnoTra
     {
       if(AllowFormIO())
       {
-        OutputInvoice((CInvoiceData)bun.GetInvoice(), true, false, false);
+        OutputInvoice((CInvoiceData)invoiceSummaryControl.GetInvoice(), true, false, false);
       }
     }
     private void emailInvoiceButton_Click(object sender, System.EventArgs e)
     {
       if(AllowFormIO())
       {
-        buu = (CInvoiceData)bun.GetInvoice();
+        latestInvoice = (CInvoiceData)invoiceSummaryControl.GetInvoice();
 
-        SendInvoiceByEmail(buu);
+        SendInvoiceByEmail(latestInvoice);
 
-        if(bup == T_PAGE.INVOICES)
+        if(currentPage == T_PAGE.INVOICES)
         {
-          bun.RefreshInvoice(buu);
+          invoiceSummaryControl.RefreshInvoice(latestInvoice);
         }
       }
     }
@@ -425,34 +425,34 @@ namespace DalnoTra
     /// </summary>
     private void SendInvoiceByEmail(CInvoiceData invoice)
     {
-      FormBulkEmail.T_EMAIL_METHOD  emailMethod = FormBulkEmail.GetEmailMethod(bur, true);
+      FormBulkEmail.T_EMAIL_METHOD  emailMethod = FormBulkEmail.GetEmailMethod(daPublic, true);
       System.Collections.Generic.List<CInvoiceData> invoices;
 
       if(emailMethod == FormBulkEmail.T_EMAIL_METHOD.DEFAULT)
       {
         if(invoice.IsCreditNote)
         {
-          if(EmailCreditNote(invoice) && bup == T_PAGE.INVOICES)
+          if(EmailCreditNote(invoice) && currentPage == T_PAGE.INVOICES)
           {
-            bun.RefreshInvoice(invoice);
+            invoiceSummaryControl.RefreshInvoice(invoice);
           }
         }
         else if(invoice.IsQuote)
         {
-          if(EmailQuote(invoice) && bup == T_PAGE.QUOTES)
+          if(EmailQuote(invoice) && currentPage == T_PAGE.QUOTES)
           {
-            buo.RefreshQuote(invoice);
+            quoteSummaryControl.RefreshQuote(invoice);
           }
         }
         else if(SliQEmailInvoice(invoice, false))
         {
-          if(bup == T_PAGE.INVOICES)
+          if(currentPage == T_PAGE.INVOICES)
           {
-            bun.RefreshInvoice(invoice);
+            invoiceSummaryControl.RefreshInvoice(invoice);
           }
-          else if(bup == T_PAGE.QUOTES)
+          else if(currentPage == T_PAGE.QUOTES)
           {
-            buo.RefreshQuote(invoice);
+            quoteSummaryControl.RefreshQuote(invoice);
           }
         }
       }
@@ -464,13 +464,13 @@ namespace DalnoTra
 
         invoices.Add(invoice);
 
-        FormBulkEmail.EmailInvoices(invoices, bur, GetDefaultCopyOption());
+        FormBulkEmail.EmailInvoices(invoices, daPublic, GetDefaultCopyOption());
 
-        if(bup == T_PAGE.INVOICES)
+        if(currentPage == T_PAGE.INVOICES)
         {
           UpdateInvoicePage(false);
         }
-        else if(bup == T_PAGE.QUOTES)
+        else if(currentPage == T_PAGE.QUOTES)
         {
           UpdateQuotePage();
         }
@@ -488,15 +488,15 @@ namespace DalnoTra
 			{
         documentName = "";
 
-				buu = (CInvoiceData)bun.GetInvoice();
+				latestInvoice = (CInvoiceData)invoiceSummaryControl.GetInvoice();
 
-        if(buu != null)
+        if(latestInvoice != null)
         {
           // The file-name format is switched on only long enough to read a title suitable as a
           // file name, then switched back so the displayed title is unchanged.
-          buu.SetFileNameFormat(true);
-          documentName = buu.DocumentTitle;
-          buu.SetFileNameFormat(false);
+          latestInvoice.SetFileNameFormat(true);
+          documentName = latestInvoice.DocumentTitle;
+          latestInvoice.SetFileNameFormat(false);
         }
 
         fcSaveDialog = new SaveFileDialog();
@@ -514,13 +514,13 @@ namespace DalnoTra
           {
             // The invoice is fetched again after the dialog closes so the export uses whatever
             // invoice is current at that point.
-            buu = (CInvoiceData)bun.GetInvoice();
+            latestInvoice = (CInvoiceData)invoiceSummaryControl.GetInvoice();
 
-            invoicePrinter = new CInvoicePrinter(bnd);
+            invoicePrinter = new CInvoicePrinter(printDocument);
 
             // The file name chosen in the dialog goes to the printer, which writes the PDF there
             // instead of printing.
-            invoicePrinter.Prepare(bur, buu, false, false, false, true, fcSaveDialog.FileName);
+            invoicePrinter.Prepare(daPublic, latestInvoice, false, false, false, true, fcSaveDialog.FileName);
 
             invoicePrinter.Dispose();
           }

@@ -318,17 +318,13 @@ namespace DalnoTra
 
         // The pieces of this form were written under several names for one thing; the holders
         // are the fields above and the layout's fields, the other names point at them.
+        // The evaluation checks keep the names they were written with.
         private ref CDataAccess bur => ref daPublic;
+        private void byd(object sender, FormClosingEventArgs e) => DalnoTraForm_FormClosing(sender, e);
         private ref CDataAccess mydrCompany => ref daPublic;
         private ref CDataAccess m_objCDataAccess => ref daPublic;
         private ref CDataAccess DataAccessSession => ref daPublic;
         private ref CDataAccess dataAccess => ref daPublic;
-        private ref ConfigurationDetailsControl buj => ref configurationDetailsControl;
-        private ref CustomerDetailsControl buk => ref customerDetailsControl;
-        private ref ProductDetailsControl bul => ref productDetailsControl;
-        private ref ReportingControl bum => ref reportingControl;
-        private ref InvoiceSummaryControl bun => ref invoiceSummaryControl;
-        private ref QuoteSummaryControl buo => ref quoteSummaryControl;
         private ConfigurationDetailsControl m_ctlConfigurationDetails => configurationDetailsControl;
         private ConfigurationDetailsControl ConfigDetails => configurationDetailsControl;
         private CustomerDetailsControl m_ctlCustomerDetails => customerDetailsControl;
@@ -347,44 +343,29 @@ namespace DalnoTra
         private QuoteSummaryControl m_ctlQuoteSummary => quoteSummaryControl;
         private QuoteSummaryControl quotes => quoteSummaryControl;
         private QuoteSummaryControl myoQuotes => quoteSummaryControl;
-        private System.Windows.Forms.PrintDialog bnc => printDialog;
         private System.Windows.Forms.PrintDialog m_objPrintDialog => printDialog;
-        private System.Drawing.Printing.PrintDocument bnd => printDocument;
         private System.Drawing.Printing.PrintDocument m_objPrintDocument => printDocument;
         private System.Drawing.Printing.PrintDocument printDocument1 => printDocument;
-        private System.Windows.Forms.PrintPreviewDialog bne => printPreviewDialog;
         private System.Windows.Forms.PrintPreviewDialog m_objPrintPreviewDialog => printPreviewDialog;
-        private C1.Win.C1Ribbon.C1Ribbon bnu => c1RibbonSLI;
-        private System.Windows.Forms.Panel bnv => panelBody;
-        private C1.Win.C1Ribbon.RibbonApplicationMenu bns => ribbonApplicationMenu1;
         private C1.Win.C1Ribbon.RibbonApplicationMenu mynmNewMenu => ribbonApplicationMenu1;
-        private ref CMRUManager buq => ref recentSupplierFilesManager;
         private ref CMRUManager myoMRUManager => ref recentSupplierFilesManager;
         private CMRUManager myoMRU => recentSupplierFilesManager;
-        private ref CTemplateManager but => ref TemplateMngr;
         private ref CTemplateManager mypTemplateManager => ref TemplateMngr;
 
         // The page on view (one enum for all the pieces' names of the pages, see CHelpInvoker).
-        private CHelpInvoker.T_HELP_SOURCE bup;
-        private ref CHelpInvoker.T_HELP_SOURCE m_eActiveTab => ref bup;
-        private ref CHelpInvoker.T_HELP_SOURCE CurrentFormView => ref bup;
+        private CHelpInvoker.T_HELP_SOURCE currentPage;
+        private ref CHelpInvoker.T_HELP_SOURCE m_eActiveTab => ref currentPage;
+        private ref CHelpInvoker.T_HELP_SOURCE CurrentFormView => ref currentPage;
         /// <summary>The page control docked in panelBody, null before the first page is shown.</summary>
-        private System.Windows.Forms.Control bud;
+        private System.Windows.Forms.Control currentPageControl;
 
         // The tabs of the pages.
-        private C1.Win.C1Ribbon.RibbonTab bnf => ribbonTabSetup;
-        private C1.Win.C1Ribbon.RibbonTab bng => ribbonTabProducts;
-        private C1.Win.C1Ribbon.RibbonTab bnh => ribbonTabCustomers;
         private C1.Win.C1Ribbon.RibbonTab ReportsTab => ribbonTabCustomers;
-        private C1.Win.C1Ribbon.RibbonTab bnj => ribbonTabExistingInvoices;
         private C1.Win.C1Ribbon.RibbonTab ViewTab => ribbonTabExistingInvoices;
-        private C1.Win.C1Ribbon.RibbonTab bpg => ribbonTabQuotes;
-        private C1.Win.C1Ribbon.RibbonTab bow => ribbonTabReporting;
         private C1.Win.C1Ribbon.RibbonTab AboutTab => ribbonTabReporting;
 
         // Start, evaluation and registration state.
         private string mystrAppDataFolder = "";
-        private ref string bub => ref mystrAppDataFolder;
         private bool mybThirdLockFileRead;
         private ref bool bue => ref mybThirdLockFileRead;
         private ref bool IsValidEmailProvider => ref mybThirdLockFileRead;
@@ -397,21 +378,17 @@ namespace DalnoTra
         private ref DateTime DateAtStartOfProgram => ref bua;
         /// <summary>Set once the start has wired the close handling; until then a close is not confirmed.</summary>
         private bool mybWiredEvents;
-        private ref bool buc => ref mybWiredEvents;
-        private ref CStatementWizardData bus => ref statementWizardData;
 
         private string StandardCompanyCannotBeLoadedMsg => Properties.Resources.TEMPLATE_FILES_NOT_PRESENT;
 
         // Calls made under other names than the methods that do the work.
         private void OpenInvoicingCompany(string FileName, bool Force, bool PackInvoiceTab, bool EmailsTab, bool FromWizard) => OpenCompanyFile(FileName, Force, PackInvoiceTab, EmailsTab, FromWizard);
-        private void bvo(string FileName, bool Force, bool PackInvoiceTab, bool EmailsTab, bool FromWizard) => OpenCompanyFile(FileName, Force, PackInvoiceTab, EmailsTab, FromWizard);
         private DialogResult CreateNewCompany(bool Reserved) => ShowNewCompanyWizard(Reserved);
         private DialogResult OpenBrowsedCompany() => ShowOpenCompanyDialog();
         private void CloseCompanyIfNecessary(ref CDataAccess DataAccess, bool Finalise) => CloseDataAccess(ref DataAccess, Finalise);
         private bool AskToSaveCompanyIfNecessary() => CanLeaveCurrentPanel();
-        private bool bvc() => CanLeaveCurrentPanel();
         private bool SetAppMode(CHelpInvoker.T_HELP_SOURCE Page) => ActivatePanel(Page);
-        private bool IsDatabaseOpen() => bur != null;
+        private bool IsDatabaseOpen() => daPublic != null;
         private bool AllowFormIO() => IsDatabaseOpen();
         private bool CheckCurrentDataEntryInvoice() => IsDatabaseOpen();
         private bool visCodeUnlocked() => IsDatabaseOpen();
@@ -438,7 +415,7 @@ namespace DalnoTra
         private void ribbonTabReporting_Select(object sender, EventArgs e) { if (SetAppMode(ab.ReportManagementPanel)) SelectReportEvent(sender, e); }
         private void ribbonTabExistingInvoices_Select(object sender, EventArgs e) => ShowPage(ab.InvoiceManagementPanel);
         /// <summary>The invoices tab has no Select handler in the layout; the ribbon's change of tab shows it.</summary>
-        private void c1RibbonSLI_SelectedTabChanged(object sender, EventArgs e) { if (bnj.Selected && bup != ab.InvoiceManagementPanel) ShowPage(ab.InvoiceManagementPanel); }
+        private void c1RibbonSLI_SelectedTabChanged(object sender, EventArgs e) { if (ribbonTabExistingInvoices.Selected && currentPage != ab.InvoiceManagementPanel) ShowPage(ab.InvoiceManagementPanel); }
 
         // The layout's Exit & Save buttons close the form, which saves through DalnoTraForm_FormClosing.
         private void ribbonButtonCloseSave_Click(object sender, EventArgs e) => Close();
@@ -447,15 +424,10 @@ namespace DalnoTra
         private void ribbonButtonCloseSave3_Click(object sender, EventArgs e) => Close();
         private void ribbonButtonCloseSave4_Click(object sender, EventArgs e) => Close();
         private void ribbonButtonCloseSave5_Click(object sender, EventArgs e) => Close();
-        private void btx_Click(object sender, EventArgs e) => Close();
-        private C1.Win.C1Ribbon.RibbonButton btx => ribbonButtonExitSliQ;
-        private C1.Win.C1Ribbon.RibbonButton bsr => ribbonButtonNewCompany;
-        private C1.Win.C1Ribbon.RibbonButton bto => ribbonButtonOpenCompany;
-        private void bto_Click(object sender, EventArgs e) => OpenCompany_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton btq => ribbonButtonSaveAsCompany;
-        private void btq_Click(object sender, EventArgs e) => SaveCompanyAs_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton btm => ribbonButtonHelp;
-        private void btm_Click(object sender, EventArgs e) => OnStartMenuHelpButton_Click(sender, e);
+        private void ribbonButtonExitSliQ_Click(object sender, EventArgs e) => Close();
+        private void ribbonButtonOpenCompany_Click(object sender, EventArgs e) => OpenCompany_Click(sender, e);
+        private void ribbonButtonSaveAsCompany_Click(object sender, EventArgs e) => SaveCompanyAs_Click(sender, e);
+        private void ribbonButtonHelp_Click(object sender, EventArgs e) => OnStartMenuHelpButton_Click(sender, e);
         private void ribbonButtonSetupHelp_Click(object sender, EventArgs e) => OnSetupHelpButton_Click(sender, e);
         private void ribbonButtonProductsHelp_Click(object sender, EventArgs e) => OnProductsHelpButton_Click(sender, e);
         private void ribbonButtonCustomersHelp_Click(object sender, EventArgs e) => OnCustomersHelpButton_Click(sender, e);
@@ -463,23 +435,23 @@ namespace DalnoTra
         private void ribbonButtonQuotesHelp_Click(object sender, EventArgs e) => OnQuotesHelpButton_Click(sender, e);
         private void ribbonButtonReportingHelp_Click(object sender, EventArgs e) => OnReportsHelpButton_Click(sender, e);
         private void ribbonButtonAbout_Click(object sender, EventArgs e) => ShowAbout();
-        private void ribbonButtonLogoAdd_Click(object sender, EventArgs e) => buj.AddLogo();
-        private void ribbonButtonLogoRemove_Click(object sender, EventArgs e) => buj.RemoveLogo();
-        private void ribbonButtonSetupUndo_Click(object sender, EventArgs e) => buj.Undo();
-        private void ribbonButtonProductsProductNew_Click(object sender, EventArgs e) => bul.New();
-        private void ribbonButtonProductsDiscountNew_Click(object sender, EventArgs e) => bul.NewDiscount();
-        private void ribbonButtonProductsCopy_Click(object sender, EventArgs e) => bul.Copy();
-        private void ribbonButtonProductsProductUndo_Click(object sender, EventArgs e) => bul.Undo();
-        private void ribbonButtonProductsProductDelete_Click(object sender, EventArgs e) => bul.Delete();
-        private void ribbonButtonCustomerNew_Click(object sender, EventArgs e) => buk.NewCustomer();
-        private void ribbonButtonCustomerCopy_Click(object sender, EventArgs e) => buk.Copy();
-        private void ribbonButtonCustomerUndo_Click(object sender, EventArgs e) => buk.UndoCustomerEdits();
-        private void ribbonButtonCustomerDelete_Click(object sender, EventArgs e) => buk.DeleteCustomer();
-        private void ribbonButtonCustomersPaymentsPart_Click(object sender, EventArgs e) => buk.PartPayment();
-        private void ribbonButtonExistingInvoicesPaymentsFull_Click(object sender, EventArgs e) => bun.RecordPayment();
-        private void ribbonButtonExistingInvoicesPaymentsPart_Click(object sender, EventArgs e) => bun.PartPayment();
-        private void ribbonButtonTest_Click(object sender, EventArgs e) => bun.ShowTestDialog();
-        private void ribbonCheckBoxRecurring_CheckedChanged(object sender, EventArgs e) => bun.ChangeRecurringStatus(ribbonCheckBoxRecurring.Checked);
+        private void ribbonButtonLogoAdd_Click(object sender, EventArgs e) => configurationDetailsControl.AddLogo();
+        private void ribbonButtonLogoRemove_Click(object sender, EventArgs e) => configurationDetailsControl.RemoveLogo();
+        private void ribbonButtonSetupUndo_Click(object sender, EventArgs e) => configurationDetailsControl.Undo();
+        private void ribbonButtonProductsProductNew_Click(object sender, EventArgs e) => productDetailsControl.New();
+        private void ribbonButtonProductsDiscountNew_Click(object sender, EventArgs e) => productDetailsControl.NewDiscount();
+        private void ribbonButtonProductsCopy_Click(object sender, EventArgs e) => productDetailsControl.Copy();
+        private void ribbonButtonProductsProductUndo_Click(object sender, EventArgs e) => productDetailsControl.Undo();
+        private void ribbonButtonProductsProductDelete_Click(object sender, EventArgs e) => productDetailsControl.Delete();
+        private void ribbonButtonCustomerNew_Click(object sender, EventArgs e) => customerDetailsControl.NewCustomer();
+        private void ribbonButtonCustomerCopy_Click(object sender, EventArgs e) => customerDetailsControl.Copy();
+        private void ribbonButtonCustomerUndo_Click(object sender, EventArgs e) => customerDetailsControl.UndoCustomerEdits();
+        private void ribbonButtonCustomerDelete_Click(object sender, EventArgs e) => customerDetailsControl.DeleteCustomer();
+        private void ribbonButtonCustomersPaymentsPart_Click(object sender, EventArgs e) => customerDetailsControl.PartPayment();
+        private void ribbonButtonExistingInvoicesPaymentsFull_Click(object sender, EventArgs e) => invoiceSummaryControl.RecordPayment();
+        private void ribbonButtonExistingInvoicesPaymentsPart_Click(object sender, EventArgs e) => invoiceSummaryControl.PartPayment();
+        private void ribbonButtonTest_Click(object sender, EventArgs e) => invoiceSummaryControl.ShowTestDialog();
+        private void ribbonCheckBoxRecurring_CheckedChanged(object sender, EventArgs e) => invoiceSummaryControl.ChangeRecurringStatus(ribbonCheckBoxRecurring.Checked);
         private void ribbonSplitButtonExistingInvoicesNew_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
         private void ribbonButtonExistingInvoicesInvoiceCreditNote_Click(object sender, EventArgs e) => GenerateCreditNoteFromInvoice();
         private void ribbonButtonExistingInvoicesInvoiceCopy_Click(object sender, EventArgs e) => DuplicateInvoiceEvent(sender, e);
@@ -497,11 +469,11 @@ namespace DalnoTra
         private void ribbonButtonCustomersDataImport_Click(object sender, EventArgs e) => btnCustomerCatalogImport_Click(sender, e);
         private void ribbonButtonProductsDataImport_Click(object sender, EventArgs e) => btnCatalogImport_Click(sender, e);
         private void ribbonButtonReportPDF_Click(object sender, EventArgs e) => btnExportReport_Click(sender, e);
-        private void ribbonSplitButtonReportingReportPrint_Click(object sender, EventArgs e) => bum.PrintReport(bnd, bnc);
-        private void ribbonButtonReportingReportRefresh_Click(object sender, EventArgs e) => bum.RefreshReport();
-        private void ribbonButtonBackupsSave_Click(object sender, EventArgs e) => BackupMonitorFolder(bur);
-        private void ribbonButtonBackupsRestore_Click(object sender, EventArgs e) { if (bvc()) CreateCompanyFromBackup(); }
-        private void ribbonButtonCustomersPaymentsFull_Click(object sender, EventArgs e) => buk.PartPayment();
+        private void ribbonSplitButtonReportingReportPrint_Click(object sender, EventArgs e) => reportingControl.PrintReport(printDocument, printDialog);
+        private void ribbonButtonReportingReportRefresh_Click(object sender, EventArgs e) => reportingControl.RefreshReport();
+        private void ribbonButtonBackupsSave_Click(object sender, EventArgs e) => BackupMonitorFolder(daPublic);
+        private void ribbonButtonBackupsRestore_Click(object sender, EventArgs e) { if (CanLeaveCurrentPanel()) CreateCompanyFromBackup(); }
+        private void ribbonButtonCustomersPaymentsFull_Click(object sender, EventArgs e) => customerDetailsControl.PartPayment();
         private void ribbonButtonCustomersRemindersEmail_Click(object sender, EventArgs e) => OnCustomerPageEmailInvoiceButton_Click(sender, e);
         private void ribbonSplitButtonCustomersRemindersPrint_Click(object sender, EventArgs e) => OnCustomerPagePrintInvoiceButton_Click(sender, e);
         private void ribbonSplitButtonRemindersPrint_Click(object sender, EventArgs e) => OnMenuPrintInvoiceButtonClick(sender, e);
@@ -510,48 +482,47 @@ namespace DalnoTra
         private void ribbonButtonOptionsQuotes_Click(object sender, EventArgs e) => ShowConfigurationDetailsTab();
         private void ribbonGroupHelp13_DialogLauncherClick(object sender, EventArgs e) => OnProductsHelpButton_Click(sender, e);
         private void ribbonButtonRecycleOpen_Click(object sender, EventArgs e) => OpenScanFolder();
-        private void ribbonSplitButtonProductsExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(bur, CExcelDataExport.T_DATA.PRODUCT_DATA);
-        private void ribbonSplitButtonCustomersExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(bur, CExcelDataExport.T_DATA.CUSTOMER_DATA);
-        private void ribbonButtonReportingReportEmail_Click(object sender, EventArgs e) => bum.EmailReport(Handle, bnd, Path.GetTempPath());
+        private void ribbonSplitButtonProductsExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(daPublic, CExcelDataExport.T_DATA.PRODUCT_DATA);
+        private void ribbonSplitButtonCustomersExport_Click(object sender, EventArgs e) => CExcelDataExport.ExportData(daPublic, CExcelDataExport.T_DATA.CUSTOMER_DATA);
+        private void ribbonButtonReportingReportEmail_Click(object sender, EventArgs e) => reportingControl.EmailReport(Handle, printDocument, Path.GetTempPath());
         private void ribbonButtonQuotesNew_Click(object sender, EventArgs e) { CreateQuoteForm().ShowDialog(this); RefreshQuoteList(); }
         private void ribbonSplitButtonExistingQuotesPrint_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), false);
         private void ribbonSplitButtonQuoteEmail_Click(object sender, EventArgs e) => SendInvoiceByEmail((CInvoiceData)quotes.GetSelectedQuote());
-        private void ribbonButtonCustomerMessagesManage_Click(object sender, EventArgs e) => new FormCustomerMessages().EditMessages(bur);
+        private void ribbonButtonCustomerMessagesManage_Click(object sender, EventArgs e) => new FormCustomerMessages().EditMessages(daPublic);
 
-        // The constructor's names for the items it wires (the layout leaves them unwired), in the
+        // The handlers of the items the constructor wires (the layout leaves them unwired), in the
         // layout's order, each with the job it starts.
-        private C1.Win.C1Ribbon.RibbonButton boo => ribbonButtonProductsExportExcel; private void boo_Click(object sender, EventArgs e) => ribbonSplitButtonProductsExport_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bop => ribbonButtonExportSliQProducts; private void bop_Click(object sender, EventArgs e) => ExportCatalog();
-        private C1.Win.C1Ribbon.RibbonButton boq => ribbonButtonCustomersPrintPreviewStatement; private void boq_Click(object sender, EventArgs e) => OnStatementPagePreviewButton_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bor => ribbonButtonCustomersExportExcel; private void bor_Click(object sender, EventArgs e) => ribbonSplitButtonCustomersExport_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bos => ribbonButtonExportCustomersInSliQFormat; private void bos_Click(object sender, EventArgs e) => ExportAllCustomers();
-        private C1.Win.C1Ribbon.RibbonButton bov => ribbonButtonExistingInvoicesNewInvoice; private void bov_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bpf => ribbonButtonExistingInvoicesCreateCreditNote; private void bpf_Click(object sender, EventArgs e) => AddNewCreditNoteEvent(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bpw => ribbonButtonExistingInvoicesPrintPreview; private void bpw_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)bun.GetInvoice(), false);
-        private C1.Win.C1Ribbon.RibbonButton bpx => ribbonButtonPrintAllUnsentItemsInvoices; private void bpx_Click(object sender, EventArgs e) => PrintUnsentInvoices(false, false);
-        private C1.Win.C1Ribbon.RibbonButton bqk => ribbonButtonPrintPreviewAllUnsentItemsInvoices; private void bqk_Click(object sender, EventArgs e) => PrintUnsentInvoices(true, false);
-        private C1.Win.C1Ribbon.RibbonButton bqv => ribbonButtonPrintDeliveryNote; private void bqv_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)bun.GetInvoice(), false, false, true, true);
-        private C1.Win.C1Ribbon.RibbonButton bsb => ribbonButtonPrintPreviewDeliveryNote; private void bsb_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)bun.GetInvoice(), false, true, true, true);
-        private C1.Win.C1Ribbon.RibbonButton bsc => ribbonButtonEmailAllUnsentInvoices; private void bsc_Click(object sender, EventArgs e) => ButtonEmailUnsent_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsg => ribbonButtonSavePDF; private void bsg_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsn => ribbonButtonRemindersEmail; private void bsn_Click(object sender, EventArgs e) => EmailInvoice((CInvoiceData)bun.GetInvoice(), true);
-        private C1.Win.C1Ribbon.RibbonButton bso => ribbonButtonNewInvoice; private void bso_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsp => ribbonButtonQuote; private void bsp_Click(object sender, EventArgs e) => ribbonButtonQuotesNew_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsq => ribbonButtonUnpaidInvoicesReport; private void bsq_Click(object sender, EventArgs e) { bow.Selected = true; bum.LoadUnpaidInvoicesReport(bur); }
-        private C1.Win.C1Ribbon.RibbonButton bss => ribbonButtonAddCustomer; private void bss_Click(object sender, EventArgs e) => NewCustomerEvent(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsw => ribbonButtonAddProduct; private void bsw_Click(object sender, EventArgs e) => NewProductEvent(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton bsy => ribbonButtonBackupCompany; private void bsy_Click(object sender, EventArgs e) => ribbonButtonBackupsSave_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton btc => ribbonButtonRestoreCompany; private void btc_Click(object sender, EventArgs e) => ribbonButtonBackupsRestore_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton btd => ribbonButtonExistingQuotesPrintPreview; private void btd_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), true);
-        private C1.Win.C1Ribbon.RibbonButton btj => ribbonButtonPrintAllUnsentItemsQuotes; private void btj_Click(object sender, EventArgs e) => PrintUnsentQuotes(false, false);
-        private C1.Win.C1Ribbon.RibbonButton btk => ribbonButtonPrintPreviewAllUnsentItemsQuotes; private void btk_Click(object sender, EventArgs e) => PrintUnsentQuotes(true, false);
-        private C1.Win.C1Ribbon.RibbonButton btn => ribbonButtonEmailAllUnsentQuotes; private void btn_Click(object sender, EventArgs e) => m_objButtonBulkEmailInvoices_Click(sender, e);
-        private C1.Win.C1Ribbon.RibbonButton btt => ribbonButtonReportingReportPrintPreview; private void btt_Click(object sender, EventArgs e) => bum.PrintPreviewReport(bnd, bne);
-        private C1.Win.C1Ribbon.RibbonButton btu => ribbonButtonReportExcelExportNew; private void btu_Click(object sender, EventArgs e) => ExportReportToExcel(true);
-        private C1.Win.C1Ribbon.RibbonButton btw => ribbonButtonReportExcelExportExisting; private void btw_Click(object sender, EventArgs e) => ExportReportToExcel(false);
-        private C1.Win.C1Ribbon.RibbonButton brd => ribbonButtonCustomersReminderPrintPreview; private void brd_Click(object sender, EventArgs e) => OnCustomerPagePreviewInvoiceButton_Click(sender, e);
-        // Other items the pieces name: shown only with the template editor, enabled by selections.
-        private C1.Win.C1Ribbon.RibbonButton btg => ribbonButtonTest;
+        private void ribbonButtonProductsExportExcel_Click(object sender, EventArgs e) => ribbonSplitButtonProductsExport_Click(sender, e);
+        private void ribbonButtonExportSliQProducts_Click(object sender, EventArgs e) => ExportCatalog();
+        private void ribbonButtonCustomersPrintPreviewStatement_Click(object sender, EventArgs e) => OnStatementPagePreviewButton_Click(sender, e);
+        private void ribbonButtonCustomersExportExcel_Click(object sender, EventArgs e) => ribbonSplitButtonCustomersExport_Click(sender, e);
+        private void ribbonButtonExportCustomersInSliQFormat_Click(object sender, EventArgs e) => ExportAllCustomers();
+        private void ribbonButtonExistingInvoicesNewInvoice_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
+        private void ribbonButtonExistingInvoicesCreateCreditNote_Click(object sender, EventArgs e) => AddNewCreditNoteEvent(sender, e);
+        private void ribbonButtonExistingInvoicesPrintPreview_Click(object sender, EventArgs e) => PrintInvoicePreview((CInvoiceData)invoiceSummaryControl.GetInvoice(), false);
+        private void ribbonButtonPrintAllUnsentItemsInvoices_Click(object sender, EventArgs e) => PrintUnsentInvoices(false, false);
+        private void ribbonButtonPrintPreviewAllUnsentItemsInvoices_Click(object sender, EventArgs e) => PrintUnsentInvoices(true, false);
+        private void ribbonButtonPrintDeliveryNote_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)invoiceSummaryControl.GetInvoice(), false, false, true, true);
+        private void ribbonButtonPrintPreviewDeliveryNote_Click(object sender, EventArgs e) => OutputInvoice((CInvoiceData)invoiceSummaryControl.GetInvoice(), false, true, true, true);
+        private void ribbonButtonEmailAllUnsentInvoices_Click(object sender, EventArgs e) => ButtonEmailUnsent_Click(sender, e);
+        private void ribbonButtonSavePDF_Click(object sender, EventArgs e) => btnExportSelectedInvoice_Click(sender, e);
+        private void ribbonButtonRemindersEmail_Click(object sender, EventArgs e) => EmailInvoice((CInvoiceData)invoiceSummaryControl.GetInvoice(), true);
+        private void ribbonButtonNewInvoice_Click(object sender, EventArgs e) => NewInvoiceEvent(sender, e);
+        private void ribbonButtonQuote_Click(object sender, EventArgs e) => ribbonButtonQuotesNew_Click(sender, e);
+        private void ribbonButtonUnpaidInvoicesReport_Click(object sender, EventArgs e) { ribbonTabReporting.Selected = true; reportingControl.LoadUnpaidInvoicesReport(daPublic); }
+        private void ribbonButtonAddCustomer_Click(object sender, EventArgs e) => NewCustomerEvent(sender, e);
+        private void ribbonButtonAddProduct_Click(object sender, EventArgs e) => NewProductEvent(sender, e);
+        private void ribbonButtonBackupCompany_Click(object sender, EventArgs e) => ribbonButtonBackupsSave_Click(sender, e);
+        private void ribbonButtonRestoreCompany_Click(object sender, EventArgs e) => ribbonButtonBackupsRestore_Click(sender, e);
+        private void ribbonButtonExistingQuotesPrintPreview_Click(object sender, EventArgs e) => PrintQuote((CInvoiceData)quotes.GetSelectedQuote(), true);
+        private void ribbonButtonPrintAllUnsentItemsQuotes_Click(object sender, EventArgs e) => PrintUnsentQuotes(false, false);
+        private void ribbonButtonPrintPreviewAllUnsentItemsQuotes_Click(object sender, EventArgs e) => PrintUnsentQuotes(true, false);
+        private void ribbonButtonEmailAllUnsentQuotes_Click(object sender, EventArgs e) => m_objButtonBulkEmailInvoices_Click(sender, e);
+        private void ribbonButtonReportingReportPrintPreview_Click(object sender, EventArgs e) => reportingControl.PrintPreviewReport(printDocument, printPreviewDialog);
+        private void ribbonButtonReportExcelExportNew_Click(object sender, EventArgs e) => ExportReportToExcel(true);
+        private void ribbonButtonReportExcelExportExisting_Click(object sender, EventArgs e) => ExportReportToExcel(false);
+        private void ribbonButtonCustomersReminderPrintPreview_Click(object sender, EventArgs e) => OnCustomerPagePreviewInvoiceButton_Click(sender, e);
+        // The items that the edition check shows or hides, under the names that check uses.
         private C1.Win.C1Ribbon.RibbonButton bsu => ribbonButtonStatementWizard;
         private C1.Win.C1Ribbon.RibbonSeparator bol => ribbonSeparatorCustomerTemplates;
         private C1.Win.C1Ribbon.RibbonButton bth => ribbonButtonCustomerTemplates;
@@ -559,16 +530,8 @@ namespace DalnoTra
         private C1.Win.C1Ribbon.RibbonButton bsk => ribbonButtonExistingInvoicesCheckRecurring;
         private C1.Win.C1Ribbon.RibbonSeparator bsf => ribbonSeparatorRecurring;
         private C1.Win.C1Ribbon.RibbonCheckBox bsh => ribbonCheckBoxVoid;
-        private C1.Win.C1Ribbon.RibbonMenu bou => ribbonMenuInvoiceGroup;
-        private C1.Win.C1Ribbon.RibbonButton boh => ribbonButtonExistingInvoicesPrintPreview; private C1.Win.C1Ribbon.RibbonButton brz => ribbonButtonExistingQuotesPrintPreview;
-        private C1.Win.C1Ribbon.RibbonSplitButton boi => ribbonSplitButtonExistingInvoicesPrintPrint; private C1.Win.C1Ribbon.RibbonSplitButton bsz => ribbonSplitButtonExistingQuotesPrint; private C1.Win.C1Ribbon.RibbonSplitButton boj => ribbonSplitButtonInvoiceEmail;
-        private C1.Win.C1Ribbon.RibbonSplitButton bod => ribbonSplitButtonExistingInvoicesNew; private C1.Win.C1Ribbon.RibbonSplitButton brq => ribbonSplitButtonInvoicePDF;
-        private C1.Win.C1Ribbon.RibbonButton boe => ribbonButtonExistingInvoicesInvoiceCopy; private C1.Win.C1Ribbon.RibbonButton bof => ribbonButtonProductsCopy; private C1.Win.C1Ribbon.RibbonButton bqu => ribbonButtonExistingInvoicesInvoiceView; private C1.Win.C1Ribbon.RibbonButton bqw => ribbonButtonDelete; private C1.Win.C1Ribbon.RibbonButton bta => ribbonButtonInvoicesQuote;
-        private C1.Win.C1Ribbon.RibbonSplitButton brc => ribbonSplitButtonCustomersRemindersPrint; private C1.Win.C1Ribbon.RibbonSplitButton brh => ribbonSplitButtonCustomersStatementPrint;
-        private C1.Win.C1Ribbon.RibbonButton bre => ribbonButtonCustomersRemindersEmail; private C1.Win.C1Ribbon.RibbonButton bri => ribbonButtonCustomersStatementEmail;
         /// <summary>The main window's size, worked out by the constructor from the invoice page and the ribbon.</summary>
-        private int bty, btz;
-        private TrayPopup bsj => trayPopup;
+        private int windowWidth, windowHeight;
 
         // The names the other pieces give the same buttons.
         private C1.Win.C1Ribbon.RibbonButton btnOpenCompany => ribbonButtonOpenCompany; private C1.Win.C1Ribbon.RibbonButton btnNewCompany => ribbonButtonNewCompany; private C1.Win.C1Ribbon.RibbonButton btnRestoreBackup => ribbonButtonRestoreCompany; private C1.Win.C1Ribbon.RibbonButton btnHelp => ribbonButtonHelp;
@@ -587,32 +550,25 @@ namespace DalnoTra
         private DataGridView grdMyInvoice;
 
         // The selected invoice and quote, the document windows and the output flags under the pieces' names.
-        private ref CInvoiceData buu => ref latestInvoice;
         private ref CInvoiceData CurrentInvoiceQuickViewData => ref latestInvoice;
         private ref CInvoiceData actualInvoice => ref latestInvoice;
         private ref CInvoiceData myoInvoice => ref latestInvoice;
-        private ref CInvoiceData buv => ref latestQuote;
         private ref CInvoiceData previewInvoice => ref latestQuote;
         private ref CInvoiceData myoQuote => ref latestQuote;
-        private ref FormInvoice bug => ref lastDisplayedInvoiceForm;
         private FormInvoice InvoiceDataForm => lastDisplayedInvoiceForm;
-        private ref FormQuote buh => ref lastDisplayedQuoteForm;
-        private ref FormCreditNote bui => ref lastDisplayedCreditNoteForm;
         private FormCreditNote CreditNoteDataForm => lastDisplayedCreditNoteForm;
         /// <summary>Set when a page of the document being output reports that it was printed.</summary>
-        private bool buw;
-        private ref bool m_bPrinting => ref buw;
+        private bool documentPrinted;
+        private ref bool m_bPrinting => ref documentPrinted;
         /// <summary>Set while an output call is re-posted to run after the calling event.</summary>
-        private bool bux;
-        private ref bool m_bDutyOfCareInfoDisplayed => ref bux;
+        private bool outputDeferred;
+        private ref bool m_bDutyOfCareInfoDisplayed => ref outputDeferred;
         private ref CDataAccess m_objDatabaseHandler => ref daPublic;
-        private string m_strTempDataPath => buz();
+        private string m_strTempDataPath => GetMonitorFolderPath();
         /// <summary>The e-mail being sent, when one is (the bulk e-mail window).</summary>
         private FormBulkEmail myoEmail;
 
         // The pieces' names for the page jobs.
-        private void bvi(bool SelectLast) => RefreshTemplates();
-        private void bvj() => RefreshTemplates();
         private void UpdateInvoicePage(bool SelectLast) => RefreshTemplates();
         private void UpdateQuotePage() => RefreshTemplates();
         private void UpdateInvoiceSummary() => RefreshTemplates();
@@ -623,21 +579,17 @@ namespace DalnoTra
         private void RefreshControls() => RefreshTemplates();
         private void UpdateRibbonState() => RefreshTemplates();
         private void ValidateControlBoxes() => UpdateCustomerButtons();
-        private void bxx() => ApplyConfigurationDetails();
-        private void bvk(string Connection) => UpdateTitle(Connection);
         private void SetInvoiceLimit(string Connection) => UpdateTitle(Connection);
-        private void bvl() => UpdateTitle();
         private void SetSoftwareMode() => Text = ApplicationName();
-        private void SelectStartTab() { if (bnh.Selected && IsDatabaseOpen()) ShowPage(ab.CustomerPanel); else bnh.Selected = true; }
+        private void SelectStartTab() { if (ribbonTabCustomers.Selected && IsDatabaseOpen()) ShowPage(ab.CustomerPanel); else ribbonTabCustomers.Selected = true; }
         private void ClearScreenForStartup() => _UpdateOnDatabaseChanged();
         private void _ResetViews() => DiscardEmailClientSetups();
         private void ConnectDataAccess(CDataAccess DataAccess, bool Force, bool PackInvoiceTab, bool EmailsTab) => LoadCompany(DataAccess, Force, PackInvoiceTab, EmailsTab);
         private void _SetDataAccess(CDataAccess DataAccess, bool Force, bool PackInvoiceTab, bool EmailsTab) => LoadCompany(DataAccess, Force, PackInvoiceTab, EmailsTab);
         private void _CloseDatabase() => CloseCurrentCompany();
-        private void UpdateBusinessDetailsInStatusDatabase(CCompanyData Company) => bsj.Text = Company.Name;
+        private void UpdateBusinessDetailsInStatusDatabase(CCompanyData Company) => trayPopup.Text = Company.Name;
         private bool QuitApplication() => CanLeaveCurrentPanel();
         private void CreateNewCompanyFile() => NewCompany_Click(this, EventArgs.Empty);
-        private void bxv() => MRUManagerAction();
         private void CreateCompanyFromBackup()
         {
             string FileName = BackupRestore.CreateCompanyFromBackup();
@@ -647,15 +599,12 @@ namespace DalnoTra
                 OpenInvoicingCompany(FileName, true, true, true, true);
             }
         }
-        private string buz() => GetMonitorFolderPath();
-        private string GetDefaultCopyOption() => buz();
-        private void byd(object sender, FormClosingEventArgs e) => DalnoTraForm_FormClosing(sender, e);
-        private void byk() => RefreshTemplates();
+        private string GetDefaultCopyOption() => GetMonitorFolderPath();
         private void EditInvoice() => EditCurrentInvoice();
         private void EditQuote() => EditCurrentQuote();
-        private void EditCustomer() => buk.EditCustomer();
-        private void AddNewCustomer() => buk.NewCustomer();
-        private void ResetProductChanges() => bul.Undo();
+        private void EditCustomer() => customerDetailsControl.EditCustomer();
+        private void AddNewCustomer() => customerDetailsControl.NewCustomer();
+        private void ResetProductChanges() => productDetailsControl.Undo();
         private bool CheckAbilityToAddData(ab Page) => ActivatePanel(Page);
         private CCustomerData GetSelectedCustomer() => GetCurrentActiveTabCustomerData();
         private void GenerateNewCreditNote() => GenerateCreditNoteFromInvoice();
@@ -664,36 +613,20 @@ namespace DalnoTra
         private FormInvoice GetInvoiceEditorForm() => CreateInvoiceForm();
         private FormInvoice GetInvoiceViewerForm() => CreateInvoiceForm();
         private FormQuote GetQuoteEditorForm() => CreateQuoteForm();
-        private void ViewFormTemplateControls(bool Show) => bsu.Visible = Show;
+        private void ViewFormTemplateControls(bool Show) => ribbonButtonStatementWizard.Visible = Show;
         private void ShowAboutForm(IWin32Window Owner) => new AboutBoxDalnoTra().ShowDialog(Owner);
         private void ShowAboutBox() => ShowAbout();
         private void LogException(Exception ex) => CProcedures.LogException("ImportCustomers", ex);
-        private void myoMRU_AddRecentFileEvenIfDuplicate(object sender, EventArgs e) { if (IsDatabaseOpen()) buq.AddFileName(bns, cis(bur)); }
+        private void myoMRU_AddRecentFileEvenIfDuplicate(object sender, EventArgs e) { if (IsDatabaseOpen()) recentSupplierFilesManager.AddFileName(ribbonApplicationMenu1, cis(daPublic)); }
         private void chkShowProcessed_CheckedChanged(object sender, EventArgs e) => RefreshProcessedInvoiceList();
         private void chkShowLineItems_CheckedChanged(object sender, EventArgs e) => RefreshInvoiceList();
 
         // Output of the document windows and of the page lists.
-        private void bwe(CInvoiceData Quote) => OnQuoteCreated(Quote);
-        private void bwf(CInvoiceData Quote) => OnQuoteOutput(Quote);
-        private void bwg(CInvoiceData Quote) => OnQuoteUpdated(Quote);
-        private void bwh(CInvoiceData CreditNote) => OnCreditNoteCreated(CreditNote);
-        private void bwi(CInvoiceData CreditNote) => OnCreditNoteOutput(CreditNote);
-        private void bwj(CInvoiceData CreditNote) => OnCreditNoteUpdated(CreditNote);
-        private void bwm(CInvoiceData Invoice, bool DeliveryNote) => PrintInvoicePreview(Invoice, DeliveryNote);
-        private void bwn(CInvoiceData Invoice, bool DeliveryNote) => EmailInvoice(Invoice, DeliveryNote);
-        private void bwo(CInvoiceData Invoice, bool DeliveryNote) => PrintInvoice(Invoice, DeliveryNote);
-        private void bwv(List<CInvoiceData> Invoices, bool Preview, bool DeliveryNote) => OutputInvoices(Invoices, Preview, DeliveryNote);
-        private void bwz(List<CInvoiceData> Invoices) => EmailInvoices(Invoices);
         private void OutputInvoices(CInvoiceData Invoice, bool Copy, bool Preview, bool DeliveryNote) => OutputInvoice(Invoice, Copy, Preview, DeliveryNote);
-        private void bxn(CInvoiceData Quote, bool Preview) => PrintQuote(Quote, Preview);
         private void bxo(CInvoiceData CreditNote, bool Preview) => OutputInvoice(CreditNote, false, Preview, false);
         private void OutputCreditNote(CInvoiceData CreditNote, bool Print) => OutputInvoice(CreditNote, false, !Print, false);
         private void PrintInvoices(bool Quotes, bool DeliveryNote) { if (Quotes) PrintUnsentQuotes(true, DeliveryNote); else PrintUnsentInvoices(true, DeliveryNote); }
         private void BulkPrintOrExportInvoices(bool Preview, bool DeliveryNote) => PrintUnsentInvoices(Preview, DeliveryNote);
-        private void bxh(CInvoiceData Invoice, bool Printed) => OnObjectBeingPrinted(Invoice, Printed);
-        private bool bxi(CInvoiceData Invoice, bool ForceHardCopy) => SliQEmailInvoice(Invoice, ForceHardCopy);
-        private bool bxp(CInvoiceData Quote) => SliQEmailQuote(Quote);
-        private bool bxq(CInvoiceData CreditNote) => SliQEmailInvoice(CreditNote, false);
         private bool EmailQuote(CInvoiceData Quote) => SliQEmailQuote(Quote);
         private bool EmailCreditNote(CInvoiceData CreditNote) => SliQEmailInvoice(CreditNote, false);
         private void EmailStatement(CCustomerStatement Statement, CCustomerData Customer) => SliQEmailStatement(Statement, Customer);
@@ -703,32 +636,32 @@ namespace DalnoTra
         {
             FileDialog dialog = NewSpreadsheet ? (FileDialog)new SaveFileDialog() : new OpenFileDialog();
             dialog.Filter = Properties.Resources.XLS_FILTER;
-            if (dialog.ShowDialog(this) == DialogResult.OK && bum.SaveReportAsExcel(dialog.FileName, NewSpreadsheet) != CExcelWrapper.T_STATUS.Success)
+            if (dialog.ShowDialog(this) == DialogResult.OK && reportingControl.SaveReportAsExcel(dialog.FileName, NewSpreadsheet) != CExcelWrapper.T_STATUS.Success)
                 MessageBox.Show(Properties.Resources.FAILED_TO_SAVE_EXCEL_FILE, MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
         }
 
         // Handlers of the page controls' events.
-        private void bun_Invoice() => EditCurrentInvoice();
-        private void buo_Quote() => EditCurrentQuote();
-        private void bun_SelectionChanged(bool InvoiceSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(InvoiceSelected, InvoiceSelected, InvoiceSelected);
-        private void buo_SelectionChanged(bool QuoteSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(QuoteSelected, QuoteSelected, QuoteSelected);
-        private void buk_CustomerSelectionChanged(bool CustomerSelected, bool CustomerUpdated) => UpdateCustomerButtons();
-        private void buk_InvoiceSelectionChanged() => UpdateCustomerButtons();
-        private bool buk_EditInvoice(CInvoiceData Invoice) => EditInvoice(Invoice);
-        private void buj_BusinessDetailsUpdated() => ApplyConfigurationDetails();
-        private void buj_UndoEnabled(bool Enabled) => ribbonButtonSetupUndo.Enabled = Enabled;
-        private void buj_PrintPreviewClicked(bool AsDeliveryNote) => PreviewConfigurationDocument(AsDeliveryNote);
-        private void buj_VerifyCompanyFile() => VerifyAndRepairCompany();
-        private void bul_ButtonStates(bool NewEnabled, bool DeleteEnabled, bool UndoEnabled) { ribbonButtonProductsCopy.Enabled = DeleteEnabled; ribbonButtonProductsProductDelete.Enabled = DeleteEnabled; ribbonButtonProductsProductUndo.Enabled = UndoEnabled; }
+        private void invoiceSummaryControl_Invoice() => EditCurrentInvoice();
+        private void quoteSummaryControl_Quote() => EditCurrentQuote();
+        private void invoiceSummaryControl_SelectionChanged(bool InvoiceSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(InvoiceSelected, InvoiceSelected, InvoiceSelected);
+        private void quoteSummaryControl_SelectionChanged(bool QuoteSelected, bool PaymentSelected, bool PaidInFull, bool Recurring, bool CanRecur, bool IsVoid) => EnableSelectionButtons(QuoteSelected, QuoteSelected, QuoteSelected);
+        private void customerDetailsControl_CustomerSelectionChanged(bool CustomerSelected, bool CustomerUpdated) => UpdateCustomerButtons();
+        private void customerDetailsControl_InvoiceSelectionChanged() => UpdateCustomerButtons();
+        private bool customerDetailsControl_EditInvoice(CInvoiceData Invoice) => EditInvoice(Invoice);
+        private void configurationDetailsControl_BusinessDetailsUpdated() => ApplyConfigurationDetails();
+        private void configurationDetailsControl_UndoEnabled(bool Enabled) => ribbonButtonSetupUndo.Enabled = Enabled;
+        private void configurationDetailsControl_PrintPreviewClicked(bool AsDeliveryNote) => PreviewConfigurationDocument(AsDeliveryNote);
+        private void configurationDetailsControl_VerifyCompanyFile() => VerifyAndRepairCompany();
+        private void productDetailsControl_ButtonStates(bool NewEnabled, bool DeleteEnabled, bool UndoEnabled) { ribbonButtonProductsCopy.Enabled = DeleteEnabled; ribbonButtonProductsProductDelete.Enabled = DeleteEnabled; ribbonButtonProductsProductUndo.Enabled = UndoEnabled; }
 
         // The layout's handlers of jobs done by the page controls.
         private void ribbonCheckBoxVoid_CheckedChanged(object sender, EventArgs e) => ShowCustomerWeb_CheckedChanged(sender, e);
-        private void ribbonButtonQuotesCopy_Click(object sender, EventArgs e) => buo.CopyQuote();
-        private void ribbonButtonQuotesInvoice_Click(object sender, EventArgs e) => buo.QuoteToInvoice();
-        private void ribbonButtonQuotesDelete_Click(object sender, EventArgs e) => buo.DeleteQuote();
-        private void ribbonButtonInvoicesQuote_Click(object sender, EventArgs e) => bun.InvoiceToQuote();
-        private void ribbonButtonCustomerTemplates_Click(object sender, EventArgs e) => buk.EditCustomerTemplates();
-        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => new FormStatementWizard(bur, bus, bnd, bne, bnc).ShowDialog(this);
+        private void ribbonButtonQuotesCopy_Click(object sender, EventArgs e) => quoteSummaryControl.CopyQuote();
+        private void ribbonButtonQuotesInvoice_Click(object sender, EventArgs e) => quoteSummaryControl.QuoteToInvoice();
+        private void ribbonButtonQuotesDelete_Click(object sender, EventArgs e) => quoteSummaryControl.DeleteQuote();
+        private void ribbonButtonInvoicesQuote_Click(object sender, EventArgs e) => invoiceSummaryControl.InvoiceToQuote();
+        private void ribbonButtonCustomerTemplates_Click(object sender, EventArgs e) => customerDetailsControl.EditCustomerTemplates();
+        private void ribbonButtonStatementWizard_Click(object sender, EventArgs e) => new FormStatementWizard(daPublic, statementWizardData, printDocument, printPreviewDialog, printDialog).ShowDialog(this);
         private void ribbonSplitButtonReportingExcelExport_Click(object sender, EventArgs e) => ExportReportToExcel(true);
 
         // The obfuscator's one-line call wrappers, each calling what does the work.
