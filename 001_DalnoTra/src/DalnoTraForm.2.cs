@@ -74,12 +74,12 @@ namespace DalnoTra
 
                 // A return exactly here is only reached when the backup file name is not empty;
                 // the copy below compares against this name.
-                ciq(pContext);
+                UnlockDataAccessObject(pContext);
                 cir();
 
                 // A true result ends quietly; the exists check and the message below only run when
                 // it is false.
-                if (cit(Functions.GetBackupFileName((CDataAccess) pContext), strBackupFile))
+                if (TryCopyFile(Functions.GetBackupFileName((CDataAccess) pContext), strBackupFile))
                 {
                     return;
                 }
@@ -151,7 +151,7 @@ namespace DalnoTra
             private bool CanLeaveCurrentPanel()
             {
                 // With no panel open there is nothing to refuse, so leaving is always allowed;
-                // otherwise the open panel decides through cjd.
+                // otherwise the open panel decides through PanelOkToClose.
                 bool        bRetFlag = false;
 
                 do
@@ -162,7 +162,7 @@ namespace DalnoTra
                         break;
                     }
 
-                    if (cjd(currentPageControl, false))
+                    if (PanelOkToClose(currentPageControl, false))
                     {
                         bRetFlag = true;
                     }
@@ -247,11 +247,11 @@ namespace DalnoTra
 
                 currentPage = eNewFormType;
 
-                // Runs cji on the open data before the new panel is shown; skipped when no data is
+                // Runs ReopenConnection on the open data before the new panel is shown; skipped when no data is
                 // open.
                 if (daPublic != null)
                 {
-                    cji(daPublic);
+                    ReopenConnection(daPublic);
                 }
 
                 // Each case hides the other panels, docks the chosen one to fill panelBody and records
@@ -370,11 +370,11 @@ namespace DalnoTra
                 switch (currentPage)
                 {
                     case ab.InvoiceManagementPanel:
-                        cjn(invoiceSummaryControl, daPublic, latestInvoice);
+                        PopulateInvoiceSummary(invoiceSummaryControl, daPublic, latestInvoice);
                     break;
 
                     case ab.QuoteManagementPanel:
-                        cjo(quoteSummaryControl, daPublic, latestQuote);
+                        PopulateQuoteSummary(quoteSummaryControl, daPublic, latestQuote);
                     break;
 
                     case ab.CustomerPanel:
@@ -384,14 +384,14 @@ namespace DalnoTra
                         // null customer.
                         if (latestInvoice != null)
                         {
-                            customer = (CCustomerData) cjp(latestInvoice);
+                            customer = (CCustomerData) CustomerOfInvoice(latestInvoice);
                         }
 
-                        cjq(customerDetailsControl, daPublic, customer);
+                        PopulateCustomerDetails(customerDetailsControl, daPublic, customer);
                     break;
 
                     case ab.InvoicePanel:
-                        cjr(productDetailsControl, daPublic);
+                        PopulateProductDetails(productDetailsControl, daPublic);
                     break;
 
                     default:
@@ -474,7 +474,7 @@ namespace DalnoTra
                 while (false);
 
                 // Runs on every path past the null check, including cancel and nothing due.
-                cji(daPublic);
+                ReopenConnection(daPublic);
 
                 return iRetVal;
             }

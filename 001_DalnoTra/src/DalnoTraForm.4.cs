@@ -147,12 +147,12 @@ namespace DalnoTra
 
 			try
 			{
-				// cma runs on the current data before the copy is made; if anything later throws,
-				// cmb runs on daPublic in the catch block.
-				cma(daPublic);
+				// UnlockDatabase runs on the current data before the copy is made; if anything later throws,
+				// LockDatabase runs on daPublic in the catch block.
+				UnlockDatabase(daPublic);
 				string fileName = (string)cnp(dialog);
 
-				if (!cit(cis(daPublic), cnp(dialog)))
+				if (!TryCopyFile(cis(daPublic), cnp(dialog)))
 				{
 					cja(ciw(cnt(), " ", fileName), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
@@ -172,7 +172,7 @@ namespace DalnoTra
 			catch (Exception ex)
 			{
 				cja(ciw(cnu(), " ", clo(ex)), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
-				cmb(daPublic);
+				LockDatabase(daPublic);
 			}
 		}
 
@@ -191,7 +191,7 @@ namespace DalnoTra
 						cku(configurationDetailsControl, "", null);
 					}
 
-					cma(dataAccess);
+					UnlockDatabase(dataAccess);
 
 					if (finalise)
 					{
@@ -330,7 +330,7 @@ namespace DalnoTra
 
 			if (refreshAll)
 			{
-				cjn(invoiceSummaryControl, daPublic, latestInvoice);
+				PopulateInvoiceSummary(invoiceSummaryControl, daPublic, latestInvoice);
 			}
 			else
 			{
@@ -377,7 +377,7 @@ namespace DalnoTra
 
 			if (daPublic != null)
 			{
-				cji(daPublic);
+				ReopenConnection(daPublic);
 			}
 		}
 

@@ -398,13 +398,13 @@ namespace DalnoTra
         bool ICloseConfirmation.ConfirmExit(CloseReason closeReason) => ConfirmExit(closeReason);
 
         // The obfuscator's per-call wrappers of the start and page path.
-        private bool cjd(System.Windows.Forms.Control Page, bool ShutDown) => (bool)Page.GetType().GetMethod("OkToClose").Invoke(Page, new object[] { ShutDown });
-        private void cji(object DataAccess) => ((CDataAccess)DataAccess).ReopenDBConnection();
-        private void cjn(InvoiceSummaryControl Control, CDataAccess DataAccess, CInvoiceData Invoice) => Control.Populate(DataAccess, Invoice);
-        private void cjo(QuoteSummaryControl Control, CDataAccess DataAccess, CInvoiceData Quote) => Control.Populate(DataAccess, Quote);
-        private object cjp(CInvoiceData Invoice) => Invoice.CustomerData;
-        private void cjq(CustomerDetailsControl Control, CDataAccess DataAccess, CCustomerData Customer) => Control.Populate(DataAccess, Customer);
-        private void cjr(ProductDetailsControl Control, CDataAccess DataAccess) => Control.Populate(DataAccess);
+        private bool PanelOkToClose(System.Windows.Forms.Control Page, bool ShutDown) => (bool)Page.GetType().GetMethod("OkToClose").Invoke(Page, new object[] { ShutDown });
+        private void ReopenConnection(object DataAccess) => ((CDataAccess)DataAccess).ReopenDBConnection();
+        private void PopulateInvoiceSummary(InvoiceSummaryControl Control, CDataAccess DataAccess, CInvoiceData Invoice) => Control.Populate(DataAccess, Invoice);
+        private void PopulateQuoteSummary(QuoteSummaryControl Control, CDataAccess DataAccess, CInvoiceData Quote) => Control.Populate(DataAccess, Quote);
+        private object CustomerOfInvoice(CInvoiceData Invoice) => Invoice.CustomerData;
+        private void PopulateCustomerDetails(CustomerDetailsControl Control, CDataAccess DataAccess, CCustomerData Customer) => Control.Populate(DataAccess, Customer);
+        private void PopulateProductDetails(ProductDetailsControl Control, CDataAccess DataAccess) => Control.Populate(DataAccess);
 
         // The layout's tab handlers: each shows its page and, as the pieces do after SetAppMode, fills it with the open company.
         private void ShowPage(ab Page) { if (SetAppMode(Page) && IsDatabaseOpen()) UpdateRibbonState(); }
@@ -668,9 +668,9 @@ namespace DalnoTra
         private static bool cip(string a, string b) => a != b;
         private static bool cnr(string a, string b) => a == b;
         private static string ciw(string a, string b, string c) => string.Concat(a, b, c);
-        private static void ciq(object DataAccess) => cma((CDataAccess)DataAccess);
+        private static void UnlockDataAccessObject(object DataAccess) => UnlockDatabase((CDataAccess)DataAccess);
         private static void cir() => GC.Collect();
-        private static bool cit(string Source, string Target) { try { if (string.Equals(Path.GetFullPath(Source), Path.GetFullPath(Target), StringComparison.OrdinalIgnoreCase)) return false; File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
+        private static bool TryCopyFile(string Source, string Target) { try { if (string.Equals(Path.GetFullPath(Source), Path.GetFullPath(Target), StringComparison.OrdinalIgnoreCase)) return false; File.Copy(Source, Target, true); return true; } catch (IOException) { return false; } catch (UnauthorizedAccessException) { return false; } }
         private static string civ() => System.Runtime.InteropServices.Marshal.GetLastWin32Error().ToString();
         private static string cix() => Properties.Resources.UNABLE_TO_CREATE_BACKUP_FILE;
         private static string ciz() => MessageBoxCaption();
@@ -693,8 +693,8 @@ namespace DalnoTra
         private static string cnh(string Folder, string Name) => Path.Combine(Folder, Name);
         private static string clo(Exception ex) => ex.Message;
         private static void cku(ConfigurationDetailsControl Control, string AppDataFolder, CDataAccess DataAccess) => Control.LoadData(AppDataFolder, DataAccess);
-        private static void cma(CDataAccess DataAccess) => DataAccess.UnLockDB();
-        private static void cmb(CDataAccess DataAccess) => DataAccess.LockDB();
+        private static void UnlockDatabase(CDataAccess DataAccess) => DataAccess.UnLockDB();
+        private static void LockDatabase(CDataAccess DataAccess) => DataAccess.LockDB();
         private static bool cnv(CDataAccess DataAccess) => DataAccess.UsingADO;
         private static void cnw(CDataAccess DataAccess) => DataAccess.DisposeOfConnection();
         private static void cnx(CDataAccess DataAccess) => DataAccess.Dispose();

@@ -135,7 +135,7 @@ namespace DalnoTra.Tests
 			CDataAccess company = Company("Save As", "Kept");
 			// What Save As runs when the open file is chosen as the target: unlock, then copy.
 			company.UnLockDB();
-			Assert.False((bool)FormStep("cit", company.FileName, company.FileName));
+			Assert.False((bool)FormStep("TryCopyFile", company.FileName, company.FileName));
 			Assert.Equal("Kept", StoredName(company));
 		}
 
