@@ -75,7 +75,7 @@ namespace DalnoTra
                 // A return exactly here is only reached when the backup file name is not empty;
                 // the copy below compares against this name.
                 UnlockDataAccessObject(pContext);
-                cir();
+                CollectGarbage();
 
                 // A true result ends quietly; the exists check and the message below only run when
                 // it is false.
@@ -93,7 +93,7 @@ namespace DalnoTra
 
                 // The message shows both the last error text and whether the file exists, so a
                 // failure report still says which case occurred.
-                string      strLastError = civ();
+                string      strLastError = LastWin32ErrorText();
                 bool        bBackupExists = Functions.FileExists(strBackupFile);
                 string      strError = "Error: " + strLastError + "\n";
 
@@ -101,7 +101,7 @@ namespace DalnoTra
 
                 String[] texts = new String[]
                 {
-                    cix(),
+                    UnableToCreateBackupFileText(),
                     " ",
                     strBackupFile,
                     "\n",
@@ -417,7 +417,7 @@ namespace DalnoTra
 
                 do
                 {
-                    invoices = ((CInvoiceDataList) cjs(daPublic)).RaiseAutoInvoices(cjt(), daPublic);
+                    invoices = ((CInvoiceDataList) InvoiceListOf(daPublic)).RaiseAutoInvoices(TodaysDate(), daPublic);
 
                     if ((invoices == null) || (invoices.Count == 0))
                     {
@@ -425,12 +425,12 @@ namespace DalnoTra
                         break;
                     }
 
-                    // Unless the setting checked by cjw asks for confirmation or the caller forces
+                    // Unless the setting checked by ConfirmsAutoInvoices asks for confirmation or the caller forces
                     // the dialog, all due invoices are added and saved without asking.
-                    if ((cjw(cjv(daPublic)) == false) && (bAlwaysShowDialog == false))
+                    if ((ConfirmsAutoInvoices(CompanyOf(daPublic)) == false) && (bAlwaysShowDialog == false))
                     {
-                        ((CInvoiceDataList) cjs(daPublic)).AddNewInvoices(invoices, daPublic, cjz(cjv(daPublic)), true);
-                        ((CInvoiceDataList) cjs(daPublic)).SaveReferencedInvoices(daPublic, invoices);
+                        ((CInvoiceDataList) InvoiceListOf(daPublic)).AddNewInvoices(invoices, daPublic, InitialInvoiceNumberOf(CompanyOf(daPublic)), true);
+                        ((CInvoiceDataList) InvoiceListOf(daPublic)).SaveReferencedInvoices(daPublic, invoices);
 
                         trayPopup.AddStatusText(invoices.Count.ToString() + " " + S1000.INV_AUTORAISED, Color.Black);
 
@@ -438,20 +438,20 @@ namespace DalnoTra
                         break;
                     }
 
-                    controlsRecurringInvoicesRaised    = new FormRecurringInvoicesRaised(daPublic, invoices, cjx(cjv(daPublic)));
+                    controlsRecurringInvoicesRaised    = new FormRecurringInvoicesRaised(daPublic, invoices, PrintsAutoInvoices(CompanyOf(daPublic)));
                     // Cancelling the dialog reloads the referenced invoices, undoing changes
                     // RaiseAutoInvoices made to them in memory.
                     if (controlsRecurringInvoicesRaised.ShowInvoicesPickingDialog() != DialogResult.OK)
                     {
-                        ((CInvoiceDataList) cjs(daPublic)).ReloadReferencedInvoices(daPublic, invoices);
+                        ((CInvoiceDataList) InvoiceListOf(daPublic)).ReloadReferencedInvoices(daPublic, invoices);
                         break;
                     }
 
-                    ((CInvoiceDataList) cjs(daPublic)).AddNewInvoices(controlsRecurringInvoicesRaised.InvoicesToBeRaised, daPublic, cjz(cjv(daPublic)), true);
+                    ((CInvoiceDataList) InvoiceListOf(daPublic)).AddNewInvoices(controlsRecurringInvoicesRaised.InvoicesToBeRaised, daPublic, InitialInvoiceNumberOf(CompanyOf(daPublic)), true);
                     // Only the picked invoices are added, but the referenced invoices of the full
                     // due list are saved either way.
                     invoicesToRaise = controlsRecurringInvoicesRaised.InvoicesToBeRaised;
-                    ((CInvoiceDataList) cjs(daPublic)).SaveReferencedInvoices(daPublic, invoices);
+                    ((CInvoiceDataList) InvoiceListOf(daPublic)).SaveReferencedInvoices(daPublic, invoices);
 
                     if ((invoicesToRaise == null) || (invoicesToRaise.Count == 0))
                     {
@@ -460,11 +460,11 @@ namespace DalnoTra
 
                     // The dialog choice decides whether the raised invoices are then handled by
                     // OutputInvoices or by EmailInvoices; at most one of the two runs.
-                    if (cka(controlsRecurringInvoicesRaised))
+                    if (PrintRaisedInvoicesChosen(controlsRecurringInvoicesRaised))
                     {
                         OutputInvoices(invoicesToRaise, false, false);
                     }
-                    else if (ckb(controlsRecurringInvoicesRaised))
+                    else if (EmailRaisedInvoicesChosen(controlsRecurringInvoicesRaised))
                     {
                         EmailInvoices(invoicesToRaise);
                     }
@@ -493,13 +493,13 @@ namespace DalnoTra
                     // 0 is no invoices raised, -1 is nothing due to be raised
                     if (iNumberOfInvoicesRaised == 0)
                     {
-                        SLMsgBox.Show(ckf(), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        SLMsgBox.Show(NoAutomaticInvoicesRaisedText(), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     }
 
                     if (iNumberOfInvoicesRaised == -1)
                     {
-                        SLMsgBox.Show(ckg() + " " + ckh(cjv(daPublic)), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                        SLMsgBox.Show(NoAutomaticInvoicesDueText() + " " + CompanyNameOf(CompanyOf(daPublic)), CGeneral.GetProgramName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
                         break;
                     }
 

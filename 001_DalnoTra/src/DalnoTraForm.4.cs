@@ -27,28 +27,28 @@ namespace DalnoTra
 			List<string> fifthFiles;
 			TemplateMngr.CategorisedFiles(out firstFiles, out secondFiles, out thirdFiles, out fourthFiles, out fifthFiles);
 
-			// Each document type gets the first file of its category only when cmj rejects its
+			// Each document type gets the first file of its category only when TemplateFileExists rejects its
 			// current template and that category is non-empty; an accepted template is never
 			// overwritten.
-			if (!cmj(TemplateMngr, cmi(cmh(company))) && cmk(firstFiles) > 0)
+			if (!TemplateFileExists(TemplateMngr, InvoiceTemplateOf(TemplateSelectionOf(company))) && FileCount(firstFiles) > 0)
 			{
-				cml(cmh(company), firstFiles[0]);
+				SetInvoiceTemplate(TemplateSelectionOf(company), firstFiles[0]);
 			}
-			if (!cmj(TemplateMngr, cmm(cmh(company))) && cmk(secondFiles) > 0)
+			if (!TemplateFileExists(TemplateMngr, CreditNoteTemplateOf(TemplateSelectionOf(company))) && FileCount(secondFiles) > 0)
 			{
-				cmn(cmh(company), secondFiles[0]);
+				SetCreditNoteTemplate(TemplateSelectionOf(company), secondFiles[0]);
 			}
-			if (!cmj(TemplateMngr, cmo(cmh(company))) && cmk(thirdFiles) > 0)
+			if (!TemplateFileExists(TemplateMngr, DeliveryNoteTemplateOf(TemplateSelectionOf(company))) && FileCount(thirdFiles) > 0)
 			{
-				cmp(cmh(company), thirdFiles[0]);
+				SetDeliveryNoteTemplate(TemplateSelectionOf(company), thirdFiles[0]);
 			}
-			if (!cmj(TemplateMngr, cmq(cmh(company))) && cmk(fourthFiles) > 0)
+			if (!TemplateFileExists(TemplateMngr, QuoteTemplateOf(TemplateSelectionOf(company))) && FileCount(fourthFiles) > 0)
 			{
-				cmr(cmh(company), fourthFiles[0]);
+				SetQuoteTemplate(TemplateSelectionOf(company), fourthFiles[0]);
 			}
-			if (!cmj(TemplateMngr, cms(cmh(company))) && cmk(fifthFiles) > 0)
+			if (!TemplateFileExists(TemplateMngr, StatementTemplateOf(TemplateSelectionOf(company))) && FileCount(fifthFiles) > 0)
 			{
-				cmt(cmh(company), fifthFiles[0]);
+				SetStatementTemplate(TemplateSelectionOf(company), fifthFiles[0]);
 			}
 		}
 
@@ -60,24 +60,24 @@ namespace DalnoTra
 			// is never left open and unreferenced.
 			CloseCurrentCompany();
 			daPublic = dataAccess;
-			cmu(daPublic);
+			CheckDataModel(daPublic);
 
-			CCompanyData company = (CCompanyData)cjv(daPublic);
-			if (!cmv(company))
+			CCompanyData company = (CCompanyData)CompanyOf(daPublic);
+			if (!IsValidCompany(company))
 			{
-				cmx();
+				ShowConfigurationDetailsTab();
 			}
 			else
 			{
-				cmw();
+				SelectStartTab();
 			}
 
-			CPelviMexInvoicingOptions options = (CPelviMexInvoicingOptions)cmy(daPublic);
-			cna(cmz(options));
+			CPelviMexInvoicingOptions options = (CPelviMexInvoicingOptions)InvoicingOptionsOf(daPublic);
+			ApplySalesPersonOption(ShowsSalesPerson(options));
 			ApplyConfigurationDetails();
-			cnb(daPublic, TemplateMngr);
-			cnc(TemplateMngr, daPublic);
-			cnd(recentSupplierFilesManager, ribbonApplicationMenu1, cis(daPublic));
+			SetTemplateManager(daPublic, TemplateMngr);
+			SetTemplateCompany(TemplateMngr, daPublic);
+			AddRecentFile(recentSupplierFilesManager, ribbonApplicationMenu1, FileNameOf(daPublic));
 			UpdateTitle();
 			// Cached selections belong to the previous company and are cleared so they are not
 			// used against the new data.
@@ -96,30 +96,30 @@ namespace DalnoTra
 		private DialogResult ShowNewCompanyWizard(bool reserved)
 		{
 			FormCompanyWizard wizard = new FormCompanyWizard(mystrAppDataFolder, GetMonitorFolderPath());
-			DialogResult result = cjy(wizard);
+			DialogResult result = ShowWizard(wizard);
 
-			// A cancelled wizard, no data access, or a wizard whose cis value fails cip against ""
+			// A cancelled wizard, no data access, or a wizard whose FileNameOf value fails TextDiffers against ""
 			// are all reported as Cancel, so NewCompany_Click can restore the previous state
 			// through MRUManagerAction.
-			if (result != DialogResult.OK || cne(wizard) == null || !cip(cis(cne(wizard)), ""))
+			if (result != DialogResult.OK || DataAccessOfWizard(wizard) == null || !TextDiffers(FileNameOf(DataAccessOfWizard(wizard)), ""))
 			{
 				return DialogResult.Cancel;
 			}
 
-			// Templates are assigned before cme and cmf so the stored company already carries
+			// Templates are assigned before IsValidCompany and SaveCompany so the stored company already carries
 			// them.
-			AssignDefaultTemplates((CCompanyData)cjv(cne(wizard)));
+			AssignDefaultTemplates((CCompanyData)CompanyOf(DataAccessOfWizard(wizard)));
 
-			// When cme rejects the company, the error is shown but the wizard result is still
+			// When IsValidCompany rejects the company, the error is shown but the wizard result is still
 			// returned, so the caller does not run its cancel path and no company is loaded.
-			if (!cme(cjv(cne(wizard))))
+			if (!IsValidCompany(CompanyOf(DataAccessOfWizard(wizard))))
 			{
-				cja(cmg(), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
+				ShowMessage(UnableToSaveCompanyText(), MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Hand);
 				return result;
 			}
 
-			cmf(cne(wizard), cjv(cne(wizard)));
-			LoadCompany((CDataAccess)cne(wizard), true, false, false);
+			SaveCompany(DataAccessOfWizard(wizard), CompanyOf(DataAccessOfWizard(wizard)));
+			LoadCompany((CDataAccess)DataAccessOfWizard(wizard), true, false, false);
 			return result;
 		}
 
@@ -133,14 +133,14 @@ namespace DalnoTra
 			}
 
 			SaveFileDialog dialog = new SaveFileDialog();
-			cnf(dialog, true);
-			cng(dialog, ".slinvoice");
-			cni(dialog, cnh(clt(cis(daPublic)), ckh(cjv(daPublic))));
-			cnk(dialog, cnj());
-			cnl(dialog, true);
-			cnn(dialog, cnm());
+			SetAddExtension(dialog, true);
+			SetDefaultExtension(dialog, ".slinvoice");
+			SetFileName(dialog, CombinePath(FolderOf(FileNameOf(daPublic)), CompanyNameOf(CompanyOf(daPublic))));
+			SetFilter(dialog, DatabaseFilter());
+			SetOverwritePrompt(dialog, true);
+			SetInitialDirectory(dialog, DefaultCompanyFolder());
 
-			if (cno(dialog) != DialogResult.OK)
+			if (ShowFileDialog(dialog) != DialogResult.OK)
 			{
 				return;
 			}
@@ -150,20 +150,20 @@ namespace DalnoTra
 				// UnlockDatabase runs on the current data before the copy is made; if anything later throws,
 				// LockDatabase runs on daPublic in the catch block.
 				UnlockDatabase(daPublic);
-				string fileName = (string)cnp(dialog);
+				string fileName = (string)DialogFileName(dialog);
 
-				if (!TryCopyFile(cis(daPublic), cnp(dialog)))
+				if (!TryCopyFile(FileNameOf(daPublic), DialogFileName(dialog)))
 				{
-					cja(ciw(cnt(), " ", fileName), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					ShowMessage(JoinText(DatabaseCopyFailedText(), " ", fileName), MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
 
-				CDataAccess dataAccess = (CDataAccess)cnq(clt(fileName), cks(fileName), true);
-				// A copy that cannot be opened, has no company, or whose ckh value matches ""
-				// under cnr is reported and not loaded; the current company stays open.
-				if (dataAccess == null || cjv(dataAccess) == null || cnr(ckh(cjv(dataAccess)), ""))
+				CDataAccess dataAccess = (CDataAccess)CreateDataAccess(FolderOf(fileName), FileNameOnly(fileName), true);
+				// A copy that cannot be opened, has no company, or whose CompanyNameOf value matches ""
+				// under TextEquals is reported and not loaded; the current company stays open.
+				if (dataAccess == null || CompanyOf(dataAccess) == null || TextEquals(CompanyNameOf(CompanyOf(dataAccess)), ""))
 				{
-					cja(ciw(cns(), " ", fileName), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+					ShowMessage(JoinText(DatabaseInvalidText(), " ", fileName), MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 					return;
 				}
 
@@ -171,7 +171,7 @@ namespace DalnoTra
 			}
 			catch (Exception ex)
 			{
-				cja(ciw(cnu(), " ", clo(ex)), ciz(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
+				ShowMessage(JoinText(UnexpectedErrorText(), " ", MessageOf(ex)), MessageBoxCaption(), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
 				LockDatabase(daPublic);
 			}
 		}
@@ -182,25 +182,25 @@ namespace DalnoTra
 		{
 			try
 			{
-				if (dataAccess != null && cnv(dataAccess))
+				if (dataAccess != null && UsesAdo(dataAccess))
 				{
-					// In the Configuration view, cku is called with an empty string and null
+					// In the Configuration view, LoadConfigurationData is called with an empty string and null
 					// before the data access is closed.
 					if (currentPage == ab.Configuration)
 					{
-						cku(configurationDetailsControl, "", null);
+						LoadConfigurationData(configurationDetailsControl, "", null);
 					}
 
 					UnlockDatabase(dataAccess);
 
 					if (finalise)
 					{
-						cnw(dataAccess);
+						DisposeConnection(dataAccess);
 					}
 
-					// The reference is nulled only after cnx succeeds; any exception is swallowed,
+					// The reference is nulled only after DisposeDataAccess succeeds; any exception is swallowed,
 					// so a failed close leaves the caller's reference set.
-					cnx(dataAccess);
+					DisposeDataAccess(dataAccess);
 					dataAccess = null;
 				}
 			}
@@ -243,13 +243,13 @@ namespace DalnoTra
 		private DialogResult ShowOpenCompanyDialog()
 		{
 			OpenFileDialog dialog = new OpenFileDialog();
-			cnf(dialog, true);
-			cng(dialog, ".slinvoice");
-			cni(dialog, "");
-			cnk(dialog, cny());
-			cnn(dialog, cnm());
+			SetAddExtension(dialog, true);
+			SetDefaultExtension(dialog, ".slinvoice");
+			SetFileName(dialog, "");
+			SetFilter(dialog, DatabaseFilter());
+			SetInitialDirectory(dialog, DefaultCompanyFolder());
 
-			DialogResult result = cno(dialog);
+			DialogResult result = ShowFileDialog(dialog);
 			if (result != DialogResult.OK)
 			{
 				return result;
@@ -258,7 +258,7 @@ namespace DalnoTra
 			// The current company is closed only after the user confirms a file, so cancelling the
 			// dialog keeps it open.
 			CloseCurrentCompany();
-			OpenCompanyFile((string)cnp(dialog), true, true, true, true);
+			OpenCompanyFile((string)DialogFileName(dialog), true, true, true, true);
 			return result;
 		}
 
@@ -281,7 +281,7 @@ namespace DalnoTra
 				return;
 			}
 
-			latestInvoice = (CInvoiceData)cnz(invoiceSummaryControl);
+			latestInvoice = (CInvoiceData)SelectedInvoiceOf(invoiceSummaryControl);
 			if (latestInvoice == null)
 			{
 				return;
@@ -289,7 +289,7 @@ namespace DalnoTra
 
 			// If the stored flag already matches the check box there is nothing to do, which also
 			// absorbs programmatic changes of the check box.
-			if (coa(latestInvoice) == cob(ribbonCheckBoxVoid))
+			if (IsVoided(latestInvoice) == IsChecked(ribbonCheckBoxVoid))
 			{
 				return;
 			}
@@ -297,36 +297,36 @@ namespace DalnoTra
 			bool refreshAll = false;
 
 			// Confirmation is asked only when turning publishing on for an item whose collection
-			// is non-null and has a non-zero count; coh then runs before the flag changes and the
+			// is non-null and has a non-zero count; DeletePaymentsOf then runs before the flag changes and the
 			// whole list is refreshed instead of one row.
-			if (!coa(latestInvoice) && coc(latestInvoice) != null && cod(coc(latestInvoice)) != 0)
+			if (!IsVoided(latestInvoice) && PaymentsOf(latestInvoice) != null && PaymentCount(PaymentsOf(latestInvoice)) != 0)
 			{
 				DialogResult answer;
-				if (coe(latestInvoice))
+				if (IsCreditNoteDocument(latestInvoice))
 				{
-					answer = cja(cof(), ciz(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+					answer = ShowMessage(CreditNotePaymentsDeletedText(), MessageBoxCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 				}
 				else
 				{
-					answer = cja(cog(), ciz(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
+					answer = ShowMessage(InvoicePaymentsDeletedText(), MessageBoxCaption(), MessageBoxButtons.YesNo, MessageBoxIcon.Exclamation);
 				}
 
 				if (answer != DialogResult.Yes)
 				{
 					// Declining restores the check box to unchecked, because the invoice stays
 					// unpublished.
-					coi(ribbonCheckBoxVoid, false);
+					SetChecked(ribbonCheckBoxVoid, false);
 					return;
 				}
 
-				coh(latestInvoice, daPublic);
+				DeletePaymentsOf(latestInvoice, daPublic);
 				refreshAll = true;
 			}
 
 			// The flag is flipped only after confirmation or when no confirmation is needed; a
 			// declined prompt returns before this, so the stored state stays unchanged.
-			coj(latestInvoice, !coa(latestInvoice));
-			cok(daPublic, latestInvoice);
+			SetVoided(latestInvoice, !IsVoided(latestInvoice));
+			SaveInvoiceData(daPublic, latestInvoice);
 
 			if (refreshAll)
 			{
@@ -334,7 +334,7 @@ namespace DalnoTra
 			}
 			else
 			{
-				col(invoiceSummaryControl, latestInvoice);
+				UpdateInvoiceInSummary(invoiceSummaryControl, latestInvoice);
 			}
 		}
 
@@ -344,9 +344,9 @@ namespace DalnoTra
 		{
 			// The handler is detached while the toggle runs so that resetting the ribbon check box
 			// on a declined prompt does not re-enter this method; it is reattached afterwards.
-			com(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
+			RemoveCheckedChangedHandler(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
 			ToggleCustomerWebVisibility();
-			cgo(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
+			AddCheckedChangedHandler(ribbonCheckBoxVoid, new EventHandler(ShowCustomerWeb_CheckedChanged));
 		}
 
 		//********************************************************************
@@ -354,9 +354,9 @@ namespace DalnoTra
 		private FormInvoice CreateInvoiceForm()
 		{
 			lastDisplayedInvoiceForm = new FormInvoice(daPublic);
-			con(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
-			coo(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
-			cop(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
+			AddInvoicePrintHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
+			AddInvoiceEmailHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
+			AddInvoicePreviewHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
 			return lastDisplayedInvoiceForm;
 		}
 
@@ -366,12 +366,12 @@ namespace DalnoTra
 		{
 			if (lastDisplayedInvoiceForm != null)
 			{
-				coq(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
-				cor(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
-				cos(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
-				// The three handlers are removed before cot so the released form keeps no
+				RemoveInvoicePrintHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoice));
+				RemoveInvoiceEmailHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(EmailInvoice));
+				RemoveInvoicePreviewHandler(lastDisplayedInvoiceForm, new FormInvoice.InvoiceOutputHandler(PrintInvoicePreview));
+				// The three handlers are removed before DisposeForm so the released form keeps no
 				// delegates pointing back to this form.
-				cot(lastDisplayedInvoiceForm);
+				DisposeForm(lastDisplayedInvoiceForm);
 				lastDisplayedInvoiceForm = null;
 			}
 
@@ -386,9 +386,9 @@ namespace DalnoTra
 		private FormCreditNote CreateCreditNoteForm()
 		{
 			lastDisplayedCreditNoteForm = new FormCreditNote(daPublic);
-			cou(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteUpdated));
-			cov(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteOutput));
-			cow(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteCreated));
+			AddCreditNotePrintHandler(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteUpdated));
+			AddCreditNoteEmailHandler(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteOutput));
+			AddCreditNotePreviewHandler(lastDisplayedCreditNoteForm, new FormCreditNote.InvoiceOutputHandler(OnCreditNoteCreated));
 			return lastDisplayedCreditNoteForm;
 		}
 
@@ -397,9 +397,9 @@ namespace DalnoTra
 		private FormQuote CreateQuoteForm()
 		{
 			lastDisplayedQuoteForm = new FormQuote(daPublic);
-			cox(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteUpdated));
-			coy(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteOutput));
-			coz(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteCreated));
+			AddQuotePrintHandler(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteUpdated));
+			AddQuoteEmailHandler(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteOutput));
+			AddQuotePreviewHandler(lastDisplayedQuoteForm, new FormQuote.InvoiceOutputHandler(OnQuoteCreated));
 			return lastDisplayedQuoteForm;
 		}
 
@@ -417,7 +417,7 @@ namespace DalnoTra
 			List<CInvoiceData> documents = new List<CInvoiceData>();
 			documents.Add(quote);
 			EmailInvoices(documents);
-			cpa(documents);
+			ClearDocuments(documents);
 		}
 
 		//********************************************************************
@@ -441,7 +441,7 @@ namespace DalnoTra
 			List<CInvoiceData> documents = new List<CInvoiceData>();
 			documents.Add(creditNote);
 			EmailInvoices(documents);
-			cpa(documents);
+			ClearDocuments(documents);
 		}
 
 		//********************************************************************

@@ -332,7 +332,7 @@ namespace DalnoTra
             // items.
             if (iCount == 0)
             {
-                MessageBox.Show(cpt(), "PelviMex for Engineers",
+                MessageBox.Show(NoUnsentItemsToPrintText(), "PelviMex for Engineers",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -376,7 +376,7 @@ namespace DalnoTra
 
             if (iCount == 0)
             {
-                MessageBox.Show(cpt(), "PelviMex for Engineers",
+                MessageBox.Show(NoUnsentItemsToPrintText(), "PelviMex for Engineers",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
@@ -458,7 +458,7 @@ namespace DalnoTra
 
             if (iCount == 0)
             {
-                MessageBox.Show(cpv(), "PelviMex for Engineers",
+                MessageBox.Show(NoUnsentItemsToEmailText(), "PelviMex for Engineers",
                     MessageBoxButtons.OK, MessageBoxIcon.Information);
                 return;
             }
