@@ -431,7 +431,7 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCreditNoteCreated(CInvoiceData creditNote)
 		{
-			bxo(creditNote, true);
+			PreviewOrPrintCreditNote(creditNote, true);
 		}
 
 		//********************************************************************
@@ -448,7 +448,7 @@ namespace DalnoTra
 		[MethodImpl(MethodImplOptions.NoInlining)]
 		private void OnCreditNoteUpdated(CInvoiceData creditNote)
 		{
-			bxo(creditNote, false);
+			PreviewOrPrintCreditNote(creditNote, false);
 		}
 	}
 }

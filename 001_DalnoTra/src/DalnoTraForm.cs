@@ -623,7 +623,7 @@ namespace DalnoTra
 
         // Output of the document windows and of the page lists.
         private void OutputInvoices(CInvoiceData Invoice, bool Copy, bool Preview, bool DeliveryNote) => OutputInvoice(Invoice, Copy, Preview, DeliveryNote);
-        private void bxo(CInvoiceData CreditNote, bool Preview) => OutputInvoice(CreditNote, false, Preview, false);
+        private void PreviewOrPrintCreditNote(CInvoiceData CreditNote, bool Preview) => OutputInvoice(CreditNote, false, Preview, false);
         private void OutputCreditNote(CInvoiceData CreditNote, bool Print) => OutputInvoice(CreditNote, false, !Print, false);
         private void PrintInvoices(bool Quotes, bool DeliveryNote) { if (Quotes) PrintUnsentQuotes(true, DeliveryNote); else PrintUnsentInvoices(true, DeliveryNote); }
         private void BulkPrintOrExportInvoices(bool Preview, bool DeliveryNote) => PrintUnsentInvoices(Preview, DeliveryNote);
