@@ -240,9 +240,9 @@ namespace DalnoTra
             List<CInvoiceData> objInvoices = null;
 
             // The first call runs this method again through Invoke, the flag telling that it came back.
-            if (!m_bDutyOfCareInfoDisplayed)
+            if (!outputDeferred)
             {
-                m_bDutyOfCareInfoDisplayed = true;
+                outputDeferred = true;
                 // Invoke runs this same method again on the form's UI thread and waits for it. The
                 // flag is set first so that the second pass skips this block and goes on to print.
                 Invoke(new InvoiceActionHandler(PrintQuote), new object[] { objInvoiceData, bPreview });
@@ -251,7 +251,7 @@ namespace DalnoTra
 
             // Clearing the flag here means the next call to PrintQuote goes through Invoke again,
             // rather than printing straight from whatever thread called it.
-            m_bDutyOfCareInfoDisplayed = false;
+            outputDeferred = false;
 
             objPrinter = new CInvoicePrinter(m_objPrintDocument);
             objInvoices = new List<CInvoiceData>();

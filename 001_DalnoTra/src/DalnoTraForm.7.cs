@@ -383,13 +383,13 @@ namespace DalnoTra
 
                 // Selecting the view tab is assumed to refresh the panel itself, so the display
                 // call is made only when the tab is already selected.
-                if (ViewTab.Selected == true)
+                if (ribbonTabExistingInvoices.Selected == true)
                 {
                     InvoiceDetails.DisplayInvoiceData(DataAccessSession, CurrentInvoiceQuickViewData);
                 }
                 else
                 {
-                    ViewTab.Selected = true;
+                    ribbonTabExistingInvoices.Selected = true;
                 }
             }
 
@@ -547,10 +547,10 @@ namespace DalnoTra
                 // when the tab actually ends up selected.
                 if (CurrentFormView != FormControl.Reports)
                 {
-                    AboutTab.Selected = true;
+                    ribbonTabReporting.Selected = true;
                 }
 
-                if (AboutTab.Selected == true)
+                if (ribbonTabReporting.Selected == true)
                 {
                     ReportDetails.GenerateReport(DataAccessSession);
                 }
@@ -564,10 +564,10 @@ namespace DalnoTra
             {
                 if (CurrentFormView != FormControl.Customers)
                 {
-                    ReportsTab.Selected = true;
+                    ribbonTabCustomers.Selected = true;
                 }
 
-                if (ReportsTab.Selected == true)
+                if (ribbonTabCustomers.Selected == true)
                 {
                     CustomerDetails.DisplayCustomerData();
                 }

@@ -87,10 +87,10 @@ namespace DalnoTra
 
             String fileName = "";
 
-            previewInvoice = (CInvoiceData)quotes.GetSelectedQuote();
-            if (previewInvoice != null)
+            latestQuote = (CInvoiceData)quotes.GetSelectedQuote();
+            if (latestQuote != null)
             {
-                fileName = previewInvoice.GetDefaultFileName();
+                fileName = latestQuote.GetDefaultFileName();
             }
 
             SaveFileDialog folderDlg = new SaveFileDialog();
@@ -108,11 +108,11 @@ namespace DalnoTra
                 {
                     // The selection is read again after the dialog closes, as in the invoice
                     // export.
-                    previewInvoice = (CInvoiceData)quotes.GetSelectedQuote();
+                    latestQuote = (CInvoiceData)quotes.GetSelectedQuote();
 
                     CInvoicePrinter printer = new CInvoicePrinter(printDocument1);
 
-                    printer.PrintInvoice(dataAccess, previewInvoice, false, true, false, false, folderDlg.FileName);
+                    printer.PrintInvoice(dataAccess, latestQuote, false, true, false, false, folderDlg.FileName);
                 }
                 catch (Exception)
                 {

@@ -360,9 +360,6 @@ namespace DalnoTra
         private System.Windows.Forms.Control currentPageControl;
 
         // The tabs of the pages.
-        private C1.Win.C1Ribbon.RibbonTab ReportsTab => ribbonTabCustomers;
-        private C1.Win.C1Ribbon.RibbonTab ViewTab => ribbonTabExistingInvoices;
-        private C1.Win.C1Ribbon.RibbonTab AboutTab => ribbonTabReporting;
 
         // Start, evaluation and registration state.
         private string mystrAppDataFolder = "";
@@ -553,7 +550,6 @@ namespace DalnoTra
         private ref CInvoiceData CurrentInvoiceQuickViewData => ref latestInvoice;
         private ref CInvoiceData actualInvoice => ref latestInvoice;
         private ref CInvoiceData myoInvoice => ref latestInvoice;
-        private ref CInvoiceData previewInvoice => ref latestQuote;
         private ref CInvoiceData myoQuote => ref latestQuote;
         private FormInvoice InvoiceDataForm => lastDisplayedInvoiceForm;
         private FormCreditNote CreditNoteDataForm => lastDisplayedCreditNoteForm;
@@ -562,7 +558,6 @@ namespace DalnoTra
         private ref bool m_bPrinting => ref documentPrinted;
         /// <summary>Set while an output call is re-posted to run after the calling event.</summary>
         private bool outputDeferred;
-        private ref bool m_bDutyOfCareInfoDisplayed => ref outputDeferred;
         private ref CDataAccess m_objDatabaseHandler => ref daPublic;
         private string m_strTempDataPath => GetMonitorFolderPath();
         /// <summary>The e-mail being sent, when one is (the bulk e-mail window).</summary>
