@@ -22,15 +22,15 @@ namespace DalnoTra
                 // the two calls. Keep new load steps inside that pair.
                 this.lnh(this.lao, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
                 this.lni(this.lcv, new EventHandler(this.OnOptionCheckedChanged));
-                this.lnk(this.lcv, this.lnj(this.lkj(this.ldf)));
-                this.lga(this.lcv, this.lnl(this.llt(this.ldf)));
-                this.lga(this.lcv, this.lnl(this.llt(this.ldf)));
-                this.lhu(this.lcu, this.lnl(this.llt(this.ldf)));
-                this.lnm(this.lao, this.lkj(this.ldf));
-                this.lga(this.lbb, this.lmb(this.lkj(this.ldf)));
-                this.lga(this.lby, this.llu(this.llt(this.ldf)));
+                this.lnk(this.lcv, this.lnj(this.lkj(this.dataAccess)));
+                this.lga(this.lcv, this.lnl(this.llt(this.dataAccess)));
+                this.lga(this.lcv, this.lnl(this.llt(this.dataAccess)));
+                this.lhu(this.lcu, this.lnl(this.llt(this.dataAccess)));
+                this.lnm(this.lao, this.lkj(this.dataAccess));
+                this.lga(this.lbb, this.lmb(this.lkj(this.dataAccess)));
+                this.lga(this.lby, this.llu(this.llt(this.dataAccess)));
                 this.lnn(this.lbv, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
-                this.lno(this.lbv, this.ldf);
+                this.lno(this.lbv, this.dataAccess);
                 this.lnp(this.lbv, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
                 this.lnq(this.lcv, new EventHandler(this.OnOptionCheckedChanged));
                 // Options and Advanced also set ldc, but SaveSelectedPage has no case for them, so
@@ -44,8 +44,8 @@ namespace DalnoTra
                 this.ldp();
                 this.lnr(this.lcc, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
                 this.lns(this.lcg, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
-                this.lnu(this.lcg, this.ldf, this.lnt(this.lkj(this.ldf)));
-                this.lnv(this.lcc, this.ldf, this.lnt(this.lkj(this.ldf)));
+                this.lnu(this.lcg, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
+                this.lnv(this.lcc, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
                 this.lnw(this.lcg, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
                 this.lnx(this.lcc, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
                 this.lny(this.lbi, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
@@ -67,17 +67,17 @@ namespace DalnoTra
             else if (this.lng(this.law) == this.laz)
             {
                 this.lob(this.las, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
-                this.loc(this.las, this.ldf);
+                this.loc(this.las, this.dataAccess);
                 this.ljf(this.las, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
                 this.ldc = ap.PaymentTerms;
             }
             else if (this.lng(this.law) == this.lba)
             {
                 this.lod(this.lat, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
-                this.loe(this.lat, this.ldf);
+                this.loe(this.lat, this.dataAccess);
                 // lcz is enabled only when lof holds and loh returns non-zero. A zero from loh
                 // disables it even when lof holds.
-                if (this.lof(this.lkj(this.ldf)) && (this.loh(this.log(this.ldf)) != 0))
+                if (this.lof(this.lkj(this.dataAccess)) && (this.loh(this.log(this.dataAccess)) != 0))
                 {
                     this.loa(this.lcz, true);
                 }
@@ -181,7 +181,7 @@ namespace DalnoTra
                     break;
             }
             this.loj(this.lap);
-            this.lol(this.lne(this.lkj(this.ldf)));
+            this.lol(this.lne(this.lkj(this.dataAccess)));
             this.leu();
             if (this.lnz(this.lap))
             {
@@ -222,44 +222,44 @@ namespace DalnoTra
                     break;
 
                 case ap.CompanyDetails:
-                    // Only the steps in this block depend on lao passing. The ldf block below
+                    // Only the steps in this block depend on lao passing. The dataAccess block below
                     // still runs when it fails.
                     if (this.lma(this.lao))
                     {
-                        this.lom(this.ldf, this.lly(this.lao));
+                        this.lom(this.dataAccess, this.lly(this.lao));
                         this.lon(this.lao);
-                        if (this.ldk != null)
+                        if (this.businessDetailsUpdatedHandler != null)
                         {
-                            this.loi(this.ldk);
+                            this.loi(this.businessDetailsUpdatedHandler);
                         }
                         this.loo(this.lbv);
-                        if (this.ldf != null)
+                        if (this.dataAccess != null)
                         {
-                            this.loq(this.llt(this.ldf), this.lop(this.llx(this.lby)));
+                            this.loq(this.llt(this.dataAccess), this.lop(this.llx(this.lby)));
                         }
-                        this.lga(this.lba, this.llw(this.llu(this.llt(this.ldf)), " ", this.llv()));
+                        this.lga(this.lba, this.llw(this.llu(this.llt(this.dataAccess)), " ", this.llv()));
                         // Clears the undo flag after a good save, since the stored data now
                         // matches the page.
                         this.ldr(false);
                     }
-                    if (this.ldf != null)
+                    if (this.dataAccess != null)
                     {
-                        this.los(this.lkj(this.ldf), this.lor(this.lcv));
-                        this.lmd(this.lkj(this.ldf), this.llx(this.lbb));
-                        this.lot(this.ldf, this.llt(this.ldf));
-                        this.lou(this.ldf, this.lkj(this.ldf));
+                        this.los(this.lkj(this.dataAccess), this.lor(this.lcv));
+                        this.lmd(this.lkj(this.dataAccess), this.llx(this.lbb));
+                        this.lot(this.dataAccess, this.llt(this.dataAccess));
+                        this.lou(this.dataAccess, this.lkj(this.dataAccess));
                     }
                     break;
 
                 case ap.Templates:
-                    if (this.ldf != null)
+                    if (this.dataAccess != null)
                     {
-                        this.ldm(this.ldg);
-                        this.ldm(this.ldh);
-                        this.ldm(this.ldi);
+                        this.ldm(this.invoiceData1);
+                        this.ldm(this.invoiceData2);
+                        this.ldm(this.invoiceData3);
                         this.lov(this.lbi, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
-                        this.lot(this.ldf, this.llt(this.ldf));
-                        this.lou(this.ldf, this.lkj(this.ldf));
+                        this.lot(this.dataAccess, this.llt(this.dataAccess));
+                        this.lou(this.dataAccess, this.lkj(this.dataAccess));
                     }
                     break;
 
@@ -311,7 +311,7 @@ namespace DalnoTra
         {
             if (this.lok(this.lbe))
             {
-                this.lka(this.ldg, this.ldf);
+                this.lka(this.invoiceData1, this.dataAccess);
             }
         }
 
@@ -324,15 +324,15 @@ namespace DalnoTra
             {
                 return;
             }
-            // Each type handler starts by calling lka(ldg, ldf) before setting its own flags. Only
+            // Each type handler starts by calling lka(invoiceData1, dataAccess) before setting its own flags. Only
             // the invoice handler also calls llo.
-            this.lka(this.ldg, this.ldf);
-            this.llo(this.ldg, this.lpb(this.lpa(this.loz(this.loy(this.ldg), new decimal(2)))), this.lln(), CPayment.T_PAYMENT_KIND.Cash, "");
+            this.lka(this.invoiceData1, this.dataAccess);
+            this.llo(this.invoiceData1, this.lpb(this.lpa(this.loz(this.loy(this.invoiceData1), new decimal(2)))), this.lln(), CPayment.T_PAYMENT_KIND.Cash, "");
             // lpc, lpd and lpe are set true for credit note, quote and delivery note respectively.
             // Invoice sets all three false.
-            this.lpc(this.ldg, false);
-            this.lpd(this.ldg, false);
-            this.lpe(this.ldg, false);
+            this.lpc(this.invoiceData1, false);
+            this.lpd(this.invoiceData1, false);
+            this.lpe(this.invoiceData1, false);
             this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
             // Every type handler except the statement one passes false to lja.
             this.lja(this.lap, false);
@@ -352,10 +352,10 @@ namespace DalnoTra
             {
                 return;
             }
-            this.lka(this.ldg, this.ldf);
-            this.lpc(this.ldg, false);
-            this.lpd(this.ldg, true);
-            this.lpe(this.ldg, false);
+            this.lka(this.invoiceData1, this.dataAccess);
+            this.lpc(this.invoiceData1, false);
+            this.lpd(this.invoiceData1, true);
+            this.lpe(this.invoiceData1, false);
             this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
             this.lja(this.lap, false);
             if (this.lnz(this.lap))
@@ -374,10 +374,10 @@ namespace DalnoTra
             {
                 return;
             }
-            this.lka(this.ldg, this.ldf);
-            this.lpc(this.ldg, false);
-            this.lpd(this.ldg, false);
-            this.lpe(this.ldg, true);
+            this.lka(this.invoiceData1, this.dataAccess);
+            this.lpc(this.invoiceData1, false);
+            this.lpd(this.invoiceData1, false);
+            this.lpe(this.invoiceData1, true);
             this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
             this.lja(this.lap, false);
             if (this.lnz(this.lap))
@@ -396,10 +396,10 @@ namespace DalnoTra
             {
                 return;
             }
-            this.lka(this.ldg, this.ldf);
-            this.lpc(this.ldg, true);
-            this.lpd(this.ldg, false);
-            this.lpe(this.ldg, false);
+            this.lka(this.invoiceData1, this.dataAccess);
+            this.lpc(this.invoiceData1, true);
+            this.lpd(this.invoiceData1, false);
+            this.lpe(this.invoiceData1, false);
             this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
             this.lja(this.lap, false);
             if (this.lnz(this.lap))
@@ -418,7 +418,7 @@ namespace DalnoTra
             {
                 return;
             }
-            // The statement handler leaves ldg unchanged and only passes true to lja.
+            // The statement handler leaves invoiceData1 unchanged and only passes true to lja.
             this.lja(this.lap, true);
             if (this.lnz(this.lap))
             {

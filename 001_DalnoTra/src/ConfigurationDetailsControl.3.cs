@@ -17,8 +17,8 @@ namespace DalnoTra
 		/// </summary>
 		private void TemplateOptionsClicked(object sender, EventArgs e)
 		{
-			lpk(ldf);
-			FormTemplateOptions formTemplateOptions = new FormTemplateOptions(ldf);
+			lpk(dataAccess);
+			FormTemplateOptions formTemplateOptions = new FormTemplateOptions(dataAccess);
 			if (lpl(formTemplateOptions) == DialogResult.OK)
 			{
 				// The option handling runs between lap being prepared and lmi(lap), so the
@@ -37,11 +37,11 @@ namespace DalnoTra
 			{
 				return;
 			}
-			// All three ldg flags are cleared first, so an invoice never keeps a flag that another
+			// All three invoiceData1 flags are cleared first, so an invoice never keeps a flag that another
 			// option set.
-			lpc(ldg, false);
-			lpd(ldg, false);
-			lpe(ldg, false);
+			lpc(invoiceData1, false);
+			lpd(invoiceData1, false);
+			lpe(invoiceData1, false);
 			ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
 			lpf(lap, true);
 			lja(lap, false);
@@ -58,22 +58,22 @@ namespace DalnoTra
 		}
 
 		/// <summary>
-		/// ldg, ldh and ldi may each be null, so each one is checked and the others still receive
+		/// invoiceData1, invoiceData2 and invoiceData3 may each be null, so each one is checked and the others still receive
 		/// the rates.
 		/// </summary>
 		private void LoadTaxRates()
 		{
-			if (ldg != null)
+			if (invoiceData1 != null)
 			{
-				lkl(ldg, lpg(lnt(lkj(ldf))));
+				lkl(invoiceData1, lpg(lnt(lkj(dataAccess))));
 			}
-			if (ldh != null)
+			if (invoiceData2 != null)
 			{
-				lkl(ldh, lpg(lnt(lkj(ldf))));
+				lkl(invoiceData2, lpg(lnt(lkj(dataAccess))));
 			}
-			if (ldi != null)
+			if (invoiceData3 != null)
 			{
-				lkl(ldi, lpg(lnt(lkj(ldf))));
+				lkl(invoiceData3, lpg(lnt(lkj(dataAccess))));
 			}
 			// The option handling runs again after the rates are loaded, so the document reflects
 			// them.
@@ -82,11 +82,11 @@ namespace DalnoTra
 
 		private void OnPrintPreviewClicked(object sender, EventArgs e)
 		{
-			// Nothing is done while ldb is null; the lcx option's checked state is passed through
+			// Nothing is done while printPreviewClickedHandler is null; the lcx option's checked state is passed through
 			// as the flag.
-			if (ldb != null)
+			if (printPreviewClickedHandler != null)
 			{
-				lpi(ldb, lok(lcx));
+				lpi(printPreviewClickedHandler, lok(lcx));
 			}
 		}
 
@@ -98,16 +98,16 @@ namespace DalnoTra
 		{
 			// This runs before the option checks, so it applies to every option, including when
 			// none is checked.
-			ljb(lap, lpj(lnt(lkj(ldf))));
+			ljb(lap, lpj(lnt(lkj(dataAccess))));
 			if (lok(lbh))
 			{
-				// ldg can be null here, so its flags are set only when it exists. The lka and llo
-				// calls further down still pass ldg without this check.
-				if (ldg != null)
+				// invoiceData1 can be null here, so its flags are set only when it exists. The lka and llo
+				// calls further down still pass invoiceData1 without this check.
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, false);
-					lpd(ldg, false);
-					lpe(ldg, false);
+					lpc(invoiceData1, false);
+					lpd(invoiceData1, false);
+					lpe(invoiceData1, false);
 				}
 				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
 				lpf(lap, true);
@@ -115,66 +115,66 @@ namespace DalnoTra
 			}
 			else if (lok(lbf))
 			{
-				if (ldg != null)
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, false);
-					lpd(ldg, false);
-					lpe(ldg, false);
+					lpc(invoiceData1, false);
+					lpd(invoiceData1, false);
+					lpe(invoiceData1, false);
 				}
-				lka(ldg, ldf);
+				lka(invoiceData1, dataAccess);
 				// Adds a Cash payment with an empty final text. The amount is derived from the
-				// value returned by loy(ldg) and the number 2 through loz, lpa and lpb.
-				llo(ldg, lpb(lpa(loz(loy(ldg), new decimal(2)))), lln(), CPayment.T_PAYMENT_KIND.Cash, "");
+				// value returned by loy(invoiceData1) and the number 2 through loz, lpa and lpb.
+				llo(invoiceData1, lpb(lpa(loz(loy(invoiceData1), new decimal(2)))), lln(), CPayment.T_PAYMENT_KIND.Cash, "");
 				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
 				lja(lap, false);
 			}
 			else if (lok(lbd))
 			{
-				if (ldg != null)
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, false);
-					// The lbd, lbc and lcx options each set exactly one of the three ldg flags,
+					lpc(invoiceData1, false);
+					// The lbd, lbc and lcx options each set exactly one of the three invoiceData1 flags,
 					// and the ones they don't set are cleared. For lbd the middle flag is the one
 					// set.
-					lpd(ldg, true);
-					lpe(ldg, false);
+					lpd(invoiceData1, true);
+					lpe(invoiceData1, false);
 				}
-				lka(ldg, ldf);
+				lka(invoiceData1, dataAccess);
 				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
 				lja(lap, false);
 			}
 			else if (lok(lbc))
 			{
-				if (ldg != null)
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, true);
-					lpd(ldg, false);
-					lpe(ldg, false);
+					lpc(invoiceData1, true);
+					lpd(invoiceData1, false);
+					lpe(invoiceData1, false);
 				}
-				lka(ldg, ldf);
+				lka(invoiceData1, dataAccess);
 				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
 				lja(lap, false);
 			}
 			else if (lok(lcx))
 			{
-				if (ldg != null)
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, false);
-					lpd(ldg, false);
-					lpe(ldg, true);
+					lpc(invoiceData1, false);
+					lpd(invoiceData1, false);
+					lpe(invoiceData1, true);
 				}
-				lka(ldg, ldf);
+				lka(invoiceData1, dataAccess);
 				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
 				lja(lap, false);
 			}
 			else if (lok(lbg))
 			{
-				// This option sets no document type and leaves the third ldg flag as it was. Only
+				// This option sets no document type and leaves the third invoiceData1 flag as it was. Only
 				// lja(lap, true) sets it apart from the others.
-				if (ldg != null)
+				if (invoiceData1 != null)
 				{
-					lpc(ldg, false);
-					lpd(ldg, false);
+					lpc(invoiceData1, false);
+					lpd(invoiceData1, false);
 				}
 				lja(lap, true);
 			}
@@ -204,9 +204,9 @@ namespace DalnoTra
 
 		private void VerifyCompanyFileClicked(object sender, EventArgs e)
 		{
-			if (lda != null)
+			if (verifyCompanyFileHandler != null)
 			{
-				lpm(lda);
+				lpm(verifyCompanyFileHandler);
 			}
 		}
 
@@ -216,7 +216,7 @@ namespace DalnoTra
 			// message box is shown instead.
 			if (CDataAccess.TemplateEditor)
 			{
-				FormEmailTemplates formEmailTemplates = new FormEmailTemplates(ldf);
+				FormEmailTemplates formEmailTemplates = new FormEmailTemplates(dataAccess);
 				lpl(formEmailTemplates);
 			}
 			else
@@ -229,7 +229,7 @@ namespace DalnoTra
 		{
 			if (CDataAccess.TemplateEditor)
 			{
-				FormEmailOptions formEmailOptions = new FormEmailOptions(ldf);
+				FormEmailOptions formEmailOptions = new FormEmailOptions(dataAccess);
 				lpl(formEmailOptions);
 			}
 			else
@@ -240,7 +240,7 @@ namespace DalnoTra
 
 		private void OpenManageListFile(object sender, EventArgs e)
 		{
-			FormListEditor formListEditor = new FormListEditor(ldf);
+			FormListEditor formListEditor = new FormListEditor(dataAccess);
 			lpl(formListEditor);
 		}
 
@@ -253,10 +253,10 @@ namespace DalnoTra
 			// lox(lat) runs before the wizard is created, and its result does not decide whether
 			// the wizard opens.
 			lox(lat);
-			FormTaxRateWizard formTaxRateWizard = new FormTaxRateWizard(ldf);
+			FormTaxRateWizard formTaxRateWizard = new FormTaxRateWizard(dataAccess);
 			lpl(formTaxRateWizard);
 			// The page shows the rates the wizard left, so the page's next save keeps them.
-			loe(lat, ldf);
+			loe(lat, dataAccess);
 		}
 
 		/// <summary>

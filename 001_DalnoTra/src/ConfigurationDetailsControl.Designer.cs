@@ -14,7 +14,7 @@ namespace DalnoTra
         private CInvoiceData invoiceData1;
         private CInvoiceData invoiceData2;
         private CInvoiceData invoiceData3;
-        private string selectedKey;
+        private string dataPath;
         private ConfigurationDetailsControl.BusinessDetailsUpdatedHandler businessDetailsUpdatedHandler;
 
         /// <summary> 

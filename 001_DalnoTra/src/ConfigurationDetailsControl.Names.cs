@@ -18,18 +18,6 @@ namespace DalnoTra
         /// <summary>The page shown, which Apply saves.</summary>
         private ap ldc;
 
-        // State (Designer.cs).
-        private ref VerifyCompanyFileHandler lda => ref verifyCompanyFileHandler;
-        private ref PrintPreviewClickedHandler ldb => ref printPreviewClickedHandler;
-        private ref UndoEnabledHandler ldd => ref undoEnabledHandler;
-        private ref BusinessDetailsUpdatedHandler ldk => ref businessDetailsUpdatedHandler;
-        private ref CCustomerStatus lde => ref customerStatus;
-        private ref CDataAccess ldf => ref dataAccess;
-        private ref CInvoiceData ldg => ref invoiceData1;
-        private ref CInvoiceData ldh => ref invoiceData2;
-        private ref CInvoiceData ldi => ref invoiceData3;
-        private ref string ldj => ref selectedKey;
-
         // Controls (.2.Designer.cs).
         private CCompanyControl lao => _CCompanyControl;
         private InvoicePreviewControl lap => _InvoicePreviewControl;
@@ -79,7 +67,7 @@ namespace DalnoTra
         private void lek(object sender, EventArgs e) => OnInvoiceCheckedChanged(sender, e);
 
         // Called by the main window.
-        public CCompanyData CompanyDetails => ldf == null ? null : CompanyData;
+        public CCompanyData CompanyDetails => dataAccess == null ? null : CompanyData;
         public object PreviewInvoice => InvoiceSetupValue;
         public object PreviewStatement => StatementSetupalue;
         public object PreviewCustomer => CustomerSetupValue;
@@ -158,7 +146,7 @@ namespace DalnoTra
         private CVATRates log(CDataAccess DataAccess) => (CVATRates)DataAccess.VATRates;
         private int loh(CVATRates Rates) => Rates.Count;
         private void loi(BusinessDetailsUpdatedHandler Handler) => Handler();
-        private void loj(InvoicePreviewControl Preview) => Preview.UpdatePreview(ldf);
+        private void loj(InvoicePreviewControl Preview) => Preview.UpdatePreview(dataAccess);
         private bool lok(RadioButton Button) => Button.Checked;
         private void lol(CTemplateSelection Selection) => Selection.RefreshForms();
         private void lom(CDataAccess DataAccess, CCompanyData Company) => DataAccess.Save(Company);

@@ -11,26 +11,26 @@ namespace DalnoTra
         /* Event Definitions */
         public event VerifyCompanyFileHandler VerifyCompanyFile
         {
-            add { lda = (VerifyCompanyFileHandler)Delegate.Combine(lda, value); }
-            remove { lda = (VerifyCompanyFileHandler)Delegate.Remove(lda, value); }
+            add { verifyCompanyFileHandler = (VerifyCompanyFileHandler)Delegate.Combine(verifyCompanyFileHandler, value); }
+            remove { verifyCompanyFileHandler = (VerifyCompanyFileHandler)Delegate.Remove(verifyCompanyFileHandler, value); }
         }
 
         public event PrintPreviewClickedHandler PrintPreviewClicked
         {
-            add { ldb = (PrintPreviewClickedHandler)Delegate.Combine(ldb, value); }
-            remove { ldb = (PrintPreviewClickedHandler)Delegate.Remove(ldb, value); }
+            add { printPreviewClickedHandler = (PrintPreviewClickedHandler)Delegate.Combine(printPreviewClickedHandler, value); }
+            remove { printPreviewClickedHandler = (PrintPreviewClickedHandler)Delegate.Remove(printPreviewClickedHandler, value); }
         }
 
         public event UndoEnabledHandler UndoEnabled
         {
-            add { ldd = (UndoEnabledHandler)Delegate.Combine(ldd, value); }
-            remove { ldd = (UndoEnabledHandler)Delegate.Remove(ldd, value); }
+            add { undoEnabledHandler = (UndoEnabledHandler)Delegate.Combine(undoEnabledHandler, value); }
+            remove { undoEnabledHandler = (UndoEnabledHandler)Delegate.Remove(undoEnabledHandler, value); }
         }
 
         public event BusinessDetailsUpdatedHandler BusinessDetailsUpdated
         {
-            add { ldk = (BusinessDetailsUpdatedHandler)Delegate.Combine(ldk, value); }
-            remove { ldk = (BusinessDetailsUpdatedHandler)Delegate.Remove(ldk, value); }
+            add { businessDetailsUpdatedHandler = (BusinessDetailsUpdatedHandler)Delegate.Combine(businessDetailsUpdatedHandler, value); }
+            remove { businessDetailsUpdatedHandler = (BusinessDetailsUpdatedHandler)Delegate.Remove(businessDetailsUpdatedHandler, value); }
         }
 
         #region Methods
@@ -42,9 +42,9 @@ namespace DalnoTra
             if (invoice != null && invoice.CustomerData != null)
             {
                 invoice.DeleteAllItems();
-                invoice.DeleteAllPayments(ldf);
-                ldf.CustomerDataList.Delete(invoice.CustomerData);
-                ldf.Delete(invoice.CustomerData);
+                invoice.DeleteAllPayments(dataAccess);
+                dataAccess.CustomerDataList.Delete(invoice.CustomerData);
+                dataAccess.Delete(invoice.CustomerData);
                 invoice.CustomerData = null;
             }
         }
@@ -52,7 +52,7 @@ namespace DalnoTra
         private void InitializeExampleInvoice(CInvoiceData invoice, DateTime invoiceDate, int paymentDays, string invoiceNumber)
         {
             // Clearing first removes the previous sample customer from the data store and from
-            // ldf.Customers, so repeated refreshes do not leave sample customers behind.
+            // dataAccess.Customers, so repeated refreshes do not leave sample customers behind.
             ClearExampleInvoice(invoice);
 
             invoice.InvoiceNumber = invoiceNumber;
@@ -65,7 +65,7 @@ namespace DalnoTra
             if (invoice.CustomerData == null)
                 invoice.CustomerData = new CCustomerData((CDataAccess)null);
 
-            invoice.ProductInvoice = ldf.CompanyData.ProductInvoice;
+            invoice.ProductInvoice = dataAccess.CompanyData.ProductInvoice;
 
             invoice.CustomerData.Title = "Mr";
             invoice.CustomerData.FirstName = "Charles";
@@ -92,13 +92,13 @@ namespace DalnoTra
             if (invoice.Items.Count != 0)
                 return;
 
-            CInvoiceItem item = new CInvoiceItem(ldf);
+            CInvoiceItem item = new CInvoiceItem(dataAccess);
             // Each item gets its own VAT rate: a copy of the default when one exists, otherwise a
             // new CVATRate, so the samples never share the default rate object.
-            if (((CVATRates)ldf.VATRates).DefaultVATRate(ldf) == null)
+            if (((CVATRates)dataAccess.VATRates).DefaultVATRate(dataAccess) == null)
                 item.VATRate = new CVATRate();
             else
-                item.VATRate = ((CVATRates)ldf.VATRates).DefaultVATRate(ldf);
+                item.VATRate = ((CVATRates)dataAccess.VATRates).DefaultVATRate(dataAccess);
 
             invoice.Notes = "I haven't included any charge for labour on this invoice";
 
@@ -109,11 +109,11 @@ namespace DalnoTra
             item.Description = Properties.Resources.ExampleItemDescription;
             invoice.Items.Add(item);
 
-            item = new CInvoiceItem(ldf);
-            if (((CVATRates)ldf.VATRates).DefaultVATRate(ldf) == null)
+            item = new CInvoiceItem(dataAccess);
+            if (((CVATRates)dataAccess.VATRates).DefaultVATRate(dataAccess) == null)
                 item.VATRate = new CVATRate();
             else
-                item.VATRate = ((CVATRates)ldf.VATRates).DefaultVATRate(ldf);
+                item.VATRate = ((CVATRates)dataAccess.VATRates).DefaultVATRate(dataAccess);
 
             item.Quantity = new decimal(100, 0, 0, false, 1);
             // 12 with scale 2 is a price of 0.12, so 100 with scale 1 (10.0) fasteners come to
@@ -129,27 +129,27 @@ namespace DalnoTra
 
         private void UpdateExamples()
         {
-            InitializeExampleInvoice(ldg, DateTime.Now, 0, "1");
+            InitializeExampleInvoice(invoiceData1, DateTime.Now, 0, "1");
             // The second sample is dated ten days back with five-day terms, so its due date has
             // already passed; this matches the MONEY_OVERDUE status set on the statement below.
-            InitializeExampleInvoice(ldh, DateTime.Now.AddDays(-10.0), 5, "2");
-            InitializeExampleInvoice(ldi, DateTime.Now, 20, "3");
+            InitializeExampleInvoice(invoiceData2, DateTime.Now.AddDays(-10.0), 5, "2");
+            InitializeExampleInvoice(invoiceData3, DateTime.Now, 20, "3");
 
             // The statement groups all three samples under the first sample's customer.
-            lde = new CCustomerStatus();
-            lde.Customer = (CCustomerData)ldg.CustomerData;
-            lde.Status = T_OWED_STATUS.MONEY_OVERDUE;
-            lde.Invoices = new List<CInvoiceData>();
-            lde.Invoices.Add(ldg);
-            lde.Invoices.Add(ldh);
-            lde.Invoices.Add(ldi);
+            customerStatus = new CCustomerStatus();
+            customerStatus.Customer = (CCustomerData)invoiceData1.CustomerData;
+            customerStatus.Status = T_OWED_STATUS.MONEY_OVERDUE;
+            customerStatus.Invoices = new List<CInvoiceData>();
+            customerStatus.Invoices.Add(invoiceData1);
+            customerStatus.Invoices.Add(invoiceData2);
+            customerStatus.Invoices.Add(invoiceData3);
 
-            lap.ShowStatement(new CCustomerStatement(lde, DateTime.Now));
+            lap.ShowStatement(new CCustomerStatement(customerStatus, DateTime.Now));
         }
 
         public ConfigurationDetailsControl()
         {
-            ldj = "";
+            dataPath = "";
             this.InitializeComponent();
             ldl();
 
@@ -162,8 +162,8 @@ namespace DalnoTra
 
         private void RefreshPreviewPanel()
         {
-            lap.UpdatePreview(ldf);
-            lap.ShowInvoice(ldg);
+            lap.UpdatePreview(dataAccess);
+            lap.ShowInvoice(invoiceData1);
         }
 
         public void LoadData(string DataPath, CDataAccess DataAccess)
@@ -176,17 +176,17 @@ namespace DalnoTra
                 return;
             }
 
-            ldj = DataPath;
-            ldf = DataAccess;
+            dataPath = DataPath;
+            dataAccess = DataAccess;
 
-            lba.Text = string.Concat(ldf.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
+            lba.Text = string.Concat(dataAccess.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
             lbs.Title = lba.Text;
 
             // The three sample invoices must exist before ldu runs and before UpdateExamples or
-            // CreateInvoices read ldg, ldh and ldi.
-            ldg = new CInvoiceData(ldf, false);
-            ldh = new CInvoiceData(ldf, false);
-            ldi = new CInvoiceData(ldf, false);
+            // CreateInvoices read invoiceData1, invoiceData2 and invoiceData3.
+            invoiceData1 = new CInvoiceData(dataAccess, false);
+            invoiceData2 = new CInvoiceData(dataAccess, false);
+            invoiceData3 = new CInvoiceData(dataAccess, false);
             RefreshPreviewPanel();
 
             ldu();
@@ -218,19 +218,19 @@ namespace DalnoTra
         private void ValidateMoreInfo(object sender, CancelEventArgs e)
         {
             // Undo is offered only when the text actually differs from the stored MoreInfo.
-            if (lbb.Text != ldf.CompanyData.Comments)
+            if (lbb.Text != dataAccess.CompanyData.Comments)
             {
-                ldf.CompanyData.Comments = lbb.Text;
+                dataAccess.CompanyData.Comments = lbb.Text;
                 FireUndoEnabled(true);
             }
         }
 
         private void FireUndoEnabled(bool enabled)
         {
-            // Copied checks on ldd are skipped: with no subscribers the delegate is null and
+            // Copied checks on undoEnabledHandler are skipped: with no subscribers the delegate is null and
             // calling it would throw.
-            if (ldd != null)
-                ldd(enabled);
+            if (undoEnabledHandler != null)
+                undoEnabledHandler(enabled);
         }
 
         /// <summary>
@@ -257,8 +257,8 @@ namespace DalnoTra
 
         public void RemoveLogo()
         {
-            ldf.DeleteLogo();
-            lap.UpdatePreview(ldf);
+            dataAccess.DeleteLogo();
+            lap.UpdatePreview(dataAccess);
             lap.InvalidateLogo();
 
             // Template previews are rebuilt only while the Templates page is shown, since they
@@ -321,10 +321,10 @@ namespace DalnoTra
 
             // SetLogo can still fail after the file check, so the preview is refreshed only on
             // success.
-            bool logoSet = ldf.SaveLogo(dialog.FileName);
+            bool logoSet = dataAccess.SaveLogo(dialog.FileName);
             if (logoSet)
             {
-                lap.UpdatePreview(ldf);
+                lap.UpdatePreview(dataAccess);
                 lap.InvalidateLogo();
 
                 if (ldc == ap.Templates)
@@ -349,19 +349,19 @@ namespace DalnoTra
         {
             // "no logo" stands in when no logo file name is available, so the value servers always
             // receive a file name.
-            object OutFileName = CInvoiceValueServer.GetLogoFilename(ldf);
+            object OutFileName = CInvoiceValueServer.GetLogoFilename(dataAccess);
             if (OutFileName == null)
                 OutFileName = "no logo";
 
             // All four document types are built from the first sample invoice; only the item type
             // differs.
-            CInvoiceValueServer InvoiceValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.INVOICE, OutFileName, true);
-            CInvoiceValueServer QuoteValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.QUOTE, OutFileName, true);
-            CInvoiceValueServer CreditValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE, OutFileName, true);
-            CInvoiceValueServer DeliveryValues = new CInvoiceValueServer(null, ldf, ldg, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE, OutFileName, true);
-            CStatementValueServer StatementValues = new CStatementValueServer((TalsaRia.CCustomTemplateOptions)null, ldf, new CCustomerStatement(lde, DateTime.Now), lde.Customer, OutFileName, true);
+            CInvoiceValueServer InvoiceValues = new CInvoiceValueServer(null, dataAccess, invoiceData1, CInvoiceValueServer.T_ITEM_TYPE.INVOICE, OutFileName, true);
+            CInvoiceValueServer QuoteValues = new CInvoiceValueServer(null, dataAccess, invoiceData1, CInvoiceValueServer.T_ITEM_TYPE.QUOTE, OutFileName, true);
+            CInvoiceValueServer CreditValues = new CInvoiceValueServer(null, dataAccess, invoiceData1, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE, OutFileName, true);
+            CInvoiceValueServer DeliveryValues = new CInvoiceValueServer(null, dataAccess, invoiceData1, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE, OutFileName, true);
+            CStatementValueServer StatementValues = new CStatementValueServer((TalsaRia.CCustomTemplateOptions)null, dataAccess, new CCustomerStatement(customerStatus, DateTime.Now), customerStatus.Customer, OutFileName, true);
 
-            lbi.SetTemplateSelection(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, ldf, ldf.CompanyData.TemplateSelection);
+            lbi.SetTemplateSelection(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, dataAccess, dataAccess.CompanyData.TemplateSelection);
         }
         #endregion        
     }
