@@ -7,7 +7,7 @@ namespace DalnoTra
     public partial class ConfigurationDetailsControl : UserControl
     {
         /// <summary>
-        /// Rebuilds the page named by lng(law) and records it in ldc, which SaveSelectedPage and
+        /// Rebuilds the page named by lng(_tabControlConfiguration) and records it in ldc, which SaveSelectedPage and
         /// IsSelectedPageValid switch on. Every branch must set ldc, or Apply saves the page shown
         /// before.
         /// </summary>
@@ -16,83 +16,83 @@ namespace DalnoTra
             // ldr gets the undo-enabled flag that the PaymentTerms and VatRates events pass on.
             // Showing a page clears it, and each edit handler sets it again.
             this.ldr(false);
-            if (this.lng(this.law) == this.lax)
+            if (this.lng(this._tabControlConfiguration) == this._tabPageBusinessDetails)
             {
                 // The same handler is passed before and after the load, and the load runs between
                 // the two calls. Keep new load steps inside that pair.
-                this.lnh(this.lao, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
-                this.lni(this.lcv, new EventHandler(this.OnOptionCheckedChanged));
-                this.lnk(this.lcv, this.lnj(this.lkj(this.dataAccess)));
-                this.lga(this.lcv, this.lnl(this.llt(this.dataAccess)));
-                this.lga(this.lcv, this.lnl(this.llt(this.dataAccess)));
-                this.lhu(this.lcu, this.lnl(this.llt(this.dataAccess)));
-                this.lnm(this.lao, this.lkj(this.dataAccess));
-                this.lga(this.lbb, this.lmb(this.lkj(this.dataAccess)));
-                this.lga(this.lby, this.llu(this.llt(this.dataAccess)));
-                this.lnn(this.lbv, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
-                this.lno(this.lbv, this.dataAccess);
-                this.lnp(this.lbv, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
-                this.lnq(this.lcv, new EventHandler(this.OnOptionCheckedChanged));
+                this.lnh(this._CCompanyControl, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
+                this.lni(this._checkBoxTaxInclusive, new EventHandler(this.OnOptionCheckedChanged));
+                this.lnk(this._checkBoxTaxInclusive, this.lnj(this.lkj(this.dataAccess)));
+                this.lga(this._checkBoxTaxInclusive, this.lnl(this.llt(this.dataAccess)));
+                this.lga(this._checkBoxTaxInclusive, this.lnl(this.llt(this.dataAccess)));
+                this.lhu(this._titledPanelTaxInclusive, this.lnl(this.llt(this.dataAccess)));
+                this.lnm(this._CCompanyControl, this.lkj(this.dataAccess));
+                this.lga(this._textBoxComments, this.lmb(this.lkj(this.dataAccess)));
+                this.lga(this._textBoxTaxName, this.llu(this.llt(this.dataAccess)));
+                this.lnn(this._currencyControl, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
+                this.lno(this._currencyControl, this.dataAccess);
+                this.lnp(this._currencyControl, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
+                this.lnq(this._checkBoxTaxInclusive, new EventHandler(this.OnOptionCheckedChanged));
                 // Options and Advanced also set ldc, but SaveSelectedPage has no case for them, so
                 // Apply on those pages saves nothing.
                 this.ldc = ap.CompanyDetails;
-                this.lij(this.lao, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
+                this.lij(this._CCompanyControl, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
             }
-            else if (this.lng(this.law) == this.lay)
+            else if (this.lng(this._tabControlConfiguration) == this._tabPageInvoiceSetup)
             {
                 this.ldo();
                 this.ldp();
-                this.lnr(this.lcc, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
-                this.lns(this.lcg, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
-                this.lnu(this.lcg, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
-                this.lnv(this.lcc, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
-                this.lnw(this.lcg, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
-                this.lnx(this.lcc, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
-                this.lny(this.lbi, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
+                this.lnr(this._templateOptionsControl, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
+                this.lns(this._allTemplateOptionsControl, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
+                this.lnu(this._allTemplateOptionsControl, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
+                this.lnv(this._templateOptionsControl, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
+                this.lnw(this._allTemplateOptionsControl, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
+                this.lnx(this._templateOptionsControl, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
+                this.lny(this._quickTemplateSelectorControl, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
                 this.ldt();
                 this.leu();
-                // The lcc enabled state follows lnz(lap) after the preview is rebuilt. The same
+                // The _templateOptionsControl enabled state follows lnz(_InvoicePreviewControl) after the preview is rebuilt. The same
                 // test is repeated wherever the template type changes.
-                this.lmi(this.lap);
-                if (this.lnz(this.lap))
+                this.lmi(this._InvoicePreviewControl);
+                if (this.lnz(this._InvoicePreviewControl))
                 {
-                    this.loa(this.lcc, true);
+                    this.loa(this._templateOptionsControl, true);
                 }
                 else
                 {
-                    this.loa(this.lcc, false);
+                    this.loa(this._templateOptionsControl, false);
                 }
                 this.ldc = ap.Templates;
             }
-            else if (this.lng(this.law) == this.laz)
+            else if (this.lng(this._tabControlConfiguration) == this._tabPagePaymentTerms)
             {
-                this.lob(this.las, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
-                this.loc(this.las, this.dataAccess);
-                this.ljf(this.las, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
+                this.lob(this._PaymentTermsControl, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
+                this.loc(this._PaymentTermsControl, this.dataAccess);
+                this.ljf(this._PaymentTermsControl, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
                 this.ldc = ap.PaymentTerms;
             }
-            else if (this.lng(this.law) == this.lba)
+            else if (this.lng(this._tabControlConfiguration) == this._tabPageVATRates)
             {
-                this.lod(this.lat, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
-                this.loe(this.lat, this.dataAccess);
-                // lcz is enabled only when lof holds and loh returns non-zero. A zero from loh
+                this.lod(this._VatRates, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
+                this.loe(this._VatRates, this.dataAccess);
+                // _buttonTaxWizard is enabled only when lof holds and loh returns non-zero. A zero from loh
                 // disables it even when lof holds.
                 if (this.lof(this.lkj(this.dataAccess)) && (this.loh(this.log(this.dataAccess)) != 0))
                 {
-                    this.loa(this.lcz, true);
+                    this.loa(this._buttonTaxWizard, true);
                 }
                 else
                 {
-                    this.loa(this.lcz, false);
+                    this.loa(this._buttonTaxWizard, false);
                 }
-                this.ljj(this.lat, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
+                this.ljj(this._VatRates, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
                 this.ldc = ap.VatRates;
             }
-            else if (this.lng(this.law) == this.lch)
+            else if (this.lng(this._tabControlConfiguration) == this._tabPageEmail)
             {
                 this.ldc = ap.Options;
             }
-            else if (this.lng(this.law) == this.lcr)
+            else if (this.lng(this._tabControlConfiguration) == this._tabPageHouseKeeping)
             {
                 this.ldc = ap.Advanced;
             }
@@ -100,7 +100,7 @@ namespace DalnoTra
 
         private void OnAllTemplateOptionsUpdated()
         {
-            this.loj(this.lap);
+            this.loj(this._InvoicePreviewControl);
             this.leu();
             // Refreshes the preview for whichever type option is currently checked, so a change of
             // options keeps the chosen document type.
@@ -113,25 +113,25 @@ namespace DalnoTra
             {
                 // The first checked option wins, so the order of these tests decides the result.
                 // When none of the five tests true, the result is STATEMENT.
-                if (this.lok(this.lbf))
+                if (this.lok(this._radioButtonInvoice))
                 {
                     return QuickTemplateSelectorControl.T_ITEM_TYPE.INVOICE;
                 }
-                // lbh also maps to INVOICE; OnSelectedTemplateChanged keeps lbh checked instead of
-                // moving to lbf.
-                if (this.lok(this.lbh))
+                // _radioButtonFullyPaid also maps to INVOICE; OnSelectedTemplateChanged keeps _radioButtonFullyPaid checked instead of
+                // moving to _radioButtonInvoice.
+                if (this.lok(this._radioButtonFullyPaid))
                 {
                     return QuickTemplateSelectorControl.T_ITEM_TYPE.INVOICE;
                 }
-                if (this.lok(this.lbc))
+                if (this.lok(this._radioButtonCreditNote))
                 {
                     return QuickTemplateSelectorControl.T_ITEM_TYPE.CREDIT_NOTE;
                 }
-                if (this.lok(this.lbd))
+                if (this.lok(this._radioButtonQuote))
                 {
                     return QuickTemplateSelectorControl.T_ITEM_TYPE.QUOTE;
                 }
-                if (this.lok(this.lcx))
+                if (this.lok(this._radioButtonDeliveryNote))
                 {
                     return QuickTemplateSelectorControl.T_ITEM_TYPE.DELIVERY_NOTE;
                 }
@@ -141,7 +141,7 @@ namespace DalnoTra
 
         private void OnTemplateOptionsUpdated()
         {
-            this.loj(this.lap);
+            this.loj(this._InvoicePreviewControl);
             this.leu();
             this.OnSelectedTemplateChanged(this.SelectedItemType);
         }
@@ -156,40 +156,40 @@ namespace DalnoTra
             switch (itemType)
             {
                 case QuickTemplateSelectorControl.T_ITEM_TYPE.INVOICE:
-                    // Leaves lbh checked when it already is, since both lbf and lbh stand for
+                    // Leaves _radioButtonFullyPaid checked when it already is, since both _radioButtonInvoice and _radioButtonFullyPaid stand for
                     // INVOICE.
-                    if (!this.lok(this.lbh))
+                    if (!this.lok(this._radioButtonFullyPaid))
                     {
-                        this.lit(this.lbf, true);
+                        this.lit(this._radioButtonInvoice, true);
                     }
                     break;
 
                 case QuickTemplateSelectorControl.T_ITEM_TYPE.CREDIT_NOTE:
-                    this.lit(this.lbc, true);
+                    this.lit(this._radioButtonCreditNote, true);
                     break;
 
                 case QuickTemplateSelectorControl.T_ITEM_TYPE.DELIVERY_NOTE:
-                    this.lit(this.lcx, true);
+                    this.lit(this._radioButtonDeliveryNote, true);
                     break;
 
                 case QuickTemplateSelectorControl.T_ITEM_TYPE.STATEMENT:
-                    this.lit(this.lbg, true);
+                    this.lit(this._radioButtonStatement, true);
                     break;
 
                 case QuickTemplateSelectorControl.T_ITEM_TYPE.QUOTE:
-                    this.lit(this.lbd, true);
+                    this.lit(this._radioButtonQuote, true);
                     break;
             }
-            this.loj(this.lap);
+            this.loj(this._InvoicePreviewControl);
             this.lol(this.lne(this.lkj(this.dataAccess)));
             this.leu();
-            if (this.lnz(this.lap))
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
 
@@ -203,11 +203,11 @@ namespace DalnoTra
                 {
                     return true;
                 }
-                bool flag = this.lma(this.lao);
+                bool flag = this.lma(this._CCompanyControl);
                 if (flag)
                 {
-                    // lbv is checked only after lao passes.
-                    flag = this.llz(this.lbv);
+                    // _currencyControl is checked only after _CCompanyControl passes.
+                    flag = this.llz(this._currencyControl);
                 }
                 return flag;
             }
@@ -218,34 +218,34 @@ namespace DalnoTra
             switch (this.ldc)
             {
                 case ap.VatRates:
-                    this.lox(this.lat);
+                    this.lox(this._VatRates);
                     break;
 
                 case ap.CompanyDetails:
-                    // Only the steps in this block depend on lao passing. The dataAccess block below
+                    // Only the steps in this block depend on _CCompanyControl passing. The dataAccess block below
                     // still runs when it fails.
-                    if (this.lma(this.lao))
+                    if (this.lma(this._CCompanyControl))
                     {
-                        this.lom(this.dataAccess, this.lly(this.lao));
-                        this.lon(this.lao);
+                        this.lom(this.dataAccess, this.lly(this._CCompanyControl));
+                        this.lon(this._CCompanyControl);
                         if (this.businessDetailsUpdatedHandler != null)
                         {
                             this.loi(this.businessDetailsUpdatedHandler);
                         }
-                        this.loo(this.lbv);
+                        this.loo(this._currencyControl);
                         if (this.dataAccess != null)
                         {
-                            this.loq(this.llt(this.dataAccess), this.lop(this.llx(this.lby)));
+                            this.loq(this.llt(this.dataAccess), this.lop(this.llx(this._textBoxTaxName)));
                         }
-                        this.lga(this.lba, this.llw(this.llu(this.llt(this.dataAccess)), " ", this.llv()));
+                        this.lga(this._tabPageVATRates, this.llw(this.llu(this.llt(this.dataAccess)), " ", this.llv()));
                         // Clears the undo flag after a good save, since the stored data now
                         // matches the page.
                         this.ldr(false);
                     }
                     if (this.dataAccess != null)
                     {
-                        this.los(this.lkj(this.dataAccess), this.lor(this.lcv));
-                        this.lmd(this.lkj(this.dataAccess), this.llx(this.lbb));
+                        this.los(this.lkj(this.dataAccess), this.lor(this._checkBoxTaxInclusive));
+                        this.lmd(this.lkj(this.dataAccess), this.llx(this._textBoxComments));
                         this.lot(this.dataAccess, this.llt(this.dataAccess));
                         this.lou(this.dataAccess, this.lkj(this.dataAccess));
                     }
@@ -257,14 +257,14 @@ namespace DalnoTra
                         this.ldm(this.invoiceData1);
                         this.ldm(this.invoiceData2);
                         this.ldm(this.invoiceData3);
-                        this.lov(this.lbi, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
+                        this.lov(this._quickTemplateSelectorControl, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
                         this.lot(this.dataAccess, this.llt(this.dataAccess));
                         this.lou(this.dataAccess, this.lkj(this.dataAccess));
                     }
                     break;
 
                 case ap.PaymentTerms:
-                    this.low(this.las, false);
+                    this.low(this._PaymentTermsControl, false);
                     break;
             }
         }
@@ -309,7 +309,7 @@ namespace DalnoTra
 
         private void OnOtherTypeCheckedChanged(object sender, EventArgs e)
         {
-            if (this.lok(this.lbe))
+            if (this.lok(this._radioButtonReminder))
             {
                 this.lka(this.invoiceData1, this.dataAccess);
             }
@@ -320,7 +320,7 @@ namespace DalnoTra
             // CheckedChanged fires for the option being cleared as well as the one being set.
             // Returning unless this handler's own option tests true means only the newly chosen
             // type acts.
-            if (!this.lok(this.lbf))
+            if (!this.lok(this._radioButtonInvoice))
             {
                 return;
             }
@@ -333,22 +333,22 @@ namespace DalnoTra
             this.lpc(this.invoiceData1, false);
             this.lpd(this.invoiceData1, false);
             this.lpe(this.invoiceData1, false);
-            this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+            this.ljd(this._InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
             // Every type handler except the statement one passes false to lja.
-            this.lja(this.lap, false);
-            if (this.lnz(this.lap))
+            this.lja(this._InvoicePreviewControl, false);
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
 
         private void OnQuoteCheckedChanged(object sender, EventArgs e)
         {
-            if (!this.lok(this.lbd))
+            if (!this.lok(this._radioButtonQuote))
             {
                 return;
             }
@@ -356,21 +356,21 @@ namespace DalnoTra
             this.lpc(this.invoiceData1, false);
             this.lpd(this.invoiceData1, true);
             this.lpe(this.invoiceData1, false);
-            this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
-            this.lja(this.lap, false);
-            if (this.lnz(this.lap))
+            this.ljd(this._InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
+            this.lja(this._InvoicePreviewControl, false);
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
 
         private void OnDeliveryNoteCheckedChanged(object sender, EventArgs e)
         {
-            if (!this.lok(this.lcx))
+            if (!this.lok(this._radioButtonDeliveryNote))
             {
                 return;
             }
@@ -378,21 +378,21 @@ namespace DalnoTra
             this.lpc(this.invoiceData1, false);
             this.lpd(this.invoiceData1, false);
             this.lpe(this.invoiceData1, true);
-            this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
-            this.lja(this.lap, false);
-            if (this.lnz(this.lap))
+            this.ljd(this._InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
+            this.lja(this._InvoicePreviewControl, false);
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
 
         private void OnCreditNoteCheckedChanged(object sender, EventArgs e)
         {
-            if (!this.lok(this.lbc))
+            if (!this.lok(this._radioButtonCreditNote))
             {
                 return;
             }
@@ -400,33 +400,33 @@ namespace DalnoTra
             this.lpc(this.invoiceData1, true);
             this.lpd(this.invoiceData1, false);
             this.lpe(this.invoiceData1, false);
-            this.ljd(this.lap, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
-            this.lja(this.lap, false);
-            if (this.lnz(this.lap))
+            this.ljd(this._InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
+            this.lja(this._InvoicePreviewControl, false);
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
 
         private void OnStatementCheckedChanged(object sender, EventArgs e)
         {
-            if (!this.lok(this.lbg))
+            if (!this.lok(this._radioButtonStatement))
             {
                 return;
             }
             // The statement handler leaves invoiceData1 unchanged and only passes true to lja.
-            this.lja(this.lap, true);
-            if (this.lnz(this.lap))
+            this.lja(this._InvoicePreviewControl, true);
+            if (this.lnz(this._InvoicePreviewControl))
             {
-                this.loa(this.lcc, true);
+                this.loa(this._templateOptionsControl, true);
             }
             else
             {
-                this.loa(this.lcc, false);
+                this.loa(this._templateOptionsControl, false);
             }
         }
     }

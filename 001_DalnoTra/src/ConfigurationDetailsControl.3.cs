@@ -21,19 +21,19 @@ namespace DalnoTra
 			FormTemplateOptions formTemplateOptions = new FormTemplateOptions(dataAccess);
 			if (lpl(formTemplateOptions) == DialogResult.OK)
 			{
-				// The option handling runs between lap being prepared and lmi(lap), so the
+				// The option handling runs between _InvoicePreviewControl being prepared and lmi(_InvoicePreviewControl), so the
 				// document type chosen by the current option is applied before lmi runs.
-				loj(lap);
+				loj(_InvoicePreviewControl);
 				HandleRadioBtnSelection();
-				lmi(lap);
+				lmi(_InvoicePreviewControl);
 			}
 		}
 
 		private void SwitchRadioBtn(object sender, EventArgs e)
 		{
-			// Acts only when the lbh option is checked; otherwise the change is left to
+			// Acts only when the _radioButtonFullyPaid option is checked; otherwise the change is left to
 			// HandleRadioBtnSelection.
-			if (!lok(lbh))
+			if (!lok(_radioButtonFullyPaid))
 			{
 				return;
 			}
@@ -42,18 +42,18 @@ namespace DalnoTra
 			lpc(invoiceData1, false);
 			lpd(invoiceData1, false);
 			lpe(invoiceData1, false);
-			ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-			lpf(lap, true);
-			lja(lap, false);
-			// The lcc flag follows the result of lnz(lap), so it is set again on every switch
+			ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+			lpf(_InvoicePreviewControl, true);
+			lja(_InvoicePreviewControl, false);
+			// The _templateOptionsControl flag follows the result of lnz(_InvoicePreviewControl), so it is set again on every switch
 			// rather than carried over.
-			if (lnz(lap))
+			if (lnz(_InvoicePreviewControl))
 			{
-				loa(lcc, true);
+				loa(_templateOptionsControl, true);
 			}
 			else
 			{
-				loa(lcc, false);
+				loa(_templateOptionsControl, false);
 			}
 		}
 
@@ -82,24 +82,24 @@ namespace DalnoTra
 
 		private void OnPrintPreviewClicked(object sender, EventArgs e)
 		{
-			// Nothing is done while printPreviewClickedHandler is null; the lcx option's checked state is passed through
+			// Nothing is done while printPreviewClickedHandler is null; the _radioButtonDeliveryNote option's checked state is passed through
 			// as the flag.
 			if (printPreviewClickedHandler != null)
 			{
-				lpi(printPreviewClickedHandler, lok(lcx));
+				lpi(printPreviewClickedHandler, lok(_radioButtonDeliveryNote));
 			}
 		}
 
 		/// <summary>
-		/// Works through the options in a fixed order, lbh, lbf, lbd, lbc, lcx, then lbg, and only
+		/// Works through the options in a fixed order, _radioButtonFullyPaid, _radioButtonInvoice, _radioButtonQuote, _radioButtonCreditNote, _radioButtonDeliveryNote, then _radioButtonStatement, and only
 		/// the first checked one is applied. When none is checked, only the first call runs.
 		/// </summary>
 		private void HandleRadioBtnSelection()
 		{
 			// This runs before the option checks, so it applies to every option, including when
 			// none is checked.
-			ljb(lap, lpj(lnt(lkj(dataAccess))));
-			if (lok(lbh))
+			ljb(_InvoicePreviewControl, lpj(lnt(lkj(dataAccess))));
+			if (lok(_radioButtonFullyPaid))
 			{
 				// invoiceData1 can be null here, so its flags are set only when it exists. The lka and llo
 				// calls further down still pass invoiceData1 without this check.
@@ -109,11 +109,11 @@ namespace DalnoTra
 					lpd(invoiceData1, false);
 					lpe(invoiceData1, false);
 				}
-				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-				lpf(lap, true);
-				lja(lap, false);
+				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+				lpf(_InvoicePreviewControl, true);
+				lja(_InvoicePreviewControl, false);
 			}
-			else if (lok(lbf))
+			else if (lok(_radioButtonInvoice))
 			{
 				if (invoiceData1 != null)
 				{
@@ -125,25 +125,25 @@ namespace DalnoTra
 				// Adds a Cash payment with an empty final text. The amount is derived from the
 				// value returned by loy(invoiceData1) and the number 2 through loz, lpa and lpb.
 				llo(invoiceData1, lpb(lpa(loz(loy(invoiceData1), new decimal(2)))), lln(), CPayment.T_PAYMENT_KIND.Cash, "");
-				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-				lja(lap, false);
+				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+				lja(_InvoicePreviewControl, false);
 			}
-			else if (lok(lbd))
+			else if (lok(_radioButtonQuote))
 			{
 				if (invoiceData1 != null)
 				{
 					lpc(invoiceData1, false);
-					// The lbd, lbc and lcx options each set exactly one of the three invoiceData1 flags,
-					// and the ones they don't set are cleared. For lbd the middle flag is the one
+					// The _radioButtonQuote, _radioButtonCreditNote and _radioButtonDeliveryNote options each set exactly one of the three invoiceData1 flags,
+					// and the ones they don't set are cleared. For _radioButtonQuote the middle flag is the one
 					// set.
 					lpd(invoiceData1, true);
 					lpe(invoiceData1, false);
 				}
 				lka(invoiceData1, dataAccess);
-				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
-				lja(lap, false);
+				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
+				lja(_InvoicePreviewControl, false);
 			}
-			else if (lok(lbc))
+			else if (lok(_radioButtonCreditNote))
 			{
 				if (invoiceData1 != null)
 				{
@@ -152,10 +152,10 @@ namespace DalnoTra
 					lpe(invoiceData1, false);
 				}
 				lka(invoiceData1, dataAccess);
-				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
-				lja(lap, false);
+				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
+				lja(_InvoicePreviewControl, false);
 			}
-			else if (lok(lcx))
+			else if (lok(_radioButtonDeliveryNote))
 			{
 				if (invoiceData1 != null)
 				{
@@ -164,19 +164,19 @@ namespace DalnoTra
 					lpe(invoiceData1, true);
 				}
 				lka(invoiceData1, dataAccess);
-				ljd(lap, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
-				lja(lap, false);
+				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
+				lja(_InvoicePreviewControl, false);
 			}
-			else if (lok(lbg))
+			else if (lok(_radioButtonStatement))
 			{
 				// This option sets no document type and leaves the third invoiceData1 flag as it was. Only
-				// lja(lap, true) sets it apart from the others.
+				// lja(_InvoicePreviewControl, true) sets it apart from the others.
 				if (invoiceData1 != null)
 				{
 					lpc(invoiceData1, false);
 					lpd(invoiceData1, false);
 				}
-				lja(lap, true);
+				lja(_InvoicePreviewControl, true);
 			}
 		}
 
@@ -250,13 +250,13 @@ namespace DalnoTra
 
 		private void OpenTaxRateWizard(object sender, EventArgs e)
 		{
-			// lox(lat) runs before the wizard is created, and its result does not decide whether
+			// lox(_VatRates) runs before the wizard is created, and its result does not decide whether
 			// the wizard opens.
-			lox(lat);
+			lox(_VatRates);
 			FormTaxRateWizard formTaxRateWizard = new FormTaxRateWizard(dataAccess);
 			lpl(formTaxRateWizard);
 			// The page shows the rates the wizard left, so the page's next save keeps them.
-			loe(lat, dataAccess);
+			loe(_VatRates, dataAccess);
 		}
 
 		/// <summary>

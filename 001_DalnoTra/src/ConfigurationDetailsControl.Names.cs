@@ -18,36 +18,6 @@ namespace DalnoTra
         /// <summary>The page shown, which Apply saves.</summary>
         private ap ldc;
 
-        // Controls (.2.Designer.cs).
-        private CCompanyControl lao => _CCompanyControl;
-        private InvoicePreviewControl lap => _InvoicePreviewControl;
-        private PaymentTermsControl las => _PaymentTermsControl;
-        private VATRatesControl lat => _VatRates;
-        private FlatTabControl law => _tabControlConfiguration;
-        private TabPage lax => _tabPageBusinessDetails;
-        private TabPage lay => _tabPageInvoiceSetup;
-        private TabPage laz => _tabPagePaymentTerms;
-        private TabPage lba => _tabPageVATRates;
-        private MultiLineTextEditControl lbb => _textBoxComments;
-        private RadioButton lbc => _radioButtonCreditNote;
-        private RadioButton lbd => _radioButtonQuote;
-        private RadioButton lbe => _radioButtonReminder;
-        private RadioButton lbf => _radioButtonInvoice;
-        private RadioButton lbg => _radioButtonStatement;
-        private RadioButton lbh => _radioButtonFullyPaid;
-        private QuickTemplateSelectorControl lbi => _quickTemplateSelectorControl;
-        private TitledPanel2 lbs => _titledPanelVATRates;
-        private CurrencyControl lbv => _currencyControl;
-        private TextBox lby => _textBoxTaxName;
-        private TemplateOptionsControl lcc => _templateOptionsControl;
-        private AllTemplateOptionsControl lcg => _allTemplateOptionsControl;
-        private TabPage lch => _tabPageEmail;
-        private TabPage lcr => _tabPageHouseKeeping;
-        private TitledPanel2 lcu => _titledPanelTaxInclusive;
-        private CheckBox lcv => _checkBoxTaxInclusive;
-        private RadioButton lcx => _radioButtonDeliveryNote;
-        private Button lcz => _buttonTaxWizard;
-
         // The layout's handlers.
         private void _tabControlConfiguration_Selecting(object sender, TabControlCancelEventArgs e) => TabControlSelecting(sender, e);
         private void _tabControlConfiguration_SelectedIndexChanged(object sender, EventArgs e) => OnApplyClick(sender, e);

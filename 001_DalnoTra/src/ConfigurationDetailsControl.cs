@@ -144,7 +144,7 @@ namespace DalnoTra
             customerStatus.Invoices.Add(invoiceData2);
             customerStatus.Invoices.Add(invoiceData3);
 
-            lap.ShowStatement(new CCustomerStatement(customerStatus, DateTime.Now));
+            _InvoicePreviewControl.ShowStatement(new CCustomerStatement(customerStatus, DateTime.Now));
         }
 
         public ConfigurationDetailsControl()
@@ -155,15 +155,15 @@ namespace DalnoTra
 
             // The handler is detached while Checked is set, so the initial value does not run lek;
             // it is attached again afterwards for user changes.
-            lbf.CheckedChanged -= new EventHandler(lek);
-            lbf.Checked = true;
-            lbf.CheckedChanged += new EventHandler(lek);
+            _radioButtonInvoice.CheckedChanged -= new EventHandler(lek);
+            _radioButtonInvoice.Checked = true;
+            _radioButtonInvoice.CheckedChanged += new EventHandler(lek);
         }
 
         private void RefreshPreviewPanel()
         {
-            lap.UpdatePreview(dataAccess);
-            lap.ShowInvoice(invoiceData1);
+            _InvoicePreviewControl.UpdatePreview(dataAccess);
+            _InvoicePreviewControl.ShowInvoice(invoiceData1);
         }
 
         public void LoadData(string DataPath, CDataAccess DataAccess)
@@ -172,15 +172,15 @@ namespace DalnoTra
             // data.
             if (DataAccess == null)
             {
-                lap.DisableTabs(false);
+                _InvoicePreviewControl.DisableTabs(false);
                 return;
             }
 
             dataPath = DataPath;
             dataAccess = DataAccess;
 
-            lba.Text = string.Concat(dataAccess.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
-            lbs.Title = lba.Text;
+            _tabPageVATRates.Text = string.Concat(dataAccess.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
+            _titledPanelVATRates.Title = _tabPageVATRates.Text;
 
             // The three sample invoices must exist before ldu runs and before UpdateExamples or
             // CreateInvoices read invoiceData1, invoiceData2 and invoiceData3.
@@ -190,14 +190,14 @@ namespace DalnoTra
             RefreshPreviewPanel();
 
             ldu();
-            lap.DisableTabs(true);
+            _InvoicePreviewControl.DisableTabs(true);
         }
 
         public CCompanyData CompanyData
         {
             get
             {
-                return (CCompanyData)lao.CompanyData;
+                return (CCompanyData)_CCompanyControl.CompanyData;
             }
         }
 
@@ -205,10 +205,10 @@ namespace DalnoTra
         {
             // Currency is checked before company details; closing is refused if either check
             // fails, and lec runs only when both pass.
-            if (!lbv.CurrencyOK())
+            if (!_currencyControl.CurrencyOK())
                 return false;
 
-            if (!lao.OkToClose())
+            if (!_CCompanyControl.OkToClose())
                 return false;
 
             lec();
@@ -218,9 +218,9 @@ namespace DalnoTra
         private void ValidateMoreInfo(object sender, CancelEventArgs e)
         {
             // Undo is offered only when the text actually differs from the stored MoreInfo.
-            if (lbb.Text != dataAccess.CompanyData.Comments)
+            if (_textBoxComments.Text != dataAccess.CompanyData.Comments)
             {
-                dataAccess.CompanyData.Comments = lbb.Text;
+                dataAccess.CompanyData.Comments = _textBoxComments.Text;
                 FireUndoEnabled(true);
             }
         }
@@ -258,8 +258,8 @@ namespace DalnoTra
         public void RemoveLogo()
         {
             dataAccess.DeleteLogo();
-            lap.UpdatePreview(dataAccess);
-            lap.InvalidateLogo();
+            _InvoicePreviewControl.UpdatePreview(dataAccess);
+            _InvoicePreviewControl.InvalidateLogo();
 
             // Template previews are rebuilt only while the Templates page is shown, since they
             // embed the logo file name.
@@ -271,7 +271,7 @@ namespace DalnoTra
         {
             get
             {
-                return lap.ItemType;
+                return _InvoicePreviewControl.ItemType;
             }
         }
 
@@ -279,9 +279,9 @@ namespace DalnoTra
         {
             get
             {
-                if (lap.ShowingStatement)
+                if (_InvoicePreviewControl.ShowingStatement)
                     return null;
-                return (CInvoiceData)lap.Invoice;
+                return (CInvoiceData)_InvoicePreviewControl.Invoice;
             }
         }
 
@@ -289,7 +289,7 @@ namespace DalnoTra
         {
             get
             {
-                return (CCustomerStatement)lap.Statement;
+                return (CCustomerStatement)_InvoicePreviewControl.Statement;
             }
         }
 
@@ -297,7 +297,7 @@ namespace DalnoTra
         {
             get
             {
-                return (CCustomerData)lap.Customer;
+                return (CCustomerData)_InvoicePreviewControl.Customer;
             }
         }
 
@@ -324,8 +324,8 @@ namespace DalnoTra
             bool logoSet = dataAccess.SaveLogo(dialog.FileName);
             if (logoSet)
             {
-                lap.UpdatePreview(dataAccess);
-                lap.InvalidateLogo();
+                _InvoicePreviewControl.UpdatePreview(dataAccess);
+                _InvoicePreviewControl.InvalidateLogo();
 
                 if (ldc == ap.Templates)
                     CreateInvoices();
@@ -338,8 +338,8 @@ namespace DalnoTra
 
         private void RefreshCompanyDetails()
         {
-            lap.ReloadCompanyDetails();
-            lap.InvalidateLogo();
+            _InvoicePreviewControl.ReloadCompanyDetails();
+            _InvoicePreviewControl.InvalidateLogo();
 
             if (ldc == ap.Templates)
                 CreateInvoices();
@@ -361,7 +361,7 @@ namespace DalnoTra
             CInvoiceValueServer DeliveryValues = new CInvoiceValueServer(null, dataAccess, invoiceData1, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE, OutFileName, true);
             CStatementValueServer StatementValues = new CStatementValueServer((TalsaRia.CCustomTemplateOptions)null, dataAccess, new CCustomerStatement(customerStatus, DateTime.Now), customerStatus.Customer, OutFileName, true);
 
-            lbi.SetTemplateSelection(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, dataAccess, dataAccess.CompanyData.TemplateSelection);
+            _quickTemplateSelectorControl.SetTemplateSelection(InvoiceValues, QuoteValues, CreditValues, DeliveryValues, StatementValues, dataAccess, dataAccess.CompanyData.TemplateSelection);
         }
         #endregion        
     }
