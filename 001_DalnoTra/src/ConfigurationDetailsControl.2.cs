@@ -7,15 +7,15 @@ namespace DalnoTra
     public partial class ConfigurationDetailsControl : UserControl
     {
         /// <summary>
-        /// Rebuilds the page named by lng(_tabControlConfiguration) and records it in ldc, which SaveSelectedPage and
-        /// IsSelectedPageValid switch on. Every branch must set ldc, or Apply saves the page shown
+        /// Rebuilds the page named by lng(_tabControlConfiguration) and records it in shownPage, which SaveSelectedPage and
+        /// IsSelectedPageValid switch on. Every branch must set shownPage, or Apply saves the page shown
         /// before.
         /// </summary>
         private void ShowSelectedPage()
         {
-            // ldr gets the undo-enabled flag that the PaymentTerms and VatRates events pass on.
+            // FireUndoEnabled gets the undo-enabled flag that the PaymentTerms and VatRates events pass on.
             // Showing a page clears it, and each edit handler sets it again.
-            this.ldr(false);
+            this.FireUndoEnabled(false);
             if (this.lng(this._tabControlConfiguration) == this._tabPageBusinessDetails)
             {
                 // The same handler is passed before and after the load, and the load runs between
@@ -33,15 +33,15 @@ namespace DalnoTra
                 this.lno(this._currencyControl, this.dataAccess);
                 this.lnp(this._currencyControl, new CurrencyControl.CurrencyChangedHandler(this.OnCurrencyChanged));
                 this.lnq(this._checkBoxTaxInclusive, new EventHandler(this.OnOptionCheckedChanged));
-                // Options and Advanced also set ldc, but SaveSelectedPage has no case for them, so
+                // Options and Advanced also set shownPage, but SaveSelectedPage has no case for them, so
                 // Apply on those pages saves nothing.
-                this.ldc = ap.CompanyDetails;
+                this.shownPage = SetupPage.CompanyDetails;
                 this.lij(this._CCompanyControl, new CCompanyControl.DataChangedHandler(this.OnCompanyDataChanged));
             }
             else if (this.lng(this._tabControlConfiguration) == this._tabPageInvoiceSetup)
             {
-                this.ldo();
-                this.ldp();
+                this.UpdateExamples();
+                this.LoadTaxRates();
                 this.lnr(this._templateOptionsControl, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
                 this.lns(this._allTemplateOptionsControl, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
                 this.lnu(this._allTemplateOptionsControl, this.dataAccess, this.lnt(this.lkj(this.dataAccess)));
@@ -49,8 +49,8 @@ namespace DalnoTra
                 this.lnw(this._allTemplateOptionsControl, new AllTemplateOptionsControl.DataUpdatedHandler(this.OnAllTemplateOptionsUpdated));
                 this.lnx(this._templateOptionsControl, new TemplateOptionsControl.DataUpdatedHandler(this.OnTemplateOptionsUpdated));
                 this.lny(this._quickTemplateSelectorControl, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
-                this.ldt();
-                this.leu();
+                this.CreateInvoices();
+                this.HandleRadioBtnSelection();
                 // The _templateOptionsControl enabled state follows lnz(_InvoicePreviewControl) after the preview is rebuilt. The same
                 // test is repeated wherever the template type changes.
                 this.lmi(this._InvoicePreviewControl);
@@ -62,14 +62,14 @@ namespace DalnoTra
                 {
                     this.loa(this._templateOptionsControl, false);
                 }
-                this.ldc = ap.Templates;
+                this.shownPage = SetupPage.Templates;
             }
             else if (this.lng(this._tabControlConfiguration) == this._tabPagePaymentTerms)
             {
                 this.lob(this._PaymentTermsControl, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
                 this.loc(this._PaymentTermsControl, this.dataAccess);
                 this.ljf(this._PaymentTermsControl, new PaymentTermsControl.UndoEnabledHandler(this.OnPaymentTermsUndoEnabled));
-                this.ldc = ap.PaymentTerms;
+                this.shownPage = SetupPage.PaymentTerms;
             }
             else if (this.lng(this._tabControlConfiguration) == this._tabPageVATRates)
             {
@@ -86,22 +86,22 @@ namespace DalnoTra
                     this.loa(this._buttonTaxWizard, false);
                 }
                 this.ljj(this._VatRates, new VATRatesControl.UndoEnabledHandler(this.OnVatRatesUndoEnabled));
-                this.ldc = ap.VatRates;
+                this.shownPage = SetupPage.VatRates;
             }
             else if (this.lng(this._tabControlConfiguration) == this._tabPageEmail)
             {
-                this.ldc = ap.Options;
+                this.shownPage = SetupPage.Options;
             }
             else if (this.lng(this._tabControlConfiguration) == this._tabPageHouseKeeping)
             {
-                this.ldc = ap.Advanced;
+                this.shownPage = SetupPage.Advanced;
             }
         }
 
         private void OnAllTemplateOptionsUpdated()
         {
             this.loj(this._InvoicePreviewControl);
-            this.leu();
+            this.HandleRadioBtnSelection();
             // Refreshes the preview for whichever type option is currently checked, so a change of
             // options keeps the chosen document type.
             this.OnSelectedTemplateChanged(this.SelectedItemType);
@@ -142,13 +142,13 @@ namespace DalnoTra
         private void OnTemplateOptionsUpdated()
         {
             this.loj(this._InvoicePreviewControl);
-            this.leu();
+            this.HandleRadioBtnSelection();
             this.OnSelectedTemplateChanged(this.SelectedItemType);
         }
 
         private void OnCurrencyChanged()
         {
-            this.ldr(true);
+            this.FireUndoEnabled(true);
         }
 
         private void OnSelectedTemplateChanged(QuickTemplateSelectorControl.T_ITEM_TYPE itemType)
@@ -182,7 +182,7 @@ namespace DalnoTra
             }
             this.loj(this._InvoicePreviewControl);
             this.lol(this.lne(this.lkj(this.dataAccess)));
-            this.leu();
+            this.HandleRadioBtnSelection();
             if (this.lnz(this._InvoicePreviewControl))
             {
                 this.loa(this._templateOptionsControl, true);
@@ -199,7 +199,7 @@ namespace DalnoTra
             {
                 // Only the company details page is validated; every other page is always reported
                 // valid.
-                if (this.ldc != ap.CompanyDetails)
+                if (this.shownPage != SetupPage.CompanyDetails)
                 {
                     return true;
                 }
@@ -215,19 +215,19 @@ namespace DalnoTra
 
         private void SaveSelectedPage()
         {
-            switch (this.ldc)
+            switch (this.shownPage)
             {
-                case ap.VatRates:
+                case SetupPage.VatRates:
                     this.lox(this._VatRates);
                     break;
 
-                case ap.CompanyDetails:
+                case SetupPage.CompanyDetails:
                     // Only the steps in this block depend on _CCompanyControl passing. The dataAccess block below
                     // still runs when it fails.
                     if (this.lma(this._CCompanyControl))
                     {
                         this.lom(this.dataAccess, this.lly(this._CCompanyControl));
-                        this.lon(this._CCompanyControl);
+                        this.RefreshCompanyDetails(this._CCompanyControl);
                         if (this.businessDetailsUpdatedHandler != null)
                         {
                             this.loi(this.businessDetailsUpdatedHandler);
@@ -240,7 +240,7 @@ namespace DalnoTra
                         this.lga(this._tabPageVATRates, this.llw(this.llu(this.llt(this.dataAccess)), " ", this.llv()));
                         // Clears the undo flag after a good save, since the stored data now
                         // matches the page.
-                        this.ldr(false);
+                        this.FireUndoEnabled(false);
                     }
                     if (this.dataAccess != null)
                     {
@@ -251,19 +251,19 @@ namespace DalnoTra
                     }
                     break;
 
-                case ap.Templates:
+                case SetupPage.Templates:
                     if (this.dataAccess != null)
                     {
-                        this.ldm(this.invoiceData1);
-                        this.ldm(this.invoiceData2);
-                        this.ldm(this.invoiceData3);
+                        this.ClearExampleInvoice(this.invoiceData1);
+                        this.ClearExampleInvoice(this.invoiceData2);
+                        this.ClearExampleInvoice(this.invoiceData3);
                         this.lov(this._quickTemplateSelectorControl, new QuickTemplateSelectorControl.SelectedTemplateChangedHandler(this.OnSelectedTemplateChanged));
                         this.lot(this.dataAccess, this.llt(this.dataAccess));
                         this.lou(this.dataAccess, this.lkj(this.dataAccess));
                     }
                     break;
 
-                case ap.PaymentTerms:
+                case SetupPage.PaymentTerms:
                     this.low(this._PaymentTermsControl, false);
                     break;
             }
@@ -284,27 +284,27 @@ namespace DalnoTra
 
         private void OnCompanyDataChanged()
         {
-            this.ldr(true);
+            this.FireUndoEnabled(true);
         }
 
         private void OnPaymentTermsUndoEnabled(bool enabled)
         {
-            this.ldr(enabled);
+            this.FireUndoEnabled(enabled);
         }
 
         private void OnVatRatesUndoEnabled(bool enabled)
         {
-            this.ldr(enabled);
+            this.FireUndoEnabled(enabled);
         }
 
         private void OnFieldChanged(object sender, EventArgs e)
         {
-            this.ldr(true);
+            this.FireUndoEnabled(true);
         }
 
         private void OnFieldValueChanged(object sender, EventArgs e)
         {
-            this.ldr(true);
+            this.FireUndoEnabled(true);
         }
 
         private void OnOtherTypeCheckedChanged(object sender, EventArgs e)

@@ -182,24 +182,24 @@ namespace DalnoTra
 
 		private void TabControlSelectedIndexChanged(object sender, EventArgs e)
 		{
-			ldr(true);
+			FireUndoEnabled(true);
 		}
 
 		private void OnOptionCheckedChanged(object sender, EventArgs e)
 		{
-			ldr(true);
+			FireUndoEnabled(true);
 		}
 
 		private void OnOptionValueChanged(object sender, EventArgs e)
 		{
-			ldr(true);
+			FireUndoEnabled(true);
 		}
 
 		private void TabControlSelecting(object sender, TabControlCancelEventArgs e)
 		{
-			// Passes the negation of leb() to lph along with the event args. These args can cancel
-			// the tab switch when leb() returns false.
-			lph(e, !leb());
+			// Passes the negation of IsSelectedPageValid to lph along with the event args. These args can cancel
+			// the tab switch when IsSelectedPageValid returns false.
+			lph(e, !IsSelectedPageValid);
 		}
 
 		private void VerifyCompanyFileClicked(object sender, EventArgs e)

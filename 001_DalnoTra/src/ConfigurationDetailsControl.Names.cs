@@ -13,10 +13,10 @@ namespace DalnoTra
     public partial class ConfigurationDetailsControl
     {
         /// <summary>The pages of the control, in the order of its tabs.</summary>
-        private enum ap { CompanyDetails, Templates, PaymentTerms, VatRates, Options, Advanced }
+        private enum SetupPage { CompanyDetails, Templates, PaymentTerms, VatRates, Options, Advanced }
 
         /// <summary>The page shown, which Apply saves.</summary>
-        private ap ldc;
+        private SetupPage shownPage;
 
         // The layout's handlers.
         private void _tabControlConfiguration_Selecting(object sender, TabControlCancelEventArgs e) => TabControlSelecting(sender, e);
@@ -34,7 +34,6 @@ namespace DalnoTra
         private void _buttonEmailTemplates_Click(object sender, EventArgs e) => OnOpenEmailTemplatesClicked(sender, e);
         private void _buttonEditLists_Click(object sender, EventArgs e) => OpenManageListFile(sender, e);
         private void _buttonVerify_Click(object sender, EventArgs e) => VerifyCompanyFileClicked(sender, e);
-        private void lek(object sender, EventArgs e) => OnInvoiceCheckedChanged(sender, e);
 
         // Called by the main window.
         public CCompanyData CompanyDetails => dataAccess == null ? null : CompanyData;
@@ -47,16 +46,7 @@ namespace DalnoTra
 
         // The control's own methods under the names the obfuscated pieces call.
         private void ldl() { }
-        private void ldm(CInvoiceData Invoice) => ClearExampleInvoice(Invoice);
-        private void ldo() => UpdateExamples();
-        private void ldp() => LoadTaxRates();
-        private void ldr(bool Enabled) => FireUndoEnabled(Enabled);
-        private void ldt() => CreateInvoices();
-        private void ldu() => ShowSelectedPage();
-        private bool leb() => IsSelectedPageValid;
-        private void lec() => SaveSelectedPage();
-        private void leu() => HandleRadioBtnSelection();
-        private void lon(CCompanyControl Control) => RefreshCompanyDetails();
+        private void RefreshCompanyDetails(CCompanyControl Control) => RefreshCompanyDetails();
 
         // The obfuscator's per-call wrappers.
         private void lga(Control Control, string Text) => Control.Text = Text;

@@ -153,11 +153,11 @@ namespace DalnoTra
             this.InitializeComponent();
             ldl();
 
-            // The handler is detached while Checked is set, so the initial value does not run lek;
+            // The handler is detached while Checked is set, so the initial value does not run OnInvoiceCheckedChanged;
             // it is attached again afterwards for user changes.
-            _radioButtonInvoice.CheckedChanged -= new EventHandler(lek);
+            _radioButtonInvoice.CheckedChanged -= new EventHandler(OnInvoiceCheckedChanged);
             _radioButtonInvoice.Checked = true;
-            _radioButtonInvoice.CheckedChanged += new EventHandler(lek);
+            _radioButtonInvoice.CheckedChanged += new EventHandler(OnInvoiceCheckedChanged);
         }
 
         private void RefreshPreviewPanel()
@@ -182,14 +182,14 @@ namespace DalnoTra
             _tabPageVATRates.Text = string.Concat(dataAccess.ControlData.TaxName, " ", Properties.Resources.TAX_RATES_TAB_TITLE);
             _titledPanelVATRates.Title = _tabPageVATRates.Text;
 
-            // The three sample invoices must exist before ldu runs and before UpdateExamples or
+            // The three sample invoices must exist before ShowSelectedPage runs and before UpdateExamples or
             // CreateInvoices read invoiceData1, invoiceData2 and invoiceData3.
             invoiceData1 = new CInvoiceData(dataAccess, false);
             invoiceData2 = new CInvoiceData(dataAccess, false);
             invoiceData3 = new CInvoiceData(dataAccess, false);
             RefreshPreviewPanel();
 
-            ldu();
+            ShowSelectedPage();
             _InvoicePreviewControl.DisableTabs(true);
         }
 
@@ -204,14 +204,14 @@ namespace DalnoTra
         public bool OkToClose(bool ShutDown)
         {
             // Currency is checked before company details; closing is refused if either check
-            // fails, and lec runs only when both pass.
+            // fails, and SaveSelectedPage runs only when both pass.
             if (!_currencyControl.CurrencyOK())
                 return false;
 
             if (!_CCompanyControl.OkToClose())
                 return false;
 
-            lec();
+            SaveSelectedPage();
             return true;
         }
         
@@ -263,7 +263,7 @@ namespace DalnoTra
 
             // Template previews are rebuilt only while the Templates page is shown, since they
             // embed the logo file name.
-            if (ldc == ap.Templates)
+            if (shownPage == SetupPage.Templates)
                 CreateInvoices();
         }
 
@@ -327,7 +327,7 @@ namespace DalnoTra
                 _InvoicePreviewControl.UpdatePreview(dataAccess);
                 _InvoicePreviewControl.InvalidateLogo();
 
-                if (ldc == ap.Templates)
+                if (shownPage == SetupPage.Templates)
                     CreateInvoices();
             }
             else
@@ -341,7 +341,7 @@ namespace DalnoTra
             _InvoicePreviewControl.ReloadCompanyDetails();
             _InvoicePreviewControl.InvalidateLogo();
 
-            if (ldc == ap.Templates)
+            if (shownPage == SetupPage.Templates)
                 CreateInvoices();
         }
 
