@@ -17,15 +17,15 @@ namespace DalnoTra
 		/// </summary>
 		private void TemplateOptionsClicked(object sender, EventArgs e)
 		{
-			lpk(dataAccess);
+			PerformModelCheck(dataAccess);
 			FormTemplateOptions formTemplateOptions = new FormTemplateOptions(dataAccess);
-			if (lpl(formTemplateOptions) == DialogResult.OK)
+			if (ShowDialog(formTemplateOptions) == DialogResult.OK)
 			{
-				// The option handling runs between _InvoicePreviewControl being prepared and lmi(_InvoicePreviewControl), so the
-				// document type chosen by the current option is applied before lmi runs.
-				loj(_InvoicePreviewControl);
+				// The option handling runs between _InvoicePreviewControl being prepared and Redraw(_InvoicePreviewControl), so the
+				// document type chosen by the current option is applied before Redraw runs.
+				UpdatePreview(_InvoicePreviewControl);
 				HandleRadioBtnSelection();
-				lmi(_InvoicePreviewControl);
+				Redraw(_InvoicePreviewControl);
 			}
 		}
 
@@ -33,27 +33,27 @@ namespace DalnoTra
 		{
 			// Acts only when the _radioButtonFullyPaid option is checked; otherwise the change is left to
 			// HandleRadioBtnSelection.
-			if (!lok(_radioButtonFullyPaid))
+			if (!IsChecked(_radioButtonFullyPaid))
 			{
 				return;
 			}
 			// All three invoiceData1 flags are cleared first, so an invoice never keeps a flag that another
 			// option set.
-			lpc(invoiceData1, false);
-			lpd(invoiceData1, false);
-			lpe(invoiceData1, false);
-			ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-			lpf(_InvoicePreviewControl, true);
-			lja(_InvoicePreviewControl, false);
-			// The _templateOptionsControl flag follows the result of lnz(_InvoicePreviewControl), so it is set again on every switch
+			SetIsCreditNote(invoiceData1, false);
+			SetIsQuote(invoiceData1, false);
+			SetIsDeliveryNote(invoiceData1, false);
+			SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+			SetPaidInFull(_InvoicePreviewControl, true);
+			SetAsStatement(_InvoicePreviewControl, false);
+			// The _templateOptionsControl flag follows the result of IsStandardTemplate(_InvoicePreviewControl), so it is set again on every switch
 			// rather than carried over.
-			if (lnz(_InvoicePreviewControl))
+			if (IsStandardTemplate(_InvoicePreviewControl))
 			{
-				loa(_templateOptionsControl, true);
+				SetEnabled(_templateOptionsControl, true);
 			}
 			else
 			{
-				loa(_templateOptionsControl, false);
+				SetEnabled(_templateOptionsControl, false);
 			}
 		}
 
@@ -65,15 +65,15 @@ namespace DalnoTra
 		{
 			if (invoiceData1 != null)
 			{
-				lkl(invoiceData1, lpg(lnt(lkj(dataAccess))));
+				SetProductInvoice(invoiceData1, ProductInvoiceOf(TemplateOptionsOf(CompanyDataOf(dataAccess))));
 			}
 			if (invoiceData2 != null)
 			{
-				lkl(invoiceData2, lpg(lnt(lkj(dataAccess))));
+				SetProductInvoice(invoiceData2, ProductInvoiceOf(TemplateOptionsOf(CompanyDataOf(dataAccess))));
 			}
 			if (invoiceData3 != null)
 			{
-				lkl(invoiceData3, lpg(lnt(lkj(dataAccess))));
+				SetProductInvoice(invoiceData3, ProductInvoiceOf(TemplateOptionsOf(CompanyDataOf(dataAccess))));
 			}
 			// The option handling runs again after the rates are loaded, so the document reflects
 			// them.
@@ -86,7 +86,7 @@ namespace DalnoTra
 			// as the flag.
 			if (printPreviewClickedHandler != null)
 			{
-				lpi(printPreviewClickedHandler, lok(_radioButtonDeliveryNote));
+				RaisePrintPreviewClicked(printPreviewClickedHandler, IsChecked(_radioButtonDeliveryNote));
 			}
 		}
 
@@ -98,85 +98,85 @@ namespace DalnoTra
 		{
 			// This runs before the option checks, so it applies to every option, including when
 			// none is checked.
-			ljb(_InvoicePreviewControl, lpj(lnt(lkj(dataAccess))));
-			if (lok(_radioButtonFullyPaid))
+			SetInterRowSpacingFactor(_InvoicePreviewControl, InterRowFactorOf(TemplateOptionsOf(CompanyDataOf(dataAccess))));
+			if (IsChecked(_radioButtonFullyPaid))
 			{
-				// invoiceData1 can be null here, so its flags are set only when it exists. The lka and llo
+				// invoiceData1 can be null here, so its flags are set only when it exists. The DeleteAllPayments and AddPayment
 				// calls further down still pass invoiceData1 without this check.
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, false);
-					lpd(invoiceData1, false);
-					lpe(invoiceData1, false);
+					SetIsCreditNote(invoiceData1, false);
+					SetIsQuote(invoiceData1, false);
+					SetIsDeliveryNote(invoiceData1, false);
 				}
-				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-				lpf(_InvoicePreviewControl, true);
-				lja(_InvoicePreviewControl, false);
+				SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+				SetPaidInFull(_InvoicePreviewControl, true);
+				SetAsStatement(_InvoicePreviewControl, false);
 			}
-			else if (lok(_radioButtonInvoice))
+			else if (IsChecked(_radioButtonInvoice))
 			{
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, false);
-					lpd(invoiceData1, false);
-					lpe(invoiceData1, false);
+					SetIsCreditNote(invoiceData1, false);
+					SetIsQuote(invoiceData1, false);
+					SetIsDeliveryNote(invoiceData1, false);
 				}
-				lka(invoiceData1, dataAccess);
+				DeleteAllPayments(invoiceData1, dataAccess);
 				// Adds a Cash payment with an empty final text. The amount is derived from the
-				// value returned by loy(invoiceData1) and the number 2 through loz, lpa and lpb.
-				llo(invoiceData1, lpb(lpa(loz(loy(invoiceData1), new decimal(2)))), lln(), CPayment.T_PAYMENT_KIND.Cash, "");
-				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
-				lja(_InvoicePreviewControl, false);
+				// value returned by TotalIncVATOf(invoiceData1) and the number 2 through Divide and RoundToTwoPlaces.
+				AddPayment(invoiceData1, RoundToTwoPlaces(Divide(TotalIncVATOf(invoiceData1), new decimal(2))), Today(), CPayment.T_PAYMENT_KIND.Cash, "");
+				SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.INVOICE);
+				SetAsStatement(_InvoicePreviewControl, false);
 			}
-			else if (lok(_radioButtonQuote))
+			else if (IsChecked(_radioButtonQuote))
 			{
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, false);
+					SetIsCreditNote(invoiceData1, false);
 					// The _radioButtonQuote, _radioButtonCreditNote and _radioButtonDeliveryNote options each set exactly one of the three invoiceData1 flags,
 					// and the ones they don't set are cleared. For _radioButtonQuote the middle flag is the one
 					// set.
-					lpd(invoiceData1, true);
-					lpe(invoiceData1, false);
+					SetIsQuote(invoiceData1, true);
+					SetIsDeliveryNote(invoiceData1, false);
 				}
-				lka(invoiceData1, dataAccess);
-				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
-				lja(_InvoicePreviewControl, false);
+				DeleteAllPayments(invoiceData1, dataAccess);
+				SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.QUOTE);
+				SetAsStatement(_InvoicePreviewControl, false);
 			}
-			else if (lok(_radioButtonCreditNote))
+			else if (IsChecked(_radioButtonCreditNote))
 			{
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, true);
-					lpd(invoiceData1, false);
-					lpe(invoiceData1, false);
+					SetIsCreditNote(invoiceData1, true);
+					SetIsQuote(invoiceData1, false);
+					SetIsDeliveryNote(invoiceData1, false);
 				}
-				lka(invoiceData1, dataAccess);
-				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
-				lja(_InvoicePreviewControl, false);
+				DeleteAllPayments(invoiceData1, dataAccess);
+				SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.CREDIT_NOTE);
+				SetAsStatement(_InvoicePreviewControl, false);
 			}
-			else if (lok(_radioButtonDeliveryNote))
+			else if (IsChecked(_radioButtonDeliveryNote))
 			{
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, false);
-					lpd(invoiceData1, false);
-					lpe(invoiceData1, true);
+					SetIsCreditNote(invoiceData1, false);
+					SetIsQuote(invoiceData1, false);
+					SetIsDeliveryNote(invoiceData1, true);
 				}
-				lka(invoiceData1, dataAccess);
-				ljd(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
-				lja(_InvoicePreviewControl, false);
+				DeleteAllPayments(invoiceData1, dataAccess);
+				SetItemType(_InvoicePreviewControl, CInvoiceValueServer.T_ITEM_TYPE.DELIVERY_NOTE);
+				SetAsStatement(_InvoicePreviewControl, false);
 			}
-			else if (lok(_radioButtonStatement))
+			else if (IsChecked(_radioButtonStatement))
 			{
 				// This option sets no document type and leaves the third invoiceData1 flag as it was. Only
-				// lja(_InvoicePreviewControl, true) sets it apart from the others.
+				// SetAsStatement(_InvoicePreviewControl, true) sets it apart from the others.
 				if (invoiceData1 != null)
 				{
-					lpc(invoiceData1, false);
-					lpd(invoiceData1, false);
+					SetIsCreditNote(invoiceData1, false);
+					SetIsQuote(invoiceData1, false);
 				}
-				lja(_InvoicePreviewControl, true);
+				SetAsStatement(_InvoicePreviewControl, true);
 			}
 		}
 
@@ -197,16 +197,16 @@ namespace DalnoTra
 
 		private void TabControlSelecting(object sender, TabControlCancelEventArgs e)
 		{
-			// Passes the negation of IsSelectedPageValid to lph along with the event args. These args can cancel
+			// Passes the negation of IsSelectedPageValid to SetCancel along with the event args. These args can cancel
 			// the tab switch when IsSelectedPageValid returns false.
-			lph(e, !IsSelectedPageValid);
+			SetCancel(e, !IsSelectedPageValid);
 		}
 
 		private void VerifyCompanyFileClicked(object sender, EventArgs e)
 		{
 			if (verifyCompanyFileHandler != null)
 			{
-				lpm(verifyCompanyFileHandler);
+				RaiseVerifyCompanyFile(verifyCompanyFileHandler);
 			}
 		}
 
@@ -217,11 +217,11 @@ namespace DalnoTra
 			if (CDataAccess.TemplateEditor)
 			{
 				FormEmailTemplates formEmailTemplates = new FormEmailTemplates(dataAccess);
-				lpl(formEmailTemplates);
+				ShowDialog(formEmailTemplates);
 			}
 			else
 			{
-				lna(lpn(), lmz(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				ShowMessage(EmailTemplatesOnlyInPlusText(), ApplicationProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -230,18 +230,18 @@ namespace DalnoTra
 			if (CDataAccess.TemplateEditor)
 			{
 				FormEmailOptions formEmailOptions = new FormEmailOptions(dataAccess);
-				lpl(formEmailOptions);
+				ShowDialog(formEmailOptions);
 			}
 			else
 			{
-				lna(lpo(), lmz(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				ShowMessage(EmailSendingOptionsOnlyInPlusText(), ApplicationProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
 		private void OpenManageListFile(object sender, EventArgs e)
 		{
 			FormListEditor formListEditor = new FormListEditor(dataAccess);
-			lpl(formListEditor);
+			ShowDialog(formListEditor);
 		}
 
 		private void OnSplitterMoved(object sender, SplitterEventArgs e)
@@ -250,13 +250,13 @@ namespace DalnoTra
 
 		private void OpenTaxRateWizard(object sender, EventArgs e)
 		{
-			// lox(_VatRates) runs before the wizard is created, and its result does not decide whether
+			// SaveVATRates(_VatRates) runs before the wizard is created, and its result does not decide whether
 			// the wizard opens.
-			lox(_VatRates);
+			SaveVATRates(_VatRates);
 			FormTaxRateWizard formTaxRateWizard = new FormTaxRateWizard(dataAccess);
-			lpl(formTaxRateWizard);
+			ShowDialog(formTaxRateWizard);
 			// The page shows the rates the wizard left, so the page's next save keeps them.
-			loe(_VatRates, dataAccess);
+			LoadVATRates(_VatRates, dataAccess);
 		}
 
 		/// <summary>
