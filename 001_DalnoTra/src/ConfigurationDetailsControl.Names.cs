@@ -6,7 +6,6 @@ namespace DalnoTra
 {
     /// <summary>
     /// The other names the pieces of this control use, each pointing at its one holder: the
-    /// obfuscated field names (.cs, .2, .3) at the fields of Designer.cs and .2.Designer.cs, the
     /// layout's handler names at the bodies in .2 and .3, the obfuscator's per-call wrappers at the
     /// members they call, and the members the main window calls at the methods that do the work.
     /// </summary>
@@ -44,7 +43,7 @@ namespace DalnoTra
         public void SaveConfigurationData() => Save();
         public void Cancel() => Undo();
 
-        // The control's own methods under the names the obfuscated pieces call.
+        // The control's own methods under other names.
         private void ldl() { }
         private void RefreshCompanyDetails(CCompanyControl Control) => RefreshCompanyDetails();
 
