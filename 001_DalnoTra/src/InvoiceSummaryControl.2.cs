@@ -12,12 +12,12 @@ namespace DalnoTra
 		{
 			add
 			{
-				rui = (SelectionChangedHandler)System.Delegate.Combine(rui, value);
+				selectionChangedHandler = (SelectionChangedHandler)System.Delegate.Combine(selectionChangedHandler, value);
 			}
 
 			remove
 			{
-				rui = (SelectionChangedHandler)System.Delegate.Remove(rui, value);
+				selectionChangedHandler = (SelectionChangedHandler)System.Delegate.Remove(selectionChangedHandler, value);
 			}
 		}
 
@@ -25,31 +25,31 @@ namespace DalnoTra
 		{
 			add
 			{
-				ruj = (InvoiceHandler)System.Delegate.Combine(ruj, value);
+				invoiceHandler = (InvoiceHandler)System.Delegate.Combine(invoiceHandler, value);
 			}
 
 			remove
 			{
-				ruj = (InvoiceHandler)System.Delegate.Remove(ruj, value);
+				invoiceHandler = (InvoiceHandler)System.Delegate.Remove(invoiceHandler, value);
 			}
 		}
 
 		public InvoiceSummaryControl()
 		{
 			CFormSupport.Initialise();
-			rum = 0.0m;
-			rup = new CInvoiceReportFilter();
+			totalAmount = 0.0m;
+			reportFilter = new CInvoiceReportFilter();
 			CFormSupport.Register(this);
 			rur();
 			SetupListView();
-			rug.Visible = File.Exists("c:\\directories.cs");
-			if (rug.Visible)
+			m_TestDataButton.Visible = File.Exists("c:\\directories.cs");
+			if (m_TestDataButton.Visible)
 			{
-				ruq = new FormTestData(ruo);
-				ruq.TestComplete += rvz;
-				ruq.TestFailed += rwa;
+				testData = new FormTestData(dataAccess);
+				testData.TestComplete += rvz;
+				testData.TestFailed += rwa;
 			}
-			rsl.ObjectSelectionChanged += lstvwInvoices_SelectionChanged;
+			invoicesListView.ObjectSelectionChanged += lstvwInvoices_SelectionChanged;
 		}
 
 		private void SetupForm()
@@ -60,60 +60,60 @@ namespace DalnoTra
 			// The text handler is detached while the field is cleared so resetting the form does
 			// not fire a filter change; the same detach/set/reattach pattern guards every control
 			// set below.
-			ruf.TextChanged -= rvx;
-			ruf.Text = "";
-			ruf.TextChanged += rvx;
+			searchTextBox.TextChanged -= rvx;
+			searchTextBox.Text = "";
+			searchTextBox.TextChanged += rvx;
 			// The handler stays detached after this method, so customer list changes are not
 			// reported until it is attached elsewhere.
-			rsr.SelectedIndexChanged -= rvq;
-			rsr.Items.Clear();
+			customerComboBox.SelectedIndexChanged -= rvq;
+			customerComboBox.Items.Clear();
 			// Index 0 is the "All Customers" entry, so customer N in the data sits at list index
 			// N+1.
-			rsr.Items.Add("All Customers");
-			for (Programme = 0; Programme <= ruo.CustomerDataList.NumberOfCustomers - 1; Programme++)
+			customerComboBox.Items.Add("All Customers");
+			for (Programme = 0; Programme <= dataAccess.CustomerDataList.NumberOfCustomers - 1; Programme++)
 			{
-				Customer = (CCustomerData)ruo.CustomerDataList.CustomerAtIndex(Programme);
-				rsr.Items.Add(Customer.CompanyName);
+				Customer = (CCustomerData)dataAccess.CustomerDataList.CustomerAtIndex(Programme);
+				customerComboBox.Items.Add(Customer.CompanyName);
 			}
-			rsv.ValueChanged -= rvn;
-			rsz.ValueChanged -= rvo;
-			rsv.Value = rup.FromDate;
-			rsz.Value = rup.ToDate;
-			rsv.ValueChanged += rvn;
-			rsz.ValueChanged += rvo;
-			rtb.CheckedChanged -= rvp;
+			fromDatePicker.ValueChanged -= rvn;
+			toDatePicker.ValueChanged -= rvo;
+			fromDatePicker.Value = reportFilter.FromDate;
+			toDatePicker.Value = reportFilter.ToDate;
+			fromDatePicker.ValueChanged += rvn;
+			toDatePicker.ValueChanged += rvo;
+			allDatesRadioButton.CheckedChanged -= rvp;
 			// The date pickers are enabled only when a specific date range is in force, matching
 			// the "all dates" box.
-			rtb.Checked = rup.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
-			if (rup.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
+			allDatesRadioButton.Checked = reportFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+			if (reportFilter.DateCriterion != CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates)
 			{
-				rsv.Enabled = true;
-				rsz.Enabled = true;
+				fromDatePicker.Enabled = true;
+				toDatePicker.Enabled = true;
 			}
 			else
 			{
-				rsv.Enabled = false;
-				rsz.Enabled = false;
+				fromDatePicker.Enabled = false;
+				toDatePicker.Enabled = false;
 			}
-			rtb.CheckedChanged += rvp;
-			rsy.CheckedChanged -= rvr;
-			rsu.CheckedChanged -= rvt;
-			rsw.CheckedChanged -= rvs;
-			switch (rup.PaidFilter)
+			allDatesRadioButton.CheckedChanged += rvp;
+			optStatusAll.CheckedChanged -= rvr;
+			optStatusPaid.CheckedChanged -= rvt;
+			optStatusUnPaid.CheckedChanged -= rvs;
+			switch (reportFilter.PaidFilter)
 			{
 				case CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly:
-					rsw.Checked = true;
+					optStatusUnPaid.Checked = true;
 					break;
 				case CInvoiceReportFilter.T_PAID_FILTER.PaidOnly:
-					rsu.Checked = true;
+					optStatusPaid.Checked = true;
 					break;
 				default:
-					rsy.Checked = true;
+					optStatusAll.Checked = true;
 					break;
 			}
-			rsy.CheckedChanged += rvr;
-			rsu.CheckedChanged += rvt;
-			rsw.CheckedChanged += rvs;
+			optStatusAll.CheckedChanged += rvr;
+			optStatusPaid.CheckedChanged += rvt;
+			optStatusUnPaid.CheckedChanged += rvs;
 		}
 
 	    private void lstvwInvoices_SelectionChanged(object sender, bool State, bool Hard)
@@ -128,7 +128,7 @@ namespace DalnoTra
 				if (R.Sent != Hard)
 				{
 					R.Sent = Hard;
-					ruo.SaveInvoice(R);
+					dataAccess.SaveInvoice(R);
 				}
 				UpdateInvoice(R);
 			}
@@ -139,26 +139,26 @@ namespace DalnoTra
 			string[] Columns;
 			SliQListView.GLColumn.T_SORT_COMPARE_KIND[] Kinds;
 
-			rtd.ClearColumns();
+			paymentsListView.ClearColumns();
 			// The fourth column shows the sales reference when the current invoice has payments,
 			// otherwise the total. Only the first two sort kinds are set; the rest keep their
 			// defaults.
-			if (ruk != null && ruk.Payments.Count > 0) Columns = new string[]{"Item", "Invoice Line Text", "Units", "Sales Ref"};
+			if (currentInvoice != null && currentInvoice.Payments.Count > 0) Columns = new string[]{"Item", "Invoice Line Text", "Units", "Sales Ref"};
 			else Columns = new string[]{"Item", "Invoice Line Text", "Units", "Total"};
 			Kinds = new SliQListView.GLColumn.T_SORT_COMPARE_KIND[4];
 			Kinds[0] = SliQListView.GLColumn.T_SORT_COMPARE_KIND.Number;
 			Kinds[1] = SliQListView.GLColumn.T_SORT_COMPARE_KIND.Date;
-			rtd.SetColumnDescriptions(Columns, Kinds);
+			paymentsListView.SetColumnDescriptions(Columns, Kinds);
 		}
 
 		private void LoadSelectedInvoiceList(CInvoiceData Invoice)
 		{
 			// The list is disabled while it is refilled so selection events raised during the fill
 			// are not acted on.
-			rsl.Enabled = false;
+			invoicesListView.Enabled = false;
 			UpdateFilterData();
-			run.Fill(ruo, Invoice, rup);
-			rsl.Enabled = true;
+			invoiceListView.Fill(dataAccess, Invoice, reportFilter);
+			invoicesListView.Enabled = true;
 		}
 
 		private static string ValueText(object Value)
@@ -176,13 +176,13 @@ namespace DalnoTra
 			CInvoiceData MatchInvoice;
 
 			SetupListView();
-			rtd.ClearItems();
-			if (ruk != null)
+			paymentsListView.ClearItems();
+			if (currentInvoice != null)
 			{
-				rtd.Visible = true;
-				for (Programme = 0; Programme <= ruk.Payments.Count - 1; Programme++)
+				paymentsListView.Visible = true;
+				for (Programme = 0; Programme <= currentInvoice.Payments.Count - 1; Programme++)
 				{
-					Payment = ruk.Payments[Programme] as CPayment;
+					Payment = currentInvoice.Payments[Programme] as CPayment;
 					Temp = "";
 					// Credit notes store the id of the matching invoice as their reference and
 					// show that invoice's number; a blank reference is shown as is, and an unknown
@@ -191,14 +191,14 @@ namespace DalnoTra
 					else if (Payment.UniqueReference.Trim() == "") Temp = Payment.UniqueReference;
 					else
 					{
-						MatchInvoice = (CInvoiceData)ruo.InvoiceDataList.InvoiceWithUniqueID(Payment.UniqueReference);
+						MatchInvoice = (CInvoiceData)dataAccess.InvoiceDataList.InvoiceWithUniqueID(Payment.UniqueReference);
 						if (MatchInvoice != null) Temp = MatchInvoice.InvoiceNumber;
 					}
-					value = new string[]{Payment.Amount.ToString(), Payment.Date.ToShortDateString(), Payment.PaymentDescriptionOrKind(ruk), Temp};
-					rtd.AddItem(value, null);
+					value = new string[]{Payment.Amount.ToString(), Payment.Date.ToShortDateString(), Payment.PaymentDescriptionOrKind(currentInvoice), Temp};
+					paymentsListView.AddItem(value, null);
 				}
 			}
-			else rtd.Visible = false;
+			else paymentsListView.Visible = false;
 			rvg();
 		}
 
@@ -206,18 +206,18 @@ namespace DalnoTra
 		{
 			// The abbreviation is matched trimmed and upper case, and any selected customer is
 			// cleared so the abbreviation alone filters by customer.
-			rup.SearchString = ruf.Text.Trim().ToUpper();
-			rup.SetAnyCustomer();
+			reportFilter.SearchString = searchTextBox.Text.Trim().ToUpper();
+			reportFilter.SetAnyCustomer();
 
-			rup.FromDate = rsv.Value;
-			rup.ToDate = rsz.Value;
+			reportFilter.FromDate = fromDatePicker.Value;
+			reportFilter.ToDate = toDatePicker.Value;
 
-			if (rtb.Checked) rup.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
-			else rup.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
+			if (allDatesRadioButton.Checked) reportFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+			else reportFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
 
-			if (rsy.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
-			else if (rsu.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
-			else rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
+			if (optStatusAll.Checked) reportFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
+			else if (optStatusPaid.Checked) reportFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
+			else reportFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
 		}
 
 		public void UpdateInvoice(CInvoiceData Data)
@@ -227,61 +227,61 @@ namespace DalnoTra
 
 		private void InvoiceChanged(CInvoiceData data)
 		{
-			run.SetInvoice(data);
+			invoiceListView.SetInvoice(data);
 			FillReport(data);
 		}
 
 		public void TidyUp()
 		{
-			if (run != null)
+			if (invoiceListView != null)
 			{
-				run.TidyUp();
-				run = null;
+				invoiceListView.TidyUp();
+				invoiceListView = null;
 			}
 		}
 
 		public void Populate(CDataAccess DataAccess, CInvoiceData Invoice)
 		{
-			ruo = DataAccess;
-			if (rug.Visible)
+			dataAccess = DataAccess;
+			if (m_TestDataButton.Visible)
 			{
 				// The test data form holds the old data access, so it is replaced whenever new
 				// data is supplied.
-				ruq.Dispose();
-				ruq = new FormTestData(ruo);
-				ruq.TestComplete += rvz;
-				ruq.TestFailed += rwa;
+				testData.Dispose();
+				testData = new FormTestData(dataAccess);
+				testData.TestComplete += rvz;
+				testData.TestFailed += rwa;
 			}
 			// The filter is reset before the form is filled so the controls show its default
 			// values.
-			rup.Default();
+			reportFilter.Default();
 			SetupForm();
-			if (run == null)
+			if (invoiceListView == null)
 			{
-				run = new CInvoiceListView(ruo, rsl);
+				invoiceListView = new CInvoiceListView(dataAccess, invoicesListView);
 				LoadSelectedInvoiceList(Invoice);
 			}
 			else
 			{
-				rsl.Enabled = false;
-				run.Refill(ruo, Invoice, rup);
-				rsl.Enabled = true;
+				invoicesListView.Enabled = false;
+				invoiceListView.Refill(dataAccess, Invoice, reportFilter);
+				invoicesListView.Enabled = true;
 			}
-			if (ruo.InvoiceDataList.NumberOfInvoices != 0)
+			if (dataAccess.InvoiceDataList.NumberOfInvoices != 0)
 			{
-				rty.Visible = true;
-				rsn.Visible = true;
-				rtw.Visible = false;
-				rsl.Visible = true;
+				filterPanel.Visible = true;
+				tabControl.Visible = true;
+				m_ReportPanel.Visible = false;
+				invoicesListView.Visible = true;
 			}
 			else
 			{
-				rty.Visible = false;
-				rsn.Visible = false;
-				rtw.Location = new Point((ClientSize.Width - rtw.Width) / 2, (ClientSize.Height - rtw.Height) / 2);
-				rtw.Visible = true;
+				filterPanel.Visible = false;
+				tabControl.Visible = false;
+				m_ReportPanel.Location = new Point((ClientSize.Width - m_ReportPanel.Width) / 2, (ClientSize.Height - m_ReportPanel.Height) / 2);
+				m_ReportPanel.Visible = true;
 				// With no invoices there is nothing to show, so the current invoice is dropped.
-				ruk = null;
+				currentInvoice = null;
 			}
 			rvg();
 		}
@@ -290,7 +290,7 @@ namespace DalnoTra
 		{
 			get
 			{
-				return ruk;
+				return currentInvoice;
 			}
 		}
 
@@ -298,16 +298,16 @@ namespace DalnoTra
 		{
 			// Closing is blocked first while the report for the new invoice is rebuilt.
 			OkToClose(false);
-			ruk = Data;
-			if (ruk != null)
+			currentInvoice = Data;
+			if (currentInvoice != null)
 			{
-				rum = ruk.TotalIncVAT;
-				rtm.Text = ruk.InvoiceNumber;
+				totalAmount = currentInvoice.TotalIncVAT;
+				lblInvoiceID.Text = currentInvoice.InvoiceNumber;
 			}
 			else
 			{
-				rum = 0.0m;
-				rtm.Text = "";
+				totalAmount = 0.0m;
+				lblInvoiceID.Text = "";
 			}
 			FillReportPanel();
 		}

@@ -12,7 +12,7 @@ namespace DalnoTra
 			System.Collections.ArrayList selectedInvoices = null;
 
 			partPaymentForm = new PartPaymentForm();
-			if (sgf(partPaymentForm, ruo, ruk, sdv(ruk), sdu(ruk), sfi(ruk)) != System.Windows.Forms.DialogResult.OK)
+			if (sgf(partPaymentForm, dataAccess, currentInvoice, sdv(currentInvoice), sdu(currentInvoice), sfi(currentInvoice)) != System.Windows.Forms.DialogResult.OK)
 				return;
 
 			// The dialog can return null when nothing was chosen; then only the refresh runs.
@@ -21,11 +21,11 @@ namespace DalnoTra
 			{
 				foreach (CInvoiceData invoice in selectedInvoices)
 				{
-					scx(ruo, invoice);
-					sdj(run, invoice);
+					scx(dataAccess, invoice);
+					sdj(invoiceListView, invoice);
 				}
 			}
-			OnSelectionChanged(ruk);
+			OnSelectionChanged(currentInvoice);
 		}
 
 		private void OnSelectionChanged(object sender, int row, object rowObject)
@@ -46,39 +46,39 @@ namespace DalnoTra
 
 			// Detaches the recurring-details handler while controls are repopulated, so filling
 			// them does not raise update events; it is attached again near the end.
-			sew(rud, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
+			sew(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
 
-			if (sex(rtd) == 0)
+			if (sex(paymentsListView) == 0)
 			{
-				sby(rtd, false);
+				sby(paymentsListView, false);
 				sby(rte, false);
 			}
 			else
 			{
 				// Resets an out-of-range or missing selection to the first item, so the list
 				// always has a valid selection when it is not empty.
-				if (sey(rtd) == -1 || sey(rtd) >= sex(rtd))
-					rzr(rtd, 0);
-				sby(rtd, true);
-				sez(rtd);
+				if (sey(paymentsListView) == -1 || sey(paymentsListView) >= sex(paymentsListView))
+					rzr(paymentsListView, 0);
+				sby(paymentsListView, true);
+				sez(paymentsListView);
 				hasContactItems = true;
 			}
 
-			if (ruk == null)
+			if (currentInvoice == null)
 			{
 				// The handler is removed around the text change so that clearing or setting the
 				// text does not run rvm.
-				sbf(rsp, new System.EventHandler(rvm));
-				ryx(rsp, "");
-				sby(rsp, false);
-				rza(rsp, new System.EventHandler(rvm));
+				sbf(summaryTextBox, new System.EventHandler(rvm));
+				ryx(summaryTextBox, "");
+				sby(summaryTextBox, false);
+				rza(summaryTextBox, new System.EventHandler(rvm));
 
 				rzl(rtn, false);
-				rzl(rto, false);
-				rzl(rtk, false);
-				rzl(rtj, false);
-				rzl(rtm, false);
-				rzl(rtl, false);
+				rzl(outstandingValueLabel, false);
+				rzl(overdueCaptionLabel, false);
+				rzl(overdueValueLabel, false);
+				rzl(lblInvoiceID, false);
+				rzl(outstandingCaptionLabel, false);
 				rzl(rtt, false);
 				rzl(rtu, false);
 				rzl(rtv, false);
@@ -87,29 +87,29 @@ namespace DalnoTra
 				rzl(rtr, false);
 				rzl(rtp, false);
 
-				saq(rud, new CRecurringDetails(sfa()));
+				saq(recurringDetailsControl, new CRecurringDetails(sfa()));
 				RemoveRecurringTab();
-				sby(rud, false);
+				sby(recurringDetailsControl, false);
 			}
 			else
 			{
-				invoiceFlag = sfb(ruk);
+				invoiceFlag = sfb(currentInvoice);
 
-				sbf(rsp, new System.EventHandler(rvm));
-				sby(rsp, true);
-				ryx(rsp, sfc(ruk));
-				rza(rsp, new System.EventHandler(rvm));
+				sbf(summaryTextBox, new System.EventHandler(rvm));
+				sby(summaryTextBox, true);
+				ryx(summaryTextBox, sfc(currentInvoice));
+				rza(summaryTextBox, new System.EventHandler(rvm));
 
 				rzl(rtn, true);
-				rzl(rto, true);
-				rzl(rtk, true);
-				rzl(rtj, true);
-				rzl(rtm, true);
-				rzl(rtl, true);
+				rzl(outstandingValueLabel, true);
+				rzl(overdueCaptionLabel, true);
+				rzl(overdueValueLabel, true);
+				rzl(lblInvoiceID, true);
+				rzl(outstandingCaptionLabel, true);
 
 				// With no contact, the phone, fax and email fields still show, filled from seo
 				// with an empty string.
-				if (sek(ruk) == null)
+				if (sek(currentInvoice) == null)
 				{
 					rzl(rtu, true);
 					rzl(rtt, true);
@@ -135,10 +135,10 @@ namespace DalnoTra
 					ryx(rtv, GetPhoneFaxNumbers());
 					rzl(rtu, true);
 					rzl(rtt, true);
-					ryx(rtu, seo(sff(sek(ruk))));
+					ryx(rtu, seo(sff(sek(currentInvoice))));
 
 					// An empty third contact value hides rtr and moves rtp into its place.
-					if ((string)sfg(sek(ruk)) == "")
+					if ((string)sfg(sek(currentInvoice)) == "")
 					{
 						rzl(rtq, true);
 						rzl(rtp, true);
@@ -148,93 +148,93 @@ namespace DalnoTra
 					else
 					{
 						rzl(rtq, true);
-						ryx(rtr, sfg(sek(ruk)));
+						ryx(rtr, sfg(sek(currentInvoice)));
 						rzl(rtr, true);
 						rzl(rtp, false);
 					}
 				}
 
-				if (scy(ruk))
+				if (scy(currentInvoice))
 				{
-					ryx(rtl, sfh());
+					ryx(outstandingCaptionLabel, sfh());
 					rzl(rtn, true);
-					rzl(rto, true);
-					rzl(rtk, false);
-					rzl(rtj, false);
-					ryx(rto, sef(sfi(ruk)));
+					rzl(outstandingValueLabel, true);
+					rzl(overdueCaptionLabel, false);
+					rzl(overdueValueLabel, false);
+					ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
 
 					// The colour of the amount depends on whether sfj holds for the amount and
 					// zero.
-					if (sfj(sfi(ruk), 0.0m))
+					if (sfj(sfi(currentInvoice), 0.0m))
 					{
-						sfk(rto, ryt());
+						sfk(outstandingValueLabel, ryt());
 						sfk(rtn, ryt());
 					}
 					else
 					{
-						sfk(rto, sfl());
+						sfk(outstandingValueLabel, sfl());
 						sfk(rtn, sfl());
 					}
 
-					saq(rud, null);
-					sby(rud, false);
+					saq(recurringDetailsControl, null);
+					sby(recurringDetailsControl, false);
 					RemoveRecurringTab();
 				}
 				else
 				{
-					ryx(rtl, sfm());
+					ryx(outstandingCaptionLabel, sfm());
 					rzl(rtn, true);
-					rzl(rto, true);
-					rzl(rtk, true);
-					rzl(rtj, true);
+					rzl(outstandingValueLabel, true);
+					rzl(overdueCaptionLabel, true);
+					rzl(overdueValueLabel, true);
 
-					if (sfb(ruk))
+					if (sfb(currentInvoice))
 					{
-						sfk(rto, ryt());
+						sfk(outstandingValueLabel, ryt());
 						sfk(rtn, ryt());
-						ryx(rto, sfn());
-						rzl(rtj, false);
-						rzl(rtk, false);
+						ryx(outstandingValueLabel, sfn());
+						rzl(overdueValueLabel, false);
+						rzl(overdueCaptionLabel, false);
 					}
-					else if (sfo(ruk))
+					else if (sfo(currentInvoice))
 					{
 						isPaid = true;
-						sfk(rto, sfl());
+						sfk(outstandingValueLabel, sfl());
 						sfk(rtn, sfl());
-						ryx(rto, sef(sfi(ruk)));
-						rzl(rtj, false);
-						rzl(rtk, false);
+						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
+						rzl(overdueValueLabel, false);
+						rzl(overdueCaptionLabel, false);
 
 						try
 						{
 							// Days from the last payment in the list to sfp. The catch blanks the
 							// text when there are no payments or a value is missing.
-							System.TimeSpan interval = sfq(seg((CPayment)sdy(sdx(ruk), sej(sdx(ruk)) - 1)), sfp(ruk));
-							ryx(rtj, ((int)interval.TotalDays).ToString() + " " + GetTimeMeasurement((int)interval.TotalDays) + " " + (string)sfr());
+							System.TimeSpan interval = sfq(seg((CPayment)sdy(sdx(currentInvoice), sej(sdx(currentInvoice)) - 1)), sfp(currentInvoice));
+							ryx(overdueValueLabel, ((int)interval.TotalDays).ToString() + " " + GetTimeMeasurement((int)interval.TotalDays) + " " + (string)sfr());
 						}
 						catch (System.Exception)
 						{
-							ryx(rtj, "");
+							ryx(overdueValueLabel, "");
 						}
 					}
 					else
 					{
-						if (sft(ruk))
+						if (sft(currentInvoice))
 						{
-							sfk(rtj, sfu());
-							sfk(rtk, sfu());
+							sfk(overdueValueLabel, sfu());
+							sfk(overdueCaptionLabel, sfu());
 						}
 						else
 						{
-							sfk(rtj, ryt());
-							sfk(rtk, ryt());
+							sfk(overdueValueLabel, ryt());
+							sfk(overdueCaptionLabel, ryt());
 						}
-						sfk(rto, sfu());
-						ryx(rto, sef(sfi(ruk)));
+						sfk(outstandingValueLabel, sfu());
+						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
 						sfk(rtn, sfu());
 
 						message = "";
-						if (sfb(ruk))
+						if (sfb(currentInvoice))
 							message = (string)sfn();
 						else
 						{
@@ -242,15 +242,15 @@ namespace DalnoTra
 							{
 								// The result is discarded; the call only makes the catch blank the
 								// message when it throws.
-								sfq(sfa(), sfp(ruk));
-								message = sfv(ruk).ToString() + " " + GetTimeMeasurement(sfv(ruk)) + " " + (string)sfw();
+								sfq(sfa(), sfp(currentInvoice));
+								message = sfv(currentInvoice).ToString() + " " + GetTimeMeasurement(sfv(currentInvoice)) + " " + (string)sfw();
 							}
 							catch (System.Exception)
 							{
 								message = "";
 							}
 
-							days = sfx(ruk);
+							days = sfx(currentInvoice);
 							// A negative day count is shown as a positive number with a different
 							// phrase, and zero has its own phrase.
 							if (days < 0)
@@ -263,26 +263,26 @@ namespace DalnoTra
 							else
 								message = message + ". " + days.ToString() + " " + (string)sgb();
 						}
-						ryx(rtj, message);
+						ryx(overdueValueLabel, message);
 					}
 
-					saq(rud, sgc(ruk));
-					sby(rud, sgd(ruk));
-					if (sgd(ruk))
+					saq(recurringDetailsControl, sgc(currentInvoice));
+					sby(recurringDetailsControl, sgd(currentInvoice));
+					if (sgd(currentInvoice))
 						AddRecurringTab();
 					else
 						RemoveRecurringTab();
 
-					isRecurring = sgd(ruk);
+					isRecurring = sgd(currentInvoice);
 					hasInvoice = true;
 				}
 			}
 
-			sar(rud, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
-			isListItemSelected = sey(rsl) >= 0;
+			sar(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
+			isListItemSelected = sey(invoicesListView) >= 0;
 
-			if (rui != null)
-				sge(rui, isListItemSelected, hasContactItems, isPaid, isRecurring, hasInvoice, invoiceFlag);
+			if (selectionChangedHandler != null)
+				sge(selectionChangedHandler, isListItemSelected, hasContactItems, isPaid, isRecurring, hasInvoice, invoiceFlag);
 
 			sby(rte, hasContactItems);
 		}
@@ -295,10 +295,10 @@ namespace DalnoTra
 		{
 			string phone = "", fax = "", label = "";
 
-			if (sek(ruk) != null)
+			if (sek(currentInvoice) != null)
 			{
-				phone = (string)sel(sek(ruk));
-				fax = (string)sem(sek(ruk));
+				phone = (string)sel(sek(currentInvoice));
+				fax = (string)sem(sek(currentInvoice));
 			}
 
 			if (phone != "")
@@ -327,10 +327,10 @@ namespace DalnoTra
 		{
 			string phone = "", fax = "", numbers;
 
-			if (sek(ruk) != null)
+			if (sek(currentInvoice) != null)
 			{
-				phone = (string)sel(sek(ruk));
-				fax = (string)sem(sek(ruk));
+				phone = (string)sel(sek(currentInvoice));
+				fax = (string)sem(sek(currentInvoice));
 			}
 
 			numbers = phone;
@@ -358,14 +358,14 @@ namespace DalnoTra
 		private void RemoveRecurringTab()
 		{
 			// The presence check keeps the tab from being removed, or added below, twice.
-			if (ses(ser(rsn), ruc))
-				seu(ser(rsn), ruc);
+			if (ses(ser(tabControl), recurringTabPage))
+				seu(ser(tabControl), recurringTabPage);
 		}
 
 		private void AddRecurringTab()
 		{
-			if (!ses(ser(rsn), ruc))
-				sev(ser(rsn), ruc);
+			if (!ses(ser(tabControl), recurringTabPage))
+				sev(ser(tabControl), recurringTabPage);
 		}
 	}
 }

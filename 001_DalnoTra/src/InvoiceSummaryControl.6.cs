@@ -13,64 +13,34 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceSummaryControl
 	{
-		private ref SimpleDataListView rsl => ref invoicesListView;
 		private ref SimpleDataListView m_InvoicesListView => ref invoicesListView;
-		private ref FlatTabControl rsn => ref tabControl;
 		private ref FlatTabControl m_TabControl => ref tabControl;
-		private ref ComboBox rsr => ref customerComboBox;
 		private ref ComboBox cboCustomerName => ref customerComboBox;
-		private ref DateTimePicker rsv => ref fromDatePicker;
 		private ref DateTimePicker dtmpFromDate => ref fromDatePicker;
 		private ref DateTimePicker m_InvoiceStartDate => ref fromDatePicker;
-		private ref DateTimePicker rsz => ref toDatePicker;
 		private ref DateTimePicker dtmpToDate => ref toDatePicker;
 		private ref DateTimePicker m_InvoiceEndDate => ref toDatePicker;
-		private ref RadioButton rtb => ref allDatesRadioButton;
 		private ref RadioButton optDateAll => ref allDatesRadioButton;
 		private ref RadioButton optPeriod => ref dateRangeRadioButton;
-		private ref RadioButton rsy => ref optStatusAll;
-		private ref RadioButton rsu => ref optStatusPaid;
-		private ref RadioButton rsw => ref optStatusUnPaid;
-		private ref TextBox ruf => ref searchTextBox;
 		private ref TextBox txtSearchString => ref searchTextBox;
 		/// <summary>An invoice is found through the search box of the list filter.</summary>
 		public void FindInvoice() => searchTextBox.Focus();
-		private ref TaskPanelLibrary.RoundPanel rty => ref filterPanel;
-		private ref Label rtw => ref m_ReportPanel;
-		private ref Button rug => ref m_TestDataButton;
-		private ref Label rtm => ref lblInvoiceID;
-		private ref TextBox rsp => ref summaryTextBox;
 		private ref TextBox m_Notes => ref summaryTextBox;
-		private ref SimpleDataListView rtd => ref paymentsListView;
 		private ref SimpleDataListView lvwPayments => ref paymentsListView;
 		private ref SimpleDataListView m_PaymentDataListView => ref paymentsListView;
 		private ref SimpleDataListView m_PaymentsListView => ref paymentsListView;
 		private ref Button btnAddPayment => ref addPaymentButton;
-		private ref TabPage ruc => ref recurringTabPage;
 		private ref TabPage m_RecurringTabPage => ref recurringTabPage;
 		private ref TabPage poDataTabPage => ref recurringTabPage;
 		private ref TabPage detailsTabPage => ref summaryTabPage;
-		private ref RecurringDetailsControl rud => ref recurringDetailsControl;
 		private ref RecurringDetailsControl m_recurringDetailsControl => ref recurringDetailsControl;
 		private ref RecurringDetailsControl m_RecurringDetailsControl => ref recurringDetailsControl;
-		private ref Label rtl => ref outstandingCaptionLabel;
-		private ref Label rto => ref outstandingValueLabel;
-		private ref Label rtk => ref overdueCaptionLabel;
-		private ref Label rtj => ref overdueValueLabel;
-		private ref SelectionChangedHandler rui => ref selectionChangedHandler;
-		private ref InvoiceHandler ruj => ref invoiceHandler;
-		private ref CInvoiceData ruk => ref currentInvoice;
 		private ref CInvoiceData oInvoiceData => ref currentInvoice;
 		private ref CInvoiceData m_EditInvoice => ref currentInvoice;
-		private ref decimal rum => ref totalAmount;
-		private ref CInvoiceListView run => ref invoiceListView;
 		private ref CInvoiceListView m_InvoiceDataListView => ref invoiceListView;
 		private ref CInvoiceListView m_InvoiceListView => ref invoiceListView;
-		private ref CDataAccess ruo => ref dataAccess;
 		private ref CDataAccess m_DataAccess => ref dataAccess;
-		private ref CInvoiceReportFilter rup => ref reportFilter;
 		private ref CInvoiceReportFilter m_Filter => ref reportFilter;
-		private ref FormTestData ruq => ref testData;
 		private ref FormTestData m_frmTestData => ref testData;
 		private ref FormTestData m_TestData => ref testData;
 
@@ -102,15 +72,15 @@ namespace DalnoTra
 		public void DisplayInvoiceData(CDataAccess DataAccess, CInvoiceData Invoice) => Populate(DataAccess, Invoice);
 		public void RefreshInvoice(CInvoiceData Invoice) => UpdateInvoice(Invoice);
 		/// <summary>Refills the list, so a document saved from the invoice shown (a credit note) joins it.</summary>
-		public void NotifyPanelSaved(CInvoiceData Invoice) => Populate(ruo, Invoice);
+		public void NotifyPanelSaved(CInvoiceData Invoice) => Populate(dataAccess, Invoice);
 		public void DiscardEmailClientSetup() => m_PendingEmailTextBox.Text = "";
 		public void DiscardChanges(CInvoiceData Invoice) => m_InvoiceModified = false;
 		public void Save(CDataAccess DataAccess, CInvoiceData Invoice) { Invoice.SaveInvoice(DataAccess); UpdateInvoice(Invoice); }
 		/// <summary>Makes a quote from the selected invoice's customer and lines.</summary>
-		public void InvoiceToQuote() { if (ruk != null) QuoteSummaryControl.CopyDocument(ruo, ruk, true); }
+		public void InvoiceToQuote() { if (currentInvoice != null) QuoteSummaryControl.CopyDocument(dataAccess, currentInvoice, true); }
 
 		// Members the pieces call under other names.
-		private void SaveOptions() { UpdateFilterData(); if (optStatusOverdue.Checked) rup.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly; }
+		private void SaveOptions() { UpdateFilterData(); if (optStatusOverdue.Checked) reportFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly; }
 		private void SetFilterFields() => SaveOptions();
 		private void LoadOptions() => SetupForm();
 		private void UpdateButtons() => OnSelectionChanged();
@@ -119,8 +89,8 @@ namespace DalnoTra
 		private void RemoveRecurringPage() => RemoveRecurringTab();
 		private void rvg() => OnSelectionChanged();
 		private void ruy(CInvoiceData Invoice) => InvoiceChanged(Invoice);
-		private void RefreshSelectedInvoice() => InvoiceChanged(ruk);
-		private void ResetPayments() => rtd.Clear();
+		private void RefreshSelectedInvoice() => InvoiceChanged(currentInvoice);
+		private void ResetPayments() => paymentsListView.Clear();
 		private void tabControlResized(object sender, EventArgs e) => tabControl.PerformLayout();
 		private void rvm(object sender, EventArgs e) => Notes_TextChanged(sender, e);
 		private void rvw() => RecurringDetailsControl_Changed();
@@ -134,8 +104,8 @@ namespace DalnoTra
 		private void rvx(object sender, EventArgs e) => PaymentFilter_Changed(sender, e);
 		private void rvz() => m_TestDataButton_ClickForm();
 		private void rwa() => m_TestData_Closing();
-		private void SetDuesChaserDate() => ruq.TestDate = DateTime.Today;
-		private void GetDuesChaserDate() => m_CalendarSelectorForm.ToDate = ruq.TestDate;
+		private void SetDuesChaserDate() => testData.TestDate = DateTime.Today;
+		private void GetDuesChaserDate() => m_CalendarSelectorForm.ToDate = testData.TestDate;
 
 		// The obfuscator's call wrappers of .3.
 		private static void sew(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated -= h;
@@ -276,9 +246,9 @@ namespace DalnoTra
 			addPaymentButton.Click += (s, e) => PartPayment();
 			rte.Click += DeletePaymentButton_Click;
 			optStatusOverdue.CheckedChanged += PaymentFilter_Changed;
-			rsl.RowClickedEvent += InvoicesListView_SelectedChanged;
-			rsl.RowDoubleClickedEvent += (s, Row, Tag) => ruj?.Invoke();
-			rtd.RowClickedEvent += OnSelectionChanged;
+			invoicesListView.RowClickedEvent += InvoicesListView_SelectedChanged;
+			invoicesListView.RowDoubleClickedEvent += (s, Row, Tag) => invoiceHandler?.Invoke();
+			paymentsListView.RowClickedEvent += OnSelectionChanged;
 			m_TestDataButton.Click += (s, e) => ShowTestDialog();
 		}
 	}
