@@ -40,14 +40,14 @@ namespace DalnoTra
 			totalAmount = 0.0m;
 			reportFilter = new CInvoiceReportFilter();
 			CFormSupport.Register(this);
-			rur();
+			BuildLayout();
 			SetupListView();
 			m_TestDataButton.Visible = File.Exists("c:\\directories.cs");
 			if (m_TestDataButton.Visible)
 			{
 				testData = new FormTestData(dataAccess);
-				testData.TestComplete += rvz;
-				testData.TestFailed += rwa;
+				testData.TestComplete += m_TestDataButton_ClickForm;
+				testData.TestFailed += m_TestData_Closing;
 			}
 			invoicesListView.ObjectSelectionChanged += lstvwInvoices_SelectionChanged;
 		}
@@ -60,12 +60,12 @@ namespace DalnoTra
 			// The text handler is detached while the field is cleared so resetting the form does
 			// not fire a filter change; the same detach/set/reattach pattern guards every control
 			// set below.
-			searchTextBox.TextChanged -= rvx;
+			searchTextBox.TextChanged -= PaymentFilter_Changed;
 			searchTextBox.Text = "";
-			searchTextBox.TextChanged += rvx;
+			searchTextBox.TextChanged += PaymentFilter_Changed;
 			// The handler stays detached after this method, so customer list changes are not
 			// reported until it is attached elsewhere.
-			customerComboBox.SelectedIndexChanged -= rvq;
+			customerComboBox.SelectedIndexChanged -= ReportFilter3_Changed;
 			customerComboBox.Items.Clear();
 			// Index 0 is the "All Customers" entry, so customer N in the data sits at list index
 			// N+1.
@@ -75,13 +75,13 @@ namespace DalnoTra
 				Customer = (CCustomerData)dataAccess.CustomerDataList.CustomerAtIndex(Programme);
 				customerComboBox.Items.Add(Customer.CompanyName);
 			}
-			fromDatePicker.ValueChanged -= rvn;
-			toDatePicker.ValueChanged -= rvo;
+			fromDatePicker.ValueChanged -= ReportFilter1_Changed;
+			toDatePicker.ValueChanged -= ReportFilter2_Changed;
 			fromDatePicker.Value = reportFilter.FromDate;
 			toDatePicker.Value = reportFilter.ToDate;
-			fromDatePicker.ValueChanged += rvn;
-			toDatePicker.ValueChanged += rvo;
-			allDatesRadioButton.CheckedChanged -= rvp;
+			fromDatePicker.ValueChanged += ReportFilter1_Changed;
+			toDatePicker.ValueChanged += ReportFilter2_Changed;
+			allDatesRadioButton.CheckedChanged -= ReportRange_Changed;
 			// The date pickers are enabled only when a specific date range is in force, matching
 			// the "all dates" box.
 			allDatesRadioButton.Checked = reportFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
@@ -95,10 +95,10 @@ namespace DalnoTra
 				fromDatePicker.Enabled = false;
 				toDatePicker.Enabled = false;
 			}
-			allDatesRadioButton.CheckedChanged += rvp;
-			optStatusAll.CheckedChanged -= rvr;
-			optStatusPaid.CheckedChanged -= rvt;
-			optStatusUnPaid.CheckedChanged -= rvs;
+			allDatesRadioButton.CheckedChanged += ReportRange_Changed;
+			optStatusAll.CheckedChanged -= InvoiceReportView_OnChanged;
+			optStatusPaid.CheckedChanged -= ShowPaidButton1_Click;
+			optStatusUnPaid.CheckedChanged -= ShowUnPaidButton1_Click;
 			switch (reportFilter.PaidFilter)
 			{
 				case CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly:
@@ -111,9 +111,9 @@ namespace DalnoTra
 					optStatusAll.Checked = true;
 					break;
 			}
-			optStatusAll.CheckedChanged += rvr;
-			optStatusPaid.CheckedChanged += rvt;
-			optStatusUnPaid.CheckedChanged += rvs;
+			optStatusAll.CheckedChanged += InvoiceReportView_OnChanged;
+			optStatusPaid.CheckedChanged += ShowPaidButton1_Click;
+			optStatusUnPaid.CheckedChanged += ShowUnPaidButton1_Click;
 		}
 
 	    private void lstvwInvoices_SelectionChanged(object sender, bool State, bool Hard)
@@ -199,7 +199,7 @@ namespace DalnoTra
 				}
 			}
 			else paymentsListView.Visible = false;
-			rvg();
+			OnSelectionChanged();
 		}
 
 		private void UpdateFilterData()
@@ -249,8 +249,8 @@ namespace DalnoTra
 				// data is supplied.
 				testData.Dispose();
 				testData = new FormTestData(dataAccess);
-				testData.TestComplete += rvz;
-				testData.TestFailed += rwa;
+				testData.TestComplete += m_TestDataButton_ClickForm;
+				testData.TestFailed += m_TestData_Closing;
 			}
 			// The filter is reset before the form is filled so the controls show its default
 			// values.
@@ -283,7 +283,7 @@ namespace DalnoTra
 				// With no invoices there is nothing to show, so the current invoice is dropped.
 				currentInvoice = null;
 			}
-			rvg();
+			OnSelectionChanged();
 		}
 
 		public CInvoiceData InvoiceData

@@ -35,7 +35,7 @@ namespace DalnoTra
 
 		private void OnSelectionChanged(CInvoiceData invoice)
 		{
-			ruy(invoice);
+			InvoiceChanged(invoice);
 		}
 
 		private void OnSelectionChanged()
@@ -46,12 +46,12 @@ namespace DalnoTra
 
 			// Detaches the recurring-details handler while controls are repopulated, so filling
 			// them does not raise update events; it is attached again near the end.
-			sew(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
+			sew(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
 
 			if (sex(paymentsListView) == 0)
 			{
 				sby(paymentsListView, false);
-				sby(rte, false);
+				sby(deletePaymentButton, false);
 			}
 			else
 			{
@@ -67,25 +67,25 @@ namespace DalnoTra
 			if (currentInvoice == null)
 			{
 				// The handler is removed around the text change so that clearing or setting the
-				// text does not run rvm.
-				sbf(summaryTextBox, new System.EventHandler(rvm));
+				// text does not run Notes_TextChanged.
+				sbf(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 				ryx(summaryTextBox, "");
 				sby(summaryTextBox, false);
-				rza(summaryTextBox, new System.EventHandler(rvm));
+				rza(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 
-				rzl(rtn, false);
+				rzl(outstandingColonLabel, false);
 				rzl(outstandingValueLabel, false);
 				rzl(overdueCaptionLabel, false);
 				rzl(overdueValueLabel, false);
 				rzl(lblInvoiceID, false);
 				rzl(outstandingCaptionLabel, false);
-				rzl(rtt, false);
-				rzl(rtu, false);
-				rzl(rtv, false);
-				rzl(rts, false);
-				rzl(rtq, false);
-				rzl(rtr, false);
-				rzl(rtp, false);
+				rzl(contactCaptionLabel, false);
+				rzl(contactValueLabel, false);
+				rzl(phoneFaxValueLabel, false);
+				rzl(phoneFaxCaptionLabel, false);
+				rzl(emailCaptionLabel, false);
+				rzl(emailValueLabel, false);
+				rzl(emailNotAvailableLabel, false);
 
 				saq(recurringDetailsControl, new CRecurringDetails(sfa()));
 				RemoveRecurringTab();
@@ -95,12 +95,12 @@ namespace DalnoTra
 			{
 				invoiceFlag = sfb(currentInvoice);
 
-				sbf(summaryTextBox, new System.EventHandler(rvm));
+				sbf(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 				sby(summaryTextBox, true);
 				ryx(summaryTextBox, sfc(currentInvoice));
-				rza(summaryTextBox, new System.EventHandler(rvm));
+				rza(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 
-				rzl(rtn, true);
+				rzl(outstandingColonLabel, true);
 				rzl(outstandingValueLabel, true);
 				rzl(overdueCaptionLabel, true);
 				rzl(overdueValueLabel, true);
@@ -111,53 +111,53 @@ namespace DalnoTra
 				// with an empty string.
 				if (sek(currentInvoice) == null)
 				{
-					rzl(rtu, true);
-					rzl(rtt, true);
-					ryx(rtu, seo(""));
-					rzl(rtv, true);
-					rzl(rts, true);
-					ryx(rts, GetPhoneFaxLabel());
-					// Right-aligns the label against rtq's right edge: with rtq at X 100, width 80
-					// and sdr(rts) 30, rts goes to X 150 and keeps its Y.
-					rxj(rts, new System.Drawing.Point(sfd(rtq).X + sfe(rtq).Width - sdr(rts), sfd(rts).Y));
-					ryx(rtv, seo(""));
-					rzl(rtq, true);
-					rzl(rtp, true);
-					rxj(rtp, sfd(rtr));
-					rzl(rtr, false);
+					rzl(contactValueLabel, true);
+					rzl(contactCaptionLabel, true);
+					ryx(contactValueLabel, seo(""));
+					rzl(phoneFaxValueLabel, true);
+					rzl(phoneFaxCaptionLabel, true);
+					ryx(phoneFaxCaptionLabel, GetPhoneFaxLabel());
+					// Right-aligns the label against emailCaptionLabel's right edge: with emailCaptionLabel at X 100, width 80
+					// and sdr(phoneFaxCaptionLabel) 30, phoneFaxCaptionLabel goes to X 150 and keeps its Y.
+					rxj(phoneFaxCaptionLabel, new System.Drawing.Point(sfd(emailCaptionLabel).X + sfe(emailCaptionLabel).Width - sdr(phoneFaxCaptionLabel), sfd(phoneFaxCaptionLabel).Y));
+					ryx(phoneFaxValueLabel, seo(""));
+					rzl(emailCaptionLabel, true);
+					rzl(emailNotAvailableLabel, true);
+					rxj(emailNotAvailableLabel, sfd(emailValueLabel));
+					rzl(emailValueLabel, false);
 				}
 				else
 				{
-					rzl(rtv, true);
-					rzl(rts, true);
-					ryx(rts, GetPhoneFaxLabel());
-					rxj(rts, new System.Drawing.Point(sfd(rtq).X + sfe(rtq).Width - sdr(rts), sfd(rts).Y));
-					ryx(rtv, GetPhoneFaxNumbers());
-					rzl(rtu, true);
-					rzl(rtt, true);
-					ryx(rtu, seo(sff(sek(currentInvoice))));
+					rzl(phoneFaxValueLabel, true);
+					rzl(phoneFaxCaptionLabel, true);
+					ryx(phoneFaxCaptionLabel, GetPhoneFaxLabel());
+					rxj(phoneFaxCaptionLabel, new System.Drawing.Point(sfd(emailCaptionLabel).X + sfe(emailCaptionLabel).Width - sdr(phoneFaxCaptionLabel), sfd(phoneFaxCaptionLabel).Y));
+					ryx(phoneFaxValueLabel, GetPhoneFaxNumbers());
+					rzl(contactValueLabel, true);
+					rzl(contactCaptionLabel, true);
+					ryx(contactValueLabel, seo(sff(sek(currentInvoice))));
 
-					// An empty third contact value hides rtr and moves rtp into its place.
+					// An empty third contact value hides emailValueLabel and moves emailNotAvailableLabel into its place.
 					if ((string)sfg(sek(currentInvoice)) == "")
 					{
-						rzl(rtq, true);
-						rzl(rtp, true);
-						rxj(rtp, sfd(rtr));
-						rzl(rtr, false);
+						rzl(emailCaptionLabel, true);
+						rzl(emailNotAvailableLabel, true);
+						rxj(emailNotAvailableLabel, sfd(emailValueLabel));
+						rzl(emailValueLabel, false);
 					}
 					else
 					{
-						rzl(rtq, true);
-						ryx(rtr, sfg(sek(currentInvoice)));
-						rzl(rtr, true);
-						rzl(rtp, false);
+						rzl(emailCaptionLabel, true);
+						ryx(emailValueLabel, sfg(sek(currentInvoice)));
+						rzl(emailValueLabel, true);
+						rzl(emailNotAvailableLabel, false);
 					}
 				}
 
 				if (scy(currentInvoice))
 				{
 					ryx(outstandingCaptionLabel, sfh());
-					rzl(rtn, true);
+					rzl(outstandingColonLabel, true);
 					rzl(outstandingValueLabel, true);
 					rzl(overdueCaptionLabel, false);
 					rzl(overdueValueLabel, false);
@@ -168,12 +168,12 @@ namespace DalnoTra
 					if (sfj(sfi(currentInvoice), 0.0m))
 					{
 						sfk(outstandingValueLabel, ryt());
-						sfk(rtn, ryt());
+						sfk(outstandingColonLabel, ryt());
 					}
 					else
 					{
 						sfk(outstandingValueLabel, sfl());
-						sfk(rtn, sfl());
+						sfk(outstandingColonLabel, sfl());
 					}
 
 					saq(recurringDetailsControl, null);
@@ -183,7 +183,7 @@ namespace DalnoTra
 				else
 				{
 					ryx(outstandingCaptionLabel, sfm());
-					rzl(rtn, true);
+					rzl(outstandingColonLabel, true);
 					rzl(outstandingValueLabel, true);
 					rzl(overdueCaptionLabel, true);
 					rzl(overdueValueLabel, true);
@@ -191,7 +191,7 @@ namespace DalnoTra
 					if (sfb(currentInvoice))
 					{
 						sfk(outstandingValueLabel, ryt());
-						sfk(rtn, ryt());
+						sfk(outstandingColonLabel, ryt());
 						ryx(outstandingValueLabel, sfn());
 						rzl(overdueValueLabel, false);
 						rzl(overdueCaptionLabel, false);
@@ -200,7 +200,7 @@ namespace DalnoTra
 					{
 						isPaid = true;
 						sfk(outstandingValueLabel, sfl());
-						sfk(rtn, sfl());
+						sfk(outstandingColonLabel, sfl());
 						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
 						rzl(overdueValueLabel, false);
 						rzl(overdueCaptionLabel, false);
@@ -231,7 +231,7 @@ namespace DalnoTra
 						}
 						sfk(outstandingValueLabel, sfu());
 						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
-						sfk(rtn, sfu());
+						sfk(outstandingColonLabel, sfu());
 
 						message = "";
 						if (sfb(currentInvoice))
@@ -278,13 +278,13 @@ namespace DalnoTra
 				}
 			}
 
-			sar(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(rvw));
+			sar(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
 			isListItemSelected = sey(invoicesListView) >= 0;
 
 			if (selectionChangedHandler != null)
 				sge(selectionChangedHandler, isListItemSelected, hasContactItems, isPaid, isRecurring, hasInvoice, invoiceFlag);
 
-			sby(rte, hasContactItems);
+			sby(deletePaymentButton, hasContactItems);
 		}
 
 		/// <summary>

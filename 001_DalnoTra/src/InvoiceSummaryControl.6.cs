@@ -9,7 +9,7 @@ namespace DalnoTra
 {
 	/// <summary>
 	/// Joins the pieces of InvoiceSummaryControl: the fields of .cs hold the state, the obfuscated
-	/// names of .2/.3 and the m_ names of .4 and Designer.cs point at them; rur() is the layout.
+	/// names of .2/.3 and the m_ names of .4 and Designer.cs point at them; BuildLayout() is the layout.
 	/// </summary>
 	public partial class InvoiceSummaryControl
 	{
@@ -50,10 +50,10 @@ namespace DalnoTra
 		private ComboBox cboSentDate, cmbSpecificPeriod;
 		private MaskedTextBox maskedTxtEmailDateSearch;
 		private Label m_ReportPanel, lblInvoiceID, lblNoInvoicesSelected, lblFromDate, lblToDate, lblHowMany, lblTotalOutstanding, m_PendingEmailTextBox;
-		private Label rtn, rtp, rtq, rtr, rts, rtt, rtu, rtv;
+		private Label outstandingColonLabel, emailNotAvailableLabel, emailCaptionLabel, emailValueLabel, phoneFaxCaptionLabel, contactCaptionLabel, contactValueLabel, phoneFaxValueLabel;
 		private LinkLabel m_HelpLink;
 		private InvoiceHandler m_Container;
-		private Button m_TestDataButton, rte;
+		private Button m_TestDataButton, deletePaymentButton;
 		private TabPage dueDateTabPage, invDetailsTabPage;
 		private CInvoiceReportFilter m_CalendarSelectorForm = new CInvoiceReportFilter();
 		private bool m_bDirty, m_bTracking, m_bEnableSpecialInvoiceFilters, m_InvoiceModified;
@@ -87,23 +87,9 @@ namespace DalnoTra
 		private void UpdatePaymentList(CInvoiceData Invoice) => FillReport(Invoice);
 		private void AddRecurringPage() => AddRecurringTab();
 		private void RemoveRecurringPage() => RemoveRecurringTab();
-		private void rvg() => OnSelectionChanged();
-		private void ruy(CInvoiceData Invoice) => InvoiceChanged(Invoice);
 		private void RefreshSelectedInvoice() => InvoiceChanged(currentInvoice);
 		private void ResetPayments() => paymentsListView.Clear();
 		private void tabControlResized(object sender, EventArgs e) => tabControl.PerformLayout();
-		private void rvm(object sender, EventArgs e) => Notes_TextChanged(sender, e);
-		private void rvw() => RecurringDetailsControl_Changed();
-		private void rvn(object sender, EventArgs e) => ReportFilter1_Changed(sender, e);
-		private void rvo(object sender, EventArgs e) => ReportFilter2_Changed(sender, e);
-		private void rvp(object sender, EventArgs e) => ReportRange_Changed(sender, e);
-		private void rvq(object sender, EventArgs e) => ReportFilter3_Changed(sender, e);
-		private void rvr(object sender, EventArgs e) => InvoiceReportView_OnChanged(sender, e);
-		private void rvs(object sender, EventArgs e) => ShowUnPaidButton1_Click(sender, e);
-		private void rvt(object sender, EventArgs e) => ShowPaidButton1_Click(sender, e);
-		private void rvx(object sender, EventArgs e) => PaymentFilter_Changed(sender, e);
-		private void rvz() => m_TestDataButton_ClickForm();
-		private void rwa() => m_TestData_Closing();
 		private void SetDuesChaserDate() => testData.TestDate = DateTime.Today;
 		private void GetDuesChaserDate() => m_CalendarSelectorForm.ToDate = testData.TestDate;
 
@@ -176,7 +162,7 @@ namespace DalnoTra
 		private static void sdj(CInvoiceListView l, CInvoiceData i) => l.UpdateInvoiceList(i);
 
 		/// <summary>The layout: filters on top, the list, and the details tabs below.</summary>
-		private void rur()
+		private void BuildLayout()
 		{
 			components = new System.ComponentModel.Container();
 			invoicesListView = new SimpleDataListView { Dock = DockStyle.Fill };
@@ -220,22 +206,22 @@ namespace DalnoTra
 
 			lblInvoiceID = new Label { Location = new Point(8, 8), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
 			outstandingCaptionLabel = new Label { Location = new Point(8, 32), AutoSize = true };
-			rtn = new Label { Location = new Point(110, 32), AutoSize = true, Text = ":" };
+			outstandingColonLabel = new Label { Location = new Point(110, 32), AutoSize = true, Text = ":" };
 			outstandingValueLabel = new Label { Location = new Point(120, 32), AutoSize = true };
 			overdueCaptionLabel = new Label { Location = new Point(8, 54), AutoSize = true, Text = Resources.PAID + "/" + Resources.OVERDUE + ":" };
 			overdueValueLabel = new Label { Location = new Point(120, 54), AutoSize = true };
-			rtt = new Label { Location = new Point(8, 76), AutoSize = true, Text = "Contact:" };
-			rtu = new Label { Location = new Point(120, 76), AutoSize = true };
-			rts = new Label { Location = new Point(8, 98), AutoSize = true };
-			rtv = new Label { Location = new Point(120, 98), AutoSize = true };
-			rtq = new Label { Location = new Point(8, 120), Width = 100, Text = "Email:" };
-			rtr = new Label { Location = new Point(120, 120), AutoSize = true };
-			rtp = new Label { Location = new Point(120, 142), AutoSize = true, Text = Resources.NOT_AVAILABLE };
+			contactCaptionLabel = new Label { Location = new Point(8, 76), AutoSize = true, Text = "Contact:" };
+			contactValueLabel = new Label { Location = new Point(120, 76), AutoSize = true };
+			phoneFaxCaptionLabel = new Label { Location = new Point(8, 98), AutoSize = true };
+			phoneFaxValueLabel = new Label { Location = new Point(120, 98), AutoSize = true };
+			emailCaptionLabel = new Label { Location = new Point(8, 120), Width = 100, Text = "Email:" };
+			emailValueLabel = new Label { Location = new Point(120, 120), AutoSize = true };
+			emailNotAvailableLabel = new Label { Location = new Point(120, 142), AutoSize = true, Text = Resources.NOT_AVAILABLE };
 			summaryTextBox = new TextBox { Multiline = true, Dock = DockStyle.Right, Width = 300, ScrollBars = ScrollBars.Vertical };
-			summaryTabPage.Controls.AddRange(new Control[] { summaryTextBox, lblInvoiceID, outstandingCaptionLabel, rtn, outstandingValueLabel, overdueCaptionLabel, overdueValueLabel, rtt, rtu, rts, rtv, rtq, rtr, rtp });
+			summaryTabPage.Controls.AddRange(new Control[] { summaryTextBox, lblInvoiceID, outstandingCaptionLabel, outstandingColonLabel, outstandingValueLabel, overdueCaptionLabel, overdueValueLabel, contactCaptionLabel, contactValueLabel, phoneFaxCaptionLabel, phoneFaxValueLabel, emailCaptionLabel, emailValueLabel, emailNotAvailableLabel });
 			addPaymentButton = new Button { Text = "Add payment", AutoSize = true, Dock = DockStyle.Right };
-			rte = new Button { Text = "Delete payment", AutoSize = true, Dock = DockStyle.Right };
-			paymentsTabPage.Controls.AddRange(new Control[] { paymentsListView, rte, addPaymentButton });
+			deletePaymentButton = new Button { Text = "Delete payment", AutoSize = true, Dock = DockStyle.Right };
+			paymentsTabPage.Controls.AddRange(new Control[] { paymentsListView, deletePaymentButton, addPaymentButton });
 			recurringTabPage.Controls.Add(recurringDetailsControl);
 			tabControl.TabPages.AddRange(new TabPage[] { summaryTabPage, paymentsTabPage, recurringTabPage });
 			m_PendingEmailTextBox = new Label();
@@ -244,7 +230,7 @@ namespace DalnoTra
 			Size = new Size(800, 560);
 
 			addPaymentButton.Click += (s, e) => PartPayment();
-			rte.Click += DeletePaymentButton_Click;
+			deletePaymentButton.Click += DeletePaymentButton_Click;
 			optStatusOverdue.CheckedChanged += PaymentFilter_Changed;
 			invoicesListView.RowClickedEvent += InvoicesListView_SelectedChanged;
 			invoicesListView.RowDoubleClickedEvent += (s, Row, Tag) => invoiceHandler?.Invoke();
