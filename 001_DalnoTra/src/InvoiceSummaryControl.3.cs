@@ -12,17 +12,17 @@ namespace DalnoTra
 			System.Collections.ArrayList selectedInvoices = null;
 
 			partPaymentForm = new PartPaymentForm();
-			if (sgf(partPaymentForm, dataAccess, currentInvoice, sdv(currentInvoice), sdu(currentInvoice), sfi(currentInvoice)) != System.Windows.Forms.DialogResult.OK)
+			if (MakePartPayments(partPaymentForm, dataAccess, currentInvoice, InvoiceIDOf(currentInvoice), TotalIncVATOf(currentInvoice), OutstandingOf(currentInvoice)) != System.Windows.Forms.DialogResult.OK)
 				return;
 
 			// The dialog can return null when nothing was chosen; then only the refresh runs.
-			selectedInvoices = (System.Collections.ArrayList)sgg(partPaymentForm);
+			selectedInvoices = (System.Collections.ArrayList)UpdatedInvoicesAndCreditNotesOf(partPaymentForm);
 			if (selectedInvoices != null)
 			{
 				foreach (CInvoiceData invoice in selectedInvoices)
 				{
-					scx(dataAccess, invoice);
-					sdj(invoiceListView, invoice);
+					SaveInvoice(dataAccess, invoice);
+					UpdateListedInvoice(invoiceListView, invoice);
 				}
 			}
 			OnSelectionChanged(currentInvoice);
@@ -46,21 +46,21 @@ namespace DalnoTra
 
 			// Detaches the recurring-details handler while controls are repopulated, so filling
 			// them does not raise update events; it is attached again near the end.
-			sew(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
+			DetachRecurringDetailsUpdated(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
 
-			if (sex(paymentsListView) == 0)
+			if (CountOf(paymentsListView) == 0)
 			{
-				sby(paymentsListView, false);
-				sby(deletePaymentButton, false);
+				SetEnabled(paymentsListView, false);
+				SetEnabled(deletePaymentButton, false);
 			}
 			else
 			{
 				// Resets an out-of-range or missing selection to the first item, so the list
 				// always has a valid selection when it is not empty.
-				if (sey(paymentsListView) == -1 || sey(paymentsListView) >= sex(paymentsListView))
-					rzr(paymentsListView, 0);
-				sby(paymentsListView, true);
-				sez(paymentsListView);
+				if (SelectedIndexOf(paymentsListView) == -1 || SelectedIndexOf(paymentsListView) >= CountOf(paymentsListView))
+					SetSelectedIndex(paymentsListView, 0);
+				SetEnabled(paymentsListView, true);
+				Redraw(paymentsListView);
 				hasContactItems = true;
 			}
 
@@ -68,223 +68,223 @@ namespace DalnoTra
 			{
 				// The handler is removed around the text change so that clearing or setting the
 				// text does not run Notes_TextChanged.
-				sbf(summaryTextBox, new System.EventHandler(Notes_TextChanged));
-				ryx(summaryTextBox, "");
-				sby(summaryTextBox, false);
-				rza(summaryTextBox, new System.EventHandler(Notes_TextChanged));
+				DetachTextChanged(summaryTextBox, new System.EventHandler(Notes_TextChanged));
+				SetText(summaryTextBox, "");
+				SetEnabled(summaryTextBox, false);
+				AttachTextChanged(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 
-				rzl(outstandingColonLabel, false);
-				rzl(outstandingValueLabel, false);
-				rzl(overdueCaptionLabel, false);
-				rzl(overdueValueLabel, false);
-				rzl(lblInvoiceID, false);
-				rzl(outstandingCaptionLabel, false);
-				rzl(contactCaptionLabel, false);
-				rzl(contactValueLabel, false);
-				rzl(phoneFaxValueLabel, false);
-				rzl(phoneFaxCaptionLabel, false);
-				rzl(emailCaptionLabel, false);
-				rzl(emailValueLabel, false);
-				rzl(emailNotAvailableLabel, false);
+				SetVisible(outstandingColonLabel, false);
+				SetVisible(outstandingValueLabel, false);
+				SetVisible(overdueCaptionLabel, false);
+				SetVisible(overdueValueLabel, false);
+				SetVisible(lblInvoiceID, false);
+				SetVisible(outstandingCaptionLabel, false);
+				SetVisible(contactCaptionLabel, false);
+				SetVisible(contactValueLabel, false);
+				SetVisible(phoneFaxValueLabel, false);
+				SetVisible(phoneFaxCaptionLabel, false);
+				SetVisible(emailCaptionLabel, false);
+				SetVisible(emailValueLabel, false);
+				SetVisible(emailNotAvailableLabel, false);
 
-				saq(recurringDetailsControl, new CRecurringDetails(sfa()));
+				SetRecurringData(recurringDetailsControl, new CRecurringDetails(Today()));
 				RemoveRecurringTab();
-				sby(recurringDetailsControl, false);
+				SetEnabled(recurringDetailsControl, false);
 			}
 			else
 			{
-				invoiceFlag = sfb(currentInvoice);
+				invoiceFlag = IsVoid(currentInvoice);
 
-				sbf(summaryTextBox, new System.EventHandler(Notes_TextChanged));
-				sby(summaryTextBox, true);
-				ryx(summaryTextBox, sfc(currentInvoice));
-				rza(summaryTextBox, new System.EventHandler(Notes_TextChanged));
+				DetachTextChanged(summaryTextBox, new System.EventHandler(Notes_TextChanged));
+				SetEnabled(summaryTextBox, true);
+				SetText(summaryTextBox, NotesOf(currentInvoice));
+				AttachTextChanged(summaryTextBox, new System.EventHandler(Notes_TextChanged));
 
-				rzl(outstandingColonLabel, true);
-				rzl(outstandingValueLabel, true);
-				rzl(overdueCaptionLabel, true);
-				rzl(overdueValueLabel, true);
-				rzl(lblInvoiceID, true);
-				rzl(outstandingCaptionLabel, true);
+				SetVisible(outstandingColonLabel, true);
+				SetVisible(outstandingValueLabel, true);
+				SetVisible(overdueCaptionLabel, true);
+				SetVisible(overdueValueLabel, true);
+				SetVisible(lblInvoiceID, true);
+				SetVisible(outstandingCaptionLabel, true);
 
-				// With no contact, the phone, fax and email fields still show, filled from seo
+				// With no contact, the phone, fax and email fields still show, filled from Trim
 				// with an empty string.
-				if (sek(currentInvoice) == null)
+				if (CustomerOf(currentInvoice) == null)
 				{
-					rzl(contactValueLabel, true);
-					rzl(contactCaptionLabel, true);
-					ryx(contactValueLabel, seo(""));
-					rzl(phoneFaxValueLabel, true);
-					rzl(phoneFaxCaptionLabel, true);
-					ryx(phoneFaxCaptionLabel, GetPhoneFaxLabel());
+					SetVisible(contactValueLabel, true);
+					SetVisible(contactCaptionLabel, true);
+					SetText(contactValueLabel, Trim(""));
+					SetVisible(phoneFaxValueLabel, true);
+					SetVisible(phoneFaxCaptionLabel, true);
+					SetText(phoneFaxCaptionLabel, GetPhoneFaxLabel());
 					// Right-aligns the label against emailCaptionLabel's right edge: with emailCaptionLabel at X 100, width 80
-					// and sdr(phoneFaxCaptionLabel) 30, phoneFaxCaptionLabel goes to X 150 and keeps its Y.
-					rxj(phoneFaxCaptionLabel, new System.Drawing.Point(sfd(emailCaptionLabel).X + sfe(emailCaptionLabel).Width - sdr(phoneFaxCaptionLabel), sfd(phoneFaxCaptionLabel).Y));
-					ryx(phoneFaxValueLabel, seo(""));
-					rzl(emailCaptionLabel, true);
-					rzl(emailNotAvailableLabel, true);
-					rxj(emailNotAvailableLabel, sfd(emailValueLabel));
-					rzl(emailValueLabel, false);
+					// and WidthOf(phoneFaxCaptionLabel) 30, phoneFaxCaptionLabel goes to X 150 and keeps its Y.
+					SetLocation(phoneFaxCaptionLabel, new System.Drawing.Point(LocationOf(emailCaptionLabel).X + SizeOf(emailCaptionLabel).Width - WidthOf(phoneFaxCaptionLabel), LocationOf(phoneFaxCaptionLabel).Y));
+					SetText(phoneFaxValueLabel, Trim(""));
+					SetVisible(emailCaptionLabel, true);
+					SetVisible(emailNotAvailableLabel, true);
+					SetLocation(emailNotAvailableLabel, LocationOf(emailValueLabel));
+					SetVisible(emailValueLabel, false);
 				}
 				else
 				{
-					rzl(phoneFaxValueLabel, true);
-					rzl(phoneFaxCaptionLabel, true);
-					ryx(phoneFaxCaptionLabel, GetPhoneFaxLabel());
-					rxj(phoneFaxCaptionLabel, new System.Drawing.Point(sfd(emailCaptionLabel).X + sfe(emailCaptionLabel).Width - sdr(phoneFaxCaptionLabel), sfd(phoneFaxCaptionLabel).Y));
-					ryx(phoneFaxValueLabel, GetPhoneFaxNumbers());
-					rzl(contactValueLabel, true);
-					rzl(contactCaptionLabel, true);
-					ryx(contactValueLabel, seo(sff(sek(currentInvoice))));
+					SetVisible(phoneFaxValueLabel, true);
+					SetVisible(phoneFaxCaptionLabel, true);
+					SetText(phoneFaxCaptionLabel, GetPhoneFaxLabel());
+					SetLocation(phoneFaxCaptionLabel, new System.Drawing.Point(LocationOf(emailCaptionLabel).X + SizeOf(emailCaptionLabel).Width - WidthOf(phoneFaxCaptionLabel), LocationOf(phoneFaxCaptionLabel).Y));
+					SetText(phoneFaxValueLabel, GetPhoneFaxNumbers());
+					SetVisible(contactValueLabel, true);
+					SetVisible(contactCaptionLabel, true);
+					SetText(contactValueLabel, Trim(ContactNameOf(CustomerOf(currentInvoice))));
 
 					// An empty third contact value hides emailValueLabel and moves emailNotAvailableLabel into its place.
-					if ((string)sfg(sek(currentInvoice)) == "")
+					if (EmailAddressOf(CustomerOf(currentInvoice)) == "")
 					{
-						rzl(emailCaptionLabel, true);
-						rzl(emailNotAvailableLabel, true);
-						rxj(emailNotAvailableLabel, sfd(emailValueLabel));
-						rzl(emailValueLabel, false);
+						SetVisible(emailCaptionLabel, true);
+						SetVisible(emailNotAvailableLabel, true);
+						SetLocation(emailNotAvailableLabel, LocationOf(emailValueLabel));
+						SetVisible(emailValueLabel, false);
 					}
 					else
 					{
-						rzl(emailCaptionLabel, true);
-						ryx(emailValueLabel, sfg(sek(currentInvoice)));
-						rzl(emailValueLabel, true);
-						rzl(emailNotAvailableLabel, false);
+						SetVisible(emailCaptionLabel, true);
+						SetText(emailValueLabel, EmailAddressOf(CustomerOf(currentInvoice)));
+						SetVisible(emailValueLabel, true);
+						SetVisible(emailNotAvailableLabel, false);
 					}
 				}
 
-				if (scy(currentInvoice))
+				if (IsCreditNote(currentInvoice))
 				{
-					ryx(outstandingCaptionLabel, sfh());
-					rzl(outstandingColonLabel, true);
-					rzl(outstandingValueLabel, true);
-					rzl(overdueCaptionLabel, false);
-					rzl(overdueValueLabel, false);
-					ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
+					SetText(outstandingCaptionLabel, CreditAvailableText());
+					SetVisible(outstandingColonLabel, true);
+					SetVisible(outstandingValueLabel, true);
+					SetVisible(overdueCaptionLabel, false);
+					SetVisible(overdueValueLabel, false);
+					SetText(outstandingValueLabel, FormatAmount(OutstandingOf(currentInvoice)));
 
-					// The colour of the amount depends on whether sfj holds for the amount and
+					// The colour of the amount depends on whether AreEqual holds for the amount and
 					// zero.
-					if (sfj(sfi(currentInvoice), 0.0m))
+					if (AreEqual(OutstandingOf(currentInvoice), 0.0m))
 					{
-						sfk(outstandingValueLabel, ryt());
-						sfk(outstandingColonLabel, ryt());
+						SetForeColor(outstandingValueLabel, BlackColor());
+						SetForeColor(outstandingColonLabel, BlackColor());
 					}
 					else
 					{
-						sfk(outstandingValueLabel, sfl());
-						sfk(outstandingColonLabel, sfl());
+						SetForeColor(outstandingValueLabel, GreenColor());
+						SetForeColor(outstandingColonLabel, GreenColor());
 					}
 
-					saq(recurringDetailsControl, null);
-					sby(recurringDetailsControl, false);
+					SetRecurringData(recurringDetailsControl, null);
+					SetEnabled(recurringDetailsControl, false);
 					RemoveRecurringTab();
 				}
 				else
 				{
-					ryx(outstandingCaptionLabel, sfm());
-					rzl(outstandingColonLabel, true);
-					rzl(outstandingValueLabel, true);
-					rzl(overdueCaptionLabel, true);
-					rzl(overdueValueLabel, true);
+					SetText(outstandingCaptionLabel, OutstandingText());
+					SetVisible(outstandingColonLabel, true);
+					SetVisible(outstandingValueLabel, true);
+					SetVisible(overdueCaptionLabel, true);
+					SetVisible(overdueValueLabel, true);
 
-					if (sfb(currentInvoice))
+					if (IsVoid(currentInvoice))
 					{
-						sfk(outstandingValueLabel, ryt());
-						sfk(outstandingColonLabel, ryt());
-						ryx(outstandingValueLabel, sfn());
-						rzl(overdueValueLabel, false);
-						rzl(overdueCaptionLabel, false);
+						SetForeColor(outstandingValueLabel, BlackColor());
+						SetForeColor(outstandingColonLabel, BlackColor());
+						SetText(outstandingValueLabel, VoidText());
+						SetVisible(overdueValueLabel, false);
+						SetVisible(overdueCaptionLabel, false);
 					}
-					else if (sfo(currentInvoice))
+					else if (IsPaidInFull(currentInvoice))
 					{
 						isPaid = true;
-						sfk(outstandingValueLabel, sfl());
-						sfk(outstandingColonLabel, sfl());
-						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
-						rzl(overdueValueLabel, false);
-						rzl(overdueCaptionLabel, false);
+						SetForeColor(outstandingValueLabel, GreenColor());
+						SetForeColor(outstandingColonLabel, GreenColor());
+						SetText(outstandingValueLabel, FormatAmount(OutstandingOf(currentInvoice)));
+						SetVisible(overdueValueLabel, false);
+						SetVisible(overdueCaptionLabel, false);
 
 						try
 						{
-							// Days from the last payment in the list to sfp. The catch blanks the
+							// Days from the last payment in the list to DateOf(currentInvoice). The catch blanks the
 							// text when there are no payments or a value is missing.
-							System.TimeSpan interval = sfq(seg((CPayment)sdy(sdx(currentInvoice), sej(sdx(currentInvoice)) - 1)), sfp(currentInvoice));
-							ryx(overdueValueLabel, ((int)interval.TotalDays).ToString() + " " + GetTimeMeasurement((int)interval.TotalDays) + " " + (string)sfr());
+							System.TimeSpan interval = Subtract(DateOf((CPayment)ItemAt(PaymentsOf(currentInvoice), CountOf(PaymentsOf(currentInvoice)) - 1)), DateOf(currentInvoice));
+							SetText(overdueValueLabel, ((int)interval.TotalDays).ToString() + " " + GetTimeMeasurement((int)interval.TotalDays) + " " + BeforePaymentText());
 						}
 						catch (System.Exception)
 						{
-							ryx(overdueValueLabel, "");
+							SetText(overdueValueLabel, "");
 						}
 					}
 					else
 					{
-						if (sft(currentInvoice))
+						if (IsOverDue(currentInvoice))
 						{
-							sfk(overdueValueLabel, sfu());
-							sfk(overdueCaptionLabel, sfu());
+							SetForeColor(overdueValueLabel, RedColor());
+							SetForeColor(overdueCaptionLabel, RedColor());
 						}
 						else
 						{
-							sfk(overdueValueLabel, ryt());
-							sfk(overdueCaptionLabel, ryt());
+							SetForeColor(overdueValueLabel, BlackColor());
+							SetForeColor(overdueCaptionLabel, BlackColor());
 						}
-						sfk(outstandingValueLabel, sfu());
-						ryx(outstandingValueLabel, sef(sfi(currentInvoice)));
-						sfk(outstandingColonLabel, sfu());
+						SetForeColor(outstandingValueLabel, RedColor());
+						SetText(outstandingValueLabel, FormatAmount(OutstandingOf(currentInvoice)));
+						SetForeColor(outstandingColonLabel, RedColor());
 
 						message = "";
-						if (sfb(currentInvoice))
-							message = (string)sfn();
+						if (IsVoid(currentInvoice))
+							message = VoidText();
 						else
 						{
 							try
 							{
 								// The result is discarded; the call only makes the catch blank the
 								// message when it throws.
-								sfq(sfa(), sfp(currentInvoice));
-								message = sfv(currentInvoice).ToString() + " " + GetTimeMeasurement(sfv(currentInvoice)) + " " + (string)sfw();
+								Subtract(Today(), DateOf(currentInvoice));
+								message = DaysSinceRaised(currentInvoice).ToString() + " " + GetTimeMeasurement(DaysSinceRaised(currentInvoice)) + " " + SinceRaisedText();
 							}
 							catch (System.Exception)
 							{
 								message = "";
 							}
 
-							days = sfx(currentInvoice);
+							days = DaysUntilDue(currentInvoice);
 							// A negative day count is shown as a positive number with a different
 							// phrase, and zero has its own phrase.
 							if (days < 0)
 							{
 								days = -days;
-								message = message + ". " + (string)sfy() + " " + days.ToString();
+								message = message + ". " + DaysOverDueText() + " " + days.ToString();
 							}
 							else if (days == 0)
-								message = message + ". " + sfz();
+								message = message + ". " + AmountDueText();
 							else
-								message = message + ". " + days.ToString() + " " + (string)sgb();
+								message = message + ". " + days.ToString() + " " + DaysUntilDueText();
 						}
-						ryx(overdueValueLabel, message);
+						SetText(overdueValueLabel, message);
 					}
 
-					saq(recurringDetailsControl, sgc(currentInvoice));
-					sby(recurringDetailsControl, sgd(currentInvoice));
-					if (sgd(currentInvoice))
+					SetRecurringData(recurringDetailsControl, RecurringDetailsOf(currentInvoice));
+					SetEnabled(recurringDetailsControl, IsRecurring(currentInvoice));
+					if (IsRecurring(currentInvoice))
 						AddRecurringTab();
 					else
 						RemoveRecurringTab();
 
-					isRecurring = sgd(currentInvoice);
+					isRecurring = IsRecurring(currentInvoice);
 					hasInvoice = true;
 				}
 			}
 
-			sar(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
-			isListItemSelected = sey(invoicesListView) >= 0;
+			AttachRecurringDetailsUpdated(recurringDetailsControl, new RecurringDetailsControl.RecurringDetailsUpdatedHandler(RecurringDetailsControl_Changed));
+			isListItemSelected = SelectedIndexOf(invoicesListView) >= 0;
 
 			if (selectionChangedHandler != null)
-				sge(selectionChangedHandler, isListItemSelected, hasContactItems, isPaid, isRecurring, hasInvoice, invoiceFlag);
+				RaiseSelectionChanged(selectionChangedHandler, isListItemSelected, hasContactItems, isPaid, isRecurring, hasInvoice, invoiceFlag);
 
-			sby(deletePaymentButton, hasContactItems);
+			SetEnabled(deletePaymentButton, hasContactItems);
 		}
 
 		/// <summary>
@@ -295,10 +295,10 @@ namespace DalnoTra
 		{
 			string phone = "", fax = "", label = "";
 
-			if (sek(currentInvoice) != null)
+			if (CustomerOf(currentInvoice) != null)
 			{
-				phone = (string)sel(sek(currentInvoice));
-				fax = (string)sem(sek(currentInvoice));
+				phone = PhoneNumberOf(CustomerOf(currentInvoice));
+				fax = FaxNumberOf(CustomerOf(currentInvoice));
 			}
 
 			if (phone != "")
@@ -327,10 +327,10 @@ namespace DalnoTra
 		{
 			string phone = "", fax = "", numbers;
 
-			if (sek(currentInvoice) != null)
+			if (CustomerOf(currentInvoice) != null)
 			{
-				phone = (string)sel(sek(currentInvoice));
-				fax = (string)sem(sek(currentInvoice));
+				phone = PhoneNumberOf(CustomerOf(currentInvoice));
+				fax = FaxNumberOf(CustomerOf(currentInvoice));
 			}
 
 			numbers = phone;
@@ -341,7 +341,7 @@ namespace DalnoTra
 				numbers += fax;
 			}
 
-			return (string)seo(numbers);
+			return Trim(numbers);
 		}
 
 		/// <summary>
@@ -350,22 +350,22 @@ namespace DalnoTra
 		private string GetTimeMeasurement(int days)
 		{
 			if (days == 1)
-				return (string)sep();
+				return DayText();
 			else
-				return (string)seq();
+				return DaysText();
 		}
 
 		private void RemoveRecurringTab()
 		{
 			// The presence check keeps the tab from being removed, or added below, twice.
-			if (ses(ser(tabControl), recurringTabPage))
-				seu(ser(tabControl), recurringTabPage);
+			if (ContainsPage(TabPagesOf(tabControl), recurringTabPage))
+				RemovePage(TabPagesOf(tabControl), recurringTabPage);
 		}
 
 		private void AddRecurringTab()
 		{
-			if (!ses(ser(tabControl), recurringTabPage))
-				sev(ser(tabControl), recurringTabPage);
+			if (!ContainsPage(TabPagesOf(tabControl), recurringTabPage))
+				AddPage(TabPagesOf(tabControl), recurringTabPage);
 		}
 	}
 }

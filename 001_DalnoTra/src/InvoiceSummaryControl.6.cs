@@ -8,8 +8,8 @@ namespace SliQOptionButton { }
 namespace DalnoTra
 {
 	/// <summary>
-	/// Joins the pieces of InvoiceSummaryControl: the fields of .cs hold the state, the obfuscated
-	/// names of .2/.3 and the m_ names of .4 and Designer.cs point at them; BuildLayout() is the layout.
+	/// Joins the pieces of InvoiceSummaryControl: the fields of .cs hold the state, the other names
+	/// of .4 and Designer.cs point at them; BuildLayout() is the layout.
 	/// </summary>
 	public partial class InvoiceSummaryControl
 	{
@@ -94,72 +94,72 @@ namespace DalnoTra
 		private void GetDuesChaserDate() => m_CalendarSelectorForm.ToDate = testData.TestDate;
 
 		// The obfuscator's call wrappers of .3.
-		private static void sew(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated -= h;
-		private static void sar(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated += h;
-		private static void saq(RecurringDetailsControl c, CRecurringDetails d) => c.Data = d;
-		private static void sbf(Control c, EventHandler h) => c.TextChanged -= h;
-		private static void rza(Control c, EventHandler h) => c.TextChanged += h;
-		private static void sby(Control c, bool b) => c.Enabled = b;
-		private static void rzl(Control c, bool b) => c.Visible = b;
-		private static void ryx(Control c, string s) => c.Text = s;
-		private static void rxj(Control c, Point p) => c.Location = p;
-		private static void sfk(Control c, Color k) => c.ForeColor = k;
-		private static Point sfd(Control c) => c.Location;
-		private static Size sfe(Control c) => c.Size;
-		private static int sdr(Control c) => c.Width;
-		private static int sex(SimpleDataListView l) => l.Count;
-		private static int sey(SimpleDataListView l) => l.SelectedIndex;
-		private static void rzr(SimpleDataListView l, int i) => l.SelectedIndex = i;
-		private static void sez(SimpleDataListView l) => l.Invalidate();
-		private static TabControl.TabPageCollection ser(TabControl t) => t.TabPages;
-		private static bool ses(TabControl.TabPageCollection p, TabPage t) => p.Contains(t);
-		private static void seu(TabControl.TabPageCollection p, TabPage t) => p.Remove(t);
-		private static void sev(TabControl.TabPageCollection p, TabPage t) => p.Add(t);
-		private static void sge(SelectionChangedHandler h, bool a, bool b, bool c, bool d, bool e, bool f) => h(a, b, c, d, e, f);
-		private static DateTime sfa() => DateTime.Today;
-		private static TimeSpan sfq(DateTime a, DateTime b) => a - b;
-		private static bool sfj(decimal a, decimal b) => a == b;
-		private static string sef(decimal a) => (string)j.ao.kzg(a);
-		private static string seo(string s) => s.Trim();
-		private static Color ryt() => Color.Black;
-		private static Color sfl() => Color.Green;
-		private static Color sfu() => Color.Red;
-		private static bool sfb(CInvoiceData i) => i.Void;
-		private static bool scy(CInvoiceData i) => i.IsCreditNote;
-		private static bool sfo(CInvoiceData i) => i.PaidinFull;
-		private static bool sft(CInvoiceData i) => i.OverDue;
-		private static bool sgd(CInvoiceData i) => i.IsRecurring;
-		private static string sfc(CInvoiceData i) => i.Notes;
-		private static decimal sfi(CInvoiceData i) => i.Outstanding;
-		private static decimal sdu(CInvoiceData i) => i.TotalIncVAT;
-		private static string sdv(CInvoiceData i) => i.InvoiceID;
-		private static DateTime sfp(CInvoiceData i) => i.Date;
-		private static int sfv(CInvoiceData i) => (DateTime.Today - i.Date).Days;
-		private static int sfx(CInvoiceData i) => (i.DueDate - DateTime.Today).Days;
-		private static CRecurringDetails sgc(CInvoiceData i) => i.RecurringDetails;
-		private static CCustomerData sek(CInvoiceData i) => i.CustomerData;
-		private static System.Collections.ArrayList sdx(CInvoiceData i) => i.Payments;
-		private static int sej(System.Collections.ArrayList l) => l.Count;
-		private static object sdy(System.Collections.ArrayList l, int n) => l[n];
-		private static DateTime seg(CPayment p) => p.Date;
-		private static string sff(CCustomerData c) => c.ContactName;
-		private static string sfg(CCustomerData c) => c.EmailAddress;
-		private static string sel(CCustomerData c) => c.PhoneNumber;
-		private static string sem(CCustomerData c) => c.FaxNumber;
-		private static string sfh() => Resources.CREDIT_NOTE_CREDIT_AVAILABLE;
-		private static string sfm() => Resources.OUTSTANDING;
-		private static string sfn() => Resources.VOID;
-		private static string sfr() => Resources.BEFORE_PAYMENT;
-		private static string sep() => Resources.DAY;
-		private static string seq() => Resources.DAYS;
-		private static string sfw() => Resources.SINCE_RAISED;
-		private static string sfy() => Resources.DAYS_OVER_DUE;
-		private static string sfz() => Resources.AMOUNT_DUE;
-		private static string sgb() => Resources.DAYS_UNTIL_DUE;
-		private static DialogResult sgf(PartPaymentForm f, CDataAccess d, CInvoiceData i, string id, decimal total, decimal outstanding) => f.MakePartPayments(d, i, id, total, outstanding);
-		private static object sgg(PartPaymentForm f) => f.UpdatedInvoicesAndCreditNotes;
-		private static void scx(CDataAccess d, CInvoiceData i) => d.SaveInvoice(i);
-		private static void sdj(CInvoiceListView l, CInvoiceData i) => l.UpdateInvoiceList(i);
+		private static void DetachRecurringDetailsUpdated(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated -= h;
+		private static void AttachRecurringDetailsUpdated(RecurringDetailsControl c, RecurringDetailsControl.RecurringDetailsUpdatedHandler h) => c.RecurringDetailsUpdated += h;
+		private static void SetRecurringData(RecurringDetailsControl c, CRecurringDetails d) => c.Data = d;
+		private static void DetachTextChanged(Control c, EventHandler h) => c.TextChanged -= h;
+		private static void AttachTextChanged(Control c, EventHandler h) => c.TextChanged += h;
+		private static void SetEnabled(Control c, bool b) => c.Enabled = b;
+		private static void SetVisible(Control c, bool b) => c.Visible = b;
+		private static void SetText(Control c, string s) => c.Text = s;
+		private static void SetLocation(Control c, Point p) => c.Location = p;
+		private static void SetForeColor(Control c, Color k) => c.ForeColor = k;
+		private static Point LocationOf(Control c) => c.Location;
+		private static Size SizeOf(Control c) => c.Size;
+		private static int WidthOf(Control c) => c.Width;
+		private static int CountOf(SimpleDataListView l) => l.Count;
+		private static int SelectedIndexOf(SimpleDataListView l) => l.SelectedIndex;
+		private static void SetSelectedIndex(SimpleDataListView l, int i) => l.SelectedIndex = i;
+		private static void Redraw(SimpleDataListView l) => l.Invalidate();
+		private static TabControl.TabPageCollection TabPagesOf(TabControl t) => t.TabPages;
+		private static bool ContainsPage(TabControl.TabPageCollection p, TabPage t) => p.Contains(t);
+		private static void RemovePage(TabControl.TabPageCollection p, TabPage t) => p.Remove(t);
+		private static void AddPage(TabControl.TabPageCollection p, TabPage t) => p.Add(t);
+		private static void RaiseSelectionChanged(SelectionChangedHandler h, bool a, bool b, bool c, bool d, bool e, bool f) => h(a, b, c, d, e, f);
+		private static DateTime Today() => DateTime.Today;
+		private static TimeSpan Subtract(DateTime a, DateTime b) => a - b;
+		private static bool AreEqual(decimal a, decimal b) => a == b;
+		private static string FormatAmount(decimal a) => (string)j.ao.kzg(a);
+		private static string Trim(string s) => s.Trim();
+		private static Color BlackColor() => Color.Black;
+		private static Color GreenColor() => Color.Green;
+		private static Color RedColor() => Color.Red;
+		private static bool IsVoid(CInvoiceData i) => i.Void;
+		private static bool IsCreditNote(CInvoiceData i) => i.IsCreditNote;
+		private static bool IsPaidInFull(CInvoiceData i) => i.PaidinFull;
+		private static bool IsOverDue(CInvoiceData i) => i.OverDue;
+		private static bool IsRecurring(CInvoiceData i) => i.IsRecurring;
+		private static string NotesOf(CInvoiceData i) => i.Notes;
+		private static decimal OutstandingOf(CInvoiceData i) => i.Outstanding;
+		private static decimal TotalIncVATOf(CInvoiceData i) => i.TotalIncVAT;
+		private static string InvoiceIDOf(CInvoiceData i) => i.InvoiceID;
+		private static DateTime DateOf(CInvoiceData i) => i.Date;
+		private static int DaysSinceRaised(CInvoiceData i) => (DateTime.Today - i.Date).Days;
+		private static int DaysUntilDue(CInvoiceData i) => (i.DueDate - DateTime.Today).Days;
+		private static CRecurringDetails RecurringDetailsOf(CInvoiceData i) => i.RecurringDetails;
+		private static CCustomerData CustomerOf(CInvoiceData i) => i.CustomerData;
+		private static System.Collections.ArrayList PaymentsOf(CInvoiceData i) => i.Payments;
+		private static int CountOf(System.Collections.ArrayList l) => l.Count;
+		private static object ItemAt(System.Collections.ArrayList l, int n) => l[n];
+		private static DateTime DateOf(CPayment p) => p.Date;
+		private static string ContactNameOf(CCustomerData c) => c.ContactName;
+		private static string EmailAddressOf(CCustomerData c) => c.EmailAddress;
+		private static string PhoneNumberOf(CCustomerData c) => c.PhoneNumber;
+		private static string FaxNumberOf(CCustomerData c) => c.FaxNumber;
+		private static string CreditAvailableText() => Resources.CREDIT_NOTE_CREDIT_AVAILABLE;
+		private static string OutstandingText() => Resources.OUTSTANDING;
+		private static string VoidText() => Resources.VOID;
+		private static string BeforePaymentText() => Resources.BEFORE_PAYMENT;
+		private static string DayText() => Resources.DAY;
+		private static string DaysText() => Resources.DAYS;
+		private static string SinceRaisedText() => Resources.SINCE_RAISED;
+		private static string DaysOverDueText() => Resources.DAYS_OVER_DUE;
+		private static string AmountDueText() => Resources.AMOUNT_DUE;
+		private static string DaysUntilDueText() => Resources.DAYS_UNTIL_DUE;
+		private static DialogResult MakePartPayments(PartPaymentForm f, CDataAccess d, CInvoiceData i, string id, decimal total, decimal outstanding) => f.MakePartPayments(d, i, id, total, outstanding);
+		private static object UpdatedInvoicesAndCreditNotesOf(PartPaymentForm f) => f.UpdatedInvoicesAndCreditNotes;
+		private static void SaveInvoice(CDataAccess d, CInvoiceData i) => d.SaveInvoice(i);
+		private static void UpdateListedInvoice(CInvoiceListView l, CInvoiceData i) => l.UpdateInvoiceList(i);
 
 		/// <summary>The layout: filters on top, the list, and the details tabs below.</summary>
 		private void BuildLayout()
