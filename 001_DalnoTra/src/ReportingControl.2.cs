@@ -18,13 +18,13 @@ namespace DalnoTra
 			//
 			InitializeComponent();
 
-			nuo			= GetInitialReportColor();
-			nup			= new CDataPrinter();
-			nur			= new CPrintOptions();
-			nus			= new        ArrayList();
-			nuu			= new CDataPrinter.CDeviceContext();
-			nuv			= new CDataPrinter.CDeviceContext();
-			nux			= new CInvoiceReportFilter();
+			backgroundColor			= GetInitialReportColor();
+			printer			= new CDataPrinter();
+			printOptions			= new CPrintOptions();
+			bitmaps			= new        ArrayList();
+			deviceContext			= new CDataPrinter.CDeviceContext();
+			minDeviceContext			= new CDataPrinter.CDeviceContext();
+			invoiceFilter			= new CInvoiceReportFilter();
 
 			ApplyFormSkin(this);
 			InitializeReportLayout();
@@ -53,7 +53,7 @@ namespace DalnoTra
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		public void LoadData(CDataAccess DataAccess)
 		{
-			nuw		= DataAccess;
+			invoiceDataAccess		= DataAccess;
 
 			HookControlEvents();
 			InitializeFilters();
@@ -62,7 +62,7 @@ namespace DalnoTra
 			// list index.
 			if(ntx.SelectedIndex == -1)
 			{
-				ntx.SelectedIndex = (int)nut;
+				ntx.SelectedIndex = (int)reportType;
 			}
 
 			SetFilterControlStates();
@@ -121,19 +121,19 @@ namespace DalnoTra
 			this.nuf.Click -=
 				new System.EventHandler(this.OnSelectReportColor);
 
-			nud.Checked		= nuw.ControlData.AlternateReportLines;
-			nuf.Enabled		= nuw.ControlData.AlternateReportLines;
-			nue.BackColor	= nuw.ControlData.AlternateReportLineColor;
+			nud.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
+			nuf.Enabled		= invoiceDataAccess.ControlData.AlternateReportLines;
+			nue.BackColor	= invoiceDataAccess.ControlData.AlternateReportLineColor;
 
 			// The stored colour is used only when the custom colour option is on. Otherwise the
 			// default colour is used, but the stored colour is still shown in the swatch.
-			if(nuw.ControlData.AlternateReportLines == true)
+			if(invoiceDataAccess.ControlData.AlternateReportLines == true)
 			{
-				nuo = nuw.ControlData.AlternateReportLineColor;
+				backgroundColor = invoiceDataAccess.ControlData.AlternateReportLineColor;
 			}
 			else
 			{
-				nuo = GetDefaultReportColor();
+				backgroundColor = GetDefaultReportColor();
 			}
 
 			this.nud.CheckedChanged +=
@@ -161,14 +161,14 @@ namespace DalnoTra
 
 			e = -1;
 
-			for (f = 0; f < nuw.CustomerDataList.NumberOfCustomers; f++)
+			for (f = 0; f < invoiceDataAccess.CustomerDataList.NumberOfCustomers; f++)
 			{
-				g = nuw.CustomerDataList.CustomerAtIndex(f);
+				g = invoiceDataAccess.CustomerDataList.CustomerAtIndex(f);
 
 				ntt.Items.Add(g.CompanyName);
 
-				if (nux.AnyCustomer == false &&
-					g.CompanyName == nux.SpecificCustomer)
+				if (invoiceFilter.AnyCustomer == false &&
+					g.CompanyName == invoiceFilter.SpecificCustomer)
 				{
 					e = f;
 				}
@@ -196,8 +196,8 @@ namespace DalnoTra
 			this.ntr.ValueChanged -=
 				new System.EventHandler(this.OnEndDateChanged);
 
-			nsl.Value = nux.FromDate;
-			ntr.Value = nux.ToDate;
+			nsl.Value = invoiceFilter.FromDate;
+			ntr.Value = invoiceFilter.ToDate;
 
 			this.nsl.ValueChanged +=
 				new System.EventHandler(this.OnStartDateChanged);
@@ -206,7 +206,7 @@ namespace DalnoTra
 
 			PrepareDateFilterControls();
 
-			h = nux.DateCriterion;
+			h = invoiceFilter.DateCriterion;
 
 			switch (h)
 			{
@@ -235,8 +235,8 @@ namespace DalnoTra
 
 			// The date pickers can be edited only for a custom date range. The other choices set
 			// their dates themselves or use no dates.
-			nsl.Enabled = (nux.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
-			ntr.Enabled = (nux.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			nsl.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			ntr.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
 
 			UpdateDateFilterControls();
 
@@ -247,7 +247,7 @@ namespace DalnoTra
 			this.ntv.CheckedChanged -=
 				new System.EventHandler(this.OnUnPaidInvoicesRbModify);
 
-			i = nux.PaidFilter;
+			i = invoiceFilter.PaidFilter;
 
 			switch (i)
 			{
@@ -278,7 +278,7 @@ namespace DalnoTra
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void SetFilterControlStates()
 		{
-			switch(nut)
+			switch(reportType)
 			{
 				case ReportingControl.T_REPORT_TYPE.SALES_BY_CUSTOMER:
 				case ReportingControl.T_REPORT_TYPE.SALES_BY_SALESPERSON:
@@ -302,8 +302,8 @@ namespace DalnoTra
 
 			// These two report types always use every invoice. "All" is checked and all three paid
 			// status buttons are locked.
-			if(nut == ReportingControl.T_REPORT_TYPE.QUOTES_BY_SALESPERSON ||
-				nut == ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY)
+			if(reportType == ReportingControl.T_REPORT_TYPE.QUOTES_BY_SALESPERSON ||
+				reportType == ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY)
 			{
 				ntw.Checked		= true;
 				ntw.Enabled		= false;
@@ -325,46 +325,46 @@ namespace DalnoTra
 			{
 				// Reverses the offset used when filling the box: box index 3 maps back to customer
 				// list index 2, because item 0 means all customers.
-				nux.SpecificCustomer = nuw.CustomerDataList.CustomerAtIndex(ntt.SelectedIndex - 1).CompanyName;
+				invoiceFilter.SpecificCustomer = invoiceDataAccess.CustomerDataList.CustomerAtIndex(ntt.SelectedIndex - 1).CompanyName;
 			}
 			else
 			{
-				nux.SetAnyCustomer();
+				invoiceFilter.SetAnyCustomer();
 			}
 
-			nux.FromDate = nsl.Value;
-			nux.ToDate = ntr.Value;
+			invoiceFilter.FromDate = nsl.Value;
+			invoiceFilter.ToDate = ntr.Value;
 
 			// If none of the first three buttons is checked, the range counts as custom dates.
 			if (nul.Checked == true)
 			{
-				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
+				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 			}
 			else if (nuj.Checked == true)
 			{
-				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
+				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
 			}
 			else if (nuk.Checked == true)
 			{
-				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
+				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
 			}
 			else
 			{
-				nux.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
+				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates;
 			}
 
 			// When neither "all" nor "paid" is checked, the filter becomes unpaid only.
 			if (ntw.Checked == true)
 			{
-				nux.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
+				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
 			}
 			else if (ntu.Checked == true)
 			{
-				nux.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
+				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
 			}
 			else
 			{
-				nux.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
+				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
 			}
 		}
 
@@ -377,23 +377,23 @@ namespace DalnoTra
 		{
 			if(nud.Checked == true)
 			{
-				nuo				= nue.BackColor;
+				backgroundColor				= nue.BackColor;
 				nuf.Enabled		= true;
 				nue.Enabled		= true;
 			}
 			else
 			{
-				nuo				= GetDefaultReportColor();
+				backgroundColor				= GetDefaultReportColor();
 				nuf.Enabled		= false;
 				nue.Enabled		= false;
 			}
 
-			// nuw is only set in LoadData. Before that the colour choice changes the display, but
+			// invoiceDataAccess is only set in LoadData. Before that the colour choice changes the display, but
 			// nothing is saved.
-			if(nuw != null)
+			if(invoiceDataAccess != null)
 			{
-				nuw.ControlData.AlternateReportLines = nud.Checked;
-				nuw.Save(nuw.ControlData);
+				invoiceDataAccess.ControlData.AlternateReportLines = nud.Checked;
+				invoiceDataAccess.Save(invoiceDataAccess.ControlData);
 			}
 
 			RefreshReport();
@@ -409,7 +409,7 @@ namespace DalnoTra
 				nsl.Value = ntr.Value;
 			}
 
-			nuw.CompanyData.StartReportDate = nsl.Value;
+			invoiceDataAccess.CompanyData.StartReportDate = nsl.Value;
 			RefreshReport();
 		}
 

@@ -16,16 +16,16 @@ namespace DalnoTra
 			if (t::MessageBox.Ask(1508))
 				return;
 
-			nut = in_ReportType;
+			reportType = in_ReportType;
 			// Runs after the report type is stored, so TidyUp sees the new type.
 			TidyUp();
 
-			switch(nut)
+			switch(reportType)
 			{
 				case T_REPORT_TYPE.SALES_BY_CUSTOMER :
 				case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY :
 					BuildReportFilter();
-					nuz = new CCustomerReportData(nuw, nux);
+					customerData = new CCustomerReportData(invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
 				{
@@ -35,7 +35,7 @@ namespace DalnoTra
 					unpaidFilter.Default();
 					unpaidFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 					unpaidFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly;
-					nuz = new CCustomerReportData(nuw, unpaidFilter);
+					customerData = new CCustomerReportData(invoiceDataAccess, unpaidFilter);
 					break;
 				}
 				case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
@@ -44,42 +44,42 @@ namespace DalnoTra
 					overdueFilter.Default();
 					overdueFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 					overdueFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.OverdueOnly;
-					nuz = new CCustomerReportData(nuw, overdueFilter);
+					customerData = new CCustomerReportData(invoiceDataAccess, overdueFilter);
 					break;
 				}
 				case T_REPORT_TYPE.PRODUCT_SALES :
 					BuildReportFilter();
-					nva = new CProductReportData(nuw, nux);
+					productData = new CProductReportData(invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.PAYMENT_SUMMARY :
 					BuildReportFilter();
-					nvc = new CPaymentReportData(nuw, nux);
+					paymentData = new CPaymentReportData(invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.SALES_BY_INVOICE :
 				case T_REPORT_TYPE.SALES_BY_MONTH :
 					BuildReportFilter();
-					nuy = new CInvoiceReportData(nuw, nux);
+					invoiceData = new CInvoiceReportData(invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.QUOTES_BY_SALESPERSON :
 					BuildReportFilter();
-					nvb = new CSalesPersonReportData(nuw.QuoteDataList, nuw, nux);
+					salesPersonData = new CSalesPersonReportData(invoiceDataAccess.QuoteDataList, invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.SALES_BY_SALESPERSON:
 					BuildReportFilter();
-					nvb = new CSalesPersonReportData(nuw.InvoiceDataList, nuw, nux);
+					salesPersonData = new CSalesPersonReportData(invoiceDataAccess.InvoiceDataList, invoiceDataAccess, invoiceFilter);
 					break;
 				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1 :
 				case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2 :
 					BuildReportFilter();
-					nvd = new CCustomerProductReportData(nuw, nux);
+					customerProductData = new CCustomerProductReportData(invoiceDataAccess, invoiceFilter);
 					break;
 				// An unlisted type returns before the view is reset.
 				default:
 					return;
 			}
 
-			nus.Clear();
-			nuq = false;
+			bitmaps.Clear();
+			useWYSIWYG = false;
 			nua.Clear();
 		}
 	}

@@ -40,56 +40,56 @@ namespace DalnoTra
             // Each constructor is called only for its side effect on the writer, and the object it
             // makes is discarded. A report type with no case here writes nothing, but ocl still
             // runs.
-            switch (nut)
+            switch (reportType)
             {
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
-                    new CInvoiceSalesExcel(nuw, nux, nuy, writer);
+                    new CInvoiceSalesExcel(invoiceDataAccess, invoiceFilter, invoiceData, writer);
                     break;
 
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    new CPaymentReportDataExcel(nuw, nux, nvc, writer);
+                    new CPaymentReportDataExcel(invoiceDataAccess, invoiceFilter, paymentData, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_MONTH:
-                    new CInvoiceSalesMonthExcel(nuw, nux, nuy, writer);
+                    new CInvoiceSalesMonthExcel(invoiceDataAccess, invoiceFilter, invoiceData, writer);
                     break;
 
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
-                    new CCustomerProductSales1Excel(nuw, nux, nvd, writer);
+                    new CCustomerProductSales1Excel(invoiceDataAccess, invoiceFilter, customerProductData, writer);
                     break;
 
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    new CCustomerProductSales2Excel(nuw, nux, nvd, writer);
+                    new CCustomerProductSales2Excel(invoiceDataAccess, invoiceFilter, customerProductData, writer);
                     break;
 
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    new CProductSalesExcel(nuw, nux, nva, writer);
+                    new CProductSalesExcel(invoiceDataAccess, invoiceFilter, productData, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    new CCustomerSalesExcel(nuw, nux, nuz, writer);
+                    new CCustomerSalesExcel(invoiceDataAccess, invoiceFilter, customerData, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
                     // Salespeople sales and quotes share one writer class. The leading flag and
                     // the string from obx or oby set which of the two it produces.
-                    new CSalesPersonSalesExcel(false, (string)obx(), nuw, nux, nvb, writer);
+                    new CSalesPersonSalesExcel(false, (string)obx(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
                     break;
 
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    new CSalesPersonSalesExcel(true, (string)oby(), nuw, nux, nvb, writer);
+                    new CSalesPersonSalesExcel(true, (string)oby(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
-                    new CSalesByCustomerSummaryExcel(nuw, nux, nuz, writer);
+                    new CSalesByCustomerSummaryExcel(invoiceDataAccess, invoiceFilter, customerData, writer);
                     break;
 
                 case T_REPORT_TYPE.OUTSTANDING_CUSTOMER_INVOICES:
-                    new CUnpaidInvoicesReport(nuw, nuz, writer);
+                    new CUnpaidInvoicesReport(invoiceDataAccess, customerData, writer);
                     break;
 
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    new COverdueInvoicesExcel(nuw, nuz, writer);
+                    new COverdueInvoicesExcel(invoiceDataAccess, customerData, writer);
                     break;
             }
 
@@ -150,7 +150,7 @@ namespace DalnoTra
         private void OnClearFilter(object e, System.EventArgs f)
         {
             // A new filter object replaces the old one before nvh runs and the report refreshes.
-            nux = new CInvoiceReportFilter();
+            invoiceFilter = new CInvoiceReportFilter();
             nvh();
             RefreshReport();
         }
@@ -158,7 +158,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSelectColour(object e, System.EventArgs f)
         {
-            ocm(nug, nuo);
+            ocm(nug, backgroundColor);
             System.Windows.Forms.DialogResult result = ocn(nug);
             // Any result other than OK leaves the colour, the stored setting and the background as
             // they were.
@@ -169,10 +169,10 @@ namespace DalnoTra
 
             // The chosen colour is stored with ocp and nzw before it is applied to nue, so the
             // refresh uses the new value.
-            nuo = oco(nug);
-            ocp(nzo(nuw), nuo);
-            nzw(nuw, nzo(nuw));
-            SetBackColor(nue, nuo);
+            backgroundColor = oco(nug);
+            ocp(nzo(invoiceDataAccess), backgroundColor);
+            nzw(invoiceDataAccess, nzo(invoiceDataAccess));
+            SetBackColor(nue, backgroundColor);
             RefreshReport();
         }
 
@@ -261,7 +261,7 @@ namespace DalnoTra
             // The handlers stay off while the start date is set and both date controls are
             // enabled. This keeps those writes from running the period handlers.
             DetachPeriodHandlers();
-            oal(nsl, ocr(obc(nuw)));
+            oal(nsl, ocr(obc(invoiceDataAccess)));
             nzr(nsl, true);
             nzr(ntr, true);
             AttachPeriodHandlers();
@@ -301,32 +301,32 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void TidyUp()
         {
-            if (nuy != null)
+            if (invoiceData != null)
             {
-                ocs(nuy);
+                ocs(invoiceData);
             }
 
-            if (nuz != null)
+            if (customerData != null)
             {
-                oct(nuz);
+                oct(customerData);
             }
 
-            if (nva != null)
+            if (productData != null)
             {
                 // Both the sales and the discounts lists of a data set are released.
-                ocu(nva.Sales);
-                ocu(nva.Discounts);
+                ocu(productData.Sales);
+                ocu(productData.Discounts);
             }
 
-            if (nvd != null)
+            if (customerProductData != null)
             {
-                ocv(nvd.Sales);
-                ocv(nvd.Discounts);
+                ocv(customerProductData.Sales);
+                ocv(customerProductData.Discounts);
             }
 
-            if (nvb != null)
+            if (salesPersonData != null)
             {
-                oct(nvb);
+                oct(salesPersonData);
             }
         }
 

@@ -23,23 +23,6 @@ namespace DalnoTra
     public partial class ReportingControl
     {
         #region names
-        private ref Color nuo => ref backgroundColor;
-        private ref CDataPrinter nup => ref printer;
-        private ref bool nuq => ref useWYSIWYG;
-        private ref CPrintOptions nur => ref printOptions;
-        private ref ArrayList nus => ref bitmaps;
-        private ref T_REPORT_TYPE nut => ref reportType;
-        private ref CDataPrinter.CDeviceContext nuu => ref deviceContext;
-        private ref CDataPrinter.CDeviceContext nuv => ref minDeviceContext;
-        private ref CDataAccess nuw => ref invoiceDataAccess;
-        private ref CInvoiceReportFilter nux => ref invoiceFilter;
-        private ref CInvoiceReportData nuy => ref invoiceData;
-        private ref CCustomerReportData nuz => ref customerData;
-        private ref CProductReportData nva => ref productData;
-        private ref CSalesPersonReportData nvb => ref salesPersonData;
-        private ref CPaymentReportData nvc => ref paymentData;
-        private ref CCustomerProductReportData nvd => ref customerProductData;
-
         private ref Color m_BackgroundColor => ref backgroundColor;
         private ref CDataPrinter m_DataPrinter => ref printer;
         private ref bool m_RequiresPageBreak => ref useWYSIWYG;
@@ -164,8 +147,8 @@ namespace DalnoTra
         /// <summary>The month choices set the pickers: the filter takes their dates.</summary>
         private void UpdateDateFilterControls()
         {
-            nux.FromDate = nsl.Value;
-            nux.ToDate = ntr.Value;
+            invoiceFilter.FromDate = nsl.Value;
+            invoiceFilter.ToDate = ntr.Value;
         }
 
         /// <summary>Hooks the page's own events; the filter events are hooked by LoadData.</summary>
