@@ -29,10 +29,10 @@ namespace DalnoTra
 			ApplyFormSkin(this);
 			InitializeReportLayout();
 
-			// Places the report area just to the right of ntz and fills the rest of the width,
+			// Places the report area just to the right of optionPanel and fills the rest of the width,
 			// leaving a 6 pixel margin.
-			nua.Left	= ntz.Width + 1;
-			nua.Width	= Width - ntz.Width - 6;
+			paintPanel.Left	= optionPanel.Width + 1;
+			paintPanel.Width	= Width - optionPanel.Width - 6;
 
 			if(CDataAccess.TemplateEditor == false)
 			{
@@ -40,12 +40,12 @@ namespace DalnoTra
 				// from the list. The loop stops early if the list runs out.
 				for(i = 0; i < 4; i ++)
 				{
-					if(ntx.Items.Count == 0)
+					if(paymentTypeCB.Items.Count == 0)
 					{
 						break;
 					}
 
-					ntx.Items.RemoveAt(ntx.Items.Count - 1);
+					paymentTypeCB.Items.RemoveAt(paymentTypeCB.Items.Count - 1);
 				}
 			}
 		}
@@ -60,9 +60,9 @@ namespace DalnoTra
 
 			// The report type is stored as an enum and its numeric value is used directly as the
 			// list index.
-			if(ntx.SelectedIndex == -1)
+			if(paymentTypeCB.SelectedIndex == -1)
 			{
-				ntx.SelectedIndex = (int)reportType;
+				paymentTypeCB.SelectedIndex = (int)reportType;
 			}
 
 			SetFilterControlStates();
@@ -76,9 +76,9 @@ namespace DalnoTra
 
 			// If the index is already 0, assigning 0 raises no change event, so the report is
 			// refreshed here instead.
-			if( ntx.SelectedIndex != 0 )
+			if( paymentTypeCB.SelectedIndex != 0 )
 			{
-				ntx.SelectedIndex = 0;
+				paymentTypeCB.SelectedIndex = 0;
 			}
 			else
 			{
@@ -98,9 +98,9 @@ namespace DalnoTra
 		{
 			// With no report type selected, nothing is drawn, but the filter controls are still
 			// updated.
-			if(ntx.SelectedIndex != -1)
+			if(paymentTypeCB.SelectedIndex != -1)
 			{
-				this.InitializeTheReport((T_REPORT_TYPE)ntx.SelectedIndex);
+				this.InitializeTheReport((T_REPORT_TYPE)paymentTypeCB.SelectedIndex);
 			}
 
 			SetFilterControlStates();
@@ -116,14 +116,14 @@ namespace DalnoTra
 			// Handlers come off before the checkbox is set from the settings, so loading does not
 			// save the settings again or refresh the report. Removing them first also keeps a
 			// second LoadData call from adding them twice.
-			this.nud.CheckedChanged -=
+			this.useExcelCSVCheckBox.CheckedChanged -=
 				new System.EventHandler(this.OnUseReportColorChanged);
-			this.nuf.Click -=
+			this.colorChangeDialogButton.Click -=
 				new System.EventHandler(this.OnSelectReportColor);
 
-			nud.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
-			nuf.Enabled		= invoiceDataAccess.ControlData.AlternateReportLines;
-			nue.BackColor	= invoiceDataAccess.ControlData.AlternateReportLineColor;
+			useExcelCSVCheckBox.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
+			colorChangeDialogButton.Enabled		= invoiceDataAccess.ControlData.AlternateReportLines;
+			colorChangerPanelButton.BackColor	= invoiceDataAccess.ControlData.AlternateReportLineColor;
 
 			// The stored colour is used only when the custom colour option is on. Otherwise the
 			// default colour is used, but the stored colour is still shown in the swatch.
@@ -136,9 +136,9 @@ namespace DalnoTra
 				backgroundColor = GetDefaultReportColor();
 			}
 
-			this.nud.CheckedChanged +=
+			this.useExcelCSVCheckBox.CheckedChanged +=
 				new System.EventHandler(this.OnUseReportColorChanged);
-			this.nuf.Click +=
+			this.colorChangeDialogButton.Click +=
 				new System.EventHandler(this.OnSelectReportColor);
 		}
 
@@ -153,11 +153,11 @@ namespace DalnoTra
 
 			// The handler is detached while the items are rebuilt and a selection is set, so these
 			// changes in code do not count as a user edit of the filter.
-			this.ntt.SelectedIndexChanged -=
+			this.paymentStageCB.SelectedIndexChanged -=
 				new System.EventHandler(this.OnFilterSettingModified);
 
-			ntt.Items.Clear();
-			ntt.Items.Add(GetAllCustomersText());
+			paymentStageCB.Items.Clear();
+			paymentStageCB.Items.Add(GetAllCustomersText());
 
 			e = -1;
 
@@ -165,7 +165,7 @@ namespace DalnoTra
 			{
 				g = invoiceDataAccess.CustomerDataList.CustomerAtIndex(f);
 
-				ntt.Items.Add(g.CompanyName);
+				paymentStageCB.Items.Add(g.CompanyName);
 
 				if (invoiceFilter.AnyCustomer == false &&
 					g.CompanyName == invoiceFilter.SpecificCustomer)
@@ -179,29 +179,29 @@ namespace DalnoTra
 				// Item 0 of the customer list box is the "all customers" entry, so list index e
 				// shows at box index e + 1. For example, the customer at list index 2 appears at
 				// box index 3.
-				ntt.SelectedIndex = e + 1;
+				paymentStageCB.SelectedIndex = e + 1;
 			}
 			else
 			{
-				ntt.SelectedIndex = 0;
+				paymentStageCB.SelectedIndex = 0;
 			}
 
-			this.ntt.SelectedIndexChanged +=
+			this.paymentStageCB.SelectedIndexChanged +=
 				new System.EventHandler(this.OnFilterSettingModified);
 
 			// The date pickers are loaded from the filter with their handlers detached, so the
 			// clamping handlers do not run while both values are being set.
-			this.nsl.ValueChanged -=
+			this.invoiceFromDT.ValueChanged -=
 				new System.EventHandler(this.OnStartDateChanged);
-			this.ntr.ValueChanged -=
+			this.invoiceToDT.ValueChanged -=
 				new System.EventHandler(this.OnEndDateChanged);
 
-			nsl.Value = invoiceFilter.FromDate;
-			ntr.Value = invoiceFilter.ToDate;
+			invoiceFromDT.Value = invoiceFilter.FromDate;
+			invoiceToDT.Value = invoiceFilter.ToDate;
 
-			this.nsl.ValueChanged +=
+			this.invoiceFromDT.ValueChanged +=
 				new System.EventHandler(this.OnStartDateChanged);
-			this.ntr.ValueChanged +=
+			this.invoiceToDT.ValueChanged +=
 				new System.EventHandler(this.OnEndDateChanged);
 
 			PrepareDateFilterControls();
@@ -212,39 +212,39 @@ namespace DalnoTra
 			{
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth:
 
-					nuj.Checked = true;
+					paymentPDFLandscape.Checked = true;
 					SetLastMonthDates();
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth:
 
-					nuk.Checked = true;
+					invoicePDFLandscape.Checked = true;
 					SetThisMonthDates();
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates:
 
-					nul.Checked = true;
+					invoicePDFPortrait.Checked = true;
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates:
 
-					num.Checked = true;
+					paymentPDFPortrait.Checked = true;
 					break;
 			}
 
 			// The date pickers can be edited only for a custom date range. The other choices set
 			// their dates themselves or use no dates.
-			nsl.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
-			ntr.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			invoiceFromDT.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
+			invoiceToDT.Enabled = (invoiceFilter.DateCriterion == CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates);
 
 			UpdateDateFilterControls();
 
-			this.ntw.CheckedChanged -=
+			this.invoicePDF.CheckedChanged -=
 				new System.EventHandler(this.OnAllInvoicesRbModify);
-			this.ntu.CheckedChanged -=
+			this.paymentPDF.CheckedChanged -=
 				new System.EventHandler(this.OnPaidInvoicesRbModify);
-			this.ntv.CheckedChanged -=
+			this.paymentTXT.CheckedChanged -=
 				new System.EventHandler(this.OnUnPaidInvoicesRbModify);
 
 			i = invoiceFilter.PaidFilter;
@@ -253,25 +253,25 @@ namespace DalnoTra
 			{
 				case CInvoiceReportFilter.T_PAID_FILTER.PaidOnly:
 
-					ntu.Checked = true;
+					paymentPDF.Checked = true;
 					break;
 
 				case CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly:
 
-					ntv.Checked = true;
+					paymentTXT.Checked = true;
 					break;
 
 				default:
 
-					ntw.Checked = true;
+					invoicePDF.Checked = true;
 					break;
 			}
 
-			this.ntw.CheckedChanged +=
+			this.invoicePDF.CheckedChanged +=
 				new System.EventHandler(this.OnAllInvoicesRbModify);
-			this.ntu.CheckedChanged +=
+			this.paymentPDF.CheckedChanged +=
 				new System.EventHandler(this.OnPaidInvoicesRbModify);
-			this.ntv.CheckedChanged +=
+			this.paymentTXT.CheckedChanged +=
 				new System.EventHandler(this.OnUnPaidInvoicesRbModify);
 		}
 
@@ -290,13 +290,13 @@ namespace DalnoTra
 				case ReportingControl.T_REPORT_TYPE.PRODUCT_SALES:
 				case ReportingControl.T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
 				case ReportingControl.T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-					nub.Enabled = true;
+					selectionPanel.Enabled = true;
 					break;
 
 				// Report types not listed here turn off the whole filter group and return early,
 				// so the paid status buttons are left as they were.
 				default:
-					nub.Enabled = false;
+					selectionPanel.Enabled = false;
 					return;
 			}
 
@@ -305,46 +305,46 @@ namespace DalnoTra
 			if(reportType == ReportingControl.T_REPORT_TYPE.QUOTES_BY_SALESPERSON ||
 				reportType == ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY)
 			{
-				ntw.Checked		= true;
-				ntw.Enabled		= false;
-				ntu.Enabled		= false;
-				ntv.Enabled		= false;
+				invoicePDF.Checked		= true;
+				invoicePDF.Enabled		= false;
+				paymentPDF.Enabled		= false;
+				paymentTXT.Enabled		= false;
 			}
 			else
 			{
-				ntw.Enabled		= true;
-				ntu.Enabled		= true;
-				ntv.Enabled		= true;
+				invoicePDF.Enabled		= true;
+				paymentPDF.Enabled		= true;
+				paymentTXT.Enabled		= true;
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void UpdateTheOurFilterObject()
 		{
-			if (ntt.SelectedIndex != 0)
+			if (paymentStageCB.SelectedIndex != 0)
 			{
 				// Reverses the offset used when filling the box: box index 3 maps back to customer
 				// list index 2, because item 0 means all customers.
-				invoiceFilter.SpecificCustomer = invoiceDataAccess.CustomerDataList.CustomerAtIndex(ntt.SelectedIndex - 1).CompanyName;
+				invoiceFilter.SpecificCustomer = invoiceDataAccess.CustomerDataList.CustomerAtIndex(paymentStageCB.SelectedIndex - 1).CompanyName;
 			}
 			else
 			{
 				invoiceFilter.SetAnyCustomer();
 			}
 
-			invoiceFilter.FromDate = nsl.Value;
-			invoiceFilter.ToDate = ntr.Value;
+			invoiceFilter.FromDate = invoiceFromDT.Value;
+			invoiceFilter.ToDate = invoiceToDT.Value;
 
 			// If none of the first three buttons is checked, the range counts as custom dates.
-			if (nul.Checked == true)
+			if (invoicePDFPortrait.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 			}
-			else if (nuj.Checked == true)
+			else if (paymentPDFLandscape.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
 			}
-			else if (nuk.Checked == true)
+			else if (invoicePDFLandscape.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
 			}
@@ -354,11 +354,11 @@ namespace DalnoTra
 			}
 
 			// When neither "all" nor "paid" is checked, the filter becomes unpaid only.
-			if (ntw.Checked == true)
+			if (invoicePDF.Checked == true)
 			{
 				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
 			}
-			else if (ntu.Checked == true)
+			else if (paymentPDF.Checked == true)
 			{
 				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
 			}
@@ -375,24 +375,24 @@ namespace DalnoTra
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnUseReportColorChanged(object Sender, EventArgs e)
 		{
-			if(nud.Checked == true)
+			if(useExcelCSVCheckBox.Checked == true)
 			{
-				backgroundColor				= nue.BackColor;
-				nuf.Enabled		= true;
-				nue.Enabled		= true;
+				backgroundColor				= colorChangerPanelButton.BackColor;
+				colorChangeDialogButton.Enabled		= true;
+				colorChangerPanelButton.Enabled		= true;
 			}
 			else
 			{
 				backgroundColor				= GetDefaultReportColor();
-				nuf.Enabled		= false;
-				nue.Enabled		= false;
+				colorChangeDialogButton.Enabled		= false;
+				colorChangerPanelButton.Enabled		= false;
 			}
 
 			// invoiceDataAccess is only set in LoadData. Before that the colour choice changes the display, but
 			// nothing is saved.
 			if(invoiceDataAccess != null)
 			{
-				invoiceDataAccess.ControlData.AlternateReportLines = nud.Checked;
+				invoiceDataAccess.ControlData.AlternateReportLines = useExcelCSVCheckBox.Checked;
 				invoiceDataAccess.Save(invoiceDataAccess.ControlData);
 			}
 
@@ -404,12 +404,12 @@ namespace DalnoTra
 		{
 			// Keeps the start date no later than the end date. Assigning Value raises ValueChanged
 			// again, and that second call passes the check because the two dates are now equal.
-			if (nsl.Value > ntr.Value)
+			if (invoiceFromDT.Value > invoiceToDT.Value)
 			{
-				nsl.Value = ntr.Value;
+				invoiceFromDT.Value = invoiceToDT.Value;
 			}
 
-			invoiceDataAccess.CompanyData.StartReportDate = nsl.Value;
+			invoiceDataAccess.CompanyData.StartReportDate = invoiceFromDT.Value;
 			RefreshReport();
 		}
 
@@ -417,9 +417,9 @@ namespace DalnoTra
 		private void OnEndDateChanged(object Sender, EventArgs e)
 		{
 			// Same clamp from the other side: the end date never falls before the start date.
-			if (ntr.Value < nsl.Value)
+			if (invoiceToDT.Value < invoiceFromDT.Value)
 			{
-				ntr.Value = nsl.Value;
+				invoiceToDT.Value = invoiceFromDT.Value;
 			}
 
 			RefreshReport();

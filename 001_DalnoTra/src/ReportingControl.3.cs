@@ -80,7 +80,7 @@ namespace DalnoTra
 
 			bitmaps.Clear();
 			useWYSIWYG = false;
-			nua.Clear();
+			paintPanel.Clear();
 		}
 	}
 }

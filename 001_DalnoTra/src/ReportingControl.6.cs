@@ -106,17 +106,17 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDateCheckBoxChanged(object e, System.EventArgs f)
         {
-            // When nzt(nuh) is true both date controls are disabled. Otherwise the user can edit
+            // When nzt(pdfLandscapeCheckBox) is true both date controls are disabled. Otherwise the user can edit
             // them. The report refreshes either way.
-            if (nzt(nuh))
+            if (nzt(pdfLandscapeCheckBox))
             {
-                nzr(nsl, false);
-                nzr(ntr, false);
+                nzr(invoiceFromDT, false);
+                nzr(invoiceToDT, false);
             }
             else
             {
-                nzr(nsl, true);
-                nzr(ntr, true);
+                nzr(invoiceFromDT, true);
+                nzr(invoiceToDT, true);
             }
 
             RefreshReport();
@@ -158,8 +158,8 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSelectColour(object e, System.EventArgs f)
         {
-            ocm(nug, backgroundColor);
-            System.Windows.Forms.DialogResult result = ocn(nug);
+            ocm(colorDialogBox, backgroundColor);
+            System.Windows.Forms.DialogResult result = ocn(colorDialogBox);
             // Any result other than OK leaves the colour, the stored setting and the background as
             // they were.
             if (result != System.Windows.Forms.DialogResult.OK)
@@ -167,12 +167,12 @@ namespace DalnoTra
                 return;
             }
 
-            // The chosen colour is stored with ocp and nzw before it is applied to nue, so the
+            // The chosen colour is stored with ocp and nzw before it is applied to colorChangerPanelButton, so the
             // refresh uses the new value.
-            backgroundColor = oco(nug);
+            backgroundColor = oco(colorDialogBox);
             ocp(nzo(invoiceDataAccess), backgroundColor);
             nzw(invoiceDataAccess, nzo(invoiceDataAccess));
-            SetBackColor(nue, backgroundColor);
+            SetBackColor(colorChangerPanelButton, backgroundColor);
             RefreshReport();
         }
 
@@ -183,8 +183,8 @@ namespace DalnoTra
             // Subtracting the day number minus one always gives the first of the current month, so
             // 17 May gives 1 May, and 1 May stays 1 May.
             startDate = startDate.AddDays(-(startDate.Day - 1));
-            oal(nsl, startDate);
-            oal(ntr, ocq());
+            oal(invoiceFromDT, startDate);
+            oal(invoiceToDT, ocq());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -194,11 +194,11 @@ namespace DalnoTra
             // Stepping back by the day number lands on the last day of the previous month, so 15
             // March gives 28 or 29 February as the end date.
             date = date.AddDays(-date.Day);
-            oal(ntr, date);
+            oal(invoiceToDT, date);
             // Stepping back by that date's day number minus one gives the first of the same month,
             // so 29 February gives 1 February as the start date.
             date = date.AddDays(-(date.Day - 1));
-            oal(nsl, date);
+            oal(invoiceFromDT, date);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -206,20 +206,20 @@ namespace DalnoTra
         {
             // Each period handler returns when oax is false for its own control, so only the
             // control that became selected acts.
-            if (!oax(nul))
+            if (!oax(invoicePDFPortrait))
             {
                 return;
             }
 
-            nzr(nsl, false);
-            nzr(ntr, false);
+            nzr(invoiceFromDT, false);
+            nzr(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnThisMonthSelected(object e, System.EventArgs f)
         {
-            if (!oax(nuk))
+            if (!oax(invoicePDFLandscape))
             {
                 return;
             }
@@ -229,15 +229,15 @@ namespace DalnoTra
             DetachPeriodHandlers();
             SetThisMonthDates();
             AttachPeriodHandlers();
-            nzr(nsl, false);
-            nzr(ntr, false);
+            nzr(invoiceFromDT, false);
+            nzr(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLastMonthSelected(object e, System.EventArgs f)
         {
-            if (!oax(nuj))
+            if (!oax(paymentPDFLandscape))
             {
                 return;
             }
@@ -245,15 +245,15 @@ namespace DalnoTra
             DetachPeriodHandlers();
             SetLastMonthDates();
             AttachPeriodHandlers();
-            nzr(nsl, false);
-            nzr(ntr, false);
+            nzr(invoiceFromDT, false);
+            nzr(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCustomRangeSelected(object e, System.EventArgs f)
         {
-            if (!oax(num))
+            if (!oax(paymentPDFPortrait))
             {
                 return;
             }
@@ -261,9 +261,9 @@ namespace DalnoTra
             // The handlers stay off while the start date is set and both date controls are
             // enabled. This keeps those writes from running the period handlers.
             DetachPeriodHandlers();
-            oal(nsl, ocr(obc(invoiceDataAccess)));
-            nzr(nsl, true);
-            nzr(ntr, true);
+            oal(invoiceFromDT, ocr(obc(invoiceDataAccess)));
+            nzr(invoiceFromDT, true);
+            nzr(invoiceToDT, true);
             AttachPeriodHandlers();
             RefreshReport();
         }
@@ -275,23 +275,23 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetachPeriodHandlers()
         {
-            oaj(nsl, new System.EventHandler(OnStartDateChanged));
-            oaj(ntr, new System.EventHandler(OnEndDateChanged));
-            oap(num, new System.EventHandler(OnCustomRangeSelected));
-            oap(nul, new System.EventHandler(OnAllDatesSelected));
-            oap(nuj, new System.EventHandler(OnLastMonthSelected));
-            oap(nuk, new System.EventHandler(OnThisMonthSelected));
+            oaj(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
+            oaj(invoiceToDT, new System.EventHandler(OnEndDateChanged));
+            oap(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
+            oap(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
+            oap(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
+            oap(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AttachPeriodHandlers()
         {
-            nyd(nsl, new System.EventHandler(OnStartDateChanged));
-            nyd(ntr, new System.EventHandler(OnEndDateChanged));
-            nya(num, new System.EventHandler(OnCustomRangeSelected));
-            nya(nul, new System.EventHandler(OnAllDatesSelected));
-            nya(nuj, new System.EventHandler(OnLastMonthSelected));
-            nya(nuk, new System.EventHandler(OnThisMonthSelected));
+            nyd(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
+            nyd(invoiceToDT, new System.EventHandler(OnEndDateChanged));
+            nya(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
+            nya(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
+            nya(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
+            nya(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
         }
 
         /// <summary>

@@ -51,27 +51,6 @@ namespace DalnoTra
         private ref CPaymentReportData paymentReportData => ref paymentData;
         private ref CCustomerProductReportData customerProductReportData => ref customerProductData;
 
-        // The controls, by kind in the order the declarations give them.
-        private ref ComboBox ntx => ref paymentTypeCB;
-        private ref ComboBox ntt => ref paymentStageCB;
-        private ref DateTimePicker nsl => ref invoiceFromDT;
-        private ref DateTimePicker ntr => ref invoiceToDT;
-        private ref TaskPanelLibrary.RoundPanel ntz => ref optionPanel;
-        private ref TaskPanelLibrary.RoundPanel nub => ref selectionPanel;
-        private ref ReportPaintControl nua => ref paintPanel;
-        private ref CheckBox nud => ref useExcelCSVCheckBox;
-        private ref CheckBox nuh => ref pdfLandscapeCheckBox;
-        private ref Button nue => ref colorChangerPanelButton;
-        private ref Button nuf => ref colorChangeDialogButton;
-        private ref ColorDialog nug => ref colorDialogBox;
-        private ref RadioButton ntw => ref invoicePDF;
-        private ref RadioButton ntu => ref paymentPDF;
-        private ref RadioButton ntv => ref paymentTXT;
-        private ref RadioButton nul => ref invoicePDFPortrait;
-        private ref RadioButton nuk => ref invoicePDFLandscape;
-        private ref RadioButton nuj => ref paymentPDFLandscape;
-        private ref RadioButton num => ref paymentPDFPortrait;
-
         private void nvo(object Sender, PaintEventArgs e) => ReportPaintControl_Paint(Sender, e);
         private void nvh() => InitializeFilters();
         private void InitializeTheReport(T_REPORT_TYPE ReportType) => Prepare(ReportType);
@@ -129,9 +108,9 @@ namespace DalnoTra
         {
         }
 
-        private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (ntw.Checked) RefreshReport(); }
-        private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntu.Checked) RefreshReport(); }
-        private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (ntv.Checked) RefreshReport(); }
+        private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (invoicePDF.Checked) RefreshReport(); }
+        private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (paymentPDF.Checked) RefreshReport(); }
+        private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (paymentTXT.Checked) RefreshReport(); }
 
         private void ApplyFormSkin(Control Control)
         {
@@ -140,27 +119,27 @@ namespace DalnoTra
 
         private void PrepareDateFilterControls()
         {
-            SetDateTimePickerFormat(nsl, DateTimePickerFormat.Short);
-            SetDateTimePickerFormat(ntr, DateTimePickerFormat.Short);
+            SetDateTimePickerFormat(invoiceFromDT, DateTimePickerFormat.Short);
+            SetDateTimePickerFormat(invoiceToDT, DateTimePickerFormat.Short);
         }
 
         /// <summary>The month choices set the pickers: the filter takes their dates.</summary>
         private void UpdateDateFilterControls()
         {
-            invoiceFilter.FromDate = nsl.Value;
-            invoiceFilter.ToDate = ntr.Value;
+            invoiceFilter.FromDate = invoiceFromDT.Value;
+            invoiceFilter.ToDate = invoiceToDT.Value;
         }
 
         /// <summary>Hooks the page's own events; the filter events are hooked by LoadData.</summary>
         private void InitializeReportLayout()
         {
-            AddReportPaintEvent(nua, new ReportPaintControl.PaintHandler(OnChartPaint));
-            nua.Resize += ReportPaintControl_Resize;
-            AddComboBoxSelectedIndexChanged(ntx, new EventHandler(OnReportSelectionChanged));
-            nya(num, new EventHandler(OnCustomRangeSelected));
-            nya(nul, new EventHandler(OnAllDatesSelected));
-            nya(nuj, new EventHandler(OnLastMonthSelected));
-            nya(nuk, new EventHandler(OnThisMonthSelected));
+            AddReportPaintEvent(paintPanel, new ReportPaintControl.PaintHandler(OnChartPaint));
+            paintPanel.Resize += ReportPaintControl_Resize;
+            AddComboBoxSelectedIndexChanged(paymentTypeCB, new EventHandler(OnReportSelectionChanged));
+            nya(paymentPDFPortrait, new EventHandler(OnCustomRangeSelected));
+            nya(invoicePDFPortrait, new EventHandler(OnAllDatesSelected));
+            nya(paymentPDFLandscape, new EventHandler(OnLastMonthSelected));
+            nya(invoicePDFLandscape, new EventHandler(OnThisMonthSelected));
         }
 
         private void InitializeComponent()
