@@ -21,24 +21,24 @@ namespace DalnoTra
             // written there.
             if (NewSpreadsheet)
             {
-                oci(writer);
+                CallNewWorkBook(writer);
             }
             else
             {
-                // The status from this call is checked only after ock has run, so ock runs even
+                // The status from this call is checked only after CallAddSheet has run, so CallAddSheet runs even
                 // when opening the existing sheet fails.
-                status = ocj(writer, FileName);
-                ock(writer);
+                status = CallLoadWorkBook(writer, FileName);
+                CallAddSheet(writer);
             }
 
-            // A failed status returns at once, before any report data is written or ocl is called.
+            // A failed status returns at once, before any report data is written or CallSaveWorkBook is called.
             if (status != CExcelWrapper.T_STATUS.Success)
             {
                 return status;
             }
 
             // Each constructor is called only for its side effect on the writer, and the object it
-            // makes is discarded. A report type with no case here writes nothing, but ocl still
+            // makes is discarded. A report type with no case here writes nothing, but CallSaveWorkBook still
             // runs.
             switch (reportType)
             {
@@ -72,12 +72,12 @@ namespace DalnoTra
 
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
                     // Salespeople sales and quotes share one writer class. The leading flag and
-                    // the string from obx or oby set which of the two it produces.
-                    new CSalesPersonSalesExcel(false, (string)obx(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
+                    // the string from GetSalesBySalespersonReport or GetQuotesBySalespersonReport set which of the two it produces.
+                    new CSalesPersonSalesExcel(false, (string)GetSalesBySalespersonReport(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
                     break;
 
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    new CSalesPersonSalesExcel(true, (string)oby(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
+                    new CSalesPersonSalesExcel(true, (string)GetQuotesBySalespersonReport(), invoiceDataAccess, invoiceFilter, salesPersonData, writer);
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
@@ -93,8 +93,8 @@ namespace DalnoTra
                     break;
             }
 
-            // The final status is whatever ocl returns for this writer and file name.
-            return ocl(writer, FileName);
+            // The final status is whatever CallSaveWorkBook returns for this writer and file name.
+            return CallSaveWorkBook(writer, FileName);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -106,17 +106,17 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnDateCheckBoxChanged(object e, System.EventArgs f)
         {
-            // When nzt(pdfLandscapeCheckBox) is true both date controls are disabled. Otherwise the user can edit
+            // When GetCheckBoxChecked(pdfLandscapeCheckBox) is true both date controls are disabled. Otherwise the user can edit
             // them. The report refreshes either way.
-            if (nzt(pdfLandscapeCheckBox))
+            if (GetCheckBoxChecked(pdfLandscapeCheckBox))
             {
-                nzr(invoiceFromDT, false);
-                nzr(invoiceToDT, false);
+                SetEnabled(invoiceFromDT, false);
+                SetEnabled(invoiceToDT, false);
             }
             else
             {
-                nzr(invoiceFromDT, true);
-                nzr(invoiceToDT, true);
+                SetEnabled(invoiceFromDT, true);
+                SetEnabled(invoiceToDT, true);
             }
 
             RefreshReport();
@@ -143,23 +143,23 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnChartPaint(object e, PaintEventArgs f)
         {
-            nvo(e, f);
+            ReportPaintControl_Paint(e, f);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnClearFilter(object e, System.EventArgs f)
         {
-            // A new filter object replaces the old one before nvh runs and the report refreshes.
+            // A new filter object replaces the old one before InitializeFilters runs and the report refreshes.
             invoiceFilter = new CInvoiceReportFilter();
-            nvh();
+            InitializeFilters();
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnSelectColour(object e, System.EventArgs f)
         {
-            ocm(colorDialogBox, backgroundColor);
-            System.Windows.Forms.DialogResult result = ocn(colorDialogBox);
+            SetDialogColor(colorDialogBox, backgroundColor);
+            System.Windows.Forms.DialogResult result = ShowCommonDialog(colorDialogBox);
             // Any result other than OK leaves the colour, the stored setting and the background as
             // they were.
             if (result != System.Windows.Forms.DialogResult.OK)
@@ -167,11 +167,11 @@ namespace DalnoTra
                 return;
             }
 
-            // The chosen colour is stored with ocp and nzw before it is applied to colorChangerPanelButton, so the
+            // The chosen colour is stored with SetAlternateReportLineColor and SaveControlData before it is applied to colorChangerPanelButton, so the
             // refresh uses the new value.
-            backgroundColor = oco(colorDialogBox);
-            ocp(nzo(invoiceDataAccess), backgroundColor);
-            nzw(invoiceDataAccess, nzo(invoiceDataAccess));
+            backgroundColor = GetDialogColor(colorDialogBox);
+            SetAlternateReportLineColor(GetControlData(invoiceDataAccess), backgroundColor);
+            SaveControlData(invoiceDataAccess, GetControlData(invoiceDataAccess));
             SetBackColor(colorChangerPanelButton, backgroundColor);
             RefreshReport();
         }
@@ -179,47 +179,47 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetThisMonthDates()
         {
-            System.DateTime startDate = ocq();
+            System.DateTime startDate = GetToday();
             // Subtracting the day number minus one always gives the first of the current month, so
             // 17 May gives 1 May, and 1 May stays 1 May.
             startDate = startDate.AddDays(-(startDate.Day - 1));
-            oal(invoiceFromDT, startDate);
-            oal(invoiceToDT, ocq());
+            SetDateTimePickerValue(invoiceFromDT, startDate);
+            SetDateTimePickerValue(invoiceToDT, GetToday());
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void SetLastMonthDates()
         {
-            System.DateTime date = ocq();
+            System.DateTime date = GetToday();
             // Stepping back by the day number lands on the last day of the previous month, so 15
             // March gives 28 or 29 February as the end date.
             date = date.AddDays(-date.Day);
-            oal(invoiceToDT, date);
+            SetDateTimePickerValue(invoiceToDT, date);
             // Stepping back by that date's day number minus one gives the first of the same month,
             // so 29 February gives 1 February as the start date.
             date = date.AddDays(-(date.Day - 1));
-            oal(invoiceFromDT, date);
+            SetDateTimePickerValue(invoiceFromDT, date);
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnAllDatesSelected(object e, System.EventArgs f)
         {
-            // Each period handler returns when oax is false for its own control, so only the
+            // Each period handler returns when GetRadioButtonChecked is false for its own control, so only the
             // control that became selected acts.
-            if (!oax(invoicePDFPortrait))
+            if (!GetRadioButtonChecked(invoicePDFPortrait))
             {
                 return;
             }
 
-            nzr(invoiceFromDT, false);
-            nzr(invoiceToDT, false);
+            SetEnabled(invoiceFromDT, false);
+            SetEnabled(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnThisMonthSelected(object e, System.EventArgs f)
         {
-            if (!oax(invoicePDFLandscape))
+            if (!GetRadioButtonChecked(invoicePDFLandscape))
             {
                 return;
             }
@@ -229,15 +229,15 @@ namespace DalnoTra
             DetachPeriodHandlers();
             SetThisMonthDates();
             AttachPeriodHandlers();
-            nzr(invoiceFromDT, false);
-            nzr(invoiceToDT, false);
+            SetEnabled(invoiceFromDT, false);
+            SetEnabled(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLastMonthSelected(object e, System.EventArgs f)
         {
-            if (!oax(paymentPDFLandscape))
+            if (!GetRadioButtonChecked(paymentPDFLandscape))
             {
                 return;
             }
@@ -245,15 +245,15 @@ namespace DalnoTra
             DetachPeriodHandlers();
             SetLastMonthDates();
             AttachPeriodHandlers();
-            nzr(invoiceFromDT, false);
-            nzr(invoiceToDT, false);
+            SetEnabled(invoiceFromDT, false);
+            SetEnabled(invoiceToDT, false);
             RefreshReport();
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCustomRangeSelected(object e, System.EventArgs f)
         {
-            if (!oax(paymentPDFPortrait))
+            if (!GetRadioButtonChecked(paymentPDFPortrait))
             {
                 return;
             }
@@ -261,9 +261,9 @@ namespace DalnoTra
             // The handlers stay off while the start date is set and both date controls are
             // enabled. This keeps those writes from running the period handlers.
             DetachPeriodHandlers();
-            oal(invoiceFromDT, ocr(obc(invoiceDataAccess)));
-            nzr(invoiceFromDT, true);
-            nzr(invoiceToDT, true);
+            SetDateTimePickerValue(invoiceFromDT, GetStartReportDate(GetCompanyData(invoiceDataAccess)));
+            SetEnabled(invoiceFromDT, true);
+            SetEnabled(invoiceToDT, true);
             AttachPeriodHandlers();
             RefreshReport();
         }
@@ -275,23 +275,23 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void DetachPeriodHandlers()
         {
-            oaj(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
-            oaj(invoiceToDT, new System.EventHandler(OnEndDateChanged));
-            oap(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
-            oap(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
-            oap(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
-            oap(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
+            RemoveDateTimePickerValueChanged(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
+            RemoveDateTimePickerValueChanged(invoiceToDT, new System.EventHandler(OnEndDateChanged));
+            RemoveRadioButtonCheckedChanged(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
+            RemoveRadioButtonCheckedChanged(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
+            RemoveRadioButtonCheckedChanged(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
+            RemoveRadioButtonCheckedChanged(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void AttachPeriodHandlers()
         {
-            nyd(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
-            nyd(invoiceToDT, new System.EventHandler(OnEndDateChanged));
-            nya(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
-            nya(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
-            nya(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
-            nya(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
+            AddDateTimePickerValueChanged(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
+            AddDateTimePickerValueChanged(invoiceToDT, new System.EventHandler(OnEndDateChanged));
+            AddRadioButtonCheckedChanged(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
+            AddRadioButtonCheckedChanged(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
+            AddRadioButtonCheckedChanged(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
+            AddRadioButtonCheckedChanged(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
         }
 
         /// <summary>
@@ -303,30 +303,30 @@ namespace DalnoTra
         {
             if (invoiceData != null)
             {
-                ocs(invoiceData);
+                ClearInvoiceList(invoiceData);
             }
 
             if (customerData != null)
             {
-                oct(customerData);
+                ClearInvoiceDictionary(customerData);
             }
 
             if (productData != null)
             {
                 // Both the sales and the discounts lists of a data set are released.
-                ocu(productData.Sales);
-                ocu(productData.Discounts);
+                ClearProductReportItems(productData.Sales);
+                ClearProductReportItems(productData.Discounts);
             }
 
             if (customerProductData != null)
             {
-                ocv(customerProductData.Sales);
-                ocv(customerProductData.Discounts);
+                ClearCustomerProductReportItems(customerProductData.Sales);
+                ClearCustomerProductReportItems(customerProductData.Discounts);
             }
 
             if (salesPersonData != null)
             {
-                oct(salesPersonData);
+                ClearInvoiceDictionary(salesPersonData);
             }
         }
 

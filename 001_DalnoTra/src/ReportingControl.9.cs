@@ -17,8 +17,8 @@ namespace DalnoTra
 
     /// <summary>
     /// The layout of the Reports page, and the other names the pieces give to its state: the
-    /// fields declared in ReportingControl.cs hold it, the obfuscated (.2, .3, .6), m_ (.4) and
-    /// camelCase (.5) names point at them, and the obfuscated helper names at the helpers of .7/.8.
+    /// fields declared in ReportingControl.cs hold it, the m_ (.4) and camelCase (.5) names point
+    /// at them, and the camelCase helper names of .5 at the helpers of .7/.8.
     /// </summary>
     public partial class ReportingControl
     {
@@ -51,8 +51,6 @@ namespace DalnoTra
         private ref CPaymentReportData paymentReportData => ref paymentData;
         private ref CCustomerProductReportData customerProductReportData => ref customerProductData;
 
-        private void nvo(object Sender, PaintEventArgs e) => ReportPaintControl_Paint(Sender, e);
-        private void nvh() => InitializeFilters();
         private void InitializeTheReport(T_REPORT_TYPE ReportType) => Prepare(ReportType);
         private void BuildReportFilter() => UpdateTheOurFilterObject();
         private void OnSelectReportColor(object Sender, EventArgs e) => OnSelectColour(Sender, e);
@@ -61,33 +59,6 @@ namespace DalnoTra
         private static Color GetInitialReportColor() => GetDefaultReportColor();
         private static Color GetDefaultReportColor() => GetWhite();
 
-        private static void nzr(object c, bool v) => SetEnabled(c, v);
-        private static bool nzt(object c) => GetCheckBoxChecked(c);
-        private static object nzo(object d) => GetControlData(d);
-        private static void nzw(object d, object c) => SaveControlData(d, c);
-        private static void ocm(object d, Color c) => SetDialogColor(d, c);
-        private static DialogResult ocn(object d) => ShowCommonDialog(d);
-        private static Color oco(object d) => GetDialogColor(d);
-        private static void ocp(object c, Color v) => SetAlternateReportLineColor(c, v);
-        private static DateTime ocq() => GetToday();
-        private static DateTime ocr(object c) => GetStartReportDate(c);
-        private static object obc(object d) => GetCompanyData(d);
-        private static void oal(object p, DateTime v) => SetDateTimePickerValue(p, v);
-        private static bool oax(object r) => GetRadioButtonChecked(r);
-        private static void oaj(object p, object h) => RemoveDateTimePickerValueChanged(p, h);
-        private static void oap(object r, object h) => RemoveRadioButtonCheckedChanged(r, h);
-        private static void nyd(object p, object h) => AddDateTimePickerValueChanged(p, h);
-        private static void nya(object r, object h) => AddRadioButtonCheckedChanged(r, h);
-        private static void ocs(object l) => ClearInvoiceList(l);
-        private static void oct(object l) => ClearInvoiceDictionary(l);
-        private static void ocu(object l) => ClearProductReportItems(l);
-        private static void ocv(object l) => ClearCustomerProductReportItems(l);
-        private static object obx() => GetSalesBySalespersonReport();
-        private static object oby() => GetQuotesBySalespersonReport();
-        private static void oci(object x) => CallNewWorkBook(x);
-        private static CExcelWrapper.T_STATUS ocj(object x, object f) => CallLoadWorkBook(x, f);
-        private static CExcelWrapper.T_STATUS ock(object x) => CallAddSheet(x);
-        private static CExcelWrapper.T_STATUS ocl(object x, object f) => CallSaveWorkBook(x, f);
         private static int addToList(object l, object i) => AddToArrayList(l, i);
         private static object getSalesPersonReportTitle() => GetSalesBySalespersonReport();
         private static object getQuotesReportTitle() => GetQuotesBySalespersonReport();
@@ -136,10 +107,10 @@ namespace DalnoTra
             AddReportPaintEvent(paintPanel, new ReportPaintControl.PaintHandler(OnChartPaint));
             paintPanel.Resize += ReportPaintControl_Resize;
             AddComboBoxSelectedIndexChanged(paymentTypeCB, new EventHandler(OnReportSelectionChanged));
-            nya(paymentPDFPortrait, new EventHandler(OnCustomRangeSelected));
-            nya(invoicePDFPortrait, new EventHandler(OnAllDatesSelected));
-            nya(paymentPDFLandscape, new EventHandler(OnLastMonthSelected));
-            nya(invoicePDFLandscape, new EventHandler(OnThisMonthSelected));
+            AddRadioButtonCheckedChanged(paymentPDFPortrait, new EventHandler(OnCustomRangeSelected));
+            AddRadioButtonCheckedChanged(invoicePDFPortrait, new EventHandler(OnAllDatesSelected));
+            AddRadioButtonCheckedChanged(paymentPDFLandscape, new EventHandler(OnLastMonthSelected));
+            AddRadioButtonCheckedChanged(invoicePDFLandscape, new EventHandler(OnThisMonthSelected));
         }
 
         private void InitializeComponent()
