@@ -24,30 +24,30 @@ namespace DalnoTra
             OverdueOnly
         };
 
-        bool xpj;
+        bool anyCustomer;
         public bool AnyCustomer
         {
             get
             {
-                return xpj;
+                return anyCustomer;
             }
         }
 
         public void SetAnyCustomer()
         {
-            xpj = true;
+            anyCustomer = true;
         }
 
-        string xpk;
+        string specificCustomer;
         public string SpecificCustomer
         {
             set
             {
                 // A null value throws here. Whitespace-only input trims to empty and turns the
                 // filter back into "any customer".
-                xpk = value.Trim();
+                specificCustomer = value.Trim();
 
-                if (xpk == "")
+                if (specificCustomer == "")
                 {
                     SetAnyCustomer();
 
@@ -55,80 +55,80 @@ namespace DalnoTra
                 }
                 // Only a non-empty name clears the any-customer flag. SetAnyCustomer does not
                 // clear the stored name, but Default() does.
-                xpj = false;
+                anyCustomer = false;
             }
             get
             {
-                return (xpk);
+                return (specificCustomer);
             }
         }
 
-        string xpn;
+        string searchString;
         public string SearchString
         {
             get
             {
-                return xpn;
+                return searchString;
             }
             set
             {
                 // Stored lower-cased so it can be matched without regard to case, provided the
                 // text being searched is lower-cased too. A null value throws.
-                xpn = value.ToLower();
+                searchString = value.ToLower();
             }
         }
 
 
-        T_DATE_SPECIFIER xpo;
+        T_DATE_SPECIFIER dateCriterion;
         public T_DATE_SPECIFIER DateCriterion
         {
             get
             {
-                return xpo;
+                return dateCriterion;
             }
             set
             {
-                xpo = value;
+                dateCriterion = value;
             }
         }
 
 
-        T_PAID_FILTER xpp;
+        T_PAID_FILTER paidFilter;
         public T_PAID_FILTER PaidFilter
         {
             get
             {
-                return xpp;
+                return paidFilter;
             }
             set
             {
-                xpp = value;
+                paidFilter = value;
             }
         }
 
-        DateTime xpl;
+        DateTime fromDate;
         public DateTime FromDate
         {
             get
             {
-                return xpl;
+                return fromDate;
             }
             set
             {
-                xpl = value;
+                fromDate = value;
             }
         }
 
-        DateTime xpm;
+        DateTime toDate;
         public DateTime ToDate
         {
             get
             {
-                return xpm;
+                return toDate;
             }
             set
             {
-                xpm = value;
+                toDate = value;
             }
         }
 
@@ -138,15 +138,15 @@ namespace DalnoTra
 
         public void Default()
         {
-            xpn = "";
-            xpp = (CInvoiceReportFilter.T_PAID_FILTER.All);
-            xpo = (CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
+            searchString = "";
+            paidFilter = (CInvoiceReportFilter.T_PAID_FILTER.All);
+            dateCriterion = (CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates);
             SetAnyCustomer();
-            xpk = "";
+            specificCustomer = "";
             // FromDate is only used when DateCriterion is SpecifiedDates. Default() leaves the
             // criterion at AllDates.
-            xpl = new DateTime(2007, 1, 1);
-            xpm = DateTime.Today;
+            fromDate = new DateTime(2007, 1, 1);
+            toDate = DateTime.Today;
         }
 
 
