@@ -40,12 +40,12 @@ namespace DalnoTra
 				// from the list. The loop stops early if the list runs out.
 				for(i = 0; i < 4; i ++)
 				{
-					if(paymentTypeCB.Items.Count == 0)
+					if(reportTypeCB.Items.Count == 0)
 					{
 						break;
 					}
 
-					paymentTypeCB.Items.RemoveAt(paymentTypeCB.Items.Count - 1);
+					reportTypeCB.Items.RemoveAt(reportTypeCB.Items.Count - 1);
 				}
 			}
 		}
@@ -60,9 +60,9 @@ namespace DalnoTra
 
 			// The report type is stored as an enum and its numeric value is used directly as the
 			// list index.
-			if(paymentTypeCB.SelectedIndex == -1)
+			if(reportTypeCB.SelectedIndex == -1)
 			{
-				paymentTypeCB.SelectedIndex = (int)reportType;
+				reportTypeCB.SelectedIndex = (int)reportType;
 			}
 
 			SetFilterControlStates();
@@ -76,9 +76,9 @@ namespace DalnoTra
 
 			// If the index is already 0, assigning 0 raises no change event, so the report is
 			// refreshed here instead.
-			if( paymentTypeCB.SelectedIndex != 0 )
+			if( reportTypeCB.SelectedIndex != 0 )
 			{
-				paymentTypeCB.SelectedIndex = 0;
+				reportTypeCB.SelectedIndex = 0;
 			}
 			else
 			{
@@ -98,9 +98,9 @@ namespace DalnoTra
 		{
 			// With no report type selected, nothing is drawn, but the filter controls are still
 			// updated.
-			if(paymentTypeCB.SelectedIndex != -1)
+			if(reportTypeCB.SelectedIndex != -1)
 			{
-				this.InitializeTheReport((T_REPORT_TYPE)paymentTypeCB.SelectedIndex);
+				this.InitializeTheReport((T_REPORT_TYPE)reportTypeCB.SelectedIndex);
 			}
 
 			SetFilterControlStates();
@@ -116,12 +116,12 @@ namespace DalnoTra
 			// Handlers come off before the checkbox is set from the settings, so loading does not
 			// save the settings again or refresh the report. Removing them first also keeps a
 			// second LoadData call from adding them twice.
-			this.useExcelCSVCheckBox.CheckedChanged -=
+			this.alternateLinesCheckBox.CheckedChanged -=
 				new System.EventHandler(this.OnUseReportColorChanged);
 			this.colorChangeDialogButton.Click -=
 				new System.EventHandler(this.OnSelectReportColor);
 
-			useExcelCSVCheckBox.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
+			alternateLinesCheckBox.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
 			colorChangeDialogButton.Enabled		= invoiceDataAccess.ControlData.AlternateReportLines;
 			colorChangerPanelButton.BackColor	= invoiceDataAccess.ControlData.AlternateReportLineColor;
 
@@ -136,7 +136,7 @@ namespace DalnoTra
 				backgroundColor = GetDefaultReportColor();
 			}
 
-			this.useExcelCSVCheckBox.CheckedChanged +=
+			this.alternateLinesCheckBox.CheckedChanged +=
 				new System.EventHandler(this.OnUseReportColorChanged);
 			this.colorChangeDialogButton.Click +=
 				new System.EventHandler(this.OnSelectReportColor);
@@ -153,11 +153,11 @@ namespace DalnoTra
 
 			// The handler is detached while the items are rebuilt and a selection is set, so these
 			// changes in code do not count as a user edit of the filter.
-			this.paymentStageCB.SelectedIndexChanged -=
+			this.customerCB.SelectedIndexChanged -=
 				new System.EventHandler(this.OnFilterSettingModified);
 
-			paymentStageCB.Items.Clear();
-			paymentStageCB.Items.Add(GetAllCustomersText());
+			customerCB.Items.Clear();
+			customerCB.Items.Add(GetAllCustomersText());
 
 			e = -1;
 
@@ -165,7 +165,7 @@ namespace DalnoTra
 			{
 				g = invoiceDataAccess.CustomerDataList.CustomerAtIndex(f);
 
-				paymentStageCB.Items.Add(g.CompanyName);
+				customerCB.Items.Add(g.CompanyName);
 
 				if (invoiceFilter.AnyCustomer == false &&
 					g.CompanyName == invoiceFilter.SpecificCustomer)
@@ -179,14 +179,14 @@ namespace DalnoTra
 				// Item 0 of the customer list box is the "all customers" entry, so list index e
 				// shows at box index e + 1. For example, the customer at list index 2 appears at
 				// box index 3.
-				paymentStageCB.SelectedIndex = e + 1;
+				customerCB.SelectedIndex = e + 1;
 			}
 			else
 			{
-				paymentStageCB.SelectedIndex = 0;
+				customerCB.SelectedIndex = 0;
 			}
 
-			this.paymentStageCB.SelectedIndexChanged +=
+			this.customerCB.SelectedIndexChanged +=
 				new System.EventHandler(this.OnFilterSettingModified);
 
 			// The date pickers are loaded from the filter with their handlers detached, so the
@@ -212,24 +212,24 @@ namespace DalnoTra
 			{
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth:
 
-					paymentPDFLandscape.Checked = true;
+					lastMonthRB.Checked = true;
 					SetLastMonthDates();
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth:
 
-					invoicePDFLandscape.Checked = true;
+					thisMonthRB.Checked = true;
 					SetThisMonthDates();
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates:
 
-					invoicePDFPortrait.Checked = true;
+					allDatesRB.Checked = true;
 					break;
 
 				case CInvoiceReportFilter.T_DATE_SPECIFIER.SpecifiedDates:
 
-					paymentPDFPortrait.Checked = true;
+					specifiedDatesRB.Checked = true;
 					break;
 			}
 
@@ -240,11 +240,11 @@ namespace DalnoTra
 
 			UpdateDateFilterControls();
 
-			this.invoicePDF.CheckedChanged -=
+			this.allInvoicesRB.CheckedChanged -=
 				new System.EventHandler(this.OnAllInvoicesRbModify);
-			this.paymentPDF.CheckedChanged -=
+			this.paidInvoicesRB.CheckedChanged -=
 				new System.EventHandler(this.OnPaidInvoicesRbModify);
-			this.paymentTXT.CheckedChanged -=
+			this.unpaidInvoicesRB.CheckedChanged -=
 				new System.EventHandler(this.OnUnPaidInvoicesRbModify);
 
 			i = invoiceFilter.PaidFilter;
@@ -253,25 +253,25 @@ namespace DalnoTra
 			{
 				case CInvoiceReportFilter.T_PAID_FILTER.PaidOnly:
 
-					paymentPDF.Checked = true;
+					paidInvoicesRB.Checked = true;
 					break;
 
 				case CInvoiceReportFilter.T_PAID_FILTER.UnPaidOnly:
 
-					paymentTXT.Checked = true;
+					unpaidInvoicesRB.Checked = true;
 					break;
 
 				default:
 
-					invoicePDF.Checked = true;
+					allInvoicesRB.Checked = true;
 					break;
 			}
 
-			this.invoicePDF.CheckedChanged +=
+			this.allInvoicesRB.CheckedChanged +=
 				new System.EventHandler(this.OnAllInvoicesRbModify);
-			this.paymentPDF.CheckedChanged +=
+			this.paidInvoicesRB.CheckedChanged +=
 				new System.EventHandler(this.OnPaidInvoicesRbModify);
-			this.paymentTXT.CheckedChanged +=
+			this.unpaidInvoicesRB.CheckedChanged +=
 				new System.EventHandler(this.OnUnPaidInvoicesRbModify);
 		}
 
@@ -305,27 +305,27 @@ namespace DalnoTra
 			if(reportType == ReportingControl.T_REPORT_TYPE.QUOTES_BY_SALESPERSON ||
 				reportType == ReportingControl.T_REPORT_TYPE.PAYMENT_SUMMARY)
 			{
-				invoicePDF.Checked		= true;
-				invoicePDF.Enabled		= false;
-				paymentPDF.Enabled		= false;
-				paymentTXT.Enabled		= false;
+				allInvoicesRB.Checked		= true;
+				allInvoicesRB.Enabled		= false;
+				paidInvoicesRB.Enabled		= false;
+				unpaidInvoicesRB.Enabled		= false;
 			}
 			else
 			{
-				invoicePDF.Enabled		= true;
-				paymentPDF.Enabled		= true;
-				paymentTXT.Enabled		= true;
+				allInvoicesRB.Enabled		= true;
+				paidInvoicesRB.Enabled		= true;
+				unpaidInvoicesRB.Enabled		= true;
 			}
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void UpdateTheOurFilterObject()
 		{
-			if (paymentStageCB.SelectedIndex != 0)
+			if (customerCB.SelectedIndex != 0)
 			{
 				// Reverses the offset used when filling the box: box index 3 maps back to customer
 				// list index 2, because item 0 means all customers.
-				invoiceFilter.SpecificCustomer = invoiceDataAccess.CustomerDataList.CustomerAtIndex(paymentStageCB.SelectedIndex - 1).CompanyName;
+				invoiceFilter.SpecificCustomer = invoiceDataAccess.CustomerDataList.CustomerAtIndex(customerCB.SelectedIndex - 1).CompanyName;
 			}
 			else
 			{
@@ -336,15 +336,15 @@ namespace DalnoTra
 			invoiceFilter.ToDate = invoiceToDT.Value;
 
 			// If none of the first three buttons is checked, the range counts as custom dates.
-			if (invoicePDFPortrait.Checked == true)
+			if (allDatesRB.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.AllDates;
 			}
-			else if (paymentPDFLandscape.Checked == true)
+			else if (lastMonthRB.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.LastMonth;
 			}
-			else if (invoicePDFLandscape.Checked == true)
+			else if (thisMonthRB.Checked == true)
 			{
 				invoiceFilter.DateCriterion = CInvoiceReportFilter.T_DATE_SPECIFIER.ThisMonth;
 			}
@@ -354,11 +354,11 @@ namespace DalnoTra
 			}
 
 			// When neither "all" nor "paid" is checked, the filter becomes unpaid only.
-			if (invoicePDF.Checked == true)
+			if (allInvoicesRB.Checked == true)
 			{
 				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.All;
 			}
-			else if (paymentPDF.Checked == true)
+			else if (paidInvoicesRB.Checked == true)
 			{
 				invoiceFilter.PaidFilter = CInvoiceReportFilter.T_PAID_FILTER.PaidOnly;
 			}
@@ -375,7 +375,7 @@ namespace DalnoTra
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
 		private void OnUseReportColorChanged(object Sender, EventArgs e)
 		{
-			if(useExcelCSVCheckBox.Checked == true)
+			if(alternateLinesCheckBox.Checked == true)
 			{
 				backgroundColor				= colorChangerPanelButton.BackColor;
 				colorChangeDialogButton.Enabled		= true;
@@ -392,7 +392,7 @@ namespace DalnoTra
 			// nothing is saved.
 			if(invoiceDataAccess != null)
 			{
-				invoiceDataAccess.ControlData.AlternateReportLines = useExcelCSVCheckBox.Checked;
+				invoiceDataAccess.ControlData.AlternateReportLines = alternateLinesCheckBox.Checked;
 				invoiceDataAccess.Save(invoiceDataAccess.ControlData);
 			}
 

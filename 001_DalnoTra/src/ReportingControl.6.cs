@@ -206,7 +206,7 @@ namespace DalnoTra
         {
             // Each period handler returns when GetRadioButtonChecked is false for its own control, so only the
             // control that became selected acts.
-            if (!GetRadioButtonChecked(invoicePDFPortrait))
+            if (!GetRadioButtonChecked(allDatesRB))
             {
                 return;
             }
@@ -219,7 +219,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnThisMonthSelected(object e, System.EventArgs f)
         {
-            if (!GetRadioButtonChecked(invoicePDFLandscape))
+            if (!GetRadioButtonChecked(thisMonthRB))
             {
                 return;
             }
@@ -237,7 +237,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnLastMonthSelected(object e, System.EventArgs f)
         {
-            if (!GetRadioButtonChecked(paymentPDFLandscape))
+            if (!GetRadioButtonChecked(lastMonthRB))
             {
                 return;
             }
@@ -253,7 +253,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         private void OnCustomRangeSelected(object e, System.EventArgs f)
         {
-            if (!GetRadioButtonChecked(paymentPDFPortrait))
+            if (!GetRadioButtonChecked(specifiedDatesRB))
             {
                 return;
             }
@@ -277,10 +277,10 @@ namespace DalnoTra
         {
             RemoveDateTimePickerValueChanged(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
             RemoveDateTimePickerValueChanged(invoiceToDT, new System.EventHandler(OnEndDateChanged));
-            RemoveRadioButtonCheckedChanged(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
-            RemoveRadioButtonCheckedChanged(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
-            RemoveRadioButtonCheckedChanged(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
-            RemoveRadioButtonCheckedChanged(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
+            RemoveRadioButtonCheckedChanged(specifiedDatesRB, new System.EventHandler(OnCustomRangeSelected));
+            RemoveRadioButtonCheckedChanged(allDatesRB, new System.EventHandler(OnAllDatesSelected));
+            RemoveRadioButtonCheckedChanged(lastMonthRB, new System.EventHandler(OnLastMonthSelected));
+            RemoveRadioButtonCheckedChanged(thisMonthRB, new System.EventHandler(OnThisMonthSelected));
         }
 
         [MethodImpl(MethodImplOptions.NoInlining)]
@@ -288,10 +288,10 @@ namespace DalnoTra
         {
             AddDateTimePickerValueChanged(invoiceFromDT, new System.EventHandler(OnStartDateChanged));
             AddDateTimePickerValueChanged(invoiceToDT, new System.EventHandler(OnEndDateChanged));
-            AddRadioButtonCheckedChanged(paymentPDFPortrait, new System.EventHandler(OnCustomRangeSelected));
-            AddRadioButtonCheckedChanged(invoicePDFPortrait, new System.EventHandler(OnAllDatesSelected));
-            AddRadioButtonCheckedChanged(paymentPDFLandscape, new System.EventHandler(OnLastMonthSelected));
-            AddRadioButtonCheckedChanged(invoicePDFLandscape, new System.EventHandler(OnThisMonthSelected));
+            AddRadioButtonCheckedChanged(specifiedDatesRB, new System.EventHandler(OnCustomRangeSelected));
+            AddRadioButtonCheckedChanged(allDatesRB, new System.EventHandler(OnAllDatesSelected));
+            AddRadioButtonCheckedChanged(lastMonthRB, new System.EventHandler(OnLastMonthSelected));
+            AddRadioButtonCheckedChanged(thisMonthRB, new System.EventHandler(OnThisMonthSelected));
         }
 
         /// <summary>

@@ -79,9 +79,9 @@ namespace DalnoTra
         {
         }
 
-        private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (invoicePDF.Checked) RefreshReport(); }
-        private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (paymentPDF.Checked) RefreshReport(); }
-        private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (paymentTXT.Checked) RefreshReport(); }
+        private void OnAllInvoicesRbModify(object Sender, EventArgs e) { if (allInvoicesRB.Checked) RefreshReport(); }
+        private void OnPaidInvoicesRbModify(object Sender, EventArgs e) { if (paidInvoicesRB.Checked) RefreshReport(); }
+        private void OnUnPaidInvoicesRbModify(object Sender, EventArgs e) { if (unpaidInvoicesRB.Checked) RefreshReport(); }
 
         private void ApplyFormSkin(Control Control)
         {
@@ -106,11 +106,11 @@ namespace DalnoTra
         {
             AddReportPaintEvent(paintPanel, new ReportPaintControl.PaintHandler(OnChartPaint));
             paintPanel.Resize += ReportPaintControl_Resize;
-            AddComboBoxSelectedIndexChanged(paymentTypeCB, new EventHandler(OnReportSelectionChanged));
-            AddRadioButtonCheckedChanged(paymentPDFPortrait, new EventHandler(OnCustomRangeSelected));
-            AddRadioButtonCheckedChanged(invoicePDFPortrait, new EventHandler(OnAllDatesSelected));
-            AddRadioButtonCheckedChanged(paymentPDFLandscape, new EventHandler(OnLastMonthSelected));
-            AddRadioButtonCheckedChanged(invoicePDFLandscape, new EventHandler(OnThisMonthSelected));
+            AddComboBoxSelectedIndexChanged(reportTypeCB, new EventHandler(OnReportSelectionChanged));
+            AddRadioButtonCheckedChanged(specifiedDatesRB, new EventHandler(OnCustomRangeSelected));
+            AddRadioButtonCheckedChanged(allDatesRB, new EventHandler(OnAllDatesSelected));
+            AddRadioButtonCheckedChanged(lastMonthRB, new EventHandler(OnLastMonthSelected));
+            AddRadioButtonCheckedChanged(thisMonthRB, new EventHandler(OnThisMonthSelected));
         }
 
         private void InitializeComponent()
@@ -119,22 +119,22 @@ namespace DalnoTra
             selectionPanel = new TaskPanelLibrary.RoundPanel();
             paperPanel = new Panel();
             paintPanel = new ReportPaintControl();
-            paymentTypeCB = new ComboBox();
-            paymentStageCB = new ComboBox();
+            reportTypeCB = new ComboBox();
+            customerCB = new ComboBox();
             invoiceFromDT = new DateTimePicker();
             invoiceToDT = new DateTimePicker();
-            useExcelCSVCheckBox = new CheckBox();
+            alternateLinesCheckBox = new CheckBox();
             pdfLandscapeCheckBox = new CheckBox();
             colorChangerPanelButton = new Button();
             colorChangeDialogButton = new Button();
             colorDialogBox = new ColorDialog();
-            invoicePDF = new RadioButton();
-            paymentPDF = new RadioButton();
-            paymentTXT = new RadioButton();
-            invoicePDFPortrait = new RadioButton();
-            invoicePDFLandscape = new RadioButton();
-            paymentPDFLandscape = new RadioButton();
-            paymentPDFPortrait = new RadioButton();
+            allInvoicesRB = new RadioButton();
+            paidInvoicesRB = new RadioButton();
+            unpaidInvoicesRB = new RadioButton();
+            allDatesRB = new RadioButton();
+            thisMonthRB = new RadioButton();
+            lastMonthRB = new RadioButton();
+            specifiedDatesRB = new RadioButton();
             invoiceTypeLabel = new Label();
             paymentCustomerLabel = new Label();
             invoiceFromLabel = new Label();
@@ -142,10 +142,10 @@ namespace DalnoTra
             SuspendLayout();
 
             Place(invoiceTypeLabel, optionPanel, 10, 10, 200, 16, Resources.REPORT_NAME_TITLE);
-            Place(paymentTypeCB, optionPanel, 10, 28, 210, 21, "");
-            paymentTypeCB.DropDownStyle = ComboBoxStyle.DropDownList;
-            paymentTypeCB.DropDownHeight = 300;
-            paymentTypeCB.Items.AddRange(new object[] {
+            Place(reportTypeCB, optionPanel, 10, 28, 210, 21, "");
+            reportTypeCB.DropDownStyle = ComboBoxStyle.DropDownList;
+            reportTypeCB.DropDownHeight = 300;
+            reportTypeCB.Items.AddRange(new object[] {
                 Resources.UNPAID_CUSTOMER_INVOICES_REPORT, Resources.OVERDUE_INVOICES_REPORT, Resources.SALES_BY_CUSTOMER_SUMMARY_REPORT,
                 Resources.SALES_BY_CUSTOMER_REPORT, Resources.SALES_BY_INVOICE_REPORT, Resources.SALES_BY_MONTH_REPORT,
                 Resources.PRODUCT_SALES_REPORT, Resources.CUSTOMER_PRODUCT_SALES_REPORT, Resources.CUSTOMER_PRODUCT_SALES_2_REPORT,
@@ -153,22 +153,22 @@ namespace DalnoTra
 
             Place(selectionPanel, optionPanel, 5, 60, 220, 310, "");
             Place(paymentCustomerLabel, selectionPanel, 8, 8, 200, 16, Resources.CUSTOMER);
-            Place(paymentStageCB, selectionPanel, 8, 26, 200, 21, "");
-            paymentStageCB.DropDownStyle = ComboBoxStyle.DropDownList;
-            Place(invoicePDFPortrait, selectionPanel, 8, 56, 200, 20, Resources.ALL_DATES_INCLUDED);
-            Place(invoicePDFLandscape, selectionPanel, 8, 78, 200, 20, "This month");
-            Place(paymentPDFLandscape, selectionPanel, 8, 100, 200, 20, "Last month");
-            Place(paymentPDFPortrait, selectionPanel, 8, 122, 200, 20, "Specified dates");
+            Place(customerCB, selectionPanel, 8, 26, 200, 21, "");
+            customerCB.DropDownStyle = ComboBoxStyle.DropDownList;
+            Place(allDatesRB, selectionPanel, 8, 56, 200, 20, Resources.ALL_DATES_INCLUDED);
+            Place(thisMonthRB, selectionPanel, 8, 78, 200, 20, "This month");
+            Place(lastMonthRB, selectionPanel, 8, 100, 200, 20, "Last month");
+            Place(specifiedDatesRB, selectionPanel, 8, 122, 200, 20, "Specified dates");
             Place(invoiceFromLabel, selectionPanel, 8, 152, 60, 16, Resources.FROM_DATE);
             Place(invoiceFromDT, selectionPanel, 70, 148, 138, 20, "");
             Place(label1, selectionPanel, 8, 178, 60, 16, Resources.TO_DATE);
             Place(invoiceToDT, selectionPanel, 70, 174, 138, 20, "");
             Place(paperPanel, selectionPanel, 8, 206, 200, 70, "");
-            Place(invoicePDF, paperPanel, 0, 0, 200, 20, Resources.PAID_AND_UNPAID_INVOICES_INCLUDED);
-            Place(paymentPDF, paperPanel, 0, 22, 200, 20, Resources.PAID_INVOICES_ONLY);
-            Place(paymentTXT, paperPanel, 0, 44, 200, 20, Resources.UNPAID_INVOICES_INCLUDED);
+            Place(allInvoicesRB, paperPanel, 0, 0, 200, 20, Resources.PAID_AND_UNPAID_INVOICES_INCLUDED);
+            Place(paidInvoicesRB, paperPanel, 0, 22, 200, 20, Resources.PAID_INVOICES_ONLY);
+            Place(unpaidInvoicesRB, paperPanel, 0, 44, 200, 20, Resources.UNPAID_INVOICES_INCLUDED);
 
-            Place(useExcelCSVCheckBox, optionPanel, 10, 380, 210, 20, "Alternate line colour");
+            Place(alternateLinesCheckBox, optionPanel, 10, 380, 210, 20, "Alternate line colour");
             Place(colorChangerPanelButton, optionPanel, 10, 404, 40, 22, "");
             Place(colorChangeDialogButton, optionPanel, 56, 404, 30, 22, "...");
 

@@ -48,11 +48,11 @@ namespace DalnoTra
         private System.Windows.Forms.ImageList imageList1;
         private System.Windows.Forms.DateTimePicker paymentToDT;
         private System.Windows.Forms.Label paymentTypeLabel;
-        private System.Windows.Forms.ComboBox paymentTypeCB;
-        private System.Windows.Forms.RadioButton invoicePDF;
-        private System.Windows.Forms.RadioButton paymentPDF;
-        private System.Windows.Forms.RadioButton paymentTXT;
-        private System.Windows.Forms.ComboBox paymentStageCB;
+        private System.Windows.Forms.ComboBox reportTypeCB;
+        private System.Windows.Forms.RadioButton allInvoicesRB;
+        private System.Windows.Forms.RadioButton paidInvoicesRB;
+        private System.Windows.Forms.RadioButton unpaidInvoicesRB;
+        private System.Windows.Forms.ComboBox customerCB;
         private System.Windows.Forms.Label paymentStageLabel;
         private System.Windows.Forms.Panel paperPanel;
         private ReportPaintControl paintPanel;
@@ -62,12 +62,12 @@ namespace DalnoTra
         private System.Windows.Forms.Label landscapeLabel;
         private System.Windows.Forms.Button colorChangeDialogButton;
         private System.Windows.Forms.ColorDialog colorDialogBox;
-        private System.Windows.Forms.CheckBox useExcelCSVCheckBox;
+        private System.Windows.Forms.CheckBox alternateLinesCheckBox;
         private System.Windows.Forms.SplitContainer optionSplitContainer;
-        private System.Windows.Forms.RadioButton paymentPDFLandscape;
-        private System.Windows.Forms.RadioButton paymentPDFPortrait;
-        private System.Windows.Forms.RadioButton invoicePDFLandscape;
-        private System.Windows.Forms.RadioButton invoicePDFPortrait;
+        private System.Windows.Forms.RadioButton lastMonthRB;
+        private System.Windows.Forms.RadioButton specifiedDatesRB;
+        private System.Windows.Forms.RadioButton thisMonthRB;
+        private System.Windows.Forms.RadioButton allDatesRB;
         private TaskPanelLibrary.RoundPanel selectionPanel;
 
         /// <summary>
