@@ -18,7 +18,7 @@ namespace DalnoTra
 			//
 			InitializeComponent();
 
-			backgroundColor			= GetInitialReportColor();
+			backgroundColor			= GetDefaultReportColor();
 			printer			= new CDataPrinter();
 			printOptions			= new CPrintOptions();
 			bitmaps			= new        ArrayList();
@@ -100,7 +100,7 @@ namespace DalnoTra
 			// updated.
 			if(reportTypeCB.SelectedIndex != -1)
 			{
-				this.InitializeTheReport((T_REPORT_TYPE)reportTypeCB.SelectedIndex);
+				this.Prepare((T_REPORT_TYPE)reportTypeCB.SelectedIndex);
 			}
 
 			SetFilterControlStates();
@@ -119,7 +119,7 @@ namespace DalnoTra
 			this.alternateLinesCheckBox.CheckedChanged -=
 				new System.EventHandler(this.OnUseReportColorChanged);
 			this.colorChangeDialogButton.Click -=
-				new System.EventHandler(this.OnSelectReportColor);
+				new System.EventHandler(this.OnSelectColour);
 
 			alternateLinesCheckBox.Checked		= invoiceDataAccess.ControlData.AlternateReportLines;
 			colorChangeDialogButton.Enabled		= invoiceDataAccess.ControlData.AlternateReportLines;
@@ -139,7 +139,7 @@ namespace DalnoTra
 			this.alternateLinesCheckBox.CheckedChanged +=
 				new System.EventHandler(this.OnUseReportColorChanged);
 			this.colorChangeDialogButton.Click +=
-				new System.EventHandler(this.OnSelectReportColor);
+				new System.EventHandler(this.OnSelectColour);
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
@@ -319,7 +319,7 @@ namespace DalnoTra
 		}
 
 		[System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
-		private void UpdateTheOurFilterObject()
+		private void BuildReportFilter()
 		{
 			if (customerCB.SelectedIndex != 0)
 			{

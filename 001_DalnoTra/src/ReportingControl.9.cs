@@ -51,12 +51,8 @@ namespace DalnoTra
         private ref CPaymentReportData paymentReportData => ref paymentData;
         private ref CCustomerProductReportData customerProductReportData => ref customerProductData;
 
-        private void InitializeTheReport(T_REPORT_TYPE ReportType) => Prepare(ReportType);
-        private void BuildReportFilter() => UpdateTheOurFilterObject();
-        private void OnSelectReportColor(object Sender, EventArgs e) => OnSelectColour(Sender, e);
         private void OnFilterSettingModified(object Sender, EventArgs e) => RefreshReport();
         private static string GetAllCustomersText() => (string)GetAnyCustomerFilterValue();
-        private static Color GetInitialReportColor() => GetDefaultReportColor();
         private static Color GetDefaultReportColor() => GetWhite();
 
         private static int addToList(object l, object i) => AddToArrayList(l, i);
