@@ -21,7 +21,7 @@ namespace DalnoTra
 			backgroundColor			= GetDefaultReportColor();
 			printer			= new CDataPrinter();
 			printOptions			= new CPrintOptions();
-			bitmaps			= new        ArrayList();
+			sections			= new        ArrayList();
 			deviceContext			= new CDataPrinter.CDeviceContext();
 			minDeviceContext			= new CDataPrinter.CDeviceContext();
 			invoiceFilter			= new CInvoiceReportFilter();

@@ -78,8 +78,8 @@ namespace DalnoTra
 					return;
 			}
 
-			bitmaps.Clear();
-			useWYSIWYG = false;
+			sections.Clear();
+			reportLaidOut = false;
 			paintPanel.Clear();
 		}
 	}

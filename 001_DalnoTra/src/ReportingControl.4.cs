@@ -7,7 +7,7 @@ namespace DalnoTra
 	public partial class ReportingControl
 	{
         /// <summary>
-        /// Paints the report in two passes. While m_RequiresPageBreak is false it builds the
+        /// Paints the report in two passes. While reportLaidOut is false it builds the
         /// section for the current report type, lays it out to get its height and sizes the scroll
         /// area. Later paints only render the laid-out report at the current scroll offset.
         /// </summary>
@@ -17,7 +17,7 @@ namespace DalnoTra
 
             // Page geometry is set only before the first layout; after that the stored layout is
             // reused.
-            if (!this.m_RequiresPageBreak)
+            if (!this.reportLaidOut)
             {
                 this.m_DataPrinter.Start("");
 
@@ -49,7 +49,7 @@ namespace DalnoTra
             switch (this.m_ReportType)
             {
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -61,7 +61,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -71,7 +71,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -81,7 +81,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -91,7 +91,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -101,7 +101,7 @@ namespace DalnoTra
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_MONTH:
-                    if (this.m_RequiresPageBreak)
+                    if (this.reportLaidOut)
                     {
                         Recalculate = false;
                         break;
@@ -161,7 +161,7 @@ namespace DalnoTra
 
                 // Marks the layout as done so that later paints skip both layout and section
                 // creation.
-                this.m_RequiresPageBreak = true;
+                this.reportLaidOut = true;
             }
 
             this.m_DataPrinter.Prepare(this.m_DeviceContext);

@@ -25,9 +25,8 @@ namespace DalnoTra
         #region names
         private ref Color m_BackgroundColor => ref backgroundColor;
         private ref CDataPrinter m_DataPrinter => ref printer;
-        private ref bool m_RequiresPageBreak => ref useWYSIWYG;
         private ref CPrintOptions m_PrintOptions => ref printOptions;
-        private ref ArrayList m_Sections => ref bitmaps;
+        private ref ArrayList m_Sections => ref sections;
         private ref T_REPORT_TYPE m_ReportType => ref reportType;
         private ref CDataPrinter.CDeviceContext m_DeviceContext => ref deviceContext;
         private ref CDataAccess m_DataAccess => ref invoiceDataAccess;

@@ -82,13 +82,13 @@ namespace DalnoTra
         /// the exported output.
         /// </summary>
         private CDataPrinter printer;
-        private bool useWYSIWYG;
+        private bool reportLaidOut;
         private CPrintOptions printOptions;
         
         /// <summary>
         /// Untyped list, so every read needs a cast back to the stored element type.
         /// </summary>
-        private ArrayList bitmaps;
+        private ArrayList sections;
         #region *************************private classes ************************************
         /// <summary>
         /// The report type the page shows (T_REPORT_TYPE in ReportingControl.8.cs).
