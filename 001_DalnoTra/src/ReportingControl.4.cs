@@ -19,9 +19,9 @@ namespace DalnoTra
             // reused.
             if (!this.reportLaidOut)
             {
-                this.m_DataPrinter.Start("");
+                this.printer.Start("");
 
-                Rectangle BoundsRectangle = this.m_ReportPaintControl.ClientRectangle;
+                Rectangle BoundsRectangle = this.paintPanel.ClientRectangle;
                 // The page width stays fixed whatever the control's width, so the layout does not
                 // change when the control is resized.
                 BoundsRectangle.Width = 827;
@@ -37,16 +37,16 @@ namespace DalnoTra
                 MarginRectangle.Inflate(-30, -30);
                 MarginRectangle.Y -= 10;
 
-                this.m_DeviceContext.MarginBounds = MarginRectangle;
-                this.m_DeviceContext.PageBounds = BoundsRectangle;
-                this.m_DataPrinter.Prepare(this.m_DeviceContext);
+                this.deviceContext.MarginBounds = MarginRectangle;
+                this.deviceContext.PageBounds = BoundsRectangle;
+                this.printer.Prepare(this.deviceContext);
             }
 
             // Remains true only when this paint added or kept sections that still need layout.
             // Unknown report types never lay out.
             bool Recalculate = true;
 
-            switch (this.m_ReportType)
+            switch (this.reportType)
             {
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
                     if (this.reportLaidOut)
@@ -56,8 +56,8 @@ namespace DalnoTra
                     }
                     // A section is created only once, and only when the filter and matching data
                     // are present. Without them nothing is added and an empty list is laid out.
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerProductReportData != null)
-                        this.m_Sections.Add(new CCustomerProductSalesReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_CustomerProductReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerProductData != null)
+                        this.sections.Add(new CCustomerProductSalesReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.customerProductData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
@@ -66,8 +66,8 @@ namespace DalnoTra
                         Recalculate = false;
                         break;
                     }
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerProductReportData != null)
-                        this.m_Sections.Add(new CCustomerProductSalesReport2Section(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_CustomerProductReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerProductData != null)
+                        this.sections.Add(new CCustomerProductSalesReport2Section(true, this.invoiceDataAccess, this.invoiceFilter, this.customerProductData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.PRODUCT_SALES:
@@ -76,8 +76,8 @@ namespace DalnoTra
                         Recalculate = false;
                         break;
                     }
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_ProductReportData != null)
-                        this.m_Sections.Add(new CProductSalesReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_ProductReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.productData != null)
+                        this.sections.Add(new CProductSalesReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.productData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
@@ -86,8 +86,8 @@ namespace DalnoTra
                         Recalculate = false;
                         break;
                     }
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_InvoiceReportData != null)
-                        this.m_Sections.Add(new CInvoiceSalesReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_InvoiceReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.invoiceData != null)
+                        this.sections.Add(new CInvoiceSalesReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.invoiceData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
@@ -96,8 +96,8 @@ namespace DalnoTra
                         Recalculate = false;
                         break;
                     }
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_PaymentReportData != null)
-                        this.m_Sections.Add(new CPaymentSummaryReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_PaymentReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.paymentData != null)
+                        this.sections.Add(new CPaymentSummaryReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.paymentData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_MONTH:
@@ -106,38 +106,38 @@ namespace DalnoTra
                         Recalculate = false;
                         break;
                     }
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_InvoiceReportData != null)
-                        this.m_Sections.Add(new CInvoiceSalesMonthReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_InvoiceReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.invoiceData != null)
+                        this.sections.Add(new CInvoiceSalesMonthReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.invoiceData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerReportData != null)
-                        this.m_Sections.Add(new CCustomerSalesReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_CustomerReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerData != null)
+                        this.sections.Add(new CCustomerSalesReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.customerData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_SalesPersonReportData != null)
-                        this.m_Sections.Add(new CSalesPersonSalesReportSection(false, "", true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_SalesPersonReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.salesPersonData != null)
+                        this.sections.Add(new CSalesPersonSalesReportSection(false, "", true, this.invoiceDataAccess, this.invoiceFilter, this.salesPersonData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_SalesPersonReportData != null)
-                        this.m_Sections.Add(new CSalesPersonSalesReportSection(true, "", true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_SalesPersonReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.salesPersonData != null)
+                        this.sections.Add(new CSalesPersonSalesReportSection(true, "", true, this.invoiceDataAccess, this.invoiceFilter, this.salesPersonData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerReportData != null)
-                        this.m_Sections.Add(new CCustomerSalesSummaryReportSection(true, this.m_DataAccess, this.m_InvoiceReportFilter, this.m_CustomerReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerData != null)
+                        this.sections.Add(new CCustomerSalesSummaryReportSection(true, this.invoiceDataAccess, this.invoiceFilter, this.customerData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.UNPAID_INVOICES:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerReportData != null)
-                        this.m_Sections.Add(new CUnpaidInvoicesReportSection(true, this.m_DataAccess, this.m_CustomerReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerData != null)
+                        this.sections.Add(new CUnpaidInvoicesReportSection(true, this.invoiceDataAccess, this.customerData, this.backgroundColor));
                     break;
 
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    if (this.m_Sections.Count == 0 && this.m_InvoiceReportFilter != null && this.m_CustomerReportData != null)
-                        this.m_Sections.Add(new COverdueInvoicesReportSection(true, this.m_DataAccess, this.m_CustomerReportData, this.m_BackgroundColor));
+                    if (this.sections.Count == 0 && this.invoiceFilter != null && this.customerData != null)
+                        this.sections.Add(new COverdueInvoicesReportSection(true, this.invoiceDataAccess, this.customerData, this.backgroundColor));
                     break;
 
                 default:
@@ -150,42 +150,42 @@ namespace DalnoTra
                 // The Graphics is attached only for the duration of the call and cleared
                 // afterwards, because the PaintEventArgs Graphics is not valid after the event
                 // returns.
-                this.m_DeviceContext.g = e.Graphics;
-                int ReportHeight = this.m_DataPrinter.Layout(this.m_DeviceContext, this.m_DataAccess, this.m_PrintOptions, this.m_Sections);
-                this.m_DeviceContext.g = null;
+                this.deviceContext.g = e.Graphics;
+                int ReportHeight = this.printer.Layout(this.deviceContext, this.invoiceDataAccess, this.printOptions, this.sections);
+                this.deviceContext.g = null;
 
                 // AutoScrollMinSize is assigned only on a change, since setting it can trigger a
                 // further layout and repaint.
-                if (ReportHeight != this.m_ReportPaintControl.AutoScrollMinSize.Height)
-                    this.m_ReportPaintControl.AutoScrollMinSize = new Size(this.m_ReportPaintControl.Width - SystemInformation.VerticalScrollBarWidth, ReportHeight);
+                if (ReportHeight != this.paintPanel.AutoScrollMinSize.Height)
+                    this.paintPanel.AutoScrollMinSize = new Size(this.paintPanel.Width - SystemInformation.VerticalScrollBarWidth, ReportHeight);
 
                 // Marks the layout as done so that later paints skip both layout and section
                 // creation.
                 this.reportLaidOut = true;
             }
 
-            this.m_DataPrinter.Prepare(this.m_DeviceContext);
+            this.printer.Prepare(this.deviceContext);
 
             // AutoScrollPosition.Y is zero or negative, so this shifts the drawing up by the
             // scrolled distance. Scrolled 400 pixels, content at Y 400 is drawn at screen Y 0.
-            e.Graphics.TranslateTransform(0f, this.m_ReportPaintControl.AutoScrollPosition.Y);
+            e.Graphics.TranslateTransform(0f, this.paintPanel.AutoScrollPosition.Y);
 
             Rectangle ClippingRectangle = e.ClipRectangle;
             // The clip has to be moved by the opposite amount so that it lines up with the
             // translated drawing. Scrolled 400, a clip at screen Y 0 becomes report Y 400.
-            ClippingRectangle.Offset(0, -this.m_ReportPaintControl.AutoScrollPosition.Y);
+            ClippingRectangle.Offset(0, -this.paintPanel.AutoScrollPosition.Y);
             e.Graphics.Clip = new Region(ClippingRectangle);
 
-            this.m_DeviceContext.g = e.Graphics;
-            this.m_DataPrinter.Render(this.m_DeviceContext);
-            this.m_DeviceContext.g = null;
+            this.deviceContext.g = e.Graphics;
+            this.printer.Render(this.deviceContext);
+            this.deviceContext.g = null;
         }
 
         private void ReportPaintControl_Resize(object Sender, EventArgs e)
         {
             // Repaints the whole control, because the client area is not invalidated by default
             // when it is resized.
-            this.m_ReportPaintControl.Invalidate();
+            this.paintPanel.Invalidate();
         }
     }
 }

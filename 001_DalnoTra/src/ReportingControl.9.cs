@@ -17,28 +17,12 @@ namespace DalnoTra
 
     /// <summary>
     /// The layout of the Reports page, and the other names the pieces give to its state: the
-    /// fields declared in ReportingControl.cs hold it, the m_ (.4) and camelCase (.5) names point
-    /// at them, and the camelCase helper names of .5 at the helpers of .7/.8.
+    /// fields declared in ReportingControl.cs hold it and the camelCase (.5) names point at them,
+    /// and the camelCase helper names of .5 at the helpers of .7/.8.
     /// </summary>
     public partial class ReportingControl
     {
         #region names
-        private ref Color m_BackgroundColor => ref backgroundColor;
-        private ref CDataPrinter m_DataPrinter => ref printer;
-        private ref CPrintOptions m_PrintOptions => ref printOptions;
-        private ref ArrayList m_Sections => ref sections;
-        private ref T_REPORT_TYPE m_ReportType => ref reportType;
-        private ref CDataPrinter.CDeviceContext m_DeviceContext => ref deviceContext;
-        private ref CDataAccess m_DataAccess => ref invoiceDataAccess;
-        private ref CInvoiceReportFilter m_InvoiceReportFilter => ref invoiceFilter;
-        private ref CInvoiceReportData m_InvoiceReportData => ref invoiceData;
-        private ref CCustomerReportData m_CustomerReportData => ref customerData;
-        private ref CProductReportData m_ProductReportData => ref productData;
-        private ref CSalesPersonReportData m_SalesPersonReportData => ref salesPersonData;
-        private ref CPaymentReportData m_PaymentReportData => ref paymentData;
-        private ref CCustomerProductReportData m_CustomerProductReportData => ref customerProductData;
-        private ref ReportPaintControl m_ReportPaintControl => ref paintPanel;
-
         private ref Color m_ActiveFormColor => ref backgroundColor;
         private ref T_REPORT_TYPE reportTypeIndex => ref reportType;
         private ref CDataAccess dbPointerCopy => ref invoiceDataAccess;
