@@ -17,23 +17,12 @@ namespace DalnoTra
 
     /// <summary>
     /// The layout of the Reports page, and the other names the pieces give to its state: the
-    /// fields declared in ReportingControl.cs hold it and the camelCase (.5) names point at them,
-    /// and the camelCase helper names of .5 at the helpers of .7/.8.
+    /// fields declared in ReportingControl.cs hold it, and the camelCase helper names of .5 point
+    /// at the helpers of .7/.8.
     /// </summary>
     public partial class ReportingControl
     {
         #region names
-        private ref Color m_ActiveFormColor => ref backgroundColor;
-        private ref T_REPORT_TYPE reportTypeIndex => ref reportType;
-        private ref CDataAccess dbPointerCopy => ref invoiceDataAccess;
-        private ref CInvoiceReportFilter invoiceReportFilter => ref invoiceFilter;
-        private ref CInvoiceReportData invoiceReportData => ref invoiceData;
-        private ref CCustomerReportData customerReportData => ref customerData;
-        private ref CProductReportData productReportData => ref productData;
-        private ref CSalesPersonReportData salesPersonReportData => ref salesPersonData;
-        private ref CPaymentReportData paymentReportData => ref paymentData;
-        private ref CCustomerProductReportData customerProductReportData => ref customerProductData;
-
         private void OnFilterSettingModified(object Sender, EventArgs e) => RefreshReport();
         private static string GetAllCustomersText() => (string)GetAnyCustomerFilterValue();
         private static Color GetDefaultReportColor() => GetWhite();
