@@ -27,50 +27,50 @@ namespace DalnoTra
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
                     // The first constructor argument is false for every report type except quotes
                     // by salesperson.
-                    addToList(sectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    addToList(sectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_MONTH:
                     // Sales by month reads the same invoiceData as sales by invoice.
-                    addToList(sectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
                     // Both customer-product variants read the same customerProductData.
-                    addToList(sectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    addToList(sectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    addToList(sectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    addToList(sectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
-                    addToList(sectionArrayList, new CSalesPersonSalesReportSection(false, (string)getSalesPersonReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CSalesPersonSalesReportSection(false, (string)GetSalesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
                     // Sales and quotes by salesperson use the same section class and
                     // salesPersonData. They differ only in the first flag, which is true
                     // just for quotes, and in which title getter is called. The title getter's
                     // result is cast to string, so it must return a string or null.
-                    addToList(sectionArrayList, new CSalesPersonSalesReportSection(true, (string)getQuotesReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CSalesPersonSalesReportSection(true, (string)GetQuotesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
                     // The customer summary shares customerData with sales by customer and
                     // with the unpaid and overdue sections.
-                    addToList(sectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
                     // The unpaid and overdue sections take no invoiceFilter, so changes to
                     // the filter do not reach these two reports.
-                    addToList(sectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    addToList(sectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 default:
                     // An unmatched report type returns here, before any dialog opens, so nothing
@@ -79,7 +79,7 @@ namespace DalnoTra
             }
 
             // Only the print path passes generateWebKey(this) on to its dialog.
-            openPreviewDialogPrintOnly(reportSender, this, sectionArrayList, invoiceDataAccess, printDocument, printDialog);
+            SenderPrintReport(reportSender, this, sectionArrayList, invoiceDataAccess, printDocument, printDialog);
         }
 
         /// <summary>
@@ -94,47 +94,47 @@ namespace DalnoTra
             switch (reportType)
             {
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
-                    addToList(sectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    addToList(sectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_MONTH:
-                    addToList(sectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
-                    addToList(sectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    addToList(sectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    addToList(sectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    addToList(sectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
-                    addToList(sectionArrayList, new CSalesPersonSalesReportSection(false, (string)getSalesPersonReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CSalesPersonSalesReportSection(false, (string)GetSalesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    addToList(sectionArrayList, new CSalesPersonSalesReportSection(true, (string)getQuotesReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CSalesPersonSalesReportSection(true, (string)GetQuotesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
-                    addToList(sectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
-                    addToList(sectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    addToList(sectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(sectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 default:
                     // An unmatched report type returns without opening the preview.
                     return;
             }
 
-            openPreviewDialog(reportSender, sectionArrayList, invoiceDataAccess, printDocument, printPreviewDialog);
+            SenderPrintPreviewReport(reportSender, sectionArrayList, invoiceDataAccess, printDocument, printPreviewDialog);
         }
 
         /// <summary>
@@ -150,52 +150,52 @@ namespace DalnoTra
             switch (reportType)
             {
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
-                    addToList(SectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    addToList(SectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_MONTH:
-                    addToList(SectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
-                    addToList(SectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    addToList(SectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    addToList(SectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    addToList(SectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
-                    addToList(SectionArrayList, new CSalesPersonSalesReportSection(false, (string)getSalesPersonReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CSalesPersonSalesReportSection(false, (string)GetSalesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    addToList(SectionArrayList, new CSalesPersonSalesReportSection(true, (string)getQuotesReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CSalesPersonSalesReportSection(true, (string)GetQuotesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
-                    addToList(SectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
-                    addToList(SectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    addToList(SectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 default:
                     // An unmatched report type returns here, so nothing is emailed.
                     return;
             }
 
-			openPreviewDialogEmailOnly(objSender, MainWindow, SectionArrayList, invoiceDataAccess, printDocument, TempPath);
+			SenderEmailReport(objSender, MainWindow, SectionArrayList, invoiceDataAccess, printDocument, TempPath);
 		}
 
         /// <summary>
         /// Builds the same sections and writes them to FileName. Returns whatever
-        /// saveReportAsPdfFile reports.
+        /// CallSaveReportAsPdf reports.
         /// </summary>
         [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.NoInlining)]
         public bool SaveReportAsPDF(string FileName)
@@ -208,44 +208,44 @@ namespace DalnoTra
             switch (reportType)
             {
                 case T_REPORT_TYPE.SALES_BY_INVOICE:
-                    addToList(SectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CInvoiceSalesReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PAYMENT_SUMMARY:
-                    addToList(SectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CPaymentSummaryReportSection(false, invoiceDataAccess, invoiceFilter, paymentData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_MONTH:
-                    addToList(SectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CInvoiceSalesMonthReportSection(false, invoiceDataAccess, invoiceFilter, invoiceData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_1:
-                    addToList(SectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.CUSTOMER_PRODUCT_SALES_2:
-                    addToList(SectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerProductSalesReport2Section(false, invoiceDataAccess, invoiceFilter, customerProductData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.PRODUCT_SALES:
-                    addToList(SectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CProductSalesReportSection(false, invoiceDataAccess, invoiceFilter, productData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER:
-                    addToList(SectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerSalesReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_SALESPERSON:
-                    addToList(SectionArrayList, new CSalesPersonSalesReportSection(false, (string)getSalesPersonReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CSalesPersonSalesReportSection(false, (string)GetSalesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.QUOTES_BY_SALESPERSON:
-                    addToList(SectionArrayList, new CSalesPersonSalesReportSection(true, (string)getQuotesReportTitle(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CSalesPersonSalesReportSection(true, (string)GetQuotesBySalespersonReport(), false, invoiceDataAccess, invoiceFilter, salesPersonData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.SALES_BY_CUSTOMER_SUMMARY:
-                    addToList(SectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CCustomerSalesSummaryReportSection(false, invoiceDataAccess, invoiceFilter, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.UNPAID_CUSTOMER_INVOICES:
-                    addToList(SectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new CUnpaidInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
                 case T_REPORT_TYPE.OVERDUE_CUSTOMER_INVOICES:
-                    addToList(SectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
+                    AddToArrayList(SectionArrayList, new COverdueInvoicesReportSection(false, invoiceDataAccess, customerData, backgroundColor));
                     break;
             }
 
-			return saveReportAsPdfFile(objSender, SectionArrayList, invoiceDataAccess, FileName);
+			return CallSaveReportAsPdf(objSender, SectionArrayList, invoiceDataAccess, FileName);
 		}
     }
 }

@@ -16,9 +16,8 @@ namespace DalnoTra
     public interface IReportOutputControl { }
 
     /// <summary>
-    /// The layout of the Reports page, and the other names the pieces give to its state: the
-    /// fields declared in ReportingControl.cs hold it, and the camelCase helper names of .5 point
-    /// at the helpers of .7/.8.
+    /// The layout of the Reports page and a few small adapters the other pieces call; the page's
+    /// state is held in the fields declared in ReportingControl.cs.
     /// </summary>
     public partial class ReportingControl
     {
@@ -26,14 +25,6 @@ namespace DalnoTra
         private void OnFilterSettingModified(object Sender, EventArgs e) => RefreshReport();
         private static string GetAllCustomersText() => (string)GetAnyCustomerFilterValue();
         private static Color GetDefaultReportColor() => GetWhite();
-
-        private static int addToList(object l, object i) => AddToArrayList(l, i);
-        private static object getSalesPersonReportTitle() => GetSalesBySalespersonReport();
-        private static object getQuotesReportTitle() => GetQuotesBySalespersonReport();
-        private static void openPreviewDialogPrintOnly(object s, object o, object r, object d, object p, object g) => SenderPrintReport(s, o, r, d, p, g);
-        private static void openPreviewDialog(object s, object r, object d, object p, object g) => SenderPrintPreviewReport(s, r, d, p, g);
-        private static void openPreviewDialogEmailOnly(object s, IntPtr w, object r, object d, object p, object f) => SenderEmailReport(s, w, r, d, p, f);
-        private static bool saveReportAsPdfFile(object s, object r, object d, object f) => CallSaveReportAsPdf(s, r, d, f);
         #endregion
 
         /// <summary>The main window's name for LoadData when the Reports page is shown.</summary>
