@@ -216,12 +216,12 @@ namespace DalnoTra
 			// message box is shown instead.
 			if (CDataAccess.TemplateEditor)
 			{
-				FormEmailTemplates formEmailTemplates = new FormEmailTemplates(dataAccess);
-				ShowDialog(formEmailTemplates);
+				FormEmailTemplates formEmailTemplates = new FormEmailTemplates(ldf);
+				lpl(formEmailTemplates);
 			}
 			else
 			{
-				ShowMessage(EmailTemplatesOnlyInPlusText(), ApplicationProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				lna(lpn(), lmz(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 
@@ -229,12 +229,12 @@ namespace DalnoTra
 		{
 			if (CDataAccess.TemplateEditor)
 			{
-				FormEmailOptions formEmailOptions = new FormEmailOptions(dataAccess);
-				ShowDialog(formEmailOptions);
+				FormEmailOptions formEmailOptions = new FormEmailOptions(ldf);
+				lpl(formEmailOptions);
 			}
 			else
 			{
-				ShowMessage(EmailSendingOptionsOnlyInPlusText(), ApplicationProductName(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+				lna(lpo(), lmz(), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
 			}
 		}
 

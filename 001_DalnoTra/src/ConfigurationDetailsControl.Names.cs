@@ -70,8 +70,8 @@ namespace DalnoTra
         private string CommentsOf(CCompanyData Company) => Company.Comments;
         private void SetComments(CCompanyData Company, string Comments) => Company.Comments = Comments;
         private void Redraw(Control Control) => Control.Invalidate();
-        private string ApplicationProductName() => Application.ProductName;
-        private void ShowMessage(string Text, string Caption, MessageBoxButtons Buttons, MessageBoxIcon Icon) => MessageBox.Show(Text, Caption, Buttons, Icon);
+        private string lmz() => Application.ProductName;
+        private void lna(string Text, string Caption, MessageBoxButtons Buttons, MessageBoxIcon Icon) => MessageBox.Show(Text, Caption, Buttons, Icon);
         private CTemplateSelection TemplateSelectionOf(CCompanyData Company) => Company.TemplateSelection;
         private TabPage SelectedTabOf(TabControl Tabs) => Tabs.SelectedTab;
         private void DetachDataChanged(CCompanyControl Control, CCompanyControl.DataChangedHandler Handler) => Control.DataChanged -= Handler;
@@ -131,8 +131,11 @@ namespace DalnoTra
         private float InterRowFactorOf(CDBTemplateOptions Options) => Options.InterRowFactor;
         private void PerformModelCheck(CDataAccess DataAccess) => DataAccess.PerformModelCheck();
         private DialogResult ShowDialog(Form Dialog) => Dialog.ShowDialog();
+        // The edition checks keep the names they were written with.
+        private ref CDataAccess ldf => ref dataAccess;
+        private DialogResult lpl(Form Dialog) => ShowDialog(Dialog);
         private void RaiseVerifyCompanyFile(VerifyCompanyFileHandler Handler) => Handler();
-        private string EmailTemplatesOnlyInPlusText() => Properties.Resources.EMAIL_TEMPLATES_ONLY_IN_PLUS;
-        private string EmailSendingOptionsOnlyInPlusText() => Properties.Resources.EMAIL_SENDING_OPTIONS_ONLY_IN_PLUS;
+        private string lpn() => Properties.Resources.EMAIL_TEMPLATES_ONLY_IN_PLUS;
+        private string lpo() => Properties.Resources.EMAIL_SENDING_OPTIONS_ONLY_IN_PLUS;
     }
 }

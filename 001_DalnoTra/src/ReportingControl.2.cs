@@ -40,12 +40,12 @@ namespace DalnoTra
 				// from the list. The loop stops early if the list runs out.
 				for(i = 0; i < 4; i ++)
 				{
-					if(reportTypeCB.Items.Count == 0)
+					if(ntx.Items.Count == 0)
 					{
 						break;
 					}
 
-					reportTypeCB.Items.RemoveAt(reportTypeCB.Items.Count - 1);
+					ntx.Items.RemoveAt(ntx.Items.Count - 1);
 				}
 			}
 		}

@@ -53,6 +53,9 @@ namespace DalnoTra
             SetDateTimePickerFormat(invoiceToDT, DateTimePickerFormat.Short);
         }
 
+        // The edition check keeps the name it was written with.
+        private ref ComboBox ntx => ref reportTypeCB;
+
         /// <summary>The month choices set the pickers: the filter takes their dates.</summary>
         private void UpdateDateFilterControls()
         {
