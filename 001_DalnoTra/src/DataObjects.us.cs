@@ -487,22 +487,22 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Loaded once and cached in iso. With no "Customers" XML element, the list stays as
+        /// Loaded once and cached in mCustomers. With no "Customers" XML element, the list stays as
         /// constructed.
         /// </summary>
         public CCustomerDataList CustomerDataList
         {
             get
             {
-                if (iso == null)
+                if (mCustomers == null)
                 {
-                    iso = new CCustomerDataList();
+                    mCustomers = new CCustomerDataList();
                     if (UsingADO)
                     {
                         ElneZo.TableData<CCustomerData> table =
                             new ElneZo.TableData<
                                 CCustomerData>(itf, "Customers", "");
-                        iso.LoadFromData(table.GetItems());
+                        mCustomers.LoadFromData(table.GetItems());
                     }
                     else
                     {
@@ -511,12 +511,12 @@ namespace DalnoTra
                                 ivb(RootElement, "Customers");
                         if (element != null)
                         {
-                            iwr(iso, element, false);
+                            iwr(mCustomers, element, false);
                         }
                     }
                 }
 
-                return iso;
+                return mCustomers;
             }
         }
 
