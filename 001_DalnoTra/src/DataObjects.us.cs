@@ -522,7 +522,7 @@ namespace DalnoTra
 
         /// <summary>
         /// The list is reloaded only when t.bl.ysr(1024) is false and nothing is cached yet. When
-        /// the check is true, loading is skipped and the existing isp is used as it stands.
+        /// the check is true, loading is skipped and the existing mCustomerMessages is used as it stands.
         /// </summary>
         public CCustomerMessageList CustomerMessageList
         {
@@ -534,17 +534,17 @@ namespace DalnoTra
 
                 if (!t.bl.ysr(1024))
                 {
-                    if (isp != null)
+                    if (mCustomerMessages != null)
                     {
-                        return isp;
+                        return mCustomerMessages;
                     }
 
-                    isp = new CCustomerMessageList();
+                    mCustomerMessages = new CCustomerMessageList();
                     if (UsingADO)
                     {
                         table = new ElneZo.TableData<
                             CCustomerMessage>(itf, "CustomerMessages", "");
-                        isp.LoadFromData(table.GetItems());
+                        mCustomerMessages.LoadFromData(table.GetItems());
                     }
                     else
                     {
@@ -552,7 +552,7 @@ namespace DalnoTra
                             ivb(RootElement, "Messages");
                         if (element != null)
                         {
-                            iws(isp, element);
+                            iws(mCustomerMessages, element);
                         }
                     }
                 }
@@ -560,7 +560,7 @@ namespace DalnoTra
                 // This check runs on every read, including reads that return a list loaded
                 // earlier. An empty list gets one default message, so callers always see at least
                 // one entry.
-                if (iwt(isp) == 0)
+                if (iwt(mCustomerMessages) == 0)
                 {
                     message = new CCustomerMessage();
                     iwv(message, iwu());
@@ -570,10 +570,10 @@ namespace DalnoTra
                     {
                         Save(message);
                     }
-                    iww(isp, message);
+                    iww(mCustomerMessages, message);
                 }
 
-                return isp;
+                return mCustomerMessages;
             }
         }
         #endregion Data Access Properties
