@@ -16,7 +16,7 @@ namespace DalnoTra
             TableData<CInvoiceData> LoadedInvoices;
             if (!UsingADO)
                 return;
-            ClearItemsAndPayments(isq);
+            ClearItemsAndPayments(mInvoiceData);
             ClearItemsAndPayments(isr);
             // reload invoices
 
@@ -27,7 +27,7 @@ namespace DalnoTra
                 if (AddTo != null)
                 {
                     LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                    isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
+                    mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 }
                 // do the quotes
                 AddTo = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
@@ -40,7 +40,7 @@ namespace DalnoTra
             else
             {
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
+                mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
                 isr.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
             }
@@ -55,7 +55,7 @@ namespace DalnoTra
                     // Payments are attached only to invoices, never to quotes. Payments with no
                     // matching invoice are ignored.
                     string invoicenumber = loaded.UniqueParentID;
-                    CInvoiceData find = (CInvoiceData)isq.InvoiceWithUniqueID(invoicenumber);
+                    CInvoiceData find = (CInvoiceData)mInvoiceData.InvoiceWithUniqueID(invoicenumber);
                     if (find != null)
                         find.Payments.Add(loaded);
                 }
@@ -69,7 +69,7 @@ namespace DalnoTra
                 {
                     string invoicenumber = (string)loaded.UniqueParentID;
 
-                    CInvoiceData find = (CInvoiceData)isq.InvoiceWithUniqueID(invoicenumber);
+                    CInvoiceData find = (CInvoiceData)mInvoiceData.InvoiceWithUniqueID(invoicenumber);
                     if (find != null)
                     {
                         find.AddItem(loaded);
@@ -88,9 +88,9 @@ namespace DalnoTra
         {
             get
             {
-                if (isq == null)
+                if (mInvoiceData == null)
                 {
-                    isq = new CInvoiceDataList();
+                    mInvoiceData = new CInvoiceDataList();
 
                     if (UsingADO)
                     {
@@ -99,7 +99,7 @@ namespace DalnoTra
                         {
                             Console.WriteLine("Loading Invoices using Canonical");
                             TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                            isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
+                            mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                             // In ADO mode both branches do the same load. The log line only
                             // records whether an "Invoices" element exists in the root XML.
                             RefreshFromDatabase();
@@ -108,7 +108,7 @@ namespace DalnoTra
                         {
                             Console.WriteLine("Loading Invoices using ADO");
                             TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
-                            isq.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
+                            mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                             RefreshFromDatabase();;
                         }
                     }
@@ -116,14 +116,14 @@ namespace DalnoTra
                     {
                         PelviMexUtilities.CSimpleXmlElement InvoiceElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Invoices");
                         if (InvoiceElement != null)
-                            isq.LoadFromData(InvoiceElement, this, false);
+                            mInvoiceData.LoadFromData(InvoiceElement, this, false);
                         RefreshFromDatabase();
                     }
                 }
                 else if (UsingADO == false)
                     RefreshFromDatabase();
 
-                return isq;
+                return mInvoiceData;
             }
         }
 
@@ -134,10 +134,10 @@ namespace DalnoTra
                 if (isr == null)
                 {
                     // The invoices are loaded first, so that RefreshFromDatabase, called below, finds
-                    // them in isq.
-                    if (isq == null)
+                    // them in mInvoiceData.
+                    if (mInvoiceData == null)
                     {
-                        isq = InvoiceDataList;
+                        mInvoiceData = InvoiceDataList;
                     }
 
                     isr = new CInvoiceDataList();

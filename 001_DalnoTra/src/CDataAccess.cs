@@ -278,7 +278,6 @@ namespace DalnoTra
         private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
 
         // DataObjects.us.cs and CDataAccess.2/.3 name the state above by these names.
-        CInvoiceDataList isq { get => mInvoiceData; set => mInvoiceData = value; }
         CInvoiceDataList isr { get => mInvoiceDataFile; set => mInvoiceDataFile = value; }   // the quotes
         ProductDataList iss { get => mProducts; set => mProducts = value; }
         CControlData ist { get => CurrentControlData; set => CurrentControlData = value; }
