@@ -17,7 +17,7 @@ namespace DalnoTra
             if (!UsingADO)
                 return;
             ClearItemsAndPayments(mInvoiceData);
-            ClearItemsAndPayments(isr);
+            ClearItemsAndPayments(mInvoiceDataFile);
             // reload invoices
 
             if (UsingADO)
@@ -34,7 +34,7 @@ namespace DalnoTra
                 if (AddTo != null)
                 {
                     LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
-                    isr.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
+                    mInvoiceDataFile.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
                 }
             }
             else
@@ -42,7 +42,7 @@ namespace DalnoTra
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
                 mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
-                isr.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
+                mInvoiceDataFile.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
             }
 
             TableData<CPayment> LoadedPayments = new TableData<CPayment>(itf, "Payments", "");
@@ -76,7 +76,7 @@ namespace DalnoTra
                     }
                     else
                     {
-                        CInvoiceData find2 = (CInvoiceData)isr?.InvoiceWithUniqueID(invoicenumber);
+                        CInvoiceData find2 = (CInvoiceData)mInvoiceDataFile?.InvoiceWithUniqueID(invoicenumber);
                         if (find2 != null)
                             find2.AddItem(loaded);
                     }
@@ -131,7 +131,7 @@ namespace DalnoTra
         {
             get
             {
-                if (isr == null)
+                if (mInvoiceDataFile == null)
                 {
                     // The invoices are loaded first, so that RefreshFromDatabase, called below, finds
                     // them in mInvoiceData.
@@ -140,7 +140,7 @@ namespace DalnoTra
                         mInvoiceData = InvoiceDataList;
                     }
 
-                    isr = new CInvoiceDataList();
+                    mInvoiceDataFile = new CInvoiceDataList();
                     if (UsingADO)
                     {
                         PelviMexUtilities.CSimpleXmlElement QuoteElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
@@ -148,14 +148,14 @@ namespace DalnoTra
                         {
                             Console.WriteLine("Loading Quotes using Canonical");
                             TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
-                            isr.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
+                            mInvoiceDataFile.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
                             RefreshFromDatabase();
                         }
                         else
                         {
                             Console.WriteLine("Loading Quotes using ADO");
                             TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
-                            isr.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
+                            mInvoiceDataFile.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
                             RefreshFromDatabase();
                         }
                     }
@@ -163,14 +163,14 @@ namespace DalnoTra
                     {
                         PelviMexUtilities.CSimpleXmlElement QuoteElement = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
                         if (QuoteElement != null)
-                            isr.LoadFromData(QuoteElement, this, true);
+                            mInvoiceDataFile.LoadFromData(QuoteElement, this, true);
                         RefreshFromDatabase();
                     }
                 }
                 else if(UsingADO == false)
                     RefreshFromDatabase();
 
-                return isr;
+                return mInvoiceDataFile;
             }
         }
 
