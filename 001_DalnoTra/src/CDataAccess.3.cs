@@ -215,27 +215,27 @@ namespace DalnoTra
                 // the "ProductsDiscounts" table on the first read; it has no "ItemCodes" section.
                 if (!UsingADO)
                 {
-                    if (iss == null)
+                    if (mProducts == null)
                     {
-                        iss = new ProductDataList();
+                        mProducts = new ProductDataList();
                         if (ItemCodesElement != null)
-                            iss.LoadFromData(ItemCodesElement, false);
+                            mProducts.LoadFromData(ItemCodesElement, false);
                     }
                 }
                 else
                 {
-                    if (iss==null)
+                    if (mProducts==null)
                     {
                         TableData<ProductData> NewData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
-                        iss = new ProductDataList();
-                        iss.LoadFromData(NewData.GetItems());
+                        mProducts = new ProductDataList();
+                        mProducts.LoadFromData(NewData.GetItems());
                     }
                     else if (ItemCodesElement != null)
                     {
-                        iss.LoadFromData(ItemCodesElement, false);
+                        mProducts.LoadFromData(ItemCodesElement, false);
                     }
                 }
-                return iss;
+                return mProducts;
             }
         }
         #endregion
