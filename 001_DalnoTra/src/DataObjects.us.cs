@@ -426,26 +426,26 @@ namespace DalnoTra
 
         /// <summary>
         /// This reads the "ControlData" table whether or not UsingADO is set. The first row is
-        /// cached in ist; a null or empty result caches a default instead.
+        /// cached in CurrentControlData; a null or empty result caches a default instead.
         /// </summary>
         public CControlData ControlData
         {
             get
             {
-                if (ist == null)
+                if (CurrentControlData == null)
                 {
-                    ist = new CControlData();
+                    CurrentControlData = new CControlData();
                     ElneZo.TableData<CControlData> table =
                         new ElneZo.TableData<CControlData>(
                             itf, "ControlData", "");
                     List<CControlData> items = table.GetItems();
                     if ((items != null) && (iwp(items) > 0))
                     {
-                        ist = items[0];
+                        CurrentControlData = items[0];
                     }
                 }
 
-                return ist;
+                return CurrentControlData;
             }
         }
 
