@@ -346,22 +346,22 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Loaded once and cached in isu. With no "VATRates" XML element, the cached list is left
+        /// Loaded once and cached in mVATItems. With no "VATRates" XML element, the cached list is left
         /// as constructed.
         /// </summary>
         public CVATRates VATRates
         {
             get
             {
-                if (isu == null)
+                if (mVATItems == null)
                 {
-                    isu = new CVATRates();
+                    mVATItems = new CVATRates();
                     if (UsingADO)
                     {
                         ElneZo.TableData<CVATRate> table =
                             new ElneZo.TableData<CVATRate>(
                                 itf, "StandardTaxRates", "");
-                        isu.LoadFromData(table.GetItems());
+                        mVATItems.LoadFromData(table.GetItems());
                     }
                     else
                     {
@@ -370,12 +370,12 @@ namespace DalnoTra
                                 ivb(RootElement, "VATRates");
                         if (element != null)
                         {
-                            iwm(isu, element);
+                            iwm(mVATItems, element);
                         }
                     }
                 }
 
-                return isu;
+                return mVATItems;
             }
         }
 
