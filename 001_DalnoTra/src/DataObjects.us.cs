@@ -275,23 +275,23 @@ namespace DalnoTra
         {
             get
             {
-                // When t.bl.ysr(1020) holds, this branch runs on every read, even when isw is
-                // already set. It calls iwf, iwl and iwj on isw, and isw may still be null at this
+                // When t.bl.ysr(1020) holds, this branch runs on every read, even when mCompany is
+                // already set. It calls iwf, iwl and iwj on mCompany, and mCompany may still be null at this
                 // point.
                 if (t.bl.ysr(1020))
                 {
-                    iwf(isw, true);
-                    iwl(isw, true);
+                    iwf(mCompany, true);
+                    iwl(mCompany, true);
                     iwj();
                 }
-                else if (isw == null)
+                else if (mCompany == null)
                 {
                     // A default company object is built and passed through iwe and iwf before
                     // anything is loaded. That default stays cached when the "Company" table has
                     // no rows.
-                    isw = new CCompanyData();
-                    iwe(isw);
-                    iwf(isw, true);
+                    mCompany = new CCompanyData();
+                    iwe(mCompany);
+                    iwf(mCompany, true);
                     if (UsingADO)
                     {
                         ElneZo.TableData<CCompanyData> table =
@@ -302,7 +302,7 @@ namespace DalnoTra
                         {
                             // The first stored row replaces the default object entirely, so
                             // whatever iwe and iwf set on the default does not carry over to it.
-                            isw = items[0];
+                            mCompany = items[0];
                         }
                     }
                     else
@@ -314,16 +314,16 @@ namespace DalnoTra
                         // and iwl and then iwj is called, as in the first branch.
                         if (element == null)
                         {
-                            iwf(isw, true);
-                            iwl(isw, true);
+                            iwf(mCompany, true);
+                            iwl(mCompany, true);
                             iwj();
                         }
                         else
                         {
-                            iwh(isw, element);
-                            // iwh has filled isw from the XML element. iwi then decides whether
+                            iwh(mCompany, element);
+                            // iwh has filled mCompany from the XML element. iwi then decides whether
                             // iwj or iwk follows.
-                            if (iwi(isw))
+                            if (iwi(mCompany))
                             {
                                 iwj();
                             }
@@ -335,13 +335,13 @@ namespace DalnoTra
                     }
                 }
 
-                return isw;
+                return mCompany;
             }
             set
             {
                 // The value is assigned directly with no save, so only this instance sees it until
                 // Save is called.
-                isw = value;
+                mCompany = value;
             }
         }
 
