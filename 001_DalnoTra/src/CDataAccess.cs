@@ -278,7 +278,6 @@ namespace DalnoTra
         private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
 
         // DataObjects.us.cs and CDataAccess.2/.3 name the state above by these names.
-        CSliQInvoicingOptions isx { get => mCompanyOptions; set => mCompanyOptions = value; }
         CAppConfiguration isy { get => mAppConfig; set => mAppConfig = value; }
         string isz => mDataPath;
         string ita { get => mCurrentCurrencySymbol; set => mCurrentCurrencySymbol = value; }

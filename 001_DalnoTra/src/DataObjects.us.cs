@@ -242,7 +242,7 @@ namespace DalnoTra
 
         #region Data Access Properties
         /// <summary>
-        /// Created on first read and cached in isx; later reads return the same instance without
+        /// Created on first read and cached in mCompanyOptions; later reads return the same instance without
         /// touching the "Options" table again. When the table has no rows, or ADO is not in use, a
         /// new default options object is kept instead.
         /// </summary>
@@ -250,9 +250,9 @@ namespace DalnoTra
         {
             get
             {
-                if (isx == null)
+                if (mCompanyOptions == null)
                 {
-                    isx = new CSliQInvoicingOptions();
+                    mCompanyOptions = new CSliQInvoicingOptions();
                     if (UsingADO)
                     {
                         ElneZo.TableData<
@@ -262,12 +262,12 @@ namespace DalnoTra
                         List<CSliQInvoicingOptions> items = table.GetItems();
                         if (iwd(items) >= 1)
                         {
-                            isx = items[0];
+                            mCompanyOptions = items[0];
                         }
                     }
                 }
 
-                return isx;
+                return mCompanyOptions;
             }
         }
 
