@@ -387,18 +387,18 @@ namespace DalnoTra
         {
             get
             {
-                if (isy == null)
+                if (mAppConfig == null)
                 {
-                    isy = new CAppConfiguration();
+                    mAppConfig = new CAppConfiguration();
                     SliQUtilities.CSimpleXmlElement element =
                         (SliQUtilities.CSimpleXmlElement)
                             ivb(RootElement, "AppConfig");
                     if (element != null)
                     {
-                        iwn(isy, element);
+                        iwn(mAppConfig, element);
                     }
                 }
-                return isy;
+                return mAppConfig;
             }
         }
 
