@@ -167,10 +167,10 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public bool Save()
         {
-            // This writes to the location held in isz. The result is whatever SaveTo returns for
+            // This writes to the location held in mDataPath. The result is whatever SaveTo returns for
             // that path.
-            Utilities.TraceEvent("DataAccess", Utilities.FormatText("Save:", isz));
-            return SaveTo(isz);
+            Utilities.TraceEvent("DataAccess", Utilities.FormatText("Save:", mDataPath));
+            return SaveTo(mDataPath);
         }
         /// <summary>     
         /// Tạo đối tượng truy cập database SliQ     
