@@ -185,22 +185,22 @@ namespace DalnoTra
                 // created there as the default.
                 if (itd == false)
                 {
-                    ita = (string)RootElement.FindOrCreateChild("Currency", "£");
+                    mCurrentCurrencySymbol = (string)RootElement.FindOrCreateChild("Currency", "£");
                     itd = true;
                 }
                 // Symbols are capped at three characters, so "EURO" becomes "EUR".
-                if (ita.Length > 3)
-                    ita = ita.Substring(0, 3);
-                return ita;
+                if (mCurrentCurrencySymbol.Length > 3)
+                    mCurrentCurrencySymbol = mCurrentCurrencySymbol.Substring(0, 3);
+                return mCurrentCurrencySymbol;
             }
             set {
                 itd = true;
-                ita = (string)value;
+                mCurrentCurrencySymbol = (string)value;
                 // An empty symbol falls back to "£". A null value would throw on Length.
-                if (ita.Length == 0)
-                    ita = "£";
-                if (ita.Length > 3)
-                    ita = ita.Substring(0, 3);
+                if (mCurrentCurrencySymbol.Length == 0)
+                    mCurrentCurrencySymbol = "£";
+                if (mCurrentCurrencySymbol.Length > 3)
+                    mCurrentCurrencySymbol = mCurrentCurrencySymbol.Substring(0, 3);
 
             } 
         }
