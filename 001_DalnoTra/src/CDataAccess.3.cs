@@ -248,10 +248,10 @@ namespace DalnoTra
             {
                 // The name is loaded once, creating the default node if absent. An empty stored
                 // name reads back as the default, but the empty value itself is kept.
-                if (itc == false)
+                if (mbCachedSettingsValid == false)
                 {
                     itb = (string)RootElement.FindOrCreateChild("TaxName", PelviMexStrings.DefaultTaxName());
-                    itc = true;
+                    mbCachedSettingsValid = true;
                 }
                 if (itb == "")
                     return PelviMexStrings.DefaultTaxName();
@@ -259,7 +259,7 @@ namespace DalnoTra
             }
             set
             {
-                itc = true;
+                mbCachedSettingsValid = true;
                 itb = (string)value;
             }
         }
