@@ -183,10 +183,10 @@ namespace DalnoTra
                     return ControlData.CurrencySymbol;
                 // The stored symbol is read from the root XML only once. If it is missing, "£" is
                 // created there as the default.
-                if (itd == false)
+                if (mbCachedValuesValid == false)
                 {
                     mCurrentCurrencySymbol = (string)RootElement.FindOrCreateChild("Currency", "£");
-                    itd = true;
+                    mbCachedValuesValid = true;
                 }
                 // Symbols are capped at three characters, so "EURO" becomes "EUR".
                 if (mCurrentCurrencySymbol.Length > 3)
@@ -194,7 +194,7 @@ namespace DalnoTra
                 return mCurrentCurrencySymbol;
             }
             set {
-                itd = true;
+                mbCachedValuesValid = true;
                 mCurrentCurrencySymbol = (string)value;
                 // An empty symbol falls back to "£". A null value would throw on Length.
                 if (mCurrentCurrencySymbol.Length == 0)

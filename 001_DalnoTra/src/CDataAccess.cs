@@ -278,7 +278,6 @@ namespace DalnoTra
         private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
 
         // DataObjects.us.cs and CDataAccess.2/.3 name the state above by these names.
-        bool itd { get => mbCachedValuesValid; set => mbCachedValuesValid = value; }       // CurrencySymbol read
         CSliQConnection itf => mCon;
         public bool ReadOnly => mbReadOnly;
         /// <summary>Set when the filters change so lists are read afresh.</summary>
