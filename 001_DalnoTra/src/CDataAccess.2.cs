@@ -153,10 +153,10 @@ namespace DalnoTra
         {
             // If there is no connection, nothing happens. With one, it is closed and opened again,
             // in that order.
-            if (itf != null)
+            if (mCon != null)
             {
-                itf.Close();
-                itf.Open();
+                mCon.Close();
+                mCon.Open();
             }
         }
         /// <summary>      
@@ -336,9 +336,9 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(CPayment Data)
         {
-            // Each call builds a new TableData over the shared itf connection, so this class keeps
+            // Each call builds a new TableData over the shared mCon connection, so this class keeps
             // no table state between calls. The same holds for the methods below.
-            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            TableData<CPayment> tableData = new TableData<CPayment>(mCon, "Payments", "");
             tableData.SaveItem(Data);
         }
         /// <summary>     
@@ -348,7 +348,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddData(List<CPayment> Data)
         {
-            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            TableData<CPayment> tableData = new TableData<CPayment>(mCon, "Payments", "");
             // This adds every item in the list. It does not replace existing rows in Payments.
             tableData.AddItems(Data);
         }
@@ -359,7 +359,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(CVATRate Data)
         {
-            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            TableData<CVATRate> tableData = new TableData<CVATRate>(mCon, "StandardTaxRates", "");
             tableData.SaveItem(Data);
         }
         /// <summary>     
@@ -369,7 +369,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddVATRates(List<CVATRate> Data)
         {
-            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            TableData<CVATRate> tableData = new TableData<CVATRate>(mCon, "StandardTaxRates", "");
             // This adds to StandardTaxRates without clearing it. To replace the full set, call
             // DeleteAllVATRates first.
             tableData.AddItems(Data);
@@ -380,7 +380,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteAllVATRates()
         {
-            TableData<CVATRate> tableData = new TableData<CVATRate>(itf, "StandardTaxRates", "");
+            TableData<CVATRate> tableData = new TableData<CVATRate>(mCon, "StandardTaxRates", "");
             // This removes every row in StandardTaxRates, not one rate.
             tableData.DeleteAll();
         }
@@ -391,7 +391,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(LogosData Data)
         {
-            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            TableData<LogosData> tableData = new TableData<LogosData>(mCon, "Logos", "");
             // This does the same thing as SaveItemAsFirstEntry(LogosData). Both store the logo as
             // the first row of Logos.
             tableData.SaveItemAsFirstEntry(Data);
@@ -404,7 +404,7 @@ namespace DalnoTra
         {
             // This removes every row in Logos. DeleteLogo does the same but returns false instead
             // of throwing when it fails.
-            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            TableData<LogosData> tableData = new TableData<LogosData>(mCon, "Logos", "");
             tableData.DeleteAll();
         }
         /// <summary>     
@@ -413,7 +413,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void DeleteAllPaymentTerms()
         {
-            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(mCon, "StandardPaymentTerms", "");
             // This removes every row in StandardPaymentTerms. Pair it with AddPaymentTerms to
             // replace the whole set.
             tableData.DeleteAll();
@@ -425,7 +425,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(CPaymentTerm Term)
         {
-            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(mCon, "StandardPaymentTerms", "");
             tableData.SaveItem(Term);
         }
         /// <summary>     
@@ -435,7 +435,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddPaymentTerms(List<CPaymentTerm> Data)
         {
-            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(itf, "StandardPaymentTerms", "");
+            TableData<CPaymentTerm> tableData = new TableData<CPaymentTerm>(mCon, "StandardPaymentTerms", "");
             // This adds to the existing terms and does not clear them first.
             tableData.AddItems(Data);
         }
@@ -447,7 +447,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveItemAsFirstEntry(LogosData Data)
         {
-            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            TableData<LogosData> tableData = new TableData<LogosData>(mCon, "Logos", "");
             tableData.SaveItemAsFirstEntry(Data);
         }
         /// <summary>     
@@ -458,7 +458,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveItemAsFirstEntry(CManagement Data)
         {
-            TableData<CManagement> tableData = new TableData<CManagement>(itf, "Management", "");
+            TableData<CManagement> tableData = new TableData<CManagement>(mCon, "Management", "");
             // Management data is kept as the first entry of its table.
             tableData.SaveItemAsFirstEntry(Data);
         }
@@ -469,7 +469,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void SaveItemAsFirstEntry(CSliQInvoicingOptions Data)
         {
-            TableData<CSliQInvoicingOptions> tableData = new TableData<CSliQInvoicingOptions>(itf, "Options", "");
+            TableData<CSliQInvoicingOptions> tableData = new TableData<CSliQInvoicingOptions>(mCon, "Options", "");
             // Invoicing options are kept as the first entry of the Options table.
             tableData.SaveItemAsFirstEntry(Data);
         }
@@ -480,7 +480,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public Image Logo()
         {
-            TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+            TableData<LogosData> tableData = new TableData<LogosData>(mCon, "Logos", "");
             List<LogosData> list = tableData.GetItems();
             // If GetItems returns null or an empty list, the result is null, so callers must
             // handle a missing logo.
@@ -525,7 +525,7 @@ namespace DalnoTra
         {
             try
             {
-                TableData<LogosData> tableData = new TableData<LogosData>(itf, "Logos", "");
+                TableData<LogosData> tableData = new TableData<LogosData>(mCon, "Logos", "");
                 // This removes every row in Logos, not only the first entry that Logo() reads.
                 tableData.DeleteAll();
             }
@@ -545,7 +545,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(ProductData Data)
         {
-            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            TableData<ProductData> tableData = new TableData<ProductData>(mCon, "ProductsDiscounts", "");
             // Products are stored in the ProductsDiscounts table.
             tableData.SaveItem(Data);
         }
@@ -556,7 +556,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void AddProducts(List<ProductData> Data)
         {
-            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            TableData<ProductData> tableData = new TableData<ProductData>(mCon, "ProductsDiscounts", "");
             // Items are added without removing any existing rows.
             tableData.AddItems(Data);
         }
@@ -567,7 +567,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Delete(ProductData Data)
         {
-            TableData<ProductData> tableData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+            TableData<ProductData> tableData = new TableData<ProductData>(mCon, "ProductsDiscounts", "");
             // Only the given product's row is removed.
             tableData.DeleteItem(Data);
         }
@@ -578,7 +578,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Reload(CPayment Data)
         {
-            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            TableData<CPayment> tableData = new TableData<CPayment>(mCon, "Payments", "");
             // The row is read back into the given object. No new object is returned.
             tableData.GetItem(Data);
         }
@@ -591,7 +591,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Delete(CPayment Data)
         {
-            TableData<CPayment> tableData = new TableData<CPayment>(itf, "Payments", "");
+            TableData<CPayment> tableData = new TableData<CPayment>(mCon, "Payments", "");
             // Only the given payment's row is removed.
             tableData.DeleteItem(Data);
         }
@@ -602,7 +602,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public void Save(CInvoiceItem Data)
         {
-            TableData<CInvoiceItem> tableData = new TableData<CInvoiceItem>(itf, "InvoiceItems", "");
+            TableData<CInvoiceItem> tableData = new TableData<CInvoiceItem>(mCon, "InvoiceItems", "");
             // Invoice items are saved one at a time to InvoiceItems.
             tableData.SaveItem(Data);
         }

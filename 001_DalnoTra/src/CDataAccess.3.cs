@@ -26,26 +26,26 @@ namespace DalnoTra
                 PelviMexUtilities.CSimpleXmlElement AddTo = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Invoices");
                 if (AddTo != null)
                 {
-                    LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
+                    LoadedInvoices = new TableData<CInvoiceData>(mCon, "Invoices", "");
                     mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                 }
                 // do the quotes
                 AddTo = (PelviMexUtilities.CSimpleXmlElement)RootElement.FindChild("Quotes");
                 if (AddTo != null)
                 {
-                    LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
+                    LoadedInvoices = new TableData<CInvoiceData>(mCon, "Quotes", "");
                     mInvoiceDataFile.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
                 }
             }
             else
             {
-                LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
+                LoadedInvoices = new TableData<CInvoiceData>(mCon, "Invoices", "");
                 mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
-                LoadedInvoices = new TableData<CInvoiceData>(itf, "Quotes", "");
+                LoadedInvoices = new TableData<CInvoiceData>(mCon, "Quotes", "");
                 mInvoiceDataFile.LoadQuotesFromData(LoadedInvoices.GetItems(), this);
             }
 
-            TableData<CPayment> LoadedPayments = new TableData<CPayment>(itf, "Payments", "");
+            TableData<CPayment> LoadedPayments = new TableData<CPayment>(mCon, "Payments", "");
             // update the (new version) payments table. 
             List<CPayment> PaymentList = LoadedPayments.GetItems();
             if (PaymentList != null)
@@ -61,7 +61,7 @@ namespace DalnoTra
                 }
             }
             // next, the items. We need these even if we have loaded them through the CSimpleXmlElement system
-            TableData<CInvoiceItem> InvoiceItems = new TableData<CInvoiceItem>(itf, "InvoiceItems", "");
+            TableData<CInvoiceItem> InvoiceItems = new TableData<CInvoiceItem>(mCon, "InvoiceItems", "");
             List<CInvoiceItem> Items = InvoiceItems.GetItems();
             if (Items != null)
             {
@@ -98,7 +98,7 @@ namespace DalnoTra
                         if (InvoiceElement != null)
                         {
                             Console.WriteLine("Loading Invoices using Canonical");
-                            TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
+                            TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(mCon, "Invoices", "");
                             mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                             // In ADO mode both branches do the same load. The log line only
                             // records whether an "Invoices" element exists in the root XML.
@@ -107,7 +107,7 @@ namespace DalnoTra
                         else
                         {
                             Console.WriteLine("Loading Invoices using ADO");
-                            TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(itf, "Invoices", "");
+                            TableData<CInvoiceData> LoadedInvoices = new TableData<CInvoiceData>(mCon, "Invoices", "");
                             mInvoiceData.LoadInvoicesFromData(LoadedInvoices.GetItems(), this);
                             RefreshFromDatabase();;
                         }
@@ -147,14 +147,14 @@ namespace DalnoTra
                         if (QuoteElement != null)
                         {
                             Console.WriteLine("Loading Quotes using Canonical");
-                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
+                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(mCon, "Quotes", "");
                             mInvoiceDataFile.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
                             RefreshFromDatabase();
                         }
                         else
                         {
                             Console.WriteLine("Loading Quotes using ADO");
-                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(itf, "Quotes", "");
+                            TableData<CInvoiceData> LoadedQuotes = new TableData<CInvoiceData>(mCon, "Quotes", "");
                             mInvoiceDataFile.LoadQuotesFromData(LoadedQuotes.GetItems(), this);
                             RefreshFromDatabase();
                         }
@@ -226,7 +226,7 @@ namespace DalnoTra
                 {
                     if (mProducts==null)
                     {
-                        TableData<ProductData> NewData = new TableData<ProductData>(itf, "ProductsDiscounts", "");
+                        TableData<ProductData> NewData = new TableData<ProductData>(mCon, "ProductsDiscounts", "");
                         mProducts = new ProductDataList();
                         mProducts.LoadFromData(NewData.GetItems());
                     }

@@ -277,8 +277,6 @@ namespace DalnoTra
         private string itb;              // the sales tax name, see TaxName
         private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
 
-        // DataObjects.us.cs and CDataAccess.2/.3 name the state above by these names.
-        CSliQConnection itf => mCon;
         public bool ReadOnly => mbReadOnly;
         /// <summary>Set when the filters change so lists are read afresh.</summary>
         public bool DataChanged { get; set; }

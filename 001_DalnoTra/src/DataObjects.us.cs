@@ -9,7 +9,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceItem> table =
                 new ElneZo.TableData<CInvoiceItem>(
-                    itf, "InvoiceItems", "");
+                    mCon, "InvoiceItems", "");
             table.AddItems(Data);
         }
 
@@ -17,7 +17,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerData> table =
                 new ElneZo.TableData<CCustomerData>(
-                    itf, "Customers", "");
+                    mCon, "Customers", "");
             table.SaveItem(Data);
         }
 
@@ -28,7 +28,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerData> table =
                 new ElneZo.TableData<CCustomerData>(
-                    itf, "Customers", "");
+                    mCon, "Customers", "");
             iwb(table);
         }
 
@@ -36,7 +36,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerData> table =
                 new ElneZo.TableData<CCustomerData>(
-                    itf, "Customers", "");
+                    mCon, "Customers", "");
             table.AddItems(Data);
         }
 
@@ -44,7 +44,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerMessage> table =
                 new ElneZo.TableData<CCustomerMessage>(
-                    itf, "CustomerMessages", "");
+                    mCon, "CustomerMessages", "");
             table.SaveItem(Data);
         }
 
@@ -52,7 +52,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerMessage> table =
                 new ElneZo.TableData<CCustomerMessage>(
-                    itf, "CustomerMessages", "");
+                    mCon, "CustomerMessages", "");
             table.AddItems(Data);
         }
 
@@ -66,14 +66,14 @@ namespace DalnoTra
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Quotes", "");
+                        mCon, "Quotes", "");
                 quotesTable.SaveItem(Data);
             }
             else
             {
                 ElneZo.TableData<CInvoiceData> invoicesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Invoices", "");
+                        mCon, "Invoices", "");
                 invoicesTable.SaveItem(Data);
             }
         }
@@ -82,7 +82,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceData> table =
                 new ElneZo.TableData<CInvoiceData>(
-                    itf, "Invoices", "");
+                    mCon, "Invoices", "");
             table.AddItems(Data);
         }
 
@@ -90,7 +90,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceData> table =
                 new ElneZo.TableData<CInvoiceData>(
-                    itf, "Quotes", "");
+                    mCon, "Quotes", "");
             table.AddItems(Data);
         }
 
@@ -104,14 +104,14 @@ namespace DalnoTra
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Quotes", "");
+                        mCon, "Quotes", "");
                 quotesTable.SaveItem(Data);
             }
             else
             {
                 ElneZo.TableData<CInvoiceData> invoicesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Invoices", "");
+                        mCon, "Invoices", "");
                 invoicesTable.SaveItem(Data);
             }
         }
@@ -120,7 +120,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceItem> table =
                 new ElneZo.TableData<CInvoiceItem>(
-                    itf, "InvoiceItems", "");
+                    mCon, "InvoiceItems", "");
             table.GetItem(Data);
         }
 
@@ -132,7 +132,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceData> table =
                 new ElneZo.TableData<CInvoiceData>(
-                    itf, "Invoices", "");
+                    mCon, "Invoices", "");
             table.GetItem(Data);
         }
 
@@ -140,7 +140,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CInvoiceItem> table =
                 new ElneZo.TableData<CInvoiceItem>(
-                    itf, "InvoiceItems", "");
+                    mCon, "InvoiceItems", "");
             table.DeleteItem(Data);
         }
 
@@ -148,7 +148,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerMessage> table =
                 new ElneZo.TableData<CCustomerMessage>(
-                    itf, "CustomerMessages", "");
+                    mCon, "CustomerMessages", "");
             table.DeleteItem(Data);
         }
 
@@ -162,14 +162,14 @@ namespace DalnoTra
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Quotes", "");
+                        mCon, "Quotes", "");
                 quotesTable.DeleteItem(Data);
             }
             else
             {
                 ElneZo.TableData<CInvoiceData> invoicesTable =
                     new ElneZo.TableData<CInvoiceData>(
-                        itf, "Invoices", "");
+                        mCon, "Invoices", "");
                 invoicesTable.DeleteItem(Data);
             }
         }
@@ -178,7 +178,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCustomerData> table =
                 new ElneZo.TableData<CCustomerData>(
-                    itf, "Customers", "");
+                    mCon, "Customers", "");
             table.DeleteItem(Data);
         }
 
@@ -186,7 +186,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCompanyData> table =
                 new ElneZo.TableData<CCompanyData>(
-                    itf, "Company", "");
+                    mCon, "Company", "");
             table.SaveItem(Data);
         }
 
@@ -198,7 +198,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CCompanyData> table =
                 new ElneZo.TableData<CCompanyData>(
-                    itf, "Company", "");
+                    mCon, "Company", "");
             table.SaveItemAsFirstEntry(Data);
         }
 
@@ -206,7 +206,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CControlData> table =
                 new ElneZo.TableData<CControlData>(
-                    itf, "ControlData", "");
+                    mCon, "ControlData", "");
             table.SaveItemAsFirstEntry(Data);
         }
 
@@ -219,7 +219,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CSliQEmailTemplate> table =
                 new ElneZo.TableData<CSliQEmailTemplate>(
-                    itf, TableName, "");
+                    mCon, TableName, "");
             table.SaveItemAsFirstEntry(Data);
         }
 
@@ -227,7 +227,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CSliQEmailTemplate> table =
                 new ElneZo.TableData<CSliQEmailTemplate>(
-                    itf, TableName, "");
+                    mCon, TableName, "");
             table.GetFirstItem(Data);
         }
 
@@ -235,7 +235,7 @@ namespace DalnoTra
         {
             ElneZo.TableData<CControlData> table =
                 new ElneZo.TableData<CControlData>(
-                    itf, "ControlData", "");
+                    mCon, "ControlData", "");
             table.SaveItem(Data);
         }
         #endregion Database Modification Methods
@@ -258,7 +258,7 @@ namespace DalnoTra
                         ElneZo.TableData<
                             CSliQInvoicingOptions> table =
                             new ElneZo.TableData<
-                                CSliQInvoicingOptions>(itf, "Options", "");
+                                CSliQInvoicingOptions>(mCon, "Options", "");
                         List<CSliQInvoicingOptions> items = table.GetItems();
                         if (iwd(items) >= 1)
                         {
@@ -296,7 +296,7 @@ namespace DalnoTra
                     {
                         ElneZo.TableData<CCompanyData> table =
                             new ElneZo.TableData<CCompanyData>(
-                                itf, "Company", "");
+                                mCon, "Company", "");
                         List<CCompanyData> items = table.GetItems();
                         if (iwg(items) >= 1)
                         {
@@ -360,7 +360,7 @@ namespace DalnoTra
                     {
                         ElneZo.TableData<CVATRate> table =
                             new ElneZo.TableData<CVATRate>(
-                                itf, "StandardTaxRates", "");
+                                mCon, "StandardTaxRates", "");
                         mVATItems.LoadFromData(table.GetItems());
                     }
                     else
@@ -413,7 +413,7 @@ namespace DalnoTra
                 CManagement management = new CManagement();
                 ElneZo.TableData<CManagement> table =
                     new ElneZo.TableData<CManagement>(
-                        itf, "Management", "");
+                        mCon, "Management", "");
                 List<CManagement> items = table.GetItems();
                 if ((items != null) && (iwo(items) > 0))
                 {
@@ -437,7 +437,7 @@ namespace DalnoTra
                     CurrentControlData = new CControlData();
                     ElneZo.TableData<CControlData> table =
                         new ElneZo.TableData<CControlData>(
-                            itf, "ControlData", "");
+                            mCon, "ControlData", "");
                     List<CControlData> items = table.GetItems();
                     if ((items != null) && (iwp(items) > 0))
                     {
@@ -465,7 +465,7 @@ namespace DalnoTra
                         ElneZo.TableData<CPaymentTerm>
                             table = new ElneZo.TableData<
                                 CPaymentTerm>(
-                                    itf, "StandardPaymentTerms", "");
+                                    mCon, "StandardPaymentTerms", "");
                         isv.LoadFromData(table.GetItems());
                     }
                     else
@@ -501,7 +501,7 @@ namespace DalnoTra
                     {
                         ElneZo.TableData<CCustomerData> table =
                             new ElneZo.TableData<
-                                CCustomerData>(itf, "Customers", "");
+                                CCustomerData>(mCon, "Customers", "");
                         mCustomers.LoadFromData(table.GetItems());
                     }
                     else
@@ -543,7 +543,7 @@ namespace DalnoTra
                     if (UsingADO)
                     {
                         table = new ElneZo.TableData<
-                            CCustomerMessage>(itf, "CustomerMessages", "");
+                            CCustomerMessage>(mCon, "CustomerMessages", "");
                         mCustomerMessages.LoadFromData(table.GetItems());
                     }
                     else
