@@ -270,7 +270,7 @@ namespace DalnoTra
         private ProductDataList mProducts;
         private CControlData CurrentControlData;
         private CVATRates mVATItems;
-        private CPaymentTerms isv;       // read and written through the PaymentTerms property
+        private CPaymentTerms mPaymentTerms;       // read and written through the PaymentTerms property
         private CCompanyData mCompany;
         private CSliQInvoicingOptions mCompanyOptions;
         CAppConfiguration mAppConfig;

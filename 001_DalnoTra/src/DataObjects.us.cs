@@ -450,23 +450,23 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Loaded once and cached in isv. With no "PaymentTerms" XML element, the list is left as
+        /// Loaded once and cached in mPaymentTerms. With no "PaymentTerms" XML element, the list is left as
         /// constructed.
         /// </summary>
         public CPaymentTerms PaymentTerms
         {
             get
             {
-                if (isv == null)
+                if (mPaymentTerms == null)
                 {
-                    isv = new CPaymentTerms();
+                    mPaymentTerms = new CPaymentTerms();
                     if (UsingADO)
                     {
                         ElneZo.TableData<CPaymentTerm>
                             table = new ElneZo.TableData<
                                 CPaymentTerm>(
                                     mCon, "StandardPaymentTerms", "");
-                        isv.LoadFromData(table.GetItems());
+                        mPaymentTerms.LoadFromData(table.GetItems());
                     }
                     else
                     {
@@ -475,15 +475,15 @@ namespace DalnoTra
                                 ivb(RootElement, "PaymentTerms");
                         if (element != null)
                         {
-                            iwq(isv, element);
+                            iwq(mPaymentTerms, element);
                         }
                     }
                 }
 
-                return isv;
+                return mPaymentTerms;
             }
             // ReloadDB and Reload drop the cached terms through this.
-            set { isv = value; }
+            set { mPaymentTerms = value; }
         }
 
         /// <summary>
