@@ -250,17 +250,17 @@ namespace DalnoTra
                 // name reads back as the default, but the empty value itself is kept.
                 if (mbCachedSettingsValid == false)
                 {
-                    itb = (string)RootElement.FindOrCreateChild("TaxName", PelviMexStrings.DefaultTaxName());
+                    mTaxName = (string)RootElement.FindOrCreateChild("TaxName", PelviMexStrings.DefaultTaxName());
                     mbCachedSettingsValid = true;
                 }
-                if (itb == "")
+                if (mTaxName == "")
                     return PelviMexStrings.DefaultTaxName();
-                return itb;
+                return mTaxName;
             }
             set
             {
                 mbCachedSettingsValid = true;
-                itb = (string)value;
+                mTaxName = (string)value;
             }
         }
         #endregion

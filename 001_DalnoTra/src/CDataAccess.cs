@@ -274,7 +274,7 @@ namespace DalnoTra
         private CCompanyData mCompany;
         private CSliQInvoicingOptions mCompanyOptions;
         CAppConfiguration mAppConfig;
-        private string itb;              // the sales tax name, see TaxName
+        private string mTaxName;              // the sales tax name, see TaxName
         private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
 
         public bool ReadOnly => mbReadOnly;
