@@ -30,11 +30,11 @@ namespace DalnoTra
                 Utilities.TraceEvent("DataAccess", "SaveTo: RW");
                 try
                 {
-                    if (ite != null)
+                    if (mTemplateSelection != null)
                     {
                         // This runs before any section below is rebuilt. An exception here skips
                         // every section and the file write, and the method returns false.
-                        ite.Save(this);
+                        mTemplateSelection.Save(this);
                     }
                     CAppConfiguration appConfiguration = AppConfiguration;
                     // FindElementNoCase ignores case, so an existing section spelled with

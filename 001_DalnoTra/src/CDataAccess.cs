@@ -275,7 +275,7 @@ namespace DalnoTra
         private CSliQInvoicingOptions mCompanyOptions;
         CAppConfiguration mAppConfig;
         private string mTaxName;              // the sales tax name, see TaxName
-        private CTemplateSelection ite;  // saved into the XML file by SaveTo when set
+        private CTemplateSelection mTemplateSelection;  // saved into the XML file by SaveTo when set
 
         public bool ReadOnly => mbReadOnly;
         /// <summary>Set when the filters change so lists are read afresh.</summary>
