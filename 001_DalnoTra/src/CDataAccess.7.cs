@@ -210,7 +210,7 @@ namespace DalnoTra
 		#endregion
 
 		#region Calls the obfuscator split out of DataObjects.us.cs and CDataAccess.6
-		static object ivb(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
+		static object FindElementNoCase(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
 		static void iwb(TableData<CCustomerData> Table) => Table.DeleteAll();
 		static bool iwc(CInvoiceData Data) => Data.IsQuote;
 		static int iwd(List<CSliQInvoicingOptions> Items) => Items.Count;

@@ -309,7 +309,7 @@ namespace DalnoTra
                     {
                         SliQUtilities.CSimpleXmlElement element =
                             (SliQUtilities.CSimpleXmlElement)
-                                ivb(RootElement, "Company");
+                                FindElementNoCase(RootElement, "Company");
                         // No "Company" element in the XML file: the default is passed through iwf
                         // and iwl and then iwj is called, as in the first branch.
                         if (element == null)
@@ -367,7 +367,7 @@ namespace DalnoTra
                     {
                         SliQUtilities.CSimpleXmlElement element =
                             (SliQUtilities.CSimpleXmlElement)
-                                ivb(RootElement, "VATRates");
+                                FindElementNoCase(RootElement, "VATRates");
                         if (element != null)
                         {
                             iwm(mVATItems, element);
@@ -392,7 +392,7 @@ namespace DalnoTra
                     mAppConfig = new CAppConfiguration();
                     SliQUtilities.CSimpleXmlElement element =
                         (SliQUtilities.CSimpleXmlElement)
-                            ivb(RootElement, "AppConfig");
+                            FindElementNoCase(RootElement, "AppConfig");
                     if (element != null)
                     {
                         iwn(mAppConfig, element);
@@ -472,7 +472,7 @@ namespace DalnoTra
                     {
                         SliQUtilities.CSimpleXmlElement element =
                             (SliQUtilities.CSimpleXmlElement)
-                                ivb(RootElement, "PaymentTerms");
+                                FindElementNoCase(RootElement, "PaymentTerms");
                         if (element != null)
                         {
                             iwq(mPaymentTerms, element);
@@ -508,7 +508,7 @@ namespace DalnoTra
                     {
                         SliQUtilities.CSimpleXmlElement element =
                             (SliQUtilities.CSimpleXmlElement)
-                                ivb(RootElement, "Customers");
+                                FindElementNoCase(RootElement, "Customers");
                         if (element != null)
                         {
                             iwr(mCustomers, element, false);
@@ -549,7 +549,7 @@ namespace DalnoTra
                     else
                     {
                         element = (SliQUtilities.CSimpleXmlElement)
-                            ivb(RootElement, "Messages");
+                            FindElementNoCase(RootElement, "Messages");
                         if (element != null)
                         {
                             iws(mCustomerMessages, element);
