@@ -211,7 +211,7 @@ namespace DalnoTra
 
 		#region Calls the obfuscator split out of DataObjects.us.cs and CDataAccess.6
 		static object FindElementNoCase(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
-		static void iwb(TableData<CCustomerData> Table) => Table.DeleteAll();
+		static void DeleteAll(TableData<CCustomerData> Table) => Table.DeleteAll();
 		static bool iwc(CInvoiceData Data) => Data.IsQuote;
 		static int iwd(List<CSliQInvoicingOptions> Items) => Items.Count;
 		static int iwg(List<CCompanyData> Items) => Items.Count;

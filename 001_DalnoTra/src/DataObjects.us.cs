@@ -22,14 +22,14 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Every customer operation uses "Customers". This one hands that table to iwb.
+        /// Every customer operation uses "Customers". This one hands that table to DeleteAll.
         /// </summary>
         public void DeleteAllCustomers()
         {
             ElneZo.TableData<CCustomerData> table =
                 new ElneZo.TableData<CCustomerData>(
                     mCon, "Customers", "");
-            iwb(table);
+            DeleteAll(table);
         }
 
         public void AddCustomers(List<CCustomerData> Data)
