@@ -212,7 +212,7 @@ namespace DalnoTra
 		#region Calls the obfuscator split out of DataObjects.us.cs and CDataAccess.6
 		static object FindElementNoCase(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
 		static void DeleteAll(TableData<CCustomerData> Table) => Table.DeleteAll();
-		static bool iwc(CInvoiceData Data) => Data.IsQuote;
+		static bool IsQuote(CInvoiceData Data) => Data.IsQuote;
 		static int iwd(List<CSliQInvoicingOptions> Items) => Items.Count;
 		static int iwg(List<CCompanyData> Items) => Items.Count;
 		static int iwo(List<CManagement> Items) => Items.Count;

@@ -57,12 +57,12 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// iwc decides whether the record is stored in "Quotes" or "Invoices". When that flag
+        /// IsQuote decides whether the record is stored in "Quotes" or "Invoices". When that flag
         /// changes, the row already stored in the other table is left in place.
         /// </summary>
         public void SaveInvoice(CInvoiceData Data)
         {
-            if (iwc(Data))
+            if (IsQuote(Data))
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
@@ -95,12 +95,12 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// This routes through iwc exactly as SaveInvoice does, so a record whose iwc is false is
+        /// This routes through IsQuote exactly as SaveInvoice does, so a record whose IsQuote is false is
         /// written to "Invoices" even when this method is the one called.
         /// </summary>
         public void SaveQuote(CInvoiceData Data)
         {
-            if (iwc(Data))
+            if (IsQuote(Data))
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
@@ -125,7 +125,7 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// This always reads from "Invoices". A record whose iwc is true, and so is saved in
+        /// This always reads from "Invoices". A record whose IsQuote is true, and so is saved in
         /// "Quotes", is not reloaded by this method.
         /// </summary>
         public void ReloadInvoice(CInvoiceData Data)
@@ -153,12 +153,12 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// The table is chosen by iwc, as in SaveInvoice. The check therefore has to give the same
+        /// The table is chosen by IsQuote, as in SaveInvoice. The check therefore has to give the same
         /// result it gave when the record was saved, or the delete targets the other table.
         /// </summary>
         public void Delete(CInvoiceData Data)
         {
-            if (iwc(Data))
+            if (IsQuote(Data))
             {
                 ElneZo.TableData<CInvoiceData> quotesTable =
                     new ElneZo.TableData<CInvoiceData>(
