@@ -213,7 +213,7 @@ namespace DalnoTra
 		static object FindElementNoCase(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
 		static void DeleteAll(TableData<CCustomerData> Table) => Table.DeleteAll();
 		static bool IsQuote(CInvoiceData Data) => Data.IsQuote;
-		static int iwd(List<CSliQInvoicingOptions> Items) => Items.Count;
+		static int CountOf(List<CSliQInvoicingOptions> Items) => Items.Count;
 		static int iwg(List<CCompanyData> Items) => Items.Count;
 		static int iwo(List<CManagement> Items) => Items.Count;
 		static int iwp(List<CControlData> Items) => Items.Count;

@@ -260,7 +260,7 @@ namespace DalnoTra
                             new ElneZo.TableData<
                                 CSliQInvoicingOptions>(mCon, "Options", "");
                         List<CSliQInvoicingOptions> items = table.GetItems();
-                        if (iwd(items) >= 1)
+                        if (CountOf(items) >= 1)
                         {
                             mCompanyOptions = items[0];
                         }
