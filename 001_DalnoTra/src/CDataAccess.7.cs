@@ -214,7 +214,7 @@ namespace DalnoTra
 		static void DeleteAll(TableData<CCustomerData> Table) => Table.DeleteAll();
 		static bool IsQuote(CInvoiceData Data) => Data.IsQuote;
 		static int CountOf(List<CSliQInvoicingOptions> Items) => Items.Count;
-		static int iwg(List<CCompanyData> Items) => Items.Count;
+		static int CountOf(List<CCompanyData> Items) => Items.Count;
 		static int iwo(List<CManagement> Items) => Items.Count;
 		static int iwp(List<CControlData> Items) => Items.Count;
 		static void iwe(CCompanyData Company) => Company.Default();

@@ -298,7 +298,7 @@ namespace DalnoTra
                             new ElneZo.TableData<CCompanyData>(
                                 mCon, "Company", "");
                         List<CCompanyData> items = table.GetItems();
-                        if (iwg(items) >= 1)
+                        if (CountOf(items) >= 1)
                         {
                             // The first stored row replaces the default object entirely, so
                             // whatever iwe and iwf set on the default does not carry over to it.
