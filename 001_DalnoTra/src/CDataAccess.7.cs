@@ -215,7 +215,7 @@ namespace DalnoTra
 		static bool IsQuote(CInvoiceData Data) => Data.IsQuote;
 		static int CountOf(List<CSliQInvoicingOptions> Items) => Items.Count;
 		static int CountOf(List<CCompanyData> Items) => Items.Count;
-		static int iwo(List<CManagement> Items) => Items.Count;
+		static int CountOf(List<CManagement> Items) => Items.Count;
 		static int iwp(List<CControlData> Items) => Items.Count;
 		static void iwe(CCompanyData Company) => Company.Default();
 		static void iwf(CCompanyData Company, bool Value) => Company.NewModel = Value;

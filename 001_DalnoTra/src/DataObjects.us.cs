@@ -415,7 +415,7 @@ namespace DalnoTra
                     new ElneZo.TableData<CManagement>(
                         mCon, "Management", "");
                 List<CManagement> items = table.GetItems();
-                if ((items != null) && (iwo(items) > 0))
+                if ((items != null) && (CountOf(items) > 0))
                 {
                     management = items[0];
                 }
