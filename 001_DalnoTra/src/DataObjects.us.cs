@@ -439,7 +439,7 @@ namespace DalnoTra
                         new ElneZo.TableData<CControlData>(
                             mCon, "ControlData", "");
                     List<CControlData> items = table.GetItems();
-                    if ((items != null) && (iwp(items) > 0))
+                    if ((items != null) && (CountOf(items) > 0))
                     {
                         CurrentControlData = items[0];
                     }
