@@ -217,7 +217,7 @@ namespace DalnoTra
 		static int CountOf(List<CCompanyData> Items) => Items.Count;
 		static int CountOf(List<CManagement> Items) => Items.Count;
 		static int CountOf(List<CControlData> Items) => Items.Count;
-		static void iwe(CCompanyData Company) => Company.Default();
+		static void SetDefaults(CCompanyData Company) => Company.Default();
 		static void iwf(CCompanyData Company, bool Value) => Company.NewModel = Value;
 		static void iwl(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
 		static bool iwi(CCompanyData Company) => Company.NewModelCheckDone;

@@ -286,11 +286,11 @@ namespace DalnoTra
                 }
                 else if (mCompany == null)
                 {
-                    // A default company object is built and passed through iwe and iwf before
+                    // A default company object is built and passed through SetDefaults and iwf before
                     // anything is loaded. That default stays cached when the "Company" table has
                     // no rows.
                     mCompany = new CCompanyData();
-                    iwe(mCompany);
+                    SetDefaults(mCompany);
                     iwf(mCompany, true);
                     if (UsingADO)
                     {
@@ -301,7 +301,7 @@ namespace DalnoTra
                         if (CountOf(items) >= 1)
                         {
                             // The first stored row replaces the default object entirely, so
-                            // whatever iwe and iwf set on the default does not carry over to it.
+                            // whatever SetDefaults and iwf set on the default does not carry over to it.
                             mCompany = items[0];
                         }
                     }
