@@ -276,22 +276,22 @@ namespace DalnoTra
             get
             {
                 // When t.bl.ysr(1020) holds, this branch runs on every read, even when mCompany is
-                // already set. It calls iwf, iwl and iwj on mCompany, and mCompany may still be null at this
+                // already set. It calls SetNewModel, iwl and iwj on mCompany, and mCompany may still be null at this
                 // point.
                 if (t.bl.ysr(1020))
                 {
-                    iwf(mCompany, true);
+                    SetNewModel(mCompany, true);
                     iwl(mCompany, true);
                     iwj();
                 }
                 else if (mCompany == null)
                 {
-                    // A default company object is built and passed through SetDefaults and iwf before
+                    // A default company object is built and passed through SetDefaults and SetNewModel before
                     // anything is loaded. That default stays cached when the "Company" table has
                     // no rows.
                     mCompany = new CCompanyData();
                     SetDefaults(mCompany);
-                    iwf(mCompany, true);
+                    SetNewModel(mCompany, true);
                     if (UsingADO)
                     {
                         ElneZo.TableData<CCompanyData> table =
@@ -301,7 +301,7 @@ namespace DalnoTra
                         if (CountOf(items) >= 1)
                         {
                             // The first stored row replaces the default object entirely, so
-                            // whatever SetDefaults and iwf set on the default does not carry over to it.
+                            // whatever SetDefaults and SetNewModel set on the default does not carry over to it.
                             mCompany = items[0];
                         }
                     }
@@ -310,11 +310,11 @@ namespace DalnoTra
                         SliQUtilities.CSimpleXmlElement element =
                             (SliQUtilities.CSimpleXmlElement)
                                 FindElementNoCase(RootElement, "Company");
-                        // No "Company" element in the XML file: the default is passed through iwf
+                        // No "Company" element in the XML file: the default is passed through SetNewModel
                         // and iwl and then iwj is called, as in the first branch.
                         if (element == null)
                         {
-                            iwf(mCompany, true);
+                            SetNewModel(mCompany, true);
                             iwl(mCompany, true);
                             iwj();
                         }
