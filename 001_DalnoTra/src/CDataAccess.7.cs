@@ -219,7 +219,7 @@ namespace DalnoTra
 		static int CountOf(List<CControlData> Items) => Items.Count;
 		static void SetDefaults(CCompanyData Company) => Company.Default();
 		static void SetNewModel(CCompanyData Company, bool Value) => Company.NewModel = Value;
-		static void iwl(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
+		static void SetNewModelCheckDone(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
 		static bool iwi(CCompanyData Company) => Company.NewModelCheckDone;
 		static void iwh(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
 		static partial void iwj();

@@ -276,12 +276,12 @@ namespace DalnoTra
             get
             {
                 // When t.bl.ysr(1020) holds, this branch runs on every read, even when mCompany is
-                // already set. It calls SetNewModel, iwl and iwj on mCompany, and mCompany may still be null at this
+                // already set. It calls SetNewModel, SetNewModelCheckDone and iwj on mCompany, and mCompany may still be null at this
                 // point.
                 if (t.bl.ysr(1020))
                 {
                     SetNewModel(mCompany, true);
-                    iwl(mCompany, true);
+                    SetNewModelCheckDone(mCompany, true);
                     iwj();
                 }
                 else if (mCompany == null)
@@ -311,11 +311,11 @@ namespace DalnoTra
                             (SliQUtilities.CSimpleXmlElement)
                                 FindElementNoCase(RootElement, "Company");
                         // No "Company" element in the XML file: the default is passed through SetNewModel
-                        // and iwl and then iwj is called, as in the first branch.
+                        // and SetNewModelCheckDone and then iwj is called, as in the first branch.
                         if (element == null)
                         {
                             SetNewModel(mCompany, true);
-                            iwl(mCompany, true);
+                            SetNewModelCheckDone(mCompany, true);
                             iwj();
                         }
                         else
