@@ -220,7 +220,7 @@ namespace DalnoTra
 		static void SetDefaults(CCompanyData Company) => Company.Default();
 		static void SetNewModel(CCompanyData Company, bool Value) => Company.NewModel = Value;
 		static void SetNewModelCheckDone(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
-		static bool iwi(CCompanyData Company) => Company.NewModelCheckDone;
+		static bool IsNewModelCheckDone(CCompanyData Company) => Company.NewModelCheckDone;
 		static void iwh(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
 		static partial void iwj();
 		static partial void iwk();

@@ -321,9 +321,9 @@ namespace DalnoTra
                         else
                         {
                             iwh(mCompany, element);
-                            // iwh has filled mCompany from the XML element. iwi then decides whether
+                            // iwh has filled mCompany from the XML element. IsNewModelCheckDone then decides whether
                             // iwj or iwk follows.
-                            if (iwi(mCompany))
+                            if (IsNewModelCheckDone(mCompany))
                             {
                                 iwj();
                             }
