@@ -221,7 +221,7 @@ namespace DalnoTra
 		static void SetNewModel(CCompanyData Company, bool Value) => Company.NewModel = Value;
 		static void SetNewModelCheckDone(CCompanyData Company, bool Value) => Company.NewModelCheckDone = Value;
 		static bool IsNewModelCheckDone(CCompanyData Company) => Company.NewModelCheckDone;
-		static void iwh(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
+		static void LoadCompany(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
 		static partial void iwj();
 		static partial void iwk();
 		static void iwm(CVATRates Rates, CSimpleXmlElement Element) => Rates.LoadFromData(Element);

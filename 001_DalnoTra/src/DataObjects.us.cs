@@ -320,8 +320,8 @@ namespace DalnoTra
                         }
                         else
                         {
-                            iwh(mCompany, element);
-                            // iwh has filled mCompany from the XML element. IsNewModelCheckDone then decides whether
+                            LoadCompany(mCompany, element);
+                            // LoadCompany has filled mCompany from the XML element. IsNewModelCheckDone then decides whether
                             // iwj or iwk follows.
                             if (IsNewModelCheckDone(mCompany))
                             {
