@@ -224,7 +224,7 @@ namespace DalnoTra
 		static void LoadCompany(CCompanyData Company, CSimpleXmlElement Element) => Company.LoadFromData(Element);
 		static partial void iwj();
 		static partial void iwk();
-		static void iwm(CVATRates Rates, CSimpleXmlElement Element) => Rates.LoadFromData(Element);
+		static void LoadVATRates(CVATRates Rates, CSimpleXmlElement Element) => Rates.LoadFromData(Element);
 		static void iwn(CAppConfiguration Config, CSimpleXmlElement Element) => Config.LoadFromData(Element);
 		static void iwq(CPaymentTerms Terms, CSimpleXmlElement Element) => Terms.LoadFromData(Element);
 		static void iwr(CCustomerDataList Customers, CSimpleXmlElement Element, bool NewIDs) => Customers.LoadFromData(Element, NewIDs);

@@ -370,7 +370,7 @@ namespace DalnoTra
                                 FindElementNoCase(RootElement, "VATRates");
                         if (element != null)
                         {
-                            iwm(mVATItems, element);
+                            LoadVATRates(mVATItems, element);
                         }
                     }
                 }
