@@ -395,7 +395,7 @@ namespace DalnoTra
                             FindElementNoCase(RootElement, "AppConfig");
                     if (element != null)
                     {
-                        iwn(mAppConfig, element);
+                        LoadAppConfiguration(mAppConfig, element);
                     }
                 }
                 return mAppConfig;
