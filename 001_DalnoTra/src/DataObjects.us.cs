@@ -475,7 +475,7 @@ namespace DalnoTra
                                 FindElementNoCase(RootElement, "PaymentTerms");
                         if (element != null)
                         {
-                            iwq(mPaymentTerms, element);
+                            LoadPaymentTerms(mPaymentTerms, element);
                         }
                     }
                 }
