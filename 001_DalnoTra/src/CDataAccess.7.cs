@@ -227,7 +227,7 @@ namespace DalnoTra
 		static void LoadVATRates(CVATRates Rates, CSimpleXmlElement Element) => Rates.LoadFromData(Element);
 		static void LoadAppConfiguration(CAppConfiguration Config, CSimpleXmlElement Element) => Config.LoadFromData(Element);
 		static void LoadPaymentTerms(CPaymentTerms Terms, CSimpleXmlElement Element) => Terms.LoadFromData(Element);
-		static void iwr(CCustomerDataList Customers, CSimpleXmlElement Element, bool NewIDs) => Customers.LoadFromData(Element, NewIDs);
+		static void LoadCustomers(CCustomerDataList Customers, CSimpleXmlElement Element, bool NewIDs) => Customers.LoadFromData(Element, NewIDs);
 		static void iws(CCustomerMessageList Messages, CSimpleXmlElement Element) => Messages.LoadFromData(Element);
 		static int iwt(CCustomerMessageList Messages) => Messages.NumberOfMessages;
 		static string iwu() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;

@@ -511,7 +511,7 @@ namespace DalnoTra
                                 FindElementNoCase(RootElement, "Customers");
                         if (element != null)
                         {
-                            iwr(mCustomers, element, false);
+                            LoadCustomers(mCustomers, element, false);
                         }
                     }
                 }
