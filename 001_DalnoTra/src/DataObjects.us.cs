@@ -552,7 +552,7 @@ namespace DalnoTra
                             FindElementNoCase(RootElement, "Messages");
                         if (element != null)
                         {
-                            iws(mCustomerMessages, element);
+                            LoadCustomerMessages(mCustomerMessages, element);
                         }
                     }
                 }
