@@ -560,7 +560,7 @@ namespace DalnoTra
                 // This check runs on every read, including reads that return a list loaded
                 // earlier. An empty list gets one default message, so callers always see at least
                 // one entry.
-                if (iwt(mCustomerMessages) == 0)
+                if (MessageCount(mCustomerMessages) == 0)
                 {
                     message = new CCustomerMessage();
                     iwv(message, iwu());
