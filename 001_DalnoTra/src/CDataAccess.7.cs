@@ -230,7 +230,7 @@ namespace DalnoTra
 		static void LoadCustomers(CCustomerDataList Customers, CSimpleXmlElement Element, bool NewIDs) => Customers.LoadFromData(Element, NewIDs);
 		static void LoadCustomerMessages(CCustomerMessageList Messages, CSimpleXmlElement Element) => Messages.LoadFromData(Element);
 		static int MessageCount(CCustomerMessageList Messages) => Messages.NumberOfMessages;
-		static string iwu() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;
+		static string BasicCustomerMessage() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;
 		static void iwv(CCustomerMessage Message, string Text) => Message.Message = Text;
 		static void iww(CCustomerMessageList Messages, CCustomerMessage Message) => Messages.Add(Message);
 		static partial void iti(object Target);
