@@ -231,7 +231,7 @@ namespace DalnoTra
 		static void LoadCustomerMessages(CCustomerMessageList Messages, CSimpleXmlElement Element) => Messages.LoadFromData(Element);
 		static int MessageCount(CCustomerMessageList Messages) => Messages.NumberOfMessages;
 		static string BasicCustomerMessage() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;
-		static void iwv(CCustomerMessage Message, string Text) => Message.Message = Text;
+		static void SetMessageText(CCustomerMessage Message, string Text) => Message.Message = Text;
 		static void iww(CCustomerMessageList Messages, CCustomerMessage Message) => Messages.Add(Message);
 		static partial void iti(object Target);
 		#endregion

@@ -563,7 +563,7 @@ namespace DalnoTra
                 if (MessageCount(mCustomerMessages) == 0)
                 {
                     message = new CCustomerMessage();
-                    iwv(message, BasicCustomerMessage());
+                    SetMessageText(message, BasicCustomerMessage());
                     // With ADO the default message is written to "CustomerMessages" before it is
                     // added to the list. Without ADO it exists only in memory.
                     if (UsingADO)
