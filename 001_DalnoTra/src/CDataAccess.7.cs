@@ -232,7 +232,7 @@ namespace DalnoTra
 		static int MessageCount(CCustomerMessageList Messages) => Messages.NumberOfMessages;
 		static string BasicCustomerMessage() => Properties.Resources.BASIC_CUSTOMER_MESSAGE;
 		static void SetMessageText(CCustomerMessage Message, string Text) => Message.Message = Text;
-		static void iww(CCustomerMessageList Messages, CCustomerMessage Message) => Messages.Add(Message);
+		static void AddMessage(CCustomerMessageList Messages, CCustomerMessage Message) => Messages.Add(Message);
 		static partial void iti(object Target);
 		#endregion
 	}

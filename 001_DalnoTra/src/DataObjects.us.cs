@@ -570,7 +570,7 @@ namespace DalnoTra
                     {
                         Save(message);
                     }
-                    iww(mCustomerMessages, message);
+                    AddMessage(mCustomerMessages, message);
                 }
 
                 return mCustomerMessages;
