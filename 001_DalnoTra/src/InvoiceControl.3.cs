@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref CInvoiceData uxy => ref Data;
 		private ref CDataAccess uxw => ref DataAccess;
 		private ref CCustomerData uxx => ref fCustomerData;
 		private ref TextBox uym => ref textBoxInvoiceNumber;

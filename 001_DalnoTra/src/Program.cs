@@ -12,24 +12,24 @@ namespace DalnoTra
             List<string> sv;
             CListValues sl, ml;
 
-            // When validation fails, nothing is copied into uxy and nothing is saved.
+            // When validation fails, nothing is copied into Data and nothing is saved.
             if (FieldValuesOk())
             {
-                uxy.InvoiceID = uym.Text.Trim();
+                Data.InvoiceID = uym.Text.Trim();
                 // Tax is charged only when uyi is set; otherwise it is off.
                 if (uyi != null)
                 {
-                    uxy.ChargeTax = uyi.ChargeTax;
+                    Data.ChargeTax = uyi.ChargeTax;
                 }
                 else
                 {
-                    uxy.ChargeTax = false;
+                    Data.ChargeTax = false;
                 }
-                uxy.InvoiceDate = uyn.Value;
-                uxy.RefOrder = vak.Text.Trim();
-                uxy.CustomField1 = vai.Text.Trim();
-                HandleAddressUpdates(uxw, uxx, uxy, uyl, uyq);
-                uxy.PaymentTerm = uyp.Value;
+                Data.InvoiceDate = uyn.Value;
+                Data.RefOrder = vak.Text.Trim();
+                Data.CustomField1 = vai.Text.Trim();
+                HandleAddressUpdates(uxw, uxx, Data, uyl, uyq);
+                Data.PaymentTerm = uyp.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
                 sv = vbe.ValuesHaveBeenUpdated();
@@ -38,7 +38,7 @@ namespace DalnoTra
                     sl = new CListValues(uxw, "ListValues", "SalesPeople");
                     sl.SetValues(sv);
                 }
-                uxy.SalesPerson = vbe.Value;
+                Data.SalesPerson = vbe.Value;
                 // The ship-via list follows the same rule as the sales-people list.
                 sv = vbi.ValuesHaveBeenUpdated();
                 if (sv != null)
@@ -46,13 +46,13 @@ namespace DalnoTra
                     ml = new CListValues(uxw, "ListValues", "ShipVia");
                     ml.SetValues(sv);
                 }
-                uxy.ShipVia = vbi.Value;
-                uxy.ShipDate = vbk.Value;
-                uxy.Items.Clear(); uxy.Items.AddRange(vba.Items);
-                uxy.CustomerMessage = vbc.Message;
+                Data.ShipVia = vbi.Value;
+                Data.ShipDate = vbk.Value;
+                Data.Items.Clear(); Data.Items.AddRange(vba.Items);
+                Data.CustomerMessage = vbc.Message;
                 vbc.AddToStandardIfChosen();
-                uxy.Notes = vav.Text;
-                if (uxy.IsQuote) uxy.SaveQuote(uxw); else uxy.SaveInvoice(uxw);
+                Data.Notes = vav.Text;
+                if (Data.IsQuote) Data.SaveQuote(uxw); else Data.SaveInvoice(uxw);
             }
             else
             {
@@ -77,7 +77,7 @@ namespace DalnoTra
                 // Reading this property also runs SaveData, which writes the invoice when
                 // validation passes.
                 SaveData();
-                return uxy;
+                return Data;
             }
         }
 
@@ -280,7 +280,7 @@ namespace DalnoTra
         {
             // The invoice's ship-to flag always follows the checkbox, including when the code
             // changes it.
-            uxy.PrintShipTo = van.Checked;
+            Data.PrintShipTo = van.Checked;
             GeneralChange();
         }
 
