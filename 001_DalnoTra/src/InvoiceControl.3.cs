@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref CDataAccess uxw => ref DataAccess;
 		private ref CCustomerData uxx => ref fCustomerData;
 		private ref TextBox uym => ref textBoxInvoiceNumber;
 		private ref DateTimePicker uyn => ref DateTimePickerInvoiceDate;
@@ -33,7 +32,7 @@ namespace DalnoTra
 		private ref ListValuesControl vbi => ref ListValuesControlShipVia;
 		private ref ListValuesControl vbe => ref ListValuesControlSalesPerson;
 		private ref System.ComponentModel.IContainer uyk => ref components;
-		private CCompanyData uyi => uxw.CompanyData;
+		private CCompanyData uyi => DataAccess.CompanyData;
 		private Action uxv => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox vav;
 		private Label uyr, uys, uyt, uyu, uyv, uyw, uyx, uyy;

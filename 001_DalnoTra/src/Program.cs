@@ -28,14 +28,14 @@ namespace DalnoTra
                 Data.InvoiceDate = uyn.Value;
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
-                HandleAddressUpdates(uxw, uxx, Data, uyl, uyq);
+                HandleAddressUpdates(DataAccess, uxx, Data, uyl, uyq);
                 Data.PaymentTerm = uyp.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
                 sv = vbe.ValuesHaveBeenUpdated();
                 if (sv != null)
                 {
-                    sl = new CListValues(uxw, "ListValues", "SalesPeople");
+                    sl = new CListValues(DataAccess, "ListValues", "SalesPeople");
                     sl.SetValues(sv);
                 }
                 Data.SalesPerson = vbe.Value;
@@ -43,7 +43,7 @@ namespace DalnoTra
                 sv = vbi.ValuesHaveBeenUpdated();
                 if (sv != null)
                 {
-                    ml = new CListValues(uxw, "ListValues", "ShipVia");
+                    ml = new CListValues(DataAccess, "ListValues", "ShipVia");
                     ml.SetValues(sv);
                 }
                 Data.ShipVia = vbi.Value;
@@ -52,7 +52,7 @@ namespace DalnoTra
                 Data.CustomerMessage = vbc.Message;
                 vbc.AddToStandardIfChosen();
                 Data.Notes = vav.Text;
-                if (Data.IsQuote) Data.SaveQuote(uxw); else Data.SaveInvoice(uxw);
+                if (Data.IsQuote) Data.SaveQuote(DataAccess); else Data.SaveInvoice(DataAccess);
             }
             else
             {
@@ -180,7 +180,7 @@ namespace DalnoTra
             tax = 0.0m;
             total = 0.0m;
             vba.Totals(ref subTotal, ref tax, ref total);
-            if (uxw.CompanyData.VATRegistered)
+            if (DataAccess.CompanyData.VATRegistered)
             {
                 uyt.Location = uye;
                 uyy.Location = uyf;
@@ -209,7 +209,7 @@ namespace DalnoTra
                 location.Y = uyu.Location.Y;
                 uyw.Location = location;
             }
-            format = uxw.CurrencySymbol + "{0:N2}";
+            format = DataAccess.CurrencySymbol + "{0:N2}";
             uys.Text = string.Format(format, subTotal);
             uyt.Text = string.Format(format, total);
             uyx.Text = string.Format(format, tax);
@@ -235,7 +235,7 @@ namespace DalnoTra
             // below then sets the final state of van.
             uyq.Text = CustomerData.DeliveryAddress;
             uyl.Refresh();
-            uyp.SetItems(uxw, CustomerData.PaymentTerm);
+            uyp.SetItems(DataAccess, CustomerData.PaymentTerm);
             uxx = CustomerData;
             // A blank ship-to address leaves the option disabled and unchecked.
             if (uxx == null)
