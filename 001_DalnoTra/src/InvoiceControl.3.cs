@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref CCustomerData uxx => ref fCustomerData;
 		private ref TextBox uym => ref textBoxInvoiceNumber;
 		private ref DateTimePicker uyn => ref DateTimePickerInvoiceDate;
 		private ref CustomerNameControl uyo => ref CustomerNameControl;

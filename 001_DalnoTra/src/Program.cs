@@ -28,7 +28,7 @@ namespace DalnoTra
                 Data.InvoiceDate = uyn.Value;
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
-                HandleAddressUpdates(DataAccess, uxx, Data, uyl, uyq);
+                HandleAddressUpdates(DataAccess, fCustomerData, Data, uyl, uyq);
                 Data.PaymentTerm = uyp.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
@@ -236,14 +236,14 @@ namespace DalnoTra
             uyq.Text = CustomerData.DeliveryAddress;
             uyl.Refresh();
             uyp.SetItems(DataAccess, CustomerData.PaymentTerm);
-            uxx = CustomerData;
+            fCustomerData = CustomerData;
             // A blank ship-to address leaves the option disabled and unchecked.
-            if (uxx == null)
+            if (fCustomerData == null)
             {
                 van.Enabled = false;
                 van.Checked = false;
             }
-            else if (uxx.DeliveryAddress.Trim() == "")
+            else if (fCustomerData.DeliveryAddress.Trim() == "")
             {
                 van.Enabled = false;
                 van.Checked = false;
@@ -260,7 +260,7 @@ namespace DalnoTra
         {
             uyl.Text = "";
             uyl.Refresh();
-            uxx = null;
+            fCustomerData = null;
         }
 
         /// <summary>
