@@ -15,7 +15,7 @@ namespace DalnoTra
             // When validation fails, nothing is copied into Data and nothing is saved.
             if (FieldValuesOk())
             {
-                Data.InvoiceID = uym.Text.Trim();
+                Data.InvoiceID = textBoxInvoiceNumber.Text.Trim();
                 // Tax is charged only when uyi is set; otherwise it is off.
                 if (uyi != null)
                 {
@@ -66,7 +66,7 @@ namespace DalnoTra
         {
             get
             {
-                return uym.Text.Trim();
+                return textBoxInvoiceNumber.Text.Trim();
             }
         }
 
@@ -89,7 +89,7 @@ namespace DalnoTra
         {
             uyo.NullChoice += Admin_NullChoice;
             uyo.CustomerSelected += Admin_CustomerSelected;
-            uym.TextChanged += Admin_ValueChanged;
+            textBoxInvoiceNumber.TextChanged += Admin_ValueChanged;
             uyn.ValueChanged += Admin_ValueChanged;
             uyp.PaymentTermSelected += Admin_PaymentTermSelected;
             uyl.TextChanged += Admin_AddressTextChanged;
@@ -129,7 +129,7 @@ namespace DalnoTra
         {
             uyo.NullChoice -= Admin_NullChoice;
             uyo.CustomerSelected -= Admin_CustomerSelected;
-            uym.TextChanged -= Admin_ValueChanged;
+            textBoxInvoiceNumber.TextChanged -= Admin_ValueChanged;
             uyn.ValueChanged -= Admin_ValueChanged;
             uyp.PaymentTermSelected -= Admin_PaymentTermSelected;
             uyl.TextChanged -= Admin_AddressTextChanged;
