@@ -25,7 +25,7 @@ namespace DalnoTra
                 {
                     Data.ChargeTax = false;
                 }
-                Data.InvoiceDate = uyn.Value;
+                Data.InvoiceDate = DateTimePickerInvoiceDate.Value;
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
                 HandleAddressUpdates(DataAccess, fCustomerData, Data, uyl, uyq);
@@ -90,7 +90,7 @@ namespace DalnoTra
             uyo.NullChoice += Admin_NullChoice;
             uyo.CustomerSelected += Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged += Admin_ValueChanged;
-            uyn.ValueChanged += Admin_ValueChanged;
+            DateTimePickerInvoiceDate.ValueChanged += Admin_ValueChanged;
             uyp.PaymentTermSelected += Admin_PaymentTermSelected;
             uyl.TextChanged += Admin_AddressTextChanged;
             vbc.MessageUpdated += Admin_CustomerMessageUpdated;
@@ -130,7 +130,7 @@ namespace DalnoTra
             uyo.NullChoice -= Admin_NullChoice;
             uyo.CustomerSelected -= Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged -= Admin_ValueChanged;
-            uyn.ValueChanged -= Admin_ValueChanged;
+            DateTimePickerInvoiceDate.ValueChanged -= Admin_ValueChanged;
             uyp.PaymentTermSelected -= Admin_PaymentTermSelected;
             uyl.TextChanged -= Admin_AddressTextChanged;
             uyq.TextChanged -= Admin_ShipToTextChanged;
