@@ -87,8 +87,8 @@ namespace DalnoTra
         /// </summary>
         private void addHandlers()
         {
-            uyo.NullChoice += Admin_NullChoice;
-            uyo.CustomerSelected += Admin_CustomerSelected;
+            CustomerNameControl.NullChoice += Admin_NullChoice;
+            CustomerNameControl.CustomerSelected += Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged += Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged += Admin_ValueChanged;
             uyp.PaymentTermSelected += Admin_PaymentTermSelected;
@@ -127,8 +127,8 @@ namespace DalnoTra
 
         private void removeHandlers()
         {
-            uyo.NullChoice -= Admin_NullChoice;
-            uyo.CustomerSelected -= Admin_CustomerSelected;
+            CustomerNameControl.NullChoice -= Admin_NullChoice;
+            CustomerNameControl.CustomerSelected -= Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged -= Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged -= Admin_ValueChanged;
             uyp.PaymentTermSelected -= Admin_PaymentTermSelected;
