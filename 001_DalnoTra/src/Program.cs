@@ -29,7 +29,7 @@ namespace DalnoTra
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
                 HandleAddressUpdates(DataAccess, fCustomerData, Data, uyl, uyq);
-                Data.PaymentTerm = uyp.Value;
+                Data.PaymentTerm = PaymentTermSelectorControl.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
                 sv = vbe.ValuesHaveBeenUpdated();
@@ -91,7 +91,7 @@ namespace DalnoTra
             CustomerNameControl.CustomerSelected += Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged += Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged += Admin_ValueChanged;
-            uyp.PaymentTermSelected += Admin_PaymentTermSelected;
+            PaymentTermSelectorControl.PaymentTermSelected += Admin_PaymentTermSelected;
             uyl.TextChanged += Admin_AddressTextChanged;
             vbc.MessageUpdated += Admin_CustomerMessageUpdated;
             uyq.TextChanged += Admin_ShipToTextChanged;
@@ -131,7 +131,7 @@ namespace DalnoTra
             CustomerNameControl.CustomerSelected -= Admin_CustomerSelected;
             textBoxInvoiceNumber.TextChanged -= Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged -= Admin_ValueChanged;
-            uyp.PaymentTermSelected -= Admin_PaymentTermSelected;
+            PaymentTermSelectorControl.PaymentTermSelected -= Admin_PaymentTermSelected;
             uyl.TextChanged -= Admin_AddressTextChanged;
             uyq.TextChanged -= Admin_ShipToTextChanged;
             vbc.MessageUpdated -= Admin_CustomerMessageUpdated;
@@ -235,7 +235,7 @@ namespace DalnoTra
             // below then sets the final state of van.
             uyq.Text = CustomerData.DeliveryAddress;
             uyl.Refresh();
-            uyp.SetItems(DataAccess, CustomerData.PaymentTerm);
+            PaymentTermSelectorControl.SetItems(DataAccess, CustomerData.PaymentTerm);
             fCustomerData = CustomerData;
             // A blank ship-to address leaves the option disabled and unchecked.
             if (fCustomerData == null)
