@@ -28,7 +28,7 @@ namespace DalnoTra
                 Data.InvoiceDate = DateTimePickerInvoiceDate.Value;
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
-                HandleAddressUpdates(DataAccess, fCustomerData, Data, uyl, uyq);
+                HandleAddressUpdates(DataAccess, fCustomerData, Data, textBoxBillTo, uyq);
                 Data.PaymentTerm = PaymentTermSelectorControl.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
@@ -92,7 +92,7 @@ namespace DalnoTra
             textBoxInvoiceNumber.TextChanged += Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged += Admin_ValueChanged;
             PaymentTermSelectorControl.PaymentTermSelected += Admin_PaymentTermSelected;
-            uyl.TextChanged += Admin_AddressTextChanged;
+            textBoxBillTo.TextChanged += Admin_AddressTextChanged;
             vbc.MessageUpdated += Admin_CustomerMessageUpdated;
             uyq.TextChanged += Admin_ShipToTextChanged;
             vai.TextChanged += Admin_ReferenceTextChanged;
@@ -132,7 +132,7 @@ namespace DalnoTra
             textBoxInvoiceNumber.TextChanged -= Admin_ValueChanged;
             DateTimePickerInvoiceDate.ValueChanged -= Admin_ValueChanged;
             PaymentTermSelectorControl.PaymentTermSelected -= Admin_PaymentTermSelected;
-            uyl.TextChanged -= Admin_AddressTextChanged;
+            textBoxBillTo.TextChanged -= Admin_AddressTextChanged;
             uyq.TextChanged -= Admin_ShipToTextChanged;
             vbc.MessageUpdated -= Admin_CustomerMessageUpdated;
             vai.TextChanged -= Admin_ReferenceTextChanged;
@@ -230,11 +230,11 @@ namespace DalnoTra
 
         private void Admin_CustomerSelected(CCustomerData CustomerData)
         {
-            uyl.Text = CustomerData.Address;
+            textBoxBillTo.Text = CustomerData.Address;
             // Setting uyq.Text raises Admin_ShipToTextChanged if the text differs. The branch
             // below then sets the final state of van.
             uyq.Text = CustomerData.DeliveryAddress;
-            uyl.Refresh();
+            textBoxBillTo.Refresh();
             PaymentTermSelectorControl.SetItems(DataAccess, CustomerData.PaymentTerm);
             fCustomerData = CustomerData;
             // A blank ship-to address leaves the option disabled and unchecked.
@@ -258,8 +258,8 @@ namespace DalnoTra
 
         private void Admin_NullChoice()
         {
-            uyl.Text = "";
-            uyl.Refresh();
+            textBoxBillTo.Text = "";
+            textBoxBillTo.Refresh();
             fCustomerData = null;
         }
 
