@@ -28,7 +28,7 @@ namespace DalnoTra
                 Data.InvoiceDate = DateTimePickerInvoiceDate.Value;
                 Data.RefOrder = vak.Text.Trim();
                 Data.CustomField1 = vai.Text.Trim();
-                HandleAddressUpdates(DataAccess, fCustomerData, Data, textBoxBillTo, uyq);
+                HandleAddressUpdates(DataAccess, fCustomerData, Data, textBoxBillTo, textBoxShipTo);
                 Data.PaymentTerm = PaymentTermSelectorControl.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
@@ -94,7 +94,7 @@ namespace DalnoTra
             PaymentTermSelectorControl.PaymentTermSelected += Admin_PaymentTermSelected;
             textBoxBillTo.TextChanged += Admin_AddressTextChanged;
             vbc.MessageUpdated += Admin_CustomerMessageUpdated;
-            uyq.TextChanged += Admin_ShipToTextChanged;
+            textBoxShipTo.TextChanged += Admin_ShipToTextChanged;
             vai.TextChanged += Admin_ReferenceTextChanged;
             vak.TextChanged += Admin_PONumberTextChanged;
             vav.TextChanged += Admin_MemoTextChanged;
@@ -133,7 +133,7 @@ namespace DalnoTra
             DateTimePickerInvoiceDate.ValueChanged -= Admin_ValueChanged;
             PaymentTermSelectorControl.PaymentTermSelected -= Admin_PaymentTermSelected;
             textBoxBillTo.TextChanged -= Admin_AddressTextChanged;
-            uyq.TextChanged -= Admin_ShipToTextChanged;
+            textBoxShipTo.TextChanged -= Admin_ShipToTextChanged;
             vbc.MessageUpdated -= Admin_CustomerMessageUpdated;
             vai.TextChanged -= Admin_ReferenceTextChanged;
             vak.TextChanged -= Admin_PONumberTextChanged;
@@ -231,9 +231,9 @@ namespace DalnoTra
         private void Admin_CustomerSelected(CCustomerData CustomerData)
         {
             textBoxBillTo.Text = CustomerData.Address;
-            // Setting uyq.Text raises Admin_ShipToTextChanged if the text differs. The branch
+            // Setting textBoxShipTo.Text raises Admin_ShipToTextChanged if the text differs. The branch
             // below then sets the final state of van.
-            uyq.Text = CustomerData.DeliveryAddress;
+            textBoxShipTo.Text = CustomerData.DeliveryAddress;
             textBoxBillTo.Refresh();
             PaymentTermSelectorControl.SetItems(DataAccess, CustomerData.PaymentTerm);
             fCustomerData = CustomerData;
@@ -288,7 +288,7 @@ namespace DalnoTra
         {
             // Any non-blank text enables and checks the ship-to option. A blank value disables and
             // clears it.
-            if (uyq.Text.Trim() == "")
+            if (textBoxShipTo.Text.Trim() == "")
             {
                 van.Enabled = false;
                 van.Checked = false;
