@@ -49,8 +49,8 @@ namespace DalnoTra
                 Data.ShipVia = vbi.Value;
                 Data.ShipDate = vbk.Value;
                 Data.Items.Clear(); Data.Items.AddRange(vba.Items);
-                Data.CustomerMessage = vbc.Message;
-                vbc.AddToStandardIfChosen();
+                Data.CustomerMessage = CustomerMessageEditControl.Message;
+                CustomerMessageEditControl.AddToStandardIfChosen();
                 Data.Notes = vav.Text;
                 if (Data.IsQuote) Data.SaveQuote(DataAccess); else Data.SaveInvoice(DataAccess);
             }
@@ -93,7 +93,7 @@ namespace DalnoTra
             DateTimePickerInvoiceDate.ValueChanged += Admin_ValueChanged;
             PaymentTermSelectorControl.PaymentTermSelected += Admin_PaymentTermSelected;
             textBoxBillTo.TextChanged += Admin_AddressTextChanged;
-            vbc.MessageUpdated += Admin_CustomerMessageUpdated;
+            CustomerMessageEditControl.MessageUpdated += Admin_CustomerMessageUpdated;
             textBoxShipTo.TextChanged += Admin_ShipToTextChanged;
             vai.TextChanged += Admin_ReferenceTextChanged;
             vak.TextChanged += Admin_PONumberTextChanged;
@@ -134,7 +134,7 @@ namespace DalnoTra
             PaymentTermSelectorControl.PaymentTermSelected -= Admin_PaymentTermSelected;
             textBoxBillTo.TextChanged -= Admin_AddressTextChanged;
             textBoxShipTo.TextChanged -= Admin_ShipToTextChanged;
-            vbc.MessageUpdated -= Admin_CustomerMessageUpdated;
+            CustomerMessageEditControl.MessageUpdated -= Admin_CustomerMessageUpdated;
             vai.TextChanged -= Admin_ReferenceTextChanged;
             vak.TextChanged -= Admin_PONumberTextChanged;
             vav.TextChanged -= Admin_MemoTextChanged;
