@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref TextBox vai => ref textBoxCustomField1;
 		private ref TextBox vak => ref textBoxCustomField2;
 		private ref CheckBox van => ref CheckBoxPrintShipTo;
 		private ref InvoiceItemsEditControl vba => ref InvoiceItemsControl;

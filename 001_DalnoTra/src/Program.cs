@@ -27,7 +27,7 @@ namespace DalnoTra
                 }
                 Data.InvoiceDate = DateTimePickerInvoiceDate.Value;
                 Data.RefOrder = vak.Text.Trim();
-                Data.CustomField1 = vai.Text.Trim();
+                Data.CustomField1 = textBoxCustomField1.Text.Trim();
                 HandleAddressUpdates(DataAccess, fCustomerData, Data, textBoxBillTo, textBoxShipTo);
                 Data.PaymentTerm = PaymentTermSelectorControl.Value;
                 // The shared sales-people list is stored only when its values were edited (a
@@ -95,7 +95,7 @@ namespace DalnoTra
             textBoxBillTo.TextChanged += Admin_AddressTextChanged;
             CustomerMessageEditControl.MessageUpdated += Admin_CustomerMessageUpdated;
             textBoxShipTo.TextChanged += Admin_ShipToTextChanged;
-            vai.TextChanged += Admin_ReferenceTextChanged;
+            textBoxCustomField1.TextChanged += Admin_ReferenceTextChanged;
             vak.TextChanged += Admin_PONumberTextChanged;
             vav.TextChanged += Admin_MemoTextChanged;
             van.CheckedChanged += Admin_ShipToCheckedChanged;
@@ -135,7 +135,7 @@ namespace DalnoTra
             textBoxBillTo.TextChanged -= Admin_AddressTextChanged;
             textBoxShipTo.TextChanged -= Admin_ShipToTextChanged;
             CustomerMessageEditControl.MessageUpdated -= Admin_CustomerMessageUpdated;
-            vai.TextChanged -= Admin_ReferenceTextChanged;
+            textBoxCustomField1.TextChanged -= Admin_ReferenceTextChanged;
             vak.TextChanged -= Admin_PONumberTextChanged;
             vav.TextChanged -= Admin_MemoTextChanged;
             van.CheckedChanged -= Admin_ShipToCheckedChanged;
