@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref TextBox vak => ref textBoxCustomField2;
 		private ref CheckBox van => ref CheckBoxPrintShipTo;
 		private ref InvoiceItemsEditControl vba => ref InvoiceItemsControl;
 		private ref DateTimePicker vbk => ref DateTimePickerShipDateShipping;

@@ -26,7 +26,7 @@ namespace DalnoTra
                     Data.ChargeTax = false;
                 }
                 Data.InvoiceDate = DateTimePickerInvoiceDate.Value;
-                Data.RefOrder = vak.Text.Trim();
+                Data.RefOrder = textBoxCustomField2.Text.Trim();
                 Data.CustomField1 = textBoxCustomField1.Text.Trim();
                 HandleAddressUpdates(DataAccess, fCustomerData, Data, textBoxBillTo, textBoxShipTo);
                 Data.PaymentTerm = PaymentTermSelectorControl.Value;
@@ -96,7 +96,7 @@ namespace DalnoTra
             CustomerMessageEditControl.MessageUpdated += Admin_CustomerMessageUpdated;
             textBoxShipTo.TextChanged += Admin_ShipToTextChanged;
             textBoxCustomField1.TextChanged += Admin_ReferenceTextChanged;
-            vak.TextChanged += Admin_PONumberTextChanged;
+            textBoxCustomField2.TextChanged += Admin_PONumberTextChanged;
             vav.TextChanged += Admin_MemoTextChanged;
             van.CheckedChanged += Admin_ShipToCheckedChanged;
             vba.ValuesChanged += Admin_ItemsChanged;
@@ -136,7 +136,7 @@ namespace DalnoTra
             textBoxShipTo.TextChanged -= Admin_ShipToTextChanged;
             CustomerMessageEditControl.MessageUpdated -= Admin_CustomerMessageUpdated;
             textBoxCustomField1.TextChanged -= Admin_ReferenceTextChanged;
-            vak.TextChanged -= Admin_PONumberTextChanged;
+            textBoxCustomField2.TextChanged -= Admin_PONumberTextChanged;
             vav.TextChanged -= Admin_MemoTextChanged;
             van.CheckedChanged -= Admin_ShipToCheckedChanged;
             vba.ValuesChanged -= Admin_ItemsChanged;
