@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref CheckBox van => ref CheckBoxPrintShipTo;
 		private ref InvoiceItemsEditControl vba => ref InvoiceItemsControl;
 		private ref DateTimePicker vbk => ref DateTimePickerShipDateShipping;
 		private ref ListValuesControl vbi => ref ListValuesControlShipVia;

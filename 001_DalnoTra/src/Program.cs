@@ -98,7 +98,7 @@ namespace DalnoTra
             textBoxCustomField1.TextChanged += Admin_ReferenceTextChanged;
             textBoxCustomField2.TextChanged += Admin_PONumberTextChanged;
             vav.TextChanged += Admin_MemoTextChanged;
-            van.CheckedChanged += Admin_ShipToCheckedChanged;
+            CheckBoxPrintShipTo.CheckedChanged += Admin_ShipToCheckedChanged;
             vba.ValuesChanged += Admin_ItemsChanged;
             vbk.ValueChanged += Admin_ValueChanged;
             vbi.ValueChanged += Admin_ValueChanged;
@@ -138,7 +138,7 @@ namespace DalnoTra
             textBoxCustomField1.TextChanged -= Admin_ReferenceTextChanged;
             textBoxCustomField2.TextChanged -= Admin_PONumberTextChanged;
             vav.TextChanged -= Admin_MemoTextChanged;
-            van.CheckedChanged -= Admin_ShipToCheckedChanged;
+            CheckBoxPrintShipTo.CheckedChanged -= Admin_ShipToCheckedChanged;
             vba.ValuesChanged -= Admin_ItemsChanged;
             vbk.ValueChanged -= Admin_ValueChanged;
             vbi.ValueChanged -= Admin_ValueChanged;
@@ -232,7 +232,7 @@ namespace DalnoTra
         {
             textBoxBillTo.Text = CustomerData.Address;
             // Setting textBoxShipTo.Text raises Admin_ShipToTextChanged if the text differs. The branch
-            // below then sets the final state of van.
+            // below then sets the final state of CheckBoxPrintShipTo.
             textBoxShipTo.Text = CustomerData.DeliveryAddress;
             textBoxBillTo.Refresh();
             PaymentTermSelectorControl.SetItems(DataAccess, CustomerData.PaymentTerm);
@@ -240,18 +240,18 @@ namespace DalnoTra
             // A blank ship-to address leaves the option disabled and unchecked.
             if (fCustomerData == null)
             {
-                van.Enabled = false;
-                van.Checked = false;
+                CheckBoxPrintShipTo.Enabled = false;
+                CheckBoxPrintShipTo.Checked = false;
             }
             else if (fCustomerData.DeliveryAddress.Trim() == "")
             {
-                van.Enabled = false;
-                van.Checked = false;
+                CheckBoxPrintShipTo.Enabled = false;
+                CheckBoxPrintShipTo.Checked = false;
             }
             else
             {
                 // This rechecks the option for every customer that has a ship-to address.
-                van.Checked = true;
+                CheckBoxPrintShipTo.Checked = true;
             }
             GeneralChange();
         }
@@ -280,7 +280,7 @@ namespace DalnoTra
         {
             // The invoice's ship-to flag always follows the checkbox, including when the code
             // changes it.
-            Data.PrintShipTo = van.Checked;
+            Data.PrintShipTo = CheckBoxPrintShipTo.Checked;
             GeneralChange();
         }
 
@@ -290,13 +290,13 @@ namespace DalnoTra
             // clears it.
             if (textBoxShipTo.Text.Trim() == "")
             {
-                van.Enabled = false;
-                van.Checked = false;
+                CheckBoxPrintShipTo.Enabled = false;
+                CheckBoxPrintShipTo.Checked = false;
             }
             else
             {
-                van.Enabled = true;
-                van.Checked = true;
+                CheckBoxPrintShipTo.Enabled = true;
+                CheckBoxPrintShipTo.Checked = true;
             }
             GeneralChange();
         }
