@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref InvoiceItemsEditControl vba => ref InvoiceItemsControl;
 		private ref DateTimePicker vbk => ref DateTimePickerShipDateShipping;
 		private ref ListValuesControl vbi => ref ListValuesControlShipVia;
 		private ref ListValuesControl vbe => ref ListValuesControlSalesPerson;
@@ -41,8 +40,8 @@ namespace DalnoTra
 		private void PopulateInvoiceItems(IInvoiceConfiguration Configuration, System.Collections.ArrayList Items)
 		{
 			InvoiceConfiguration = Configuration;
-			vba.ConfigureColumns(Configuration, DataAccess, new[] { 100, 250, 60, 80, 70, 0, 90, 90 }, false);
-			vba.InvoiceItems = Items;
+			InvoiceItemsControl.ConfigureColumns(Configuration, DataAccess, new[] { 100, 250, 60, 80, 70, 0, 90, 90 }, false);
+			InvoiceItemsControl.InvoiceItems = Items;
 		}
 
 		/// <summary>Shows the memo, re-attaches the change handlers and sizes the item list.</summary>

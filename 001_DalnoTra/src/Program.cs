@@ -48,7 +48,7 @@ namespace DalnoTra
                 }
                 Data.ShipVia = vbi.Value;
                 Data.ShipDate = vbk.Value;
-                Data.Items.Clear(); Data.Items.AddRange(vba.Items);
+                Data.Items.Clear(); Data.Items.AddRange(InvoiceItemsControl.Items);
                 Data.CustomerMessage = CustomerMessageEditControl.Message;
                 CustomerMessageEditControl.AddToStandardIfChosen();
                 Data.Notes = vav.Text;
@@ -99,7 +99,7 @@ namespace DalnoTra
             textBoxCustomField2.TextChanged += Admin_PONumberTextChanged;
             vav.TextChanged += Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged += Admin_ShipToCheckedChanged;
-            vba.ValuesChanged += Admin_ItemsChanged;
+            InvoiceItemsControl.ValuesChanged += Admin_ItemsChanged;
             vbk.ValueChanged += Admin_ValueChanged;
             vbi.ValueChanged += Admin_ValueChanged;
             vbe.ValueChanged += Admin_ValueChanged;
@@ -139,7 +139,7 @@ namespace DalnoTra
             textBoxCustomField2.TextChanged -= Admin_PONumberTextChanged;
             vav.TextChanged -= Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged -= Admin_ShipToCheckedChanged;
-            vba.ValuesChanged -= Admin_ItemsChanged;
+            InvoiceItemsControl.ValuesChanged -= Admin_ItemsChanged;
             vbk.ValueChanged -= Admin_ValueChanged;
             vbi.ValueChanged -= Admin_ValueChanged;
             vbe.ValueChanged -= Admin_ValueChanged;
@@ -179,7 +179,7 @@ namespace DalnoTra
             subTotal = 0.0m;
             tax = 0.0m;
             total = 0.0m;
-            vba.Totals(ref subTotal, ref tax, ref total);
+            InvoiceItemsControl.Totals(ref subTotal, ref tax, ref total);
             if (DataAccess.CompanyData.VATRegistered)
             {
                 uyt.Location = uye;
@@ -303,23 +303,23 @@ namespace DalnoTra
 
         public void DeleteCurrentItem()
         {
-            vba.DeleteCurrentItem();
+            InvoiceItemsControl.DeleteCurrentItem();
         }
 
         public void AddItem()
         {
-            vba.AddItem();
+            InvoiceItemsControl.AddItem();
         }
 
         public void AddItemBefore()
         {
-            vba.AddItemBefore();
+            InvoiceItemsControl.AddItemBefore();
         }
 
         private void resizeInvoiceItemList(object sender, EventArgs e)
         {
             // Stretches the item list to 5 pixels above the control's bottom edge.
-            vba.Height = Height - 5 - vba.Top;
+            InvoiceItemsControl.Height = Height - 5 - InvoiceItemsControl.Top;
         }
 
         protected override void Dispose(bool disposing)
