@@ -47,7 +47,7 @@ namespace DalnoTra
                     ml.SetValues(sv);
                 }
                 Data.ShipVia = vbi.Value;
-                Data.ShipDate = vbk.Value;
+                Data.ShipDate = DateTimePickerShipDateShipping.Value;
                 Data.Items.Clear(); Data.Items.AddRange(InvoiceItemsControl.Items);
                 Data.CustomerMessage = CustomerMessageEditControl.Message;
                 CustomerMessageEditControl.AddToStandardIfChosen();
@@ -100,7 +100,7 @@ namespace DalnoTra
             vav.TextChanged += Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged += Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged += Admin_ItemsChanged;
-            vbk.ValueChanged += Admin_ValueChanged;
+            DateTimePickerShipDateShipping.ValueChanged += Admin_ValueChanged;
             vbi.ValueChanged += Admin_ValueChanged;
             vbe.ValueChanged += Admin_ValueChanged;
         }
@@ -140,7 +140,7 @@ namespace DalnoTra
             vav.TextChanged -= Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged -= Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged -= Admin_ItemsChanged;
-            vbk.ValueChanged -= Admin_ValueChanged;
+            DateTimePickerShipDateShipping.ValueChanged -= Admin_ValueChanged;
             vbi.ValueChanged -= Admin_ValueChanged;
             vbe.ValueChanged -= Admin_ValueChanged;
         }
