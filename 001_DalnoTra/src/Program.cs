@@ -40,13 +40,13 @@ namespace DalnoTra
                 }
                 Data.SalesPerson = vbe.Value;
                 // The ship-via list follows the same rule as the sales-people list.
-                sv = vbi.ValuesHaveBeenUpdated();
+                sv = ListValuesControlShipVia.ValuesHaveBeenUpdated();
                 if (sv != null)
                 {
                     ml = new CListValues(DataAccess, "ListValues", "ShipVia");
                     ml.SetValues(sv);
                 }
-                Data.ShipVia = vbi.Value;
+                Data.ShipVia = ListValuesControlShipVia.Value;
                 Data.ShipDate = DateTimePickerShipDateShipping.Value;
                 Data.Items.Clear(); Data.Items.AddRange(InvoiceItemsControl.Items);
                 Data.CustomerMessage = CustomerMessageEditControl.Message;
@@ -101,7 +101,7 @@ namespace DalnoTra
             CheckBoxPrintShipTo.CheckedChanged += Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged += Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged += Admin_ValueChanged;
-            vbi.ValueChanged += Admin_ValueChanged;
+            ListValuesControlShipVia.ValueChanged += Admin_ValueChanged;
             vbe.ValueChanged += Admin_ValueChanged;
         }
 
@@ -141,7 +141,7 @@ namespace DalnoTra
             CheckBoxPrintShipTo.CheckedChanged -= Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged -= Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged -= Admin_ValueChanged;
-            vbi.ValueChanged -= Admin_ValueChanged;
+            ListValuesControlShipVia.ValueChanged -= Admin_ValueChanged;
             vbe.ValueChanged -= Admin_ValueChanged;
         }
 
