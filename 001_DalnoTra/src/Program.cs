@@ -32,13 +32,13 @@ namespace DalnoTra
                 Data.PaymentTerm = PaymentTermSelectorControl.Value;
                 // The shared sales-people list is stored only when its values were edited (a
                 // non-null result). This happens before the selected value is read.
-                sv = vbe.ValuesHaveBeenUpdated();
+                sv = ListValuesControlSalesPerson.ValuesHaveBeenUpdated();
                 if (sv != null)
                 {
                     sl = new CListValues(DataAccess, "ListValues", "SalesPeople");
                     sl.SetValues(sv);
                 }
-                Data.SalesPerson = vbe.Value;
+                Data.SalesPerson = ListValuesControlSalesPerson.Value;
                 // The ship-via list follows the same rule as the sales-people list.
                 sv = ListValuesControlShipVia.ValuesHaveBeenUpdated();
                 if (sv != null)
@@ -102,7 +102,7 @@ namespace DalnoTra
             InvoiceItemsControl.ValuesChanged += Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged += Admin_ValueChanged;
             ListValuesControlShipVia.ValueChanged += Admin_ValueChanged;
-            vbe.ValueChanged += Admin_ValueChanged;
+            ListValuesControlSalesPerson.ValueChanged += Admin_ValueChanged;
         }
 
         private void Admin_MemoTextChanged(object sender, EventArgs e)
@@ -142,7 +142,7 @@ namespace DalnoTra
             InvoiceItemsControl.ValuesChanged -= Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged -= Admin_ValueChanged;
             ListValuesControlShipVia.ValueChanged -= Admin_ValueChanged;
-            vbe.ValueChanged -= Admin_ValueChanged;
+            ListValuesControlSalesPerson.ValueChanged -= Admin_ValueChanged;
         }
 
         private void Admin_CustomerMessageUpdated(object Sender)
