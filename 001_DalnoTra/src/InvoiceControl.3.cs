@@ -16,7 +16,6 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private ref System.ComponentModel.IContainer uyk => ref components;
 		private CCompanyData uyi => DataAccess.CompanyData;
 		private Action uxv => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox vav;

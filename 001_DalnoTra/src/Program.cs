@@ -324,9 +324,9 @@ namespace DalnoTra
 
         protected override void Dispose(bool disposing)
         {
-            if (disposing && uyk != null)
+            if (disposing && components != null)
             {
-                uyk.Dispose();
+                components.Dispose();
             }
             base.Dispose(disposing);
         }
