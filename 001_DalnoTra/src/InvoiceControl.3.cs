@@ -16,7 +16,7 @@ namespace DalnoTra
 	/// </summary>
 	public partial class InvoiceControl
 	{
-		private CCompanyData uyi => DataAccess.CompanyData;
+		private CCompanyData CompanyData => DataAccess.CompanyData;
 		private Action uxv => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox vav;
 		private Label uyr, uys, uyt, uyu, uyv, uyw, uyx, uyy;

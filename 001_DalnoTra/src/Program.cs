@@ -16,10 +16,10 @@ namespace DalnoTra
             if (FieldValuesOk())
             {
                 Data.InvoiceID = textBoxInvoiceNumber.Text.Trim();
-                // Tax is charged only when uyi is set; otherwise it is off.
-                if (uyi != null)
+                // Tax is charged only when CompanyData is set; otherwise it is off.
+                if (CompanyData != null)
                 {
-                    Data.ChargeTax = uyi.ChargeTax;
+                    Data.ChargeTax = CompanyData.ChargeTax;
                 }
                 else
                 {
