@@ -17,7 +17,7 @@ namespace DalnoTra
 	public partial class InvoiceControl
 	{
 		private CCompanyData CompanyData => DataAccess.CompanyData;
-		private Action uxv => Updated == null ? null : () => Updated(this, EventArgs.Empty);
+		private Action RaiseUpdated => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox vav;
 		private Label uyr, uys, uyt, uyu, uyv, uyw, uyx, uyy;
 		private Point uye, uyf, uyg, uyh;

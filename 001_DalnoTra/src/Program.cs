@@ -218,13 +218,13 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// This raises uxv only when something is subscribed to it.
+        /// This raises RaiseUpdated only when something is subscribed to it.
         /// </summary>
         private void GeneralChange()
         {
-            if (uxv != null)
+            if (RaiseUpdated != null)
             {
-                uxv();
+                RaiseUpdated();
             }
         }
 
