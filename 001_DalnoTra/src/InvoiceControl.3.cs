@@ -18,7 +18,7 @@ namespace DalnoTra
 	{
 		private CCompanyData CompanyData => DataAccess.CompanyData;
 		private Action RaiseUpdated => Updated == null ? null : () => Updated(this, EventArgs.Empty);
-		private TextBox vav;
+		private TextBox textBoxMemo;
 		private Label uyr, uys, uyt, uyu, uyv, uyw, uyx, uyy;
 		private Point uye, uyf, uyg, uyh;
 		private decimal uyc = 1.0m;
@@ -29,7 +29,7 @@ namespace DalnoTra
 		private void ResetControls()
 		{
 			removeHandlers();
-			foreach (TextBox Box in new[] { textBoxInvoiceNumber, textBoxBillTo, textBoxShipTo, textBoxCustomField1, textBoxCustomField2, vav, TextBoxCheckNumber })
+			foreach (TextBox Box in new[] { textBoxInvoiceNumber, textBoxBillTo, textBoxShipTo, textBoxCustomField1, textBoxCustomField2, textBoxMemo, TextBoxCheckNumber })
 				Box.Text = "";
 		}
 
@@ -43,7 +43,7 @@ namespace DalnoTra
 		/// <summary>Shows the memo, re-attaches the change handlers and sizes the item list.</summary>
 		private void UpdateLayout()
 		{
-			vav.Text = Data.Notes;
+			textBoxMemo.Text = Data.Notes;
 			resizeInvoiceItemList(this, EventArgs.Empty);
 			addHandlers();
 		}
@@ -91,8 +91,8 @@ namespace DalnoTra
 			LabelShipDate = Caption("Ship date:", 4, 30);
 			DateTimePickerShipDateShipping = new DateTimePicker { Location = new Point(80, 30), Width = 120, Format = DateTimePickerFormat.Short };
 			labelMemo = Caption("Memo:", 4, 56);
-			vav = new TextBox { Location = new Point(80, 56), Size = new Size(230, 90), Multiline = true };
-			TabPageMisc.Controls.AddRange(new Control[] { labelShipVia, ListValuesControlShipVia, LabelShipDate, DateTimePickerShipDateShipping, labelMemo, vav });
+			textBoxMemo = new TextBox { Location = new Point(80, 56), Size = new Size(230, 90), Multiline = true };
+			TabPageMisc.Controls.AddRange(new Control[] { labelShipVia, ListValuesControlShipVia, LabelShipDate, DateTimePickerShipDateShipping, labelMemo, textBoxMemo });
 			TabControlInvoice.TabPages.AddRange(new[] { TabPageReceiptMessages, TabPageMisc });
 
 			Controls.AddRange(new Control[] { labelName, CustomerNameControl, labelBillTo, textBoxBillTo, labelShipTo, textBoxShipTo, CheckBoxPrintShipTo,

@@ -51,7 +51,7 @@ namespace DalnoTra
                 Data.Items.Clear(); Data.Items.AddRange(InvoiceItemsControl.Items);
                 Data.CustomerMessage = CustomerMessageEditControl.Message;
                 CustomerMessageEditControl.AddToStandardIfChosen();
-                Data.Notes = vav.Text;
+                Data.Notes = textBoxMemo.Text;
                 if (Data.IsQuote) Data.SaveQuote(DataAccess); else Data.SaveInvoice(DataAccess);
             }
             else
@@ -97,7 +97,7 @@ namespace DalnoTra
             textBoxShipTo.TextChanged += Admin_ShipToTextChanged;
             textBoxCustomField1.TextChanged += Admin_ReferenceTextChanged;
             textBoxCustomField2.TextChanged += Admin_PONumberTextChanged;
-            vav.TextChanged += Admin_MemoTextChanged;
+            textBoxMemo.TextChanged += Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged += Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged += Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged += Admin_ValueChanged;
@@ -137,7 +137,7 @@ namespace DalnoTra
             CustomerMessageEditControl.MessageUpdated -= Admin_CustomerMessageUpdated;
             textBoxCustomField1.TextChanged -= Admin_ReferenceTextChanged;
             textBoxCustomField2.TextChanged -= Admin_PONumberTextChanged;
-            vav.TextChanged -= Admin_MemoTextChanged;
+            textBoxMemo.TextChanged -= Admin_MemoTextChanged;
             CheckBoxPrintShipTo.CheckedChanged -= Admin_ShipToCheckedChanged;
             InvoiceItemsControl.ValuesChanged -= Admin_ItemsChanged;
             DateTimePickerShipDateShipping.ValueChanged -= Admin_ValueChanged;
