@@ -187,22 +187,22 @@ namespace DalnoTra
                 uyv.Location = uyg;
                 uyw.Location = uyh;
                 uys.Visible = true;
-                uyr.Visible = true;
+                labelSubTotal.Visible = true;
                 uyx.Visible = true;
                 uyu.Visible = true;
             }
             else
             {
                 uys.Visible = false;
-                uyr.Visible = false;
+                labelSubTotal.Visible = false;
                 uyx.Visible = false;
                 uyu.Visible = false;
                 location = new Point();
                 uyt.Location = uys.Location;
-                // Right-aligns the wider label with the hidden one. For example, uyr at X 300 and
+                // Right-aligns the wider label with the hidden one. For example, labelSubTotal at X 300 and
                 // width 80 with uyy width 100 gives X 280, so both right edges sit at 380.
-                location.X = uyr.Location.X - (uyy.Width - uyr.Width);
-                location.Y = uyr.Location.Y;
+                location.X = labelSubTotal.Location.X - (uyy.Width - labelSubTotal.Width);
+                location.Y = labelSubTotal.Location.Y;
                 uyy.Location = location;
                 uyv.Location = uyx.Location;
                 location.X = uyu.Location.X - (uyw.Width - uyu.Width);
