@@ -186,19 +186,19 @@ namespace DalnoTra
                 uyy.Location = uyf;
                 uyv.Location = uyg;
                 uyw.Location = uyh;
-                uys.Visible = true;
+                labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
                 uyx.Visible = true;
                 uyu.Visible = true;
             }
             else
             {
-                uys.Visible = false;
+                labelSubTotalValue.Visible = false;
                 labelSubTotal.Visible = false;
                 uyx.Visible = false;
                 uyu.Visible = false;
                 location = new Point();
-                uyt.Location = uys.Location;
+                uyt.Location = labelSubTotalValue.Location;
                 // Right-aligns the wider label with the hidden one. For example, labelSubTotal at X 300 and
                 // width 80 with uyy width 100 gives X 280, so both right edges sit at 380.
                 location.X = labelSubTotal.Location.X - (uyy.Width - labelSubTotal.Width);
@@ -210,7 +210,7 @@ namespace DalnoTra
                 uyw.Location = location;
             }
             format = DataAccess.CurrencySymbol + "{0:N2}";
-            uys.Text = string.Format(format, subTotal);
+            labelSubTotalValue.Text = string.Format(format, subTotal);
             uyt.Text = string.Format(format, total);
             uyx.Text = string.Format(format, tax);
             // The second total is the invoice total multiplied by uyc.
