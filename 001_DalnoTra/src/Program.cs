@@ -189,14 +189,14 @@ namespace DalnoTra
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
                 uyx.Visible = true;
-                uyu.Visible = true;
+                labelTax.Visible = true;
             }
             else
             {
                 labelSubTotalValue.Visible = false;
                 labelSubTotal.Visible = false;
                 uyx.Visible = false;
-                uyu.Visible = false;
+                labelTax.Visible = false;
                 location = new Point();
                 uyt.Location = labelSubTotalValue.Location;
                 // Right-aligns the wider label with the hidden one. For example, labelSubTotal at X 300 and
@@ -205,8 +205,8 @@ namespace DalnoTra
                 location.Y = labelSubTotal.Location.Y;
                 uyy.Location = location;
                 uyv.Location = uyx.Location;
-                location.X = uyu.Location.X - (uyw.Width - uyu.Width);
-                location.Y = uyu.Location.Y;
+                location.X = labelTax.Location.X - (uyw.Width - labelTax.Width);
+                location.Y = labelTax.Location.Y;
                 uyw.Location = location;
             }
             format = DataAccess.CurrencySymbol + "{0:N2}";
