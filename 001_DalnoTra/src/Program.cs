@@ -188,14 +188,14 @@ namespace DalnoTra
                 uyw.Location = uyh;
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
-                uyx.Visible = true;
+                labelTaxValue.Visible = true;
                 labelTax.Visible = true;
             }
             else
             {
                 labelSubTotalValue.Visible = false;
                 labelSubTotal.Visible = false;
-                uyx.Visible = false;
+                labelTaxValue.Visible = false;
                 labelTax.Visible = false;
                 location = new Point();
                 uyt.Location = labelSubTotalValue.Location;
@@ -204,7 +204,7 @@ namespace DalnoTra
                 location.X = labelSubTotal.Location.X - (uyy.Width - labelSubTotal.Width);
                 location.Y = labelSubTotal.Location.Y;
                 uyy.Location = location;
-                uyv.Location = uyx.Location;
+                uyv.Location = labelTaxValue.Location;
                 location.X = labelTax.Location.X - (uyw.Width - labelTax.Width);
                 location.Y = labelTax.Location.Y;
                 uyw.Location = location;
@@ -212,7 +212,7 @@ namespace DalnoTra
             format = DataAccess.CurrencySymbol + "{0:N2}";
             labelSubTotalValue.Text = string.Format(format, subTotal);
             uyt.Text = string.Format(format, total);
-            uyx.Text = string.Format(format, tax);
+            labelTaxValue.Text = string.Format(format, tax);
             // The second total is the invoice total multiplied by uyc.
             uyv.Text = string.Format(format, total * uyc);
         }
