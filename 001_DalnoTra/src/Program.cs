@@ -183,7 +183,7 @@ namespace DalnoTra
             if (DataAccess.CompanyData.VATRegistered)
             {
                 uyt.Location = uye;
-                uyy.Location = uyf;
+                labelTotal.Location = uyf;
                 uyv.Location = uyg;
                 uyw.Location = uyh;
                 labelSubTotalValue.Visible = true;
@@ -200,10 +200,10 @@ namespace DalnoTra
                 location = new Point();
                 uyt.Location = labelSubTotalValue.Location;
                 // Right-aligns the wider label with the hidden one. For example, labelSubTotal at X 300 and
-                // width 80 with uyy width 100 gives X 280, so both right edges sit at 380.
-                location.X = labelSubTotal.Location.X - (uyy.Width - labelSubTotal.Width);
+                // width 80 with labelTotal width 100 gives X 280, so both right edges sit at 380.
+                location.X = labelSubTotal.Location.X - (labelTotal.Width - labelSubTotal.Width);
                 location.Y = labelSubTotal.Location.Y;
-                uyy.Location = location;
+                labelTotal.Location = location;
                 uyv.Location = labelTaxValue.Location;
                 location.X = labelTax.Location.X - (uyw.Width - labelTax.Width);
                 location.Y = labelTax.Location.Y;
