@@ -182,7 +182,7 @@ namespace DalnoTra
             InvoiceItemsControl.Totals(ref subTotal, ref tax, ref total);
             if (DataAccess.CompanyData.VATRegistered)
             {
-                uyt.Location = uye;
+                labelTotalValue.Location = uye;
                 labelTotal.Location = uyf;
                 uyv.Location = uyg;
                 uyw.Location = uyh;
@@ -198,7 +198,7 @@ namespace DalnoTra
                 labelTaxValue.Visible = false;
                 labelTax.Visible = false;
                 location = new Point();
-                uyt.Location = labelSubTotalValue.Location;
+                labelTotalValue.Location = labelSubTotalValue.Location;
                 // Right-aligns the wider label with the hidden one. For example, labelSubTotal at X 300 and
                 // width 80 with labelTotal width 100 gives X 280, so both right edges sit at 380.
                 location.X = labelSubTotal.Location.X - (labelTotal.Width - labelSubTotal.Width);
@@ -211,7 +211,7 @@ namespace DalnoTra
             }
             format = DataAccess.CurrencySymbol + "{0:N2}";
             labelSubTotalValue.Text = string.Format(format, subTotal);
-            uyt.Text = string.Format(format, total);
+            labelTotalValue.Text = string.Format(format, total);
             labelTaxValue.Text = string.Format(format, tax);
             // The second total is the invoice total multiplied by uyc.
             uyv.Text = string.Format(format, total * uyc);
