@@ -185,7 +185,7 @@ namespace DalnoTra
                 labelTotalValue.Location = uye;
                 labelTotal.Location = uyf;
                 uyv.Location = uyg;
-                uyw.Location = uyh;
+                labelSecondTotal.Location = uyh;
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
                 labelTaxValue.Visible = true;
@@ -205,9 +205,9 @@ namespace DalnoTra
                 location.Y = labelSubTotal.Location.Y;
                 labelTotal.Location = location;
                 uyv.Location = labelTaxValue.Location;
-                location.X = labelTax.Location.X - (uyw.Width - labelTax.Width);
+                location.X = labelTax.Location.X - (labelSecondTotal.Width - labelTax.Width);
                 location.Y = labelTax.Location.Y;
-                uyw.Location = location;
+                labelSecondTotal.Location = location;
             }
             format = DataAccess.CurrencySymbol + "{0:N2}";
             labelSubTotalValue.Text = string.Format(format, subTotal);
