@@ -19,7 +19,7 @@ namespace DalnoTra
 		private CCompanyData CompanyData => DataAccess.CompanyData;
 		private Action RaiseUpdated => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox textBoxMemo;
-		private Label labelSubTotal, labelSubTotalValue, labelTotalValue, labelTax, uyv, labelSecondTotal, labelTaxValue, labelTotal;
+		private Label labelSubTotal, labelSubTotalValue, labelTotalValue, labelTax, labelSecondTotalValue, labelSecondTotal, labelTaxValue, labelTotal;
 		private Point uye, uyf, uyg, uyh;
 		private decimal uyc = 1.0m;
 
@@ -82,8 +82,8 @@ namespace DalnoTra
 			labelSubTotal = Caption("Sub total:", 900, 196); labelSubTotalValue = new Label { Location = new Point(980, 199), AutoSize = true };
 			labelTax = Caption("Tax:", 900, 220); labelTaxValue = new Label { Location = new Point(980, 223), AutoSize = true };
 			labelTotal = Caption("Total:", 900, 244); labelTotalValue = new Label { Location = new Point(980, 247), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
-			labelSecondTotal = Caption("", 900, 268); uyv = new Label { Location = new Point(980, 271), AutoSize = true, Visible = false };
-			uye = labelTotalValue.Location; uyf = labelTotal.Location; uyg = uyv.Location; uyh = labelSecondTotal.Location;
+			labelSecondTotal = Caption("", 900, 268); labelSecondTotalValue = new Label { Location = new Point(980, 271), AutoSize = true, Visible = false };
+			uye = labelTotalValue.Location; uyf = labelTotal.Location; uyg = labelSecondTotalValue.Location; uyh = labelSecondTotal.Location;
 			CustomerMessageEditControl = new CustomerMessageEditControl { Dock = DockStyle.Fill };
 			TabPageReceiptMessages.Controls.Add(CustomerMessageEditControl);
 			labelShipVia = Caption("Ship via:", 4, 4);
@@ -98,7 +98,7 @@ namespace DalnoTra
 			Controls.AddRange(new Control[] { labelName, CustomerNameControl, labelBillTo, textBoxBillTo, labelShipTo, textBoxShipTo, CheckBoxPrintShipTo,
 				labelInvoiceNumber, textBoxInvoiceNumber, labelInvoiceDate, DateTimePickerInvoiceDate, labelPaymentTerms, PaymentTermSelectorControl,
 				labelSalesPerson, ListValuesControlSalesPerson, labelPurchaseOrder, textBoxCustomField2, labelCustomField1, textBoxCustomField1, TabControlInvoice,
-				InvoiceItemsControl, labelSubTotal, labelSubTotalValue, labelTax, labelTaxValue, labelTotal, labelTotalValue, labelSecondTotal, uyv });
+				InvoiceItemsControl, labelSubTotal, labelSubTotalValue, labelTax, labelTaxValue, labelTotal, labelTotalValue, labelSecondTotal, labelSecondTotalValue });
 			Size = new Size(1100, 600);
 			Resize += resizeInvoiceItemList;
 			ResumeLayout(false);

@@ -184,7 +184,7 @@ namespace DalnoTra
             {
                 labelTotalValue.Location = uye;
                 labelTotal.Location = uyf;
-                uyv.Location = uyg;
+                labelSecondTotalValue.Location = uyg;
                 labelSecondTotal.Location = uyh;
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
@@ -204,7 +204,7 @@ namespace DalnoTra
                 location.X = labelSubTotal.Location.X - (labelTotal.Width - labelSubTotal.Width);
                 location.Y = labelSubTotal.Location.Y;
                 labelTotal.Location = location;
-                uyv.Location = labelTaxValue.Location;
+                labelSecondTotalValue.Location = labelTaxValue.Location;
                 location.X = labelTax.Location.X - (labelSecondTotal.Width - labelTax.Width);
                 location.Y = labelTax.Location.Y;
                 labelSecondTotal.Location = location;
@@ -214,7 +214,7 @@ namespace DalnoTra
             labelTotalValue.Text = string.Format(format, total);
             labelTaxValue.Text = string.Format(format, tax);
             // The second total is the invoice total multiplied by uyc.
-            uyv.Text = string.Format(format, total * uyc);
+            labelSecondTotalValue.Text = string.Format(format, total * uyc);
         }
 
         /// <summary>
