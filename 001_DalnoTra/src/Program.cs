@@ -167,7 +167,7 @@ namespace DalnoTra
 
         /// <summary>
         /// Lays out the totals block. With tax, the four value labels return to the positions held
-        /// in uye to uyh. Without tax, the subtotal and tax rows are hidden and the remaining
+        /// in TotalValueLocation to uyh. Without tax, the subtotal and tax rows are hidden and the remaining
         /// labels move up into their slots.
         /// </summary>
         private void Admin_TotalsChanged(object Sender)
@@ -182,7 +182,7 @@ namespace DalnoTra
             InvoiceItemsControl.Totals(ref subTotal, ref tax, ref total);
             if (DataAccess.CompanyData.VATRegistered)
             {
-                labelTotalValue.Location = uye;
+                labelTotalValue.Location = TotalValueLocation;
                 labelTotal.Location = uyf;
                 labelSecondTotalValue.Location = uyg;
                 labelSecondTotal.Location = uyh;
