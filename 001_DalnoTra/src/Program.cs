@@ -183,7 +183,7 @@ namespace DalnoTra
             if (DataAccess.CompanyData.VATRegistered)
             {
                 labelTotalValue.Location = TotalValueLocation;
-                labelTotal.Location = uyf;
+                labelTotal.Location = TotalLabelLocation;
                 labelSecondTotalValue.Location = uyg;
                 labelSecondTotal.Location = uyh;
                 labelSubTotalValue.Visible = true;
