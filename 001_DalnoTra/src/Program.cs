@@ -184,7 +184,7 @@ namespace DalnoTra
             {
                 labelTotalValue.Location = TotalValueLocation;
                 labelTotal.Location = TotalLabelLocation;
-                labelSecondTotalValue.Location = uyg;
+                labelSecondTotalValue.Location = SecondTotalValueLocation;
                 labelSecondTotal.Location = uyh;
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
