@@ -20,7 +20,7 @@ namespace DalnoTra
 		private Action RaiseUpdated => Updated == null ? null : () => Updated(this, EventArgs.Empty);
 		private TextBox textBoxMemo;
 		private Label labelSubTotal, labelSubTotalValue, labelTotalValue, labelTax, labelSecondTotalValue, labelSecondTotal, labelTaxValue, labelTotal;
-		private Point TotalValueLocation, TotalLabelLocation, SecondTotalValueLocation, uyh;
+		private Point TotalValueLocation, TotalLabelLocation, SecondTotalValueLocation, SecondTotalLabelLocation;
 		private decimal uyc = 1.0m;
 
 		private void InvoiceItemsControl_TotalChanged(object Sender) => Admin_TotalsChanged(Sender);
@@ -83,7 +83,7 @@ namespace DalnoTra
 			labelTax = Caption("Tax:", 900, 220); labelTaxValue = new Label { Location = new Point(980, 223), AutoSize = true };
 			labelTotal = Caption("Total:", 900, 244); labelTotalValue = new Label { Location = new Point(980, 247), AutoSize = true, Font = new Font(Font, FontStyle.Bold) };
 			labelSecondTotal = Caption("", 900, 268); labelSecondTotalValue = new Label { Location = new Point(980, 271), AutoSize = true, Visible = false };
-			TotalValueLocation = labelTotalValue.Location; TotalLabelLocation = labelTotal.Location; SecondTotalValueLocation = labelSecondTotalValue.Location; uyh = labelSecondTotal.Location;
+			TotalValueLocation = labelTotalValue.Location; TotalLabelLocation = labelTotal.Location; SecondTotalValueLocation = labelSecondTotalValue.Location; SecondTotalLabelLocation = labelSecondTotal.Location;
 			CustomerMessageEditControl = new CustomerMessageEditControl { Dock = DockStyle.Fill };
 			TabPageReceiptMessages.Controls.Add(CustomerMessageEditControl);
 			labelShipVia = Caption("Ship via:", 4, 4);

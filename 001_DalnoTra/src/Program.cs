@@ -167,7 +167,7 @@ namespace DalnoTra
 
         /// <summary>
         /// Lays out the totals block. With tax, the four value labels return to the positions held
-        /// in TotalValueLocation to uyh. Without tax, the subtotal and tax rows are hidden and the remaining
+        /// in TotalValueLocation to SecondTotalLabelLocation. Without tax, the subtotal and tax rows are hidden and the remaining
         /// labels move up into their slots.
         /// </summary>
         private void Admin_TotalsChanged(object Sender)
@@ -185,7 +185,7 @@ namespace DalnoTra
                 labelTotalValue.Location = TotalValueLocation;
                 labelTotal.Location = TotalLabelLocation;
                 labelSecondTotalValue.Location = SecondTotalValueLocation;
-                labelSecondTotal.Location = uyh;
+                labelSecondTotal.Location = SecondTotalLabelLocation;
                 labelSubTotalValue.Visible = true;
                 labelSubTotal.Visible = true;
                 labelTaxValue.Visible = true;
