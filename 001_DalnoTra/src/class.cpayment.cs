@@ -22,16 +22,16 @@ namespace DalnoTra {
         /// </summary>
         public enum T_PAYMENT_KIND { Cash, Cheque, CreditCard, DirectDebit, BACS, CreditNote, Other }
 
-        private int gsy;
+        private int mID;
         public int ID
         {
             get
             {
-                return gsy;
+                return mID;
             }
             set
             {
-                gsy = value;
+                mID = value;
             }
         }
 
