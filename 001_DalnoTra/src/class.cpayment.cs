@@ -35,7 +35,7 @@ namespace DalnoTra {
             }
         }
 
-        private System.DateTime gss = DateTime.Today;
+        private System.DateTime mDate = DateTime.Today;
         private decimal gst = 0.0M;
         private string gsu = "";
         private CPayment.T_PAYMENT_KIND gsv;
@@ -240,11 +240,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gss;
+                return mDate;
             }
             set
             {
-                gss = value;
+                mDate = value;
             }
         }
         public decimal Amount
@@ -294,9 +294,9 @@ namespace DalnoTra {
             // The date is read in British format. A missing or unparsable value falls back to
             // today rather than failing the whole load.
             try {
-                gss = Convert.ToDateTime(Element.GetElement("Date", ""), CNumericGlobalization.BritishFormat());
+                mDate = Convert.ToDateTime(Element.GetElement("Date", ""), CNumericGlobalization.BritishFormat());
             } catch (Exception) {
-                gss = DateTime.Today;
+                mDate = DateTime.Today;
             }
             // A missing Amount loads as zero.
             gst = Element.GetElementAsDecimal("Amount", 0.0M);
@@ -311,7 +311,7 @@ namespace DalnoTra {
         public bool AddToData(CSimpleXmlElement Element) {
             // The kind is written as its numeric code, so LoadFromData finds a Kind element and
             // does not fall back to guessing from the reference.
-            Element.AddChildElement("Date", gss.ToString("d", CNumericGlobalization.BritishFormat()));
+            Element.AddChildElement("Date", mDate.ToString("d", CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Amount", gst.ToString(CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Reference", gsu);
             Element.AddChildElement("PaymentDescription", gsx);
@@ -326,7 +326,7 @@ namespace DalnoTra {
         public bool GetFromRow(DataRow Row) {
             string LocPaymentKind;
             ID = DataGetterSetters.GetInt32("ID", Row);
-            gss = DataGetterSetters.GetDateTime("PaymentDate", Row);
+            mDate = DataGetterSetters.GetDateTime("PaymentDate", Row);
             gst = DataGetterSetters.GetDecimal("Amount", Row);
             gsu = DataGetterSetters.GetString("UniqueReference", Row);
             LocPaymentKind = DataGetterSetters.GetString("PaymentKind", Row);
@@ -343,7 +343,7 @@ namespace DalnoTra {
          **/
         public bool AddToRow(DataRow Row) {
             // ID is not written here, only read in GetFromRow.
-            Row["PaymentDate"] = gss;
+            Row["PaymentDate"] = mDate;
             Row["Amount"] = gst;
             Row["UniqueReference"] = gsu;
             Row["PaymentKind"] = PaymentKindToString(gsv);
