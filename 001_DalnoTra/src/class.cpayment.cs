@@ -36,7 +36,7 @@ namespace DalnoTra {
         }
 
         private System.DateTime mDate = DateTime.Today;
-        private decimal gst = 0.0M;
+        private decimal mAmount = 0.0M;
         private string gsu = "";
         private CPayment.T_PAYMENT_KIND gsv;
         private string gsw;
@@ -251,11 +251,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gst;
+                return mAmount;
             }
             set
             {
-                gst = value;
+                mAmount = value;
             }
         }
         public string UniqueReference
@@ -299,7 +299,7 @@ namespace DalnoTra {
                 mDate = DateTime.Today;
             }
             // A missing Amount loads as zero.
-            gst = Element.GetElementAsDecimal("Amount", 0.0M);
+            mAmount = Element.GetElementAsDecimal("Amount", 0.0M);
             // Always returns true; failures either throw or fall back to defaults.
             return (true);
         }
@@ -312,7 +312,7 @@ namespace DalnoTra {
             // The kind is written as its numeric code, so LoadFromData finds a Kind element and
             // does not fall back to guessing from the reference.
             Element.AddChildElement("Date", mDate.ToString("d", CNumericGlobalization.BritishFormat()));
-            Element.AddChildElement("Amount", gst.ToString(CNumericGlobalization.BritishFormat()));
+            Element.AddChildElement("Amount", mAmount.ToString(CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Reference", gsu);
             Element.AddChildElement("PaymentDescription", gsx);
             Element.AddChildElement("Kind", PaymentKindToString(gsv));
@@ -327,7 +327,7 @@ namespace DalnoTra {
             string LocPaymentKind;
             ID = DataGetterSetters.GetInt32("ID", Row);
             mDate = DataGetterSetters.GetDateTime("PaymentDate", Row);
-            gst = DataGetterSetters.GetDecimal("Amount", Row);
+            mAmount = DataGetterSetters.GetDecimal("Amount", Row);
             gsu = DataGetterSetters.GetString("UniqueReference", Row);
             LocPaymentKind = DataGetterSetters.GetString("PaymentKind", Row);
             gsx = DataGetterSetters.GetString("PaymentDescription", Row);
@@ -344,7 +344,7 @@ namespace DalnoTra {
         public bool AddToRow(DataRow Row) {
             // ID is not written here, only read in GetFromRow.
             Row["PaymentDate"] = mDate;
-            Row["Amount"] = gst;
+            Row["Amount"] = mAmount;
             Row["UniqueReference"] = gsu;
             Row["PaymentKind"] = PaymentKindToString(gsv);
             Row["PaymentDescription"] = gsx;
