@@ -37,7 +37,7 @@ namespace DalnoTra {
 
         private System.DateTime mDate = DateTime.Today;
         private decimal mAmount = 0.0M;
-        private string gsu = "";
+        private string mUniqueReference = "";
         private CPayment.T_PAYMENT_KIND gsv;
         private string gsw;
         private string gsx;
@@ -262,11 +262,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gsu;
+                return mUniqueReference;
             }
             set
             {
-                gsu = value;
+                mUniqueReference = value;
             }
         }
         /**
@@ -275,7 +275,7 @@ namespace DalnoTra {
          * 
          **/
         public bool LoadFromData(CSimpleXmlElement Element) {
-            gsu = Element.GetElement("Reference", "");
+            mUniqueReference = Element.GetElement("Reference", "");
             string LocKindStr;
             CSimpleXmlElement LocKind = Element.GetSimpleXmlElement("Kind");
             // Data without a Kind element is still accepted. A non-blank reference there implies a
@@ -284,7 +284,7 @@ namespace DalnoTra {
                 LocKindStr = Element.GetElement("Kind", PaymentKindToString(T_PAYMENT_KIND.Cash));
                 gsv = PaymentKindFromString(LocKindStr);
             } else {
-                if (gsu.Trim() != "") {
+                if (mUniqueReference.Trim() != "") {
                     gsv = CPayment.T_PAYMENT_KIND.CreditNote;
                 } else {
                     gsv = CPayment.T_PAYMENT_KIND.Cash;
@@ -313,7 +313,7 @@ namespace DalnoTra {
             // does not fall back to guessing from the reference.
             Element.AddChildElement("Date", mDate.ToString("d", CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Amount", mAmount.ToString(CNumericGlobalization.BritishFormat()));
-            Element.AddChildElement("Reference", gsu);
+            Element.AddChildElement("Reference", mUniqueReference);
             Element.AddChildElement("PaymentDescription", gsx);
             Element.AddChildElement("Kind", PaymentKindToString(gsv));
             return (true);
@@ -328,7 +328,7 @@ namespace DalnoTra {
             ID = DataGetterSetters.GetInt32("ID", Row);
             mDate = DataGetterSetters.GetDateTime("PaymentDate", Row);
             mAmount = DataGetterSetters.GetDecimal("Amount", Row);
-            gsu = DataGetterSetters.GetString("UniqueReference", Row);
+            mUniqueReference = DataGetterSetters.GetString("UniqueReference", Row);
             LocPaymentKind = DataGetterSetters.GetString("PaymentKind", Row);
             gsx = DataGetterSetters.GetString("PaymentDescription", Row);
             // The kind is decoded from its stored code; an empty or unknown code yields Cash.
@@ -345,7 +345,7 @@ namespace DalnoTra {
             // ID is not written here, only read in GetFromRow.
             Row["PaymentDate"] = mDate;
             Row["Amount"] = mAmount;
-            Row["UniqueReference"] = gsu;
+            Row["UniqueReference"] = mUniqueReference;
             Row["PaymentKind"] = PaymentKindToString(gsv);
             Row["PaymentDescription"] = gsx;
             Row["UniqueParentID"] = gsw;
