@@ -38,7 +38,7 @@ namespace DalnoTra {
         private System.DateTime mDate = DateTime.Today;
         private decimal mAmount = 0.0M;
         private string mUniqueReference = "";
-        private CPayment.T_PAYMENT_KIND gsv;
+        private CPayment.T_PAYMENT_KIND mKind;
         private string gsw;
         private string gsx;
         public CPayment() {
@@ -229,11 +229,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gsv;
+                return mKind;
             }
             set
             {
-                gsv = value;
+                mKind = value;
             }
         }
         public System.DateTime Date
@@ -282,12 +282,12 @@ namespace DalnoTra {
             // credit note, since only credit notes carried one; otherwise the kind is Cash.
             if (LocKind != null) {
                 LocKindStr = Element.GetElement("Kind", PaymentKindToString(T_PAYMENT_KIND.Cash));
-                gsv = PaymentKindFromString(LocKindStr);
+                mKind = PaymentKindFromString(LocKindStr);
             } else {
                 if (mUniqueReference.Trim() != "") {
-                    gsv = CPayment.T_PAYMENT_KIND.CreditNote;
+                    mKind = CPayment.T_PAYMENT_KIND.CreditNote;
                 } else {
-                    gsv = CPayment.T_PAYMENT_KIND.Cash;
+                    mKind = CPayment.T_PAYMENT_KIND.Cash;
                 }
             }
             gsx = Element.GetElement("PaymentDescription", "");
@@ -315,7 +315,7 @@ namespace DalnoTra {
             Element.AddChildElement("Amount", mAmount.ToString(CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Reference", mUniqueReference);
             Element.AddChildElement("PaymentDescription", gsx);
-            Element.AddChildElement("Kind", PaymentKindToString(gsv));
+            Element.AddChildElement("Kind", PaymentKindToString(mKind));
             return (true);
         }
         /**
@@ -332,7 +332,7 @@ namespace DalnoTra {
             LocPaymentKind = DataGetterSetters.GetString("PaymentKind", Row);
             gsx = DataGetterSetters.GetString("PaymentDescription", Row);
             // The kind is decoded from its stored code; an empty or unknown code yields Cash.
-            gsv = PaymentKindFromString(LocPaymentKind);
+            mKind = PaymentKindFromString(LocPaymentKind);
             gsw = DataGetterSetters.GetString("UniqueParentID", Row);
             return (true);
         }
@@ -346,7 +346,7 @@ namespace DalnoTra {
             Row["PaymentDate"] = mDate;
             Row["Amount"] = mAmount;
             Row["UniqueReference"] = mUniqueReference;
-            Row["PaymentKind"] = PaymentKindToString(gsv);
+            Row["PaymentKind"] = PaymentKindToString(mKind);
             Row["PaymentDescription"] = gsx;
             Row["UniqueParentID"] = gsw;
             return (true);
