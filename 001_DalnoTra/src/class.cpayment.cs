@@ -39,7 +39,7 @@ namespace DalnoTra {
         private decimal mAmount = 0.0M;
         private string mUniqueReference = "";
         private CPayment.T_PAYMENT_KIND mKind;
-        private string gsw;
+        private string mUniqueParentID;
         private string gsx;
         public CPayment() {
             // -1 marks a payment with no assigned ID until SetID or GetFromRow gives it one.
@@ -149,11 +149,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gsw;
+                return mUniqueParentID;
             }
             set
             {
-                gsw = value;
+                mUniqueParentID = value;
             }
         }
         /**
@@ -333,7 +333,7 @@ namespace DalnoTra {
             gsx = DataGetterSetters.GetString("PaymentDescription", Row);
             // The kind is decoded from its stored code; an empty or unknown code yields Cash.
             mKind = PaymentKindFromString(LocPaymentKind);
-            gsw = DataGetterSetters.GetString("UniqueParentID", Row);
+            mUniqueParentID = DataGetterSetters.GetString("UniqueParentID", Row);
             return (true);
         }
         /**
@@ -348,7 +348,7 @@ namespace DalnoTra {
             Row["UniqueReference"] = mUniqueReference;
             Row["PaymentKind"] = PaymentKindToString(mKind);
             Row["PaymentDescription"] = gsx;
-            Row["UniqueParentID"] = gsw;
+            Row["UniqueParentID"] = mUniqueParentID;
             return (true);
         }
         /**
