@@ -40,7 +40,7 @@ namespace DalnoTra {
         private string mUniqueReference = "";
         private CPayment.T_PAYMENT_KIND mKind;
         private string mUniqueParentID;
-        private string gsx;
+        private string mPaymentDescription;
         public CPayment() {
             // -1 marks a payment with no assigned ID until SetID or GetFromRow gives it one.
             ID = -1;
@@ -218,11 +218,11 @@ namespace DalnoTra {
         {
             get
             {
-                return gsx;
+                return mPaymentDescription;
             }
             set
             {
-                gsx = value;
+                mPaymentDescription = value;
             }
         }
         public CPayment.T_PAYMENT_KIND Kind
@@ -290,7 +290,7 @@ namespace DalnoTra {
                     mKind = CPayment.T_PAYMENT_KIND.Cash;
                 }
             }
-            gsx = Element.GetElement("PaymentDescription", "");
+            mPaymentDescription = Element.GetElement("PaymentDescription", "");
             // The date is read in British format. A missing or unparsable value falls back to
             // today rather than failing the whole load.
             try {
@@ -314,7 +314,7 @@ namespace DalnoTra {
             Element.AddChildElement("Date", mDate.ToString("d", CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Amount", mAmount.ToString(CNumericGlobalization.BritishFormat()));
             Element.AddChildElement("Reference", mUniqueReference);
-            Element.AddChildElement("PaymentDescription", gsx);
+            Element.AddChildElement("PaymentDescription", mPaymentDescription);
             Element.AddChildElement("Kind", PaymentKindToString(mKind));
             return (true);
         }
@@ -330,7 +330,7 @@ namespace DalnoTra {
             mAmount = DataGetterSetters.GetDecimal("Amount", Row);
             mUniqueReference = DataGetterSetters.GetString("UniqueReference", Row);
             LocPaymentKind = DataGetterSetters.GetString("PaymentKind", Row);
-            gsx = DataGetterSetters.GetString("PaymentDescription", Row);
+            mPaymentDescription = DataGetterSetters.GetString("PaymentDescription", Row);
             // The kind is decoded from its stored code; an empty or unknown code yields Cash.
             mKind = PaymentKindFromString(LocPaymentKind);
             mUniqueParentID = DataGetterSetters.GetString("UniqueParentID", Row);
@@ -347,7 +347,7 @@ namespace DalnoTra {
             Row["Amount"] = mAmount;
             Row["UniqueReference"] = mUniqueReference;
             Row["PaymentKind"] = PaymentKindToString(mKind);
-            Row["PaymentDescription"] = gsx;
+            Row["PaymentDescription"] = mPaymentDescription;
             Row["UniqueParentID"] = mUniqueParentID;
             return (true);
         }
