@@ -13,7 +13,7 @@ namespace DalnoTra
 	/// </summary>
 	public partial class CCustomerData : InterfaceData
     {
-		private string hec;
+		private string mAccountNumber;
 		private string hed;
 		private string hee;
 		private string hef;
@@ -63,7 +63,7 @@ namespace DalnoTra
 			// default to today
 			her = DateTime.Today;
 			ID = 0;
-			hec = "";
+			mAccountNumber = "";
 			hes = new CTemplateSelection();
 			// OnCreated runs after all fields have defaults, so it never sees null strings.
 			OnCreated(this);
@@ -92,7 +92,7 @@ namespace DalnoTra
 			// default to today
 			her = DateTime.Today;
 			ID = 0;
-			hec = "";
+			mAccountNumber = "";
 			hes = new CTemplateSelection();
 			// OnCreated runs before the unique ID is assigned, so it sees an empty UniqueID.
 			OnCreated(this);
@@ -119,8 +119,8 @@ namespace DalnoTra
         /// </summary>
         public string AccountNumber
         {
-            set { hec = value; }
-            get { return hec; }
+            set { mAccountNumber = value; }
+            get { return mAccountNumber; }
         }
 		/// <summary>
 		/// Gets and sets the statement template filename.
@@ -615,7 +615,7 @@ namespace DalnoTra
 
 			string OldContactName = Element.GetElement("ContactName", "");
 
-			hec = Element.GetElement("AccountNumber");
+			mAccountNumber = Element.GetElement("AccountNumber");
 
 			// older data holds only a single contact name
 			if (hef == "" && hee == "" && heg == "" && OldContactName != "")
@@ -680,7 +680,7 @@ namespace DalnoTra
 			// get a value.
 			Element.AddChildElement("ContactName", ContactName);
 
-			Element.AddChildElement("AccountNumber", hec);
+			Element.AddChildElement("AccountNumber", mAccountNumber);
 
 			if (hes != null)
 			{
@@ -756,8 +756,8 @@ namespace DalnoTra
 		public void RefreshAccountNumber()
 		{
 			// ID defaults to 0, so an unsaved record with no account number gets "0".
-			if (hec == "")
-				hec = ID.ToString();
+			if (mAccountNumber == "")
+				mAccountNumber = ID.ToString();
 		}
 		// The names the XML import (DalnoTraForm.9) uses: the tag that matches customers is the
 		// customer's name, and a customer is created once the stored batch has given it its ID.
@@ -790,11 +790,11 @@ namespace DalnoTra
             // The last name is stored in the ContactName column. AddToRow writes it back to the
             // same column.
             heg = DataGetterSetters.GetString("ContactName", Row);
-            hec = DataGetterSetters.GetString("AccountNumber", Row);
+            mAccountNumber = DataGetterSetters.GetString("AccountNumber", Row);
 
             // if no account number, must have been created as customer only
-            if (hec == "")
-				hec = ID.ToString();
+            if (mAccountNumber == "")
+				mAccountNumber = ID.ToString();
 
 			hes = new CTemplateSelection();
 			// Template names come from the same row as the customer fields.
@@ -826,7 +826,7 @@ namespace DalnoTra
 			Row["TaxNumber"] = heo;
 			Row["Title"] = hef;
 			Row["ContactName"] = heg;
-			Row["AccountNumber"] = hec;
+			Row["AccountNumber"] = mAccountNumber;
             // Template names are written to the same row. The ID column is never written here.
             if (hes != null)
 				hes.AddToData(Row);
