@@ -14,7 +14,7 @@ namespace DalnoTra
 	public partial class CCustomerData : InterfaceData
     {
 		private string mAccountNumber;
-		private string hed;
+		private string mCompanyName;
 		private string hee;
 		private string hef;
 		private string heg;
@@ -46,7 +46,7 @@ namespace DalnoTra
 		/// </summary>
 		public CCustomerData()
 		{
-			hed = "";
+			mCompanyName = "";
 			hee = "";
 			hef = "";
 			heg = "";
@@ -75,7 +75,7 @@ namespace DalnoTra
 		/// <param name="DataAccess">Data access object.</param>
         public CCustomerData(CDataAccess DataAccess)
         {
-			hed = "";
+			mCompanyName = "";
 			hee = "";
 			hef = "";
 			heg = "";
@@ -320,7 +320,7 @@ namespace DalnoTra
 			// title and first name count as equal.
 			if (ContactName != Compare.ContactName)
 				return false;
-			if (hed != Compare.hed)
+			if (mCompanyName != Compare.mCompanyName)
 				return false;
 			if (hei != Compare.hei)
 				return false;
@@ -352,7 +352,7 @@ namespace DalnoTra
 				return false;
 			if (ContactName != p.ContactName)
 				return false;
-			if (hed != p.hed)
+			if (mCompanyName != p.mCompanyName)
 				return false;
 			if (hei != p.hei)
 				return false;
@@ -388,7 +388,7 @@ namespace DalnoTra
 				return false;
 			if (ContactName != p.ContactName)
 				return false;
-			if (hed != p.hed)
+			if (mCompanyName != p.mCompanyName)
 				return false;
 			if (hei != p.hei)
 				return false;
@@ -468,8 +468,8 @@ namespace DalnoTra
         /// </summary>
         public string CompanyName
         {
-            get { return hed; }
-            set { hed = value; }
+            get { return mCompanyName; }
+            set { mCompanyName = value; }
         }
 
         /// <summary>
@@ -579,7 +579,7 @@ namespace DalnoTra
 		/// <returns>True if successful.</returns>
 		public bool LoadFromData(CSimpleXmlElement Element)
 		{
-			hed = Element.GetElement("CompanyName").Trim();
+			mCompanyName = Element.GetElement("CompanyName").Trim();
 
 			// unique ID
 			heq = Element.GetElement("ID").Trim();
@@ -649,7 +649,7 @@ namespace DalnoTra
 		/// <returns>True if successful.</returns>
 		public bool AddToData(CSimpleXmlElement Element)
 		{
-			Element.AddChildElement("CompanyName", hed);
+			Element.AddChildElement("CompanyName", mCompanyName);
 
 			// unique ID
 			Element.AddChildElement("ID", heq);
@@ -773,7 +773,7 @@ namespace DalnoTra
         public bool GetFromRow(DataRow Row)
         {            
             ID = DataGetterSetters.GetInt32("ID", Row);
-            hed = DataGetterSetters.GetString("CompanyName", Row);
+            mCompanyName = DataGetterSetters.GetString("CompanyName", Row);
             heh = DataGetterSetters.GetString("Address", Row);
             hei = DataGetterSetters.GetString("DeliveryAddress", Row);
             hej = DataGetterSetters.GetString("PhoneNumber", Row);
@@ -811,7 +811,7 @@ namespace DalnoTra
 		/// <returns>True on success.</returns>
 		public bool AddToRow(DataRow Row)
 		{
-			Row["CompanyName"] = hed;
+			Row["CompanyName"] = mCompanyName;
 			Row["FirstName"] = hee;
 			Row["Address"] = heh;
 			Row["DeliveryAddress"] = hei;
