@@ -15,7 +15,7 @@ namespace DalnoTra
     {
 		private string mAccountNumber;
 		private string mCompanyName;
-		private string hee;
+		private string mFirstName;
 		private string hef;
 		private string heg;
 		private string heh;
@@ -47,7 +47,7 @@ namespace DalnoTra
 		public CCustomerData()
 		{
 			mCompanyName = "";
-			hee = "";
+			mFirstName = "";
 			hef = "";
 			heg = "";
 			heh = "";
@@ -76,7 +76,7 @@ namespace DalnoTra
         public CCustomerData(CDataAccess DataAccess)
         {
 			mCompanyName = "";
-			hee = "";
+			mFirstName = "";
 			hef = "";
 			heg = "";
 			heh = "";
@@ -444,12 +444,12 @@ namespace DalnoTra
                 if (hef != "")
                     ret = hef;
 
-                if (hee != "")
+                if (mFirstName != "")
                 {
                     if (ret != "")
                         ret = ret + " ";
                             
-                    ret = ret + hee;
+                    ret = ret + mFirstName;
                 }
 
                 if (heg != "")
@@ -477,8 +477,8 @@ namespace DalnoTra
         /// </summary>
         public string FirstName
         {
-            get { return hee; }
-            set { hee = value; }
+            get { return mFirstName; }
+            set { mFirstName = value; }
         }
         /// <summary>
         /// Gets and sets the last name.
@@ -609,7 +609,7 @@ namespace DalnoTra
 
 			hef = Element.GetElement("Title", "");
 
-			hee = Element.GetElement("FirstName").Trim();
+			mFirstName = Element.GetElement("FirstName").Trim();
 
 			heg = Element.GetElement("LastName", "");
 
@@ -618,7 +618,7 @@ namespace DalnoTra
 			mAccountNumber = Element.GetElement("AccountNumber");
 
 			// older data holds only a single contact name
-			if (hef == "" && hee == "" && heg == "" && OldContactName != "")
+			if (hef == "" && mFirstName == "" && heg == "" && OldContactName != "")
 				heg = OldContactName;
 
 			// Only the value 1 counts as set. A missing element defaults to 0.
@@ -672,7 +672,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("Title", hef);
 
-			Element.AddChildElement("FirstName", hee);
+			Element.AddChildElement("FirstName", mFirstName);
 
 			Element.AddChildElement("LastName", heg);
 
@@ -786,7 +786,7 @@ namespace DalnoTra
             heq = DataGetterSetters.GetString("UniqueID", Row);
             heo = DataGetterSetters.GetString("TaxNumber", Row);
             hef = DataGetterSetters.GetString("Title", Row);
-            hee = DataGetterSetters.GetString("FirstName", Row);
+            mFirstName = DataGetterSetters.GetString("FirstName", Row);
             // The last name is stored in the ContactName column. AddToRow writes it back to the
             // same column.
             heg = DataGetterSetters.GetString("ContactName", Row);
@@ -812,7 +812,7 @@ namespace DalnoTra
 		public bool AddToRow(DataRow Row)
 		{
 			Row["CompanyName"] = mCompanyName;
-			Row["FirstName"] = hee;
+			Row["FirstName"] = mFirstName;
 			Row["Address"] = heh;
 			Row["DeliveryAddress"] = hei;
 			Row["PhoneNumber"] = hej;
