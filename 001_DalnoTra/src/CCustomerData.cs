@@ -17,7 +17,7 @@ namespace DalnoTra
 		private string mCompanyName;
 		private string mFirstName;
 		private string hef;
-		private string heg;
+		private string mLastName;
 		private string heh;
 		private string hei;
 		private string hej;
@@ -49,7 +49,7 @@ namespace DalnoTra
 			mCompanyName = "";
 			mFirstName = "";
 			hef = "";
-			heg = "";
+			mLastName = "";
 			heh = "";
 			hei = "";
 			hej = "";
@@ -78,7 +78,7 @@ namespace DalnoTra
 			mCompanyName = "";
 			mFirstName = "";
 			hef = "";
-			heg = "";
+			mLastName = "";
 			heh = "";
 			hei = "";
 			hej = "";
@@ -452,12 +452,12 @@ namespace DalnoTra
                     ret = ret + mFirstName;
                 }
 
-                if (heg != "")
+                if (mLastName != "")
                 {
                     if (ret != "")
                         ret = ret + " ";
     
-                    ret = ret + heg;
+                    ret = ret + mLastName;
                 }
             
                 return ret;
@@ -485,8 +485,8 @@ namespace DalnoTra
         /// </summary>
         public string LastName
         {
-            get { return heg; }
-            set { heg = value; }
+            get { return mLastName; }
+            set { mLastName = value; }
         }
 
         /// <summary>
@@ -611,15 +611,15 @@ namespace DalnoTra
 
 			mFirstName = Element.GetElement("FirstName").Trim();
 
-			heg = Element.GetElement("LastName", "");
+			mLastName = Element.GetElement("LastName", "");
 
 			string OldContactName = Element.GetElement("ContactName", "");
 
 			mAccountNumber = Element.GetElement("AccountNumber");
 
 			// older data holds only a single contact name
-			if (hef == "" && mFirstName == "" && heg == "" && OldContactName != "")
-				heg = OldContactName;
+			if (hef == "" && mFirstName == "" && mLastName == "" && OldContactName != "")
+				mLastName = OldContactName;
 
 			// Only the value 1 counts as set. A missing element defaults to 0.
 			bool FlagCustomer = (Element.GetElementAsInt("CustomerSpecificTemplates", 0) == 1) ? true : false;
@@ -674,7 +674,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("FirstName", mFirstName);
 
-			Element.AddChildElement("LastName", heg);
+			Element.AddChildElement("LastName", mLastName);
 
 			// The combined name is also written so that readers expecting only ContactName still
 			// get a value.
@@ -789,7 +789,7 @@ namespace DalnoTra
             mFirstName = DataGetterSetters.GetString("FirstName", Row);
             // The last name is stored in the ContactName column. AddToRow writes it back to the
             // same column.
-            heg = DataGetterSetters.GetString("ContactName", Row);
+            mLastName = DataGetterSetters.GetString("ContactName", Row);
             mAccountNumber = DataGetterSetters.GetString("AccountNumber", Row);
 
             // if no account number, must have been created as customer only
@@ -825,7 +825,7 @@ namespace DalnoTra
 			Row["UniqueID"] = heq;
 			Row["TaxNumber"] = heo;
 			Row["Title"] = hef;
-			Row["ContactName"] = heg;
+			Row["ContactName"] = mLastName;
 			Row["AccountNumber"] = mAccountNumber;
             // Template names are written to the same row. The ID column is never written here.
             if (hes != null)
