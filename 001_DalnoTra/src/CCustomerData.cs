@@ -16,7 +16,7 @@ namespace DalnoTra
 		private string mAccountNumber;
 		private string mCompanyName;
 		private string mFirstName;
-		private string hef;
+		private string mTitle;
 		private string mLastName;
 		private string heh;
 		private string hei;
@@ -48,7 +48,7 @@ namespace DalnoTra
 		{
 			mCompanyName = "";
 			mFirstName = "";
-			hef = "";
+			mTitle = "";
 			mLastName = "";
 			heh = "";
 			hei = "";
@@ -77,7 +77,7 @@ namespace DalnoTra
         {
 			mCompanyName = "";
 			mFirstName = "";
-			hef = "";
+			mTitle = "";
 			mLastName = "";
 			heh = "";
 			hei = "";
@@ -441,8 +441,8 @@ namespace DalnoTra
             get
             {
                 string ret = "";
-                if (hef != "")
-                    ret = hef;
+                if (mTitle != "")
+                    ret = mTitle;
 
                 if (mFirstName != "")
                 {
@@ -494,8 +494,8 @@ namespace DalnoTra
         /// </summary>
         public string Title
         {
-            get { return hef; }
-            set { hef = value; }
+            get { return mTitle; }
+            set { mTitle = value; }
         }
         /// <summary>
         /// Gets and sets the tax number.
@@ -607,7 +607,7 @@ namespace DalnoTra
 
 			heo = Element.GetElement("TaxNumber").Trim();
 
-			hef = Element.GetElement("Title", "");
+			mTitle = Element.GetElement("Title", "");
 
 			mFirstName = Element.GetElement("FirstName").Trim();
 
@@ -618,7 +618,7 @@ namespace DalnoTra
 			mAccountNumber = Element.GetElement("AccountNumber");
 
 			// older data holds only a single contact name
-			if (hef == "" && mFirstName == "" && mLastName == "" && OldContactName != "")
+			if (mTitle == "" && mFirstName == "" && mLastName == "" && OldContactName != "")
 				mLastName = OldContactName;
 
 			// Only the value 1 counts as set. A missing element defaults to 0.
@@ -670,7 +670,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("TaxNumber", heo);
 
-			Element.AddChildElement("Title", hef);
+			Element.AddChildElement("Title", mTitle);
 
 			Element.AddChildElement("FirstName", mFirstName);
 
@@ -785,7 +785,7 @@ namespace DalnoTra
             hep.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
             heq = DataGetterSetters.GetString("UniqueID", Row);
             heo = DataGetterSetters.GetString("TaxNumber", Row);
-            hef = DataGetterSetters.GetString("Title", Row);
+            mTitle = DataGetterSetters.GetString("Title", Row);
             mFirstName = DataGetterSetters.GetString("FirstName", Row);
             // The last name is stored in the ContactName column. AddToRow writes it back to the
             // same column.
@@ -824,7 +824,7 @@ namespace DalnoTra
 			Row["PaymentTermMessage"] = hep.Message;
 			Row["UniqueID"] = heq;
 			Row["TaxNumber"] = heo;
-			Row["Title"] = hef;
+			Row["Title"] = mTitle;
 			Row["ContactName"] = mLastName;
 			Row["AccountNumber"] = mAccountNumber;
             // Template names are written to the same row. The ID column is never written here.
