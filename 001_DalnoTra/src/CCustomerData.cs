@@ -25,7 +25,7 @@ namespace DalnoTra
 		private string hel;
 		private string hem;
 		private string hen;
-		private string heo;
+		private string mTaxNumber;
 		private CPaymentTerm hep;
 		private string heq;
         private DateTime her;
@@ -57,7 +57,7 @@ namespace DalnoTra
 			hel = "";
 			hem = "";
 			hen = "";
-			heo = "";
+			mTaxNumber = "";
 			hep = new CPaymentTerm();
 			heq = "";
 			// default to today
@@ -86,7 +86,7 @@ namespace DalnoTra
 			hel = "";
 			hem = "";
 			hen = "";
-			heo = "";
+			mTaxNumber = "";
 			hep = new CPaymentTerm();
 			heq = "";
 			// default to today
@@ -368,7 +368,7 @@ namespace DalnoTra
 				return false;
 			if (heq != p.heq)
 				return false;
-			if (heo != p.TaxNumber)
+			if (mTaxNumber != p.TaxNumber)
 				return false;
 			if (hen != p.hen)
 				return false;
@@ -402,7 +402,7 @@ namespace DalnoTra
 				return false;
 			if (heh != p.heh)
 				return false;
-			if (heo != p.heo)
+			if (mTaxNumber != p.mTaxNumber)
 				return false;
 			if (hen != p.hen)
 				return false;
@@ -502,8 +502,8 @@ namespace DalnoTra
         /// </summary>
         public string TaxNumber
         {
-            get { return heo; }
-            set { heo = value; }
+            get { return mTaxNumber; }
+            set { mTaxNumber = value; }
         }
         /// <summary>
         /// Gets and sets the company address.
@@ -605,7 +605,7 @@ namespace DalnoTra
 			// notes
 			hen = Element.GetElement("Notes").Trim();
 
-			heo = Element.GetElement("TaxNumber").Trim();
+			mTaxNumber = Element.GetElement("TaxNumber").Trim();
 
 			mTitle = Element.GetElement("Title", "");
 
@@ -668,7 +668,7 @@ namespace DalnoTra
 			// notes
 			Element.AddChildElement("Notes", hen);
 
-			Element.AddChildElement("TaxNumber", heo);
+			Element.AddChildElement("TaxNumber", mTaxNumber);
 
 			Element.AddChildElement("Title", mTitle);
 
@@ -784,7 +784,7 @@ namespace DalnoTra
             hep.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
             hep.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
             heq = DataGetterSetters.GetString("UniqueID", Row);
-            heo = DataGetterSetters.GetString("TaxNumber", Row);
+            mTaxNumber = DataGetterSetters.GetString("TaxNumber", Row);
             mTitle = DataGetterSetters.GetString("Title", Row);
             mFirstName = DataGetterSetters.GetString("FirstName", Row);
             // The last name is stored in the ContactName column. AddToRow writes it back to the
@@ -823,7 +823,7 @@ namespace DalnoTra
             Row["PaymentTermDays"] = hep.Term;
 			Row["PaymentTermMessage"] = hep.Message;
 			Row["UniqueID"] = heq;
-			Row["TaxNumber"] = heo;
+			Row["TaxNumber"] = mTaxNumber;
 			Row["Title"] = mTitle;
 			Row["ContactName"] = mLastName;
 			Row["AccountNumber"] = mAccountNumber;
