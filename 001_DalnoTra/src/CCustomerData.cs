@@ -18,7 +18,7 @@ namespace DalnoTra
 		private string mFirstName;
 		private string mTitle;
 		private string mLastName;
-		private string heh;
+		private string mAddress;
 		private string hei;
 		private string hej;
 		private string hek;
@@ -50,7 +50,7 @@ namespace DalnoTra
 			mFirstName = "";
 			mTitle = "";
 			mLastName = "";
-			heh = "";
+			mAddress = "";
 			hei = "";
 			hej = "";
 			hek = "";
@@ -79,7 +79,7 @@ namespace DalnoTra
 			mFirstName = "";
 			mTitle = "";
 			mLastName = "";
-			heh = "";
+			mAddress = "";
 			hei = "";
 			hej = "";
 			hek = "";
@@ -332,7 +332,7 @@ namespace DalnoTra
 				return false;
 			if (!hep.Equals(Compare.hep))
 				return false;
-            if (heh != Compare.heh)
+            if (mAddress != Compare.mAddress)
                 return false;
             if (hen != Compare.hen)
                 return false;
@@ -364,7 +364,7 @@ namespace DalnoTra
 				return false;
 			if (!hep.Equals(p.hep))
 				return false;
-			if (heh != p.heh)
+			if (mAddress != p.mAddress)
 				return false;
 			if (heq != p.heq)
 				return false;
@@ -400,7 +400,7 @@ namespace DalnoTra
 				return false;
 			if (!hep.Equals(p.hep))
 				return false;
-			if (heh != p.heh)
+			if (mAddress != p.mAddress)
 				return false;
 			if (mTaxNumber != p.mTaxNumber)
 				return false;
@@ -510,8 +510,8 @@ namespace DalnoTra
         /// </summary>
         public string Address
         {
-            set { heh = value; }
-            get { return heh; }
+            set { mAddress = value; }
+            get { return mAddress; }
         }
         /// <summary>
         /// Gets and sets the delivery address.
@@ -584,10 +584,10 @@ namespace DalnoTra
 			// unique ID
 			heq = Element.GetElement("ID").Trim();
 
-			heh = Element.GetElement("Address");
+			mAddress = Element.GetElement("Address");
 			// Multi-line address fields are trimmed with the shared helper instead of Trim(), so
 			// each line is handled rather than only the ends of the whole text.
-			CDataAccess.TrimMultiLineString(ref heh);
+			CDataAccess.TrimMultiLineString(ref mAddress);
 
 			hei = Element.GetElement("DeliveryAddress");
 			CDataAccess.TrimMultiLineString(ref hei);
@@ -654,7 +654,7 @@ namespace DalnoTra
 			// unique ID
 			Element.AddChildElement("ID", heq);
 
-			Element.AddChildElement("Address", heh);
+			Element.AddChildElement("Address", mAddress);
             Element.AddChildElement("DeliveryAddress", hei);
 
 			Element.AddChildElement("PhoneNumber", hej);
@@ -774,7 +774,7 @@ namespace DalnoTra
         {            
             ID = DataGetterSetters.GetInt32("ID", Row);
             mCompanyName = DataGetterSetters.GetString("CompanyName", Row);
-            heh = DataGetterSetters.GetString("Address", Row);
+            mAddress = DataGetterSetters.GetString("Address", Row);
             hei = DataGetterSetters.GetString("DeliveryAddress", Row);
             hej = DataGetterSetters.GetString("PhoneNumber", Row);
             hek = DataGetterSetters.GetString("FaxNumber", Row);
@@ -813,7 +813,7 @@ namespace DalnoTra
 		{
 			Row["CompanyName"] = mCompanyName;
 			Row["FirstName"] = mFirstName;
-			Row["Address"] = heh;
+			Row["Address"] = mAddress;
 			Row["DeliveryAddress"] = hei;
 			Row["PhoneNumber"] = hej;
 			Row["FaxNumber"] = hek;
