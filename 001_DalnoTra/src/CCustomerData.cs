@@ -19,7 +19,7 @@ namespace DalnoTra
 		private string mTitle;
 		private string mLastName;
 		private string mAddress;
-		private string hei;
+		private string mDeliveryAddress;
 		private string hej;
 		private string hek;
 		private string hel;
@@ -51,7 +51,7 @@ namespace DalnoTra
 			mTitle = "";
 			mLastName = "";
 			mAddress = "";
-			hei = "";
+			mDeliveryAddress = "";
 			hej = "";
 			hek = "";
 			hel = "";
@@ -80,7 +80,7 @@ namespace DalnoTra
 			mTitle = "";
 			mLastName = "";
 			mAddress = "";
-			hei = "";
+			mDeliveryAddress = "";
 			hej = "";
 			hek = "";
 			hel = "";
@@ -322,7 +322,7 @@ namespace DalnoTra
 				return false;
 			if (mCompanyName != Compare.mCompanyName)
 				return false;
-			if (hei != Compare.hei)
+			if (mDeliveryAddress != Compare.mDeliveryAddress)
 				return false;
 			if (hej != Compare.hej)
 				return false;
@@ -354,7 +354,7 @@ namespace DalnoTra
 				return false;
 			if (mCompanyName != p.mCompanyName)
 				return false;
-			if (hei != p.hei)
+			if (mDeliveryAddress != p.mDeliveryAddress)
 				return false;
 			if (hej != p.hej)
 				return false;
@@ -390,7 +390,7 @@ namespace DalnoTra
 				return false;
 			if (mCompanyName != p.mCompanyName)
 				return false;
-			if (hei != p.hei)
+			if (mDeliveryAddress != p.mDeliveryAddress)
 				return false;
 			if (hej != p.hej)
 				return false;
@@ -518,8 +518,8 @@ namespace DalnoTra
         /// </summary>
         public string DeliveryAddress
         {
-            set { hei = value; }
-            get { return hei; }
+            set { mDeliveryAddress = value; }
+            get { return mDeliveryAddress; }
         }
         /// <summary>
         /// Gets and sets the phone number.
@@ -589,8 +589,8 @@ namespace DalnoTra
 			// each line is handled rather than only the ends of the whole text.
 			CDataAccess.TrimMultiLineString(ref mAddress);
 
-			hei = Element.GetElement("DeliveryAddress");
-			CDataAccess.TrimMultiLineString(ref hei);
+			mDeliveryAddress = Element.GetElement("DeliveryAddress");
+			CDataAccess.TrimMultiLineString(ref mDeliveryAddress);
 
 			hej = Element.GetElement("PhoneNumber").Trim();
 
@@ -655,7 +655,7 @@ namespace DalnoTra
 			Element.AddChildElement("ID", heq);
 
 			Element.AddChildElement("Address", mAddress);
-            Element.AddChildElement("DeliveryAddress", hei);
+            Element.AddChildElement("DeliveryAddress", mDeliveryAddress);
 
 			Element.AddChildElement("PhoneNumber", hej);
 
@@ -775,7 +775,7 @@ namespace DalnoTra
             ID = DataGetterSetters.GetInt32("ID", Row);
             mCompanyName = DataGetterSetters.GetString("CompanyName", Row);
             mAddress = DataGetterSetters.GetString("Address", Row);
-            hei = DataGetterSetters.GetString("DeliveryAddress", Row);
+            mDeliveryAddress = DataGetterSetters.GetString("DeliveryAddress", Row);
             hej = DataGetterSetters.GetString("PhoneNumber", Row);
             hek = DataGetterSetters.GetString("FaxNumber", Row);
             hel = DataGetterSetters.GetString("EmailAddress", Row);
@@ -814,7 +814,7 @@ namespace DalnoTra
 			Row["CompanyName"] = mCompanyName;
 			Row["FirstName"] = mFirstName;
 			Row["Address"] = mAddress;
-			Row["DeliveryAddress"] = hei;
+			Row["DeliveryAddress"] = mDeliveryAddress;
 			Row["PhoneNumber"] = hej;
 			Row["FaxNumber"] = hek;
 			Row["EmailAddress"] = hel;
