@@ -20,7 +20,7 @@ namespace DalnoTra
 		private string mLastName;
 		private string mAddress;
 		private string mDeliveryAddress;
-		private string hej;
+		private string mPhoneNumber;
 		private string hek;
 		private string hel;
 		private string hem;
@@ -52,7 +52,7 @@ namespace DalnoTra
 			mLastName = "";
 			mAddress = "";
 			mDeliveryAddress = "";
-			hej = "";
+			mPhoneNumber = "";
 			hek = "";
 			hel = "";
 			hem = "";
@@ -81,7 +81,7 @@ namespace DalnoTra
 			mLastName = "";
 			mAddress = "";
 			mDeliveryAddress = "";
-			hej = "";
+			mPhoneNumber = "";
 			hek = "";
 			hel = "";
 			hem = "";
@@ -324,7 +324,7 @@ namespace DalnoTra
 				return false;
 			if (mDeliveryAddress != Compare.mDeliveryAddress)
 				return false;
-			if (hej != Compare.hej)
+			if (mPhoneNumber != Compare.mPhoneNumber)
 				return false;
 			if (hek != Compare.hek)
 				return false;
@@ -356,7 +356,7 @@ namespace DalnoTra
 				return false;
 			if (mDeliveryAddress != p.mDeliveryAddress)
 				return false;
-			if (hej != p.hej)
+			if (mPhoneNumber != p.mPhoneNumber)
 				return false;
 			if (hek != p.hek)
 				return false;
@@ -392,7 +392,7 @@ namespace DalnoTra
 				return false;
 			if (mDeliveryAddress != p.mDeliveryAddress)
 				return false;
-			if (hej != p.hej)
+			if (mPhoneNumber != p.mPhoneNumber)
 				return false;
 			if (hek != p.hek)
 				return false;
@@ -526,8 +526,8 @@ namespace DalnoTra
         /// </summary>
         public string PhoneNumber
         {
-            set { hej = value; }
-            get { return hej; }
+            set { mPhoneNumber = value; }
+            get { return mPhoneNumber; }
         }
         /// <summary>
         /// Gets and sets the fax number.
@@ -592,7 +592,7 @@ namespace DalnoTra
 			mDeliveryAddress = Element.GetElement("DeliveryAddress");
 			CDataAccess.TrimMultiLineString(ref mDeliveryAddress);
 
-			hej = Element.GetElement("PhoneNumber").Trim();
+			mPhoneNumber = Element.GetElement("PhoneNumber").Trim();
 
 			hek = Element.GetElement("FaxNumber").Trim();
 
@@ -657,7 +657,7 @@ namespace DalnoTra
 			Element.AddChildElement("Address", mAddress);
             Element.AddChildElement("DeliveryAddress", mDeliveryAddress);
 
-			Element.AddChildElement("PhoneNumber", hej);
+			Element.AddChildElement("PhoneNumber", mPhoneNumber);
 
 			Element.AddChildElement("FaxNumber", hek);
 
@@ -776,7 +776,7 @@ namespace DalnoTra
             mCompanyName = DataGetterSetters.GetString("CompanyName", Row);
             mAddress = DataGetterSetters.GetString("Address", Row);
             mDeliveryAddress = DataGetterSetters.GetString("DeliveryAddress", Row);
-            hej = DataGetterSetters.GetString("PhoneNumber", Row);
+            mPhoneNumber = DataGetterSetters.GetString("PhoneNumber", Row);
             hek = DataGetterSetters.GetString("FaxNumber", Row);
             hel = DataGetterSetters.GetString("EmailAddress", Row);
             hem = DataGetterSetters.GetString("Website", Row);
@@ -815,7 +815,7 @@ namespace DalnoTra
 			Row["FirstName"] = mFirstName;
 			Row["Address"] = mAddress;
 			Row["DeliveryAddress"] = mDeliveryAddress;
-			Row["PhoneNumber"] = hej;
+			Row["PhoneNumber"] = mPhoneNumber;
 			Row["FaxNumber"] = hek;
 			Row["EmailAddress"] = hel;
 			Row["Website"] = hem;
