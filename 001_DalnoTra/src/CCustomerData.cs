@@ -21,7 +21,7 @@ namespace DalnoTra
 		private string mAddress;
 		private string mDeliveryAddress;
 		private string mPhoneNumber;
-		private string hek;
+		private string mFaxNumber;
 		private string hel;
 		private string hem;
 		private string hen;
@@ -53,7 +53,7 @@ namespace DalnoTra
 			mAddress = "";
 			mDeliveryAddress = "";
 			mPhoneNumber = "";
-			hek = "";
+			mFaxNumber = "";
 			hel = "";
 			hem = "";
 			hen = "";
@@ -82,7 +82,7 @@ namespace DalnoTra
 			mAddress = "";
 			mDeliveryAddress = "";
 			mPhoneNumber = "";
-			hek = "";
+			mFaxNumber = "";
 			hel = "";
 			hem = "";
 			hen = "";
@@ -326,7 +326,7 @@ namespace DalnoTra
 				return false;
 			if (mPhoneNumber != Compare.mPhoneNumber)
 				return false;
-			if (hek != Compare.hek)
+			if (mFaxNumber != Compare.mFaxNumber)
 				return false;
 			if (hel != Compare.hel)
 				return false;
@@ -358,7 +358,7 @@ namespace DalnoTra
 				return false;
 			if (mPhoneNumber != p.mPhoneNumber)
 				return false;
-			if (hek != p.hek)
+			if (mFaxNumber != p.mFaxNumber)
 				return false;
 			if (hel != p.hel)
 				return false;
@@ -394,7 +394,7 @@ namespace DalnoTra
 				return false;
 			if (mPhoneNumber != p.mPhoneNumber)
 				return false;
-			if (hek != p.hek)
+			if (mFaxNumber != p.mFaxNumber)
 				return false;
 			if (hel != p.hel)
 				return false;
@@ -534,8 +534,8 @@ namespace DalnoTra
         /// </summary>
         public string FaxNumber
         {
-            set { hek = value; }
-            get { return hek; }
+            set { mFaxNumber = value; }
+            get { return mFaxNumber; }
         }
         /// <summary>
         /// Gets and sets the CPaymentTerm object.
@@ -594,7 +594,7 @@ namespace DalnoTra
 
 			mPhoneNumber = Element.GetElement("PhoneNumber").Trim();
 
-			hek = Element.GetElement("FaxNumber").Trim();
+			mFaxNumber = Element.GetElement("FaxNumber").Trim();
 
 			// Unlike most fields, the e-mail address, account number, title and last name are
 			// stored without trimming.
@@ -659,7 +659,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("PhoneNumber", mPhoneNumber);
 
-			Element.AddChildElement("FaxNumber", hek);
+			Element.AddChildElement("FaxNumber", mFaxNumber);
 
 			Element.AddChildElement("EmailAddress", hel);
 
@@ -777,7 +777,7 @@ namespace DalnoTra
             mAddress = DataGetterSetters.GetString("Address", Row);
             mDeliveryAddress = DataGetterSetters.GetString("DeliveryAddress", Row);
             mPhoneNumber = DataGetterSetters.GetString("PhoneNumber", Row);
-            hek = DataGetterSetters.GetString("FaxNumber", Row);
+            mFaxNumber = DataGetterSetters.GetString("FaxNumber", Row);
             hel = DataGetterSetters.GetString("EmailAddress", Row);
             hem = DataGetterSetters.GetString("Website", Row);
 			hen = DataGetterSetters.GetString("Notes", Row);
@@ -816,7 +816,7 @@ namespace DalnoTra
 			Row["Address"] = mAddress;
 			Row["DeliveryAddress"] = mDeliveryAddress;
 			Row["PhoneNumber"] = mPhoneNumber;
-			Row["FaxNumber"] = hek;
+			Row["FaxNumber"] = mFaxNumber;
 			Row["EmailAddress"] = hel;
 			Row["Website"] = hem;
 			Row["Notes"] = hen;
