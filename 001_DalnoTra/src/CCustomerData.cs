@@ -26,7 +26,7 @@ namespace DalnoTra
 		private string hem;
 		private string hen;
 		private string mTaxNumber;
-		private CPaymentTerm hep;
+		private CPaymentTerm mPaymentTerm;
 		private string heq;
         private DateTime her;
 		private CTemplateSelection hes;
@@ -58,7 +58,7 @@ namespace DalnoTra
 			hem = "";
 			hen = "";
 			mTaxNumber = "";
-			hep = new CPaymentTerm();
+			mPaymentTerm = new CPaymentTerm();
 			heq = "";
 			// default to today
 			her = DateTime.Today;
@@ -87,7 +87,7 @@ namespace DalnoTra
 			hem = "";
 			hen = "";
 			mTaxNumber = "";
-			hep = new CPaymentTerm();
+			mPaymentTerm = new CPaymentTerm();
 			heq = "";
 			// default to today
 			her = DateTime.Today;
@@ -330,7 +330,7 @@ namespace DalnoTra
 				return false;
 			if (hel != Compare.hel)
 				return false;
-			if (!hep.Equals(Compare.hep))
+			if (!mPaymentTerm.Equals(Compare.mPaymentTerm))
 				return false;
             if (mAddress != Compare.mAddress)
                 return false;
@@ -362,7 +362,7 @@ namespace DalnoTra
 				return false;
 			if (hel != p.hel)
 				return false;
-			if (!hep.Equals(p.hep))
+			if (!mPaymentTerm.Equals(p.mPaymentTerm))
 				return false;
 			if (mAddress != p.mAddress)
 				return false;
@@ -398,7 +398,7 @@ namespace DalnoTra
 				return false;
 			if (hel != p.hel)
 				return false;
-			if (!hep.Equals(p.hep))
+			if (!mPaymentTerm.Equals(p.mPaymentTerm))
 				return false;
 			if (mAddress != p.mAddress)
 				return false;
@@ -544,8 +544,8 @@ namespace DalnoTra
         {
             // A null payment term is not rejected here, but Equals, AddToData and AddToRow
             // dereference it.
-            set { hep = value; }
-            get { return hep; }
+            set { mPaymentTerm = value; }
+            get { return mPaymentTerm; }
         }
         /// <summary>
         /// Gets and sets the email address.
@@ -637,7 +637,7 @@ namespace DalnoTra
 
             // The payment term reads from the same element as the customer fields, not from a
             // child element.
-            if (hep.LoadFromData(Element) == false)
+            if (mPaymentTerm.LoadFromData(Element) == false)
 				return false;
 
 			return true;
@@ -696,7 +696,7 @@ namespace DalnoTra
 			}
 
 			// Payment term fields are added directly under Element, next to the customer fields.
-			if (hep.AddToData(Element) == false)
+			if (mPaymentTerm.AddToData(Element) == false)
 				return false;
 
 			return true;
@@ -781,8 +781,8 @@ namespace DalnoTra
             hel = DataGetterSetters.GetString("EmailAddress", Row);
             hem = DataGetterSetters.GetString("Website", Row);
 			hen = DataGetterSetters.GetString("Notes", Row);
-            hep.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
-            hep.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
+            mPaymentTerm.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
+            mPaymentTerm.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
             heq = DataGetterSetters.GetString("UniqueID", Row);
             mTaxNumber = DataGetterSetters.GetString("TaxNumber", Row);
             mTitle = DataGetterSetters.GetString("Title", Row);
@@ -820,8 +820,8 @@ namespace DalnoTra
 			Row["EmailAddress"] = hel;
 			Row["Website"] = hem;
 			Row["Notes"] = hen;
-            Row["PaymentTermDays"] = hep.Term;
-			Row["PaymentTermMessage"] = hep.Message;
+            Row["PaymentTermDays"] = mPaymentTerm.Term;
+			Row["PaymentTermMessage"] = mPaymentTerm.Message;
 			Row["UniqueID"] = heq;
 			Row["TaxNumber"] = mTaxNumber;
 			Row["Title"] = mTitle;
