@@ -22,7 +22,7 @@ namespace DalnoTra
 		private string mDeliveryAddress;
 		private string mPhoneNumber;
 		private string mFaxNumber;
-		private string hel;
+		private string mEmailAddress;
 		private string hem;
 		private string hen;
 		private string mTaxNumber;
@@ -54,7 +54,7 @@ namespace DalnoTra
 			mDeliveryAddress = "";
 			mPhoneNumber = "";
 			mFaxNumber = "";
-			hel = "";
+			mEmailAddress = "";
 			hem = "";
 			hen = "";
 			mTaxNumber = "";
@@ -83,7 +83,7 @@ namespace DalnoTra
 			mDeliveryAddress = "";
 			mPhoneNumber = "";
 			mFaxNumber = "";
-			hel = "";
+			mEmailAddress = "";
 			hem = "";
 			hen = "";
 			mTaxNumber = "";
@@ -328,7 +328,7 @@ namespace DalnoTra
 				return false;
 			if (mFaxNumber != Compare.mFaxNumber)
 				return false;
-			if (hel != Compare.hel)
+			if (mEmailAddress != Compare.mEmailAddress)
 				return false;
 			if (!mPaymentTerm.Equals(Compare.mPaymentTerm))
 				return false;
@@ -360,7 +360,7 @@ namespace DalnoTra
 				return false;
 			if (mFaxNumber != p.mFaxNumber)
 				return false;
-			if (hel != p.hel)
+			if (mEmailAddress != p.mEmailAddress)
 				return false;
 			if (!mPaymentTerm.Equals(p.mPaymentTerm))
 				return false;
@@ -396,7 +396,7 @@ namespace DalnoTra
 				return false;
 			if (mFaxNumber != p.mFaxNumber)
 				return false;
-			if (hel != p.hel)
+			if (mEmailAddress != p.mEmailAddress)
 				return false;
 			if (!mPaymentTerm.Equals(p.mPaymentTerm))
 				return false;
@@ -552,8 +552,8 @@ namespace DalnoTra
         /// </summary>
         public string EmailAddress
         {
-            set { hel = value; }
-            get { return hel; }
+            set { mEmailAddress = value; }
+            get { return mEmailAddress; }
         }
         /// <summary>
         /// Gets and sets the website URL.
@@ -598,7 +598,7 @@ namespace DalnoTra
 
 			// Unlike most fields, the e-mail address, account number, title and last name are
 			// stored without trimming.
-			hel = Element.GetElement("EmailAddress");
+			mEmailAddress = Element.GetElement("EmailAddress");
 
 			hem = Element.GetElement("Website").Trim();
 
@@ -661,7 +661,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("FaxNumber", mFaxNumber);
 
-			Element.AddChildElement("EmailAddress", hel);
+			Element.AddChildElement("EmailAddress", mEmailAddress);
 
 			Element.AddChildElement("Website", hem);
 
@@ -778,7 +778,7 @@ namespace DalnoTra
             mDeliveryAddress = DataGetterSetters.GetString("DeliveryAddress", Row);
             mPhoneNumber = DataGetterSetters.GetString("PhoneNumber", Row);
             mFaxNumber = DataGetterSetters.GetString("FaxNumber", Row);
-            hel = DataGetterSetters.GetString("EmailAddress", Row);
+            mEmailAddress = DataGetterSetters.GetString("EmailAddress", Row);
             hem = DataGetterSetters.GetString("Website", Row);
 			hen = DataGetterSetters.GetString("Notes", Row);
             mPaymentTerm.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
@@ -817,7 +817,7 @@ namespace DalnoTra
 			Row["DeliveryAddress"] = mDeliveryAddress;
 			Row["PhoneNumber"] = mPhoneNumber;
 			Row["FaxNumber"] = mFaxNumber;
-			Row["EmailAddress"] = hel;
+			Row["EmailAddress"] = mEmailAddress;
 			Row["Website"] = hem;
 			Row["Notes"] = hen;
             Row["PaymentTermDays"] = mPaymentTerm.Term;
