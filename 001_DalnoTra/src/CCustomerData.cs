@@ -23,7 +23,7 @@ namespace DalnoTra
 		private string mPhoneNumber;
 		private string mFaxNumber;
 		private string mEmailAddress;
-		private string hem;
+		private string mWebsite;
 		private string hen;
 		private string mTaxNumber;
 		private CPaymentTerm mPaymentTerm;
@@ -55,7 +55,7 @@ namespace DalnoTra
 			mPhoneNumber = "";
 			mFaxNumber = "";
 			mEmailAddress = "";
-			hem = "";
+			mWebsite = "";
 			hen = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
@@ -84,7 +84,7 @@ namespace DalnoTra
 			mPhoneNumber = "";
 			mFaxNumber = "";
 			mEmailAddress = "";
-			hem = "";
+			mWebsite = "";
 			hen = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
@@ -314,7 +314,7 @@ namespace DalnoTra
             if (heq != Compare.heq)
                 return false;
 
-			if (hem != Compare.hem)
+			if (mWebsite != Compare.mWebsite)
 				return false;
 			// The contact name is compared in its combined form, so "Mr" + "" and "" + "Mr" in
 			// title and first name count as equal.
@@ -348,7 +348,7 @@ namespace DalnoTra
 		{
 			if (p == null)
 				return false;
-			if (hem != p.hem)
+			if (mWebsite != p.mWebsite)
 				return false;
 			if (ContactName != p.ContactName)
 				return false;
@@ -384,7 +384,7 @@ namespace DalnoTra
 		{
 			if (p == null)
 				return false;
-			if (hem != p.hem)
+			if (mWebsite != p.mWebsite)
 				return false;
 			if (ContactName != p.ContactName)
 				return false;
@@ -560,8 +560,8 @@ namespace DalnoTra
         /// </summary>
         public string Website
         {
-            set { hem = value; }
-            get { return hem; }
+            set { mWebsite = value; }
+            get { return mWebsite; }
         }
         /// <summary>
         /// Gets and sets the notes.
@@ -600,7 +600,7 @@ namespace DalnoTra
 			// stored without trimming.
 			mEmailAddress = Element.GetElement("EmailAddress");
 
-			hem = Element.GetElement("Website").Trim();
+			mWebsite = Element.GetElement("Website").Trim();
 
 			// notes
 			hen = Element.GetElement("Notes").Trim();
@@ -663,7 +663,7 @@ namespace DalnoTra
 
 			Element.AddChildElement("EmailAddress", mEmailAddress);
 
-			Element.AddChildElement("Website", hem);
+			Element.AddChildElement("Website", mWebsite);
 
 			// notes
 			Element.AddChildElement("Notes", hen);
@@ -779,7 +779,7 @@ namespace DalnoTra
             mPhoneNumber = DataGetterSetters.GetString("PhoneNumber", Row);
             mFaxNumber = DataGetterSetters.GetString("FaxNumber", Row);
             mEmailAddress = DataGetterSetters.GetString("EmailAddress", Row);
-            hem = DataGetterSetters.GetString("Website", Row);
+            mWebsite = DataGetterSetters.GetString("Website", Row);
 			hen = DataGetterSetters.GetString("Notes", Row);
             mPaymentTerm.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
             mPaymentTerm.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
@@ -818,7 +818,7 @@ namespace DalnoTra
 			Row["PhoneNumber"] = mPhoneNumber;
 			Row["FaxNumber"] = mFaxNumber;
 			Row["EmailAddress"] = mEmailAddress;
-			Row["Website"] = hem;
+			Row["Website"] = mWebsite;
 			Row["Notes"] = hen;
             Row["PaymentTermDays"] = mPaymentTerm.Term;
 			Row["PaymentTermMessage"] = mPaymentTerm.Message;
