@@ -24,7 +24,7 @@ namespace DalnoTra
 		private string mFaxNumber;
 		private string mEmailAddress;
 		private string mWebsite;
-		private string hen;
+		private string mNotes;
 		private string mTaxNumber;
 		private CPaymentTerm mPaymentTerm;
 		private string heq;
@@ -56,7 +56,7 @@ namespace DalnoTra
 			mFaxNumber = "";
 			mEmailAddress = "";
 			mWebsite = "";
-			hen = "";
+			mNotes = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
 			heq = "";
@@ -85,7 +85,7 @@ namespace DalnoTra
 			mFaxNumber = "";
 			mEmailAddress = "";
 			mWebsite = "";
-			hen = "";
+			mNotes = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
 			heq = "";
@@ -334,7 +334,7 @@ namespace DalnoTra
 				return false;
             if (mAddress != Compare.mAddress)
                 return false;
-            if (hen != Compare.hen)
+            if (mNotes != Compare.mNotes)
                 return false;
 
             return true;
@@ -370,7 +370,7 @@ namespace DalnoTra
 				return false;
 			if (mTaxNumber != p.TaxNumber)
 				return false;
-			if (hen != p.hen)
+			if (mNotes != p.mNotes)
 				return false;
 
 			return true;
@@ -404,7 +404,7 @@ namespace DalnoTra
 				return false;
 			if (mTaxNumber != p.mTaxNumber)
 				return false;
-			if (hen != p.hen)
+			if (mNotes != p.mNotes)
 				return false;
 
 			return true;
@@ -568,8 +568,8 @@ namespace DalnoTra
         /// </summary>
         public string Notes
         {
-            set { hen = value; }
-            get { return hen; }
+            set { mNotes = value; }
+            get { return mNotes; }
         }
 
 		/// <summary>
@@ -603,7 +603,7 @@ namespace DalnoTra
 			mWebsite = Element.GetElement("Website").Trim();
 
 			// notes
-			hen = Element.GetElement("Notes").Trim();
+			mNotes = Element.GetElement("Notes").Trim();
 
 			mTaxNumber = Element.GetElement("TaxNumber").Trim();
 
@@ -666,7 +666,7 @@ namespace DalnoTra
 			Element.AddChildElement("Website", mWebsite);
 
 			// notes
-			Element.AddChildElement("Notes", hen);
+			Element.AddChildElement("Notes", mNotes);
 
 			Element.AddChildElement("TaxNumber", mTaxNumber);
 
@@ -780,7 +780,7 @@ namespace DalnoTra
             mFaxNumber = DataGetterSetters.GetString("FaxNumber", Row);
             mEmailAddress = DataGetterSetters.GetString("EmailAddress", Row);
             mWebsite = DataGetterSetters.GetString("Website", Row);
-			hen = DataGetterSetters.GetString("Notes", Row);
+			mNotes = DataGetterSetters.GetString("Notes", Row);
             mPaymentTerm.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
             mPaymentTerm.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
             heq = DataGetterSetters.GetString("UniqueID", Row);
@@ -819,7 +819,7 @@ namespace DalnoTra
 			Row["FaxNumber"] = mFaxNumber;
 			Row["EmailAddress"] = mEmailAddress;
 			Row["Website"] = mWebsite;
-			Row["Notes"] = hen;
+			Row["Notes"] = mNotes;
             Row["PaymentTermDays"] = mPaymentTerm.Term;
 			Row["PaymentTermMessage"] = mPaymentTerm.Message;
 			Row["UniqueID"] = heq;
