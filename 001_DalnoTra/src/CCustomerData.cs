@@ -27,7 +27,7 @@ namespace DalnoTra
 		private string mNotes;
 		private string mTaxNumber;
 		private CPaymentTerm mPaymentTerm;
-		private string heq;
+		private string mUniqueID;
         private DateTime her;
 		private CTemplateSelection hes;
 		private int het;
@@ -59,7 +59,7 @@ namespace DalnoTra
 			mNotes = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
-			heq = "";
+			mUniqueID = "";
 			// default to today
 			her = DateTime.Today;
 			ID = 0;
@@ -88,7 +88,7 @@ namespace DalnoTra
 			mNotes = "";
 			mTaxNumber = "";
 			mPaymentTerm = new CPaymentTerm();
-			heq = "";
+			mUniqueID = "";
 			// default to today
 			her = DateTime.Today;
 			ID = 0;
@@ -99,7 +99,7 @@ namespace DalnoTra
 			// A null data access leaves UniqueID empty. Otherwise a new unique ID is drawn from
 			// the customer list.
 			if (DataAccess != null)
-				heq = (string)DataAccess.CustomerDataList.UniqueCustomerID();
+				mUniqueID = (string)DataAccess.CustomerDataList.UniqueCustomerID();
 			return;
 		}
 		#endregion
@@ -285,7 +285,7 @@ namespace DalnoTra
 		/// </summary>
         public string UniqueID
         {
-            get { return heq; }
+            get { return mUniqueID; }
         }
         /// <summary>
         /// Routine to set the Unique ID.
@@ -293,7 +293,7 @@ namespace DalnoTra
         /// <param name="ID">The ID string.</param>
         public void SetUniqueID(string ID)
         {
-            heq = ID;
+            mUniqueID = ID;
         }
 		/// <summary>
 		/// Equals as an object.
@@ -311,7 +311,7 @@ namespace DalnoTra
 
             // Equality on object compares UniqueID first, so records with different IDs never
             // match even when every other field is the same.
-            if (heq != Compare.heq)
+            if (mUniqueID != Compare.mUniqueID)
                 return false;
 
 			if (mWebsite != Compare.mWebsite)
@@ -366,7 +366,7 @@ namespace DalnoTra
 				return false;
 			if (mAddress != p.mAddress)
 				return false;
-			if (heq != p.heq)
+			if (mUniqueID != p.mUniqueID)
 				return false;
 			if (mTaxNumber != p.TaxNumber)
 				return false;
@@ -582,7 +582,7 @@ namespace DalnoTra
 			mCompanyName = Element.GetElement("CompanyName").Trim();
 
 			// unique ID
-			heq = Element.GetElement("ID").Trim();
+			mUniqueID = Element.GetElement("ID").Trim();
 
 			mAddress = Element.GetElement("Address");
 			// Multi-line address fields are trimmed with the shared helper instead of Trim(), so
@@ -652,7 +652,7 @@ namespace DalnoTra
 			Element.AddChildElement("CompanyName", mCompanyName);
 
 			// unique ID
-			Element.AddChildElement("ID", heq);
+			Element.AddChildElement("ID", mUniqueID);
 
 			Element.AddChildElement("Address", mAddress);
             Element.AddChildElement("DeliveryAddress", mDeliveryAddress);
@@ -728,7 +728,7 @@ namespace DalnoTra
 			CSimpleXmlElement Backup;
 			Backup = new CSimpleXmlElement("temp");
 
-			// Read before LoadFromData runs, because the load replaces heq in the destination.
+			// Read before LoadFromData runs, because the load replaces mUniqueID in the destination.
 			string	UniqueID = IntoData.UniqueID;
 
 			AddToData(Backup);
@@ -783,7 +783,7 @@ namespace DalnoTra
 			mNotes = DataGetterSetters.GetString("Notes", Row);
             mPaymentTerm.Term = DataGetterSetters.GetInt32("PaymentTermDays", Row);
             mPaymentTerm.Message = DataGetterSetters.GetString("PaymentTermMessage", Row);
-            heq = DataGetterSetters.GetString("UniqueID", Row);
+            mUniqueID = DataGetterSetters.GetString("UniqueID", Row);
             mTaxNumber = DataGetterSetters.GetString("TaxNumber", Row);
             mTitle = DataGetterSetters.GetString("Title", Row);
             mFirstName = DataGetterSetters.GetString("FirstName", Row);
@@ -822,7 +822,7 @@ namespace DalnoTra
 			Row["Notes"] = mNotes;
             Row["PaymentTermDays"] = mPaymentTerm.Term;
 			Row["PaymentTermMessage"] = mPaymentTerm.Message;
-			Row["UniqueID"] = heq;
+			Row["UniqueID"] = mUniqueID;
 			Row["TaxNumber"] = mTaxNumber;
 			Row["Title"] = mTitle;
 			Row["ContactName"] = mLastName;
