@@ -28,7 +28,7 @@ namespace DalnoTra
 		private string mTaxNumber;
 		private CPaymentTerm mPaymentTerm;
 		private string mUniqueID;
-        private DateTime her;
+        private DateTime mStatementDate;
 		private CTemplateSelection hes;
 		private int het;
 		/// <summary>
@@ -61,7 +61,7 @@ namespace DalnoTra
 			mPaymentTerm = new CPaymentTerm();
 			mUniqueID = "";
 			// default to today
-			her = DateTime.Today;
+			mStatementDate = DateTime.Today;
 			ID = 0;
 			mAccountNumber = "";
 			hes = new CTemplateSelection();
@@ -90,7 +90,7 @@ namespace DalnoTra
 			mPaymentTerm = new CPaymentTerm();
 			mUniqueID = "";
 			// default to today
-			her = DateTime.Today;
+			mStatementDate = DateTime.Today;
 			ID = 0;
 			mAccountNumber = "";
 			hes = new CTemplateSelection();
@@ -277,8 +277,8 @@ namespace DalnoTra
 		/// </summary>
         public DateTime StatementDate
         {
-            set { her = value; }
-            get { return her; }
+            set { mStatementDate = value; }
+            get { return mStatementDate; }
         }
 		/// <summary>
 		/// Gets the unique ID.
