@@ -29,7 +29,7 @@ namespace DalnoTra
 		private CPaymentTerm mPaymentTerm;
 		private string mUniqueID;
         private DateTime mStatementDate;
-		private CTemplateSelection hes;
+		private CTemplateSelection mTemplateSelection;
 		private int het;
 		/// <summary>
 		/// ID as stored in database.
@@ -64,7 +64,7 @@ namespace DalnoTra
 			mStatementDate = DateTime.Today;
 			ID = 0;
 			mAccountNumber = "";
-			hes = new CTemplateSelection();
+			mTemplateSelection = new CTemplateSelection();
 			// OnCreated runs after all fields have defaults, so it never sees null strings.
 			OnCreated(this);
 			return;
@@ -93,7 +93,7 @@ namespace DalnoTra
 			mStatementDate = DateTime.Today;
 			ID = 0;
 			mAccountNumber = "";
-			hes = new CTemplateSelection();
+			mTemplateSelection = new CTemplateSelection();
 			// OnCreated runs before the unique ID is assigned, so it sees an empty UniqueID.
 			OnCreated(this);
 			// A null data access leaves UniqueID empty. Otherwise a new unique ID is drawn from
@@ -129,8 +129,8 @@ namespace DalnoTra
         {
             // The statement template name survives a save and load only when it is not empty. See
             // AddToData and LoadFromData.
-            set { hes.StatementTemplateFileName = value; }
-            get { return hes.StatementTemplateFileName; }
+            set { mTemplateSelection.StatementTemplateFileName = value; }
+            get { return mTemplateSelection.StatementTemplateFileName; }
         }
 		/// <summary>
 		/// Gets and sets the invoice template filename.
@@ -138,32 +138,32 @@ namespace DalnoTra
         public string InvoiceTemplateFileName
         {
             // The invoice template is stored in the selection's general TemplateFileName.
-            set { hes.TemplateFileName = value; }
-            get { return hes.TemplateFileName; }
+            set { mTemplateSelection.TemplateFileName = value; }
+            get { return mTemplateSelection.TemplateFileName; }
         }
 		/// <summary>
 		/// Gets and sets the credit note template filename.
 		/// </summary>
         public string CreditNoteTemplateFileName
         {
-            set { hes.CreditNoteTemplateFileName = value; }
-            get { return hes.CreditNoteTemplateFileName; }
+            set { mTemplateSelection.CreditNoteTemplateFileName = value; }
+            get { return mTemplateSelection.CreditNoteTemplateFileName; }
         }
 		/// <summary>
 		/// Gets and sets the delivery note template filename.
 		/// </summary>
         public string DeliveryNoteTemplateFileName
         {
-            set{ hes.DeliveryNoteTemplateFileName = value; }
-            get{ return hes.DeliveryNoteTemplateFileName; }
+            set{ mTemplateSelection.DeliveryNoteTemplateFileName = value; }
+            get{ return mTemplateSelection.DeliveryNoteTemplateFileName; }
         }
 		/// <summary>
 		/// Gets and sets the quote template filename.
 		/// </summary>
         public string QuoteTemplateFileName
         {
-		    set{ hes.QuoteTemplateFileName = value; }
-		    get{ return hes.QuoteTemplateFileName; }
+		    set{ mTemplateSelection.QuoteTemplateFileName = value; }
+		    get{ return mTemplateSelection.QuoteTemplateFileName; }
         }
 		/// <summary>
 		/// Gets the invoice form
@@ -626,14 +626,14 @@ namespace DalnoTra
 
 			// The selection is replaced before loading, so when the Templates element is absent
 			// every template name starts from a fresh CTemplateSelection.
-			hes = new CTemplateSelection();
+			mTemplateSelection = new CTemplateSelection();
 			CSimpleXmlElement Templates = Element.GetSimpleXmlElement("Templates");
 			if (Templates != null)
-				hes.LoadFromData(Templates);
+				mTemplateSelection.LoadFromData(Templates);
 			// Without the CustomerSpecificTemplates flag, the statement template is cleared even
 			// if the Templates element had one. The other template names are kept.
 			if (!FlagCustomer)
-				hes.StatementTemplateFileName = "";
+				mTemplateSelection.StatementTemplateFileName = "";
 
             // The payment term reads from the same element as the customer fields, not from a
             // child element.
@@ -682,16 +682,16 @@ namespace DalnoTra
 
 			Element.AddChildElement("AccountNumber", mAccountNumber);
 
-			if (hes != null)
+			if (mTemplateSelection != null)
 			{
 				// A Templates element is added for every customer, even when all template names
 				// are empty.
 				CSimpleXmlElement Templates = Element.AddChildElement("Templates");
-				hes.AddToData(Templates);
+				mTemplateSelection.AddToData(Templates);
 
 				// The flag is written only when a statement template is present. LoadFromData
 				// keeps the statement template only when this flag reads back as 1.
-				if (hes.StatementTemplateFileName != "")
+				if (mTemplateSelection.StatementTemplateFileName != "")
 					Element.AddChildElement("CustomerSpecificTemplates", "1");
 			}
 
@@ -796,9 +796,9 @@ namespace DalnoTra
             if (mAccountNumber == "")
 				mAccountNumber = ID.ToString();
 
-			hes = new CTemplateSelection();
+			mTemplateSelection = new CTemplateSelection();
 			// Template names come from the same row as the customer fields.
-			hes.LoadFromData(Row);
+			mTemplateSelection.LoadFromData(Row);
 
 			// Always true. Whatever DataGetterSetters returns for missing or null columns is
 			// stored as it is.
@@ -828,8 +828,8 @@ namespace DalnoTra
 			Row["ContactName"] = mLastName;
 			Row["AccountNumber"] = mAccountNumber;
             // Template names are written to the same row. The ID column is never written here.
-            if (hes != null)
-				hes.AddToData(Row);
+            if (mTemplateSelection != null)
+				mTemplateSelection.AddToData(Row);
 
 			return true;
 		}
