@@ -30,14 +30,14 @@ namespace DalnoTra
 		private string mUniqueID;
         private DateTime mStatementDate;
 		private CTemplateSelection mTemplateSelection;
-		private int het;
+		private int mID;
 		/// <summary>
 		/// ID as stored in database.
 		/// </summary>
         public int ID
         {
-            get { return het; }
-            set { het = value; }
+            get { return mID; }
+            set { mID = value; }
         }
         partial void OnCreated(CCustomerData Customer);
         #region Constructors
