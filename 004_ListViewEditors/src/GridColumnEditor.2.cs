@@ -8,7 +8,7 @@ namespace ListViewEditors {
 	/// </summary>
 	internal partial class GridColumnEditor {
 		// The number tried next for a new column's name ("Column1", "Column2", ...).
-		private int agr = 1;
+		private int nextColumnNumber = 1;
 
 		public GridColumnEditor (Type type) : base (type) {
 		}

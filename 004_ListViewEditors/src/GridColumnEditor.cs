@@ -22,9 +22,9 @@ namespace ListViewEditors {
 			// Loops until GetItems returns nothing for the candidate name. The counter also steps
 			// past the chosen name, so the next call starts beyond it.
 			do {
-				name = "Column" + agr.ToString ();
+				name = "Column" + nextColumnNumber.ToString ();
 				items = GetItems (name);
-				agr++;
+				nextColumnNumber++;
 			} while (items.Length != 0);
 			object column = base.CreateInstance (itemType);
 			((GLColumn) column).Name = name;
