@@ -262,7 +262,7 @@ namespace TalsaRia
         CSimpleXmlElement parent2 = Parent.GetSimpleXmlElement(ElementName);
         if (parent2 != null)
         {
-          bool rco = Parent.DeleteElement(parent2);
+          Parent.DeleteElement(parent2);
         }
         parent2 = Parent.AddChildElement(ElementName);
         base.SaveData(parent2);
