@@ -40,13 +40,13 @@ namespace DalnoTra
                     // FindElementNoCase ignores case, so an existing section spelled with
                     // different casing is still found and replaced. Removing it before adding
                     // keeps exactly one "AppConfig" section, however many times SaveTo runs.
-                    CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)RootElement.FindElementNoCase("AppConfig");
-                    if (cSimpleXmlElement != null)
+                    CSimpleXmlElement appConfigSection = (CSimpleXmlElement)RootElement.FindElementNoCase("AppConfig");
+                    if (appConfigSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement);
+                        RootElement.RemoveElement(appConfigSection);
                     }
-                    cSimpleXmlElement = (CSimpleXmlElement)RootElement.AddElement("AppConfig");
-                    appConfiguration.AddToData(cSimpleXmlElement);
+                    appConfigSection = (CSimpleXmlElement)RootElement.AddElement("AppConfig");
+                    appConfiguration.AddToData(appConfigSection);
                     CVATRates vATRates = VATRates;
                     // Each section below follows the same remove-then-add rule, so repeated saves
                     // never duplicate a section.
@@ -58,13 +58,13 @@ namespace DalnoTra
                     VATRatesCurrSection = (CSimpleXmlElement)RootElement.AddElement("VATRates");
                     vATRates.AddToData(VATRatesCurrSection);
                     CPaymentTerms paymentTerms = PaymentTerms;
-                    CSimpleXmlElement CurrSection8 = (CSimpleXmlElement)RootElement.FindElementNoCase("PaymentTerms");
-                    if (CurrSection8 != null)
+                    CSimpleXmlElement paymentTermsSection = (CSimpleXmlElement)RootElement.FindElementNoCase("PaymentTerms");
+                    if (paymentTermsSection != null)
                     {
-                        RootElement.RemoveElement(CurrSection8);
+                        RootElement.RemoveElement(paymentTermsSection);
                     }
-                    CurrSection8 = (CSimpleXmlElement)RootElement.AddElement("PaymentTerms");
-                    paymentTerms.AddToData(CurrSection8);
+                    paymentTermsSection = (CSimpleXmlElement)RootElement.AddElement("PaymentTerms");
+                    paymentTerms.AddToData(paymentTermsSection);
                     CCompanyData companyData = CompanyData;
                     CSimpleXmlElement companySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Company");
                     if (companySection != null)
@@ -74,59 +74,59 @@ namespace DalnoTra
                     companySection = (CSimpleXmlElement)RootElement.AddElement("Company");
                     companyData.AddToData(companySection);
                     CCustomerDataList customerDataList = CustomerDataList;
-                    CSimpleXmlElement cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.FindElementNoCase("Customers");
-                    if (cSimpleXmlElement3 != null)
+                    CSimpleXmlElement customersSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Customers");
+                    if (customersSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement3);
+                        RootElement.RemoveElement(customersSection);
                     }
-                    cSimpleXmlElement3 = (CSimpleXmlElement)RootElement.AddElement("Customers");
-                    customerDataList.AddToData(cSimpleXmlElement3);
+                    customersSection = (CSimpleXmlElement)RootElement.AddElement("Customers");
+                    customerDataList.AddToData(customersSection);
                     CCustomerMessageList customerMessageList = CustomerMessageList;
-                    CSimpleXmlElement cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.FindElementNoCase("Messages");
-                    if (cSimpleXmlElement4 != null)
+                    CSimpleXmlElement messagesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Messages");
+                    if (messagesSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement4);
+                        RootElement.RemoveElement(messagesSection);
                     }
-                    cSimpleXmlElement4 = (CSimpleXmlElement)RootElement.AddElement("Messages");
-                    customerMessageList.AddToData(cSimpleXmlElement4);
+                    messagesSection = (CSimpleXmlElement)RootElement.AddElement("Messages");
+                    customerMessageList.AddToData(messagesSection);
                     CInvoiceDataList invoiceDataList = InvoiceDataList;
-                    CSimpleXmlElement cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.FindElementNoCase("Invoices");
-                    if (cSimpleXmlElement5 != null)
+                    CSimpleXmlElement invoicesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Invoices");
+                    if (invoicesSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement5);
+                        RootElement.RemoveElement(invoicesSection);
                     }
-                    cSimpleXmlElement5 = (CSimpleXmlElement)RootElement.AddElement("Invoices");
-                    invoiceDataList.AddToData(cSimpleXmlElement5);
+                    invoicesSection = (CSimpleXmlElement)RootElement.AddElement("Invoices");
+                    invoiceDataList.AddToData(invoicesSection);
                     CInvoiceDataList quoteDataList = QuoteDataList;
-                    CSimpleXmlElement cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.FindElementNoCase("Quotes");
-                    if (cSimpleXmlElement6 != null)
+                    CSimpleXmlElement quotesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Quotes");
+                    if (quotesSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement6);
+                        RootElement.RemoveElement(quotesSection);
                     }
-                    cSimpleXmlElement6 = (CSimpleXmlElement)RootElement.AddElement("Quotes");
-                    quoteDataList.AddToData(cSimpleXmlElement6);
+                    quotesSection = (CSimpleXmlElement)RootElement.AddElement("Quotes");
+                    quoteDataList.AddToData(quotesSection);
                     ProductDataList productList = ProductList;
-                    CSimpleXmlElement cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.FindElementNoCase("ItemCodes");
-                    if (cSimpleXmlElement7 != null)
+                    CSimpleXmlElement itemCodesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("ItemCodes");
+                    if (itemCodesSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement7);
+                        RootElement.RemoveElement(itemCodesSection);
                     }
-                    cSimpleXmlElement7 = (CSimpleXmlElement)RootElement.AddElement("ItemCodes");
-                    productList.AddToData(cSimpleXmlElement7);
+                    itemCodesSection = (CSimpleXmlElement)RootElement.AddElement("ItemCodes");
+                    productList.AddToData(itemCodesSection);
                     string currencySymbol = CurrencySymbol;
                     // Currency and TaxName are written as plain text elements rather than built by
                     // a SaveToXML call. They follow the same remove-then-add rule.
-                    CSimpleXmlElement cSimpleXmlElement2 = (CSimpleXmlElement)RootElement.FindElementNoCase("Currency");
-                    if (cSimpleXmlElement2 != null)
+                    CSimpleXmlElement currencySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Currency");
+                    if (currencySection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement2);
+                        RootElement.RemoveElement(currencySection);
                     }
                     RootElement.AddTextElement("Currency", currencySymbol);
                     string taxName = TaxName;
-                    CSimpleXmlElement cSimpleXmlElement8 = (CSimpleXmlElement)RootElement.FindElementNoCase("TaxName");
-                    if (cSimpleXmlElement8 != null)
+                    CSimpleXmlElement taxNameSection = (CSimpleXmlElement)RootElement.FindElementNoCase("TaxName");
+                    if (taxNameSection != null)
                     {
-                        RootElement.RemoveElement(cSimpleXmlElement8);
+                        RootElement.RemoveElement(taxNameSection);
                     }
                     RootElement.AddTextElement("TaxName", taxName);
                     // Only this call decides a true result. If any earlier step throws, the
