@@ -40,90 +40,90 @@ namespace DalnoTra
                     // FindElementNoCase ignores case, so an existing section spelled with
                     // different casing is still found and replaced. Removing it before adding
                     // keeps exactly one "AppConfig" section, however many times SaveTo runs.
-                    CSimpleXmlElement appConfigSection = (CSimpleXmlElement)RootElement.FindElementNoCase("AppConfig");
+                    CSimpleXmlElement appConfigSection = RootElement.FindElementNoCase("AppConfig");
                     if (appConfigSection != null)
                     {
                         RootElement.RemoveElement(appConfigSection);
                     }
-                    appConfigSection = (CSimpleXmlElement)RootElement.AddElement("AppConfig");
+                    appConfigSection = RootElement.AddElement("AppConfig");
                     appConfiguration.AddToData(appConfigSection);
                     CVATRates vATRates = VATRates;
                     // Each section below follows the same remove-then-add rule, so repeated saves
                     // never duplicate a section.
-                    CSimpleXmlElement VATRatesCurrSection = (CSimpleXmlElement)RootElement.FindElementNoCase("VATRates");
+                    CSimpleXmlElement VATRatesCurrSection = RootElement.FindElementNoCase("VATRates");
                     if (VATRatesCurrSection != null)
                     {
                         RootElement.RemoveElement(VATRatesCurrSection);
                     }
-                    VATRatesCurrSection = (CSimpleXmlElement)RootElement.AddElement("VATRates");
+                    VATRatesCurrSection = RootElement.AddElement("VATRates");
                     vATRates.AddToData(VATRatesCurrSection);
                     CPaymentTerms paymentTerms = PaymentTerms;
-                    CSimpleXmlElement paymentTermsSection = (CSimpleXmlElement)RootElement.FindElementNoCase("PaymentTerms");
+                    CSimpleXmlElement paymentTermsSection = RootElement.FindElementNoCase("PaymentTerms");
                     if (paymentTermsSection != null)
                     {
                         RootElement.RemoveElement(paymentTermsSection);
                     }
-                    paymentTermsSection = (CSimpleXmlElement)RootElement.AddElement("PaymentTerms");
+                    paymentTermsSection = RootElement.AddElement("PaymentTerms");
                     paymentTerms.AddToData(paymentTermsSection);
                     CCompanyData companyData = CompanyData;
-                    CSimpleXmlElement companySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Company");
+                    CSimpleXmlElement companySection = RootElement.FindElementNoCase("Company");
                     if (companySection != null)
                     {
                         RootElement.RemoveElement(companySection);
                     }
-                    companySection = (CSimpleXmlElement)RootElement.AddElement("Company");
+                    companySection = RootElement.AddElement("Company");
                     companyData.AddToData(companySection);
                     CCustomerDataList customerDataList = CustomerDataList;
-                    CSimpleXmlElement customersSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Customers");
+                    CSimpleXmlElement customersSection = RootElement.FindElementNoCase("Customers");
                     if (customersSection != null)
                     {
                         RootElement.RemoveElement(customersSection);
                     }
-                    customersSection = (CSimpleXmlElement)RootElement.AddElement("Customers");
+                    customersSection = RootElement.AddElement("Customers");
                     customerDataList.AddToData(customersSection);
                     CCustomerMessageList customerMessageList = CustomerMessageList;
-                    CSimpleXmlElement messagesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Messages");
+                    CSimpleXmlElement messagesSection = RootElement.FindElementNoCase("Messages");
                     if (messagesSection != null)
                     {
                         RootElement.RemoveElement(messagesSection);
                     }
-                    messagesSection = (CSimpleXmlElement)RootElement.AddElement("Messages");
+                    messagesSection = RootElement.AddElement("Messages");
                     customerMessageList.AddToData(messagesSection);
                     CInvoiceDataList invoiceDataList = InvoiceDataList;
-                    CSimpleXmlElement invoicesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Invoices");
+                    CSimpleXmlElement invoicesSection = RootElement.FindElementNoCase("Invoices");
                     if (invoicesSection != null)
                     {
                         RootElement.RemoveElement(invoicesSection);
                     }
-                    invoicesSection = (CSimpleXmlElement)RootElement.AddElement("Invoices");
+                    invoicesSection = RootElement.AddElement("Invoices");
                     invoiceDataList.AddToData(invoicesSection);
                     CInvoiceDataList quoteDataList = QuoteDataList;
-                    CSimpleXmlElement quotesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("Quotes");
+                    CSimpleXmlElement quotesSection = RootElement.FindElementNoCase("Quotes");
                     if (quotesSection != null)
                     {
                         RootElement.RemoveElement(quotesSection);
                     }
-                    quotesSection = (CSimpleXmlElement)RootElement.AddElement("Quotes");
+                    quotesSection = RootElement.AddElement("Quotes");
                     quoteDataList.AddToData(quotesSection);
                     ProductDataList productList = ProductList;
-                    CSimpleXmlElement itemCodesSection = (CSimpleXmlElement)RootElement.FindElementNoCase("ItemCodes");
+                    CSimpleXmlElement itemCodesSection = RootElement.FindElementNoCase("ItemCodes");
                     if (itemCodesSection != null)
                     {
                         RootElement.RemoveElement(itemCodesSection);
                     }
-                    itemCodesSection = (CSimpleXmlElement)RootElement.AddElement("ItemCodes");
+                    itemCodesSection = RootElement.AddElement("ItemCodes");
                     productList.AddToData(itemCodesSection);
                     string currencySymbol = CurrencySymbol;
                     // Currency and TaxName are written as plain text elements rather than built by
                     // a SaveToXML call. They follow the same remove-then-add rule.
-                    CSimpleXmlElement currencySection = (CSimpleXmlElement)RootElement.FindElementNoCase("Currency");
+                    CSimpleXmlElement currencySection = RootElement.FindElementNoCase("Currency");
                     if (currencySection != null)
                     {
                         RootElement.RemoveElement(currencySection);
                     }
                     RootElement.AddTextElement("Currency", currencySymbol);
                     string taxName = TaxName;
-                    CSimpleXmlElement taxNameSection = (CSimpleXmlElement)RootElement.FindElementNoCase("TaxName");
+                    CSimpleXmlElement taxNameSection = RootElement.FindElementNoCase("TaxName");
                     if (taxNameSection != null)
                     {
                         RootElement.RemoveElement(taxNameSection);
