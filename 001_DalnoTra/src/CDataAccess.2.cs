@@ -182,7 +182,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static CDataAccess CreateDBAccessObject(string ThePath, string FileName, bool CheckForExistingData)
         {
-            bool flag = true;
+            bool Usable = true;
             bool UpdateVATRates = false;
             // The engine load check runs only when the VistaDB files are absent at ThePath. If
             // that check fails, the method returns null without touching the file.
@@ -194,19 +194,19 @@ namespace DalnoTra
                 }
                 catch (Exception)
                 {
-                    flag = false;
+                    Usable = false;
                 }
             }
-            if (!flag)
+            if (!Usable)
             {
                 return null;
             }
             // The full path is built without a separator argument, unlike CreateAccessObject,
             // which passes "\\".
-            string text = (string)Utilities.GetFullPath(ThePath, FileName);
+            string FullPath = (string)Utilities.GetFullPath(ThePath, FileName);
             try
             {
-                CSliQConnection conn = new CSliQConnection(text);
+                CSliQConnection conn = new CSliQConnection(FullPath);
                 conn.Open();
                 TableData<CVATRate> tableData = new TableData<CVATRate>(conn, "StandardTaxRates", "");
                 // Existing data counts as present only when StandardTaxRates returns at least one
@@ -236,9 +236,9 @@ namespace DalnoTra
             {
                 // A failure to open the file or build the table wrapper returns null, the same as
                 // a failed engine check.
-                flag = false;
+                Usable = false;
             }
-            if (!flag)
+            if (!Usable)
             {
                 return null;
             }
@@ -252,7 +252,7 @@ namespace DalnoTra
             {
                 // Construction and LoadData failures also return null, so a null result does not
                 // tell the caller which step failed.
-                CDataAccess cDataAccess = new CDataAccess(text);
+                CDataAccess cDataAccess = new CDataAccess(FullPath);
                 cDataAccess.LoadData();
                 return cDataAccess;
             }
@@ -271,7 +271,7 @@ namespace DalnoTra
         [MethodImpl(MethodImplOptions.NoInlining)]
         public static CDataAccess CreateAccessObject(string Path, string FileName)
         {
-            bool flag = true;
+            bool EngineLoads = true;
             // As in CreateDBAccessObject, the engine load check runs only when the VistaDB files
             // are absent, and a failure returns null.
             if (!SQLHelper.DoVistaDBFilesExist(Path))
@@ -282,21 +282,21 @@ namespace DalnoTra
                 }
                 catch (Exception)
                 {
-                    flag = false;
+                    EngineLoads = false;
                 }
             }
-            if (!flag)
+            if (!EngineLoads)
             {
                 return null;
             }
             // The XML file is parsed first. A null parse result, such as for a corrupt file,
             // returns null rather than an object.
-            CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)CSimpleXmlParser.ParseXMLFile(Utilities.GetFullPath(Path, "\\", FileName));
-            if (cSimpleXmlElement != null)
+            CSimpleXmlElement Root = (CSimpleXmlElement)CSimpleXmlParser.ParseXMLFile(Utilities.GetFullPath(Path, "\\", FileName));
+            if (Root != null)
             {
                 // The same full path is passed on, so a later Save() writes back to the file that
                 // was read.
-                return new CDataAccess(cSimpleXmlElement, (string)Utilities.GetFullPath(Path, "\\", FileName), false);
+                return new CDataAccess(Root, (string)Utilities.GetFullPath(Path, "\\", FileName), false);
             }
             return null;
         }
@@ -315,11 +315,11 @@ namespace DalnoTra
                 {
                     // A missing "Template" element also gives null, so callers must check for null
                     // in both cases.
-                    CSimpleXmlElement cSimpleXmlElement = (CSimpleXmlElement)RootElement.FindElementNoCase("Template");
-                    if (cSimpleXmlElement != null)
+                    CSimpleXmlElement TemplateElement = (CSimpleXmlElement)RootElement.FindElementNoCase("Template");
+                    if (TemplateElement != null)
                     {
                         CTemplateSelection cTemplateSelection = new CTemplateSelection();
-                        cTemplateSelection.LoadData(cSimpleXmlElement);
+                        cTemplateSelection.LoadData(TemplateElement);
                         return cTemplateSelection;
                     }
                     return null;
