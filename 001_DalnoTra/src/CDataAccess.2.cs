@@ -203,7 +203,7 @@ namespace DalnoTra
             }
             // The full path is built without a separator argument, unlike CreateAccessObject,
             // which passes "\\".
-            string FullPath = (string)Utilities.GetFullPath(ThePath, FileName);
+            string FullPath = Utilities.GetFullPath(ThePath, FileName);
             try
             {
                 CSliQConnection conn = new CSliQConnection(FullPath);
@@ -291,12 +291,12 @@ namespace DalnoTra
             }
             // The XML file is parsed first. A null parse result, such as for a corrupt file,
             // returns null rather than an object.
-            CSimpleXmlElement Root = (CSimpleXmlElement)CSimpleXmlParser.ParseXMLFile(Utilities.GetFullPath(Path, "\\", FileName));
+            CSimpleXmlElement Root = CSimpleXmlParser.ParseXMLFile(Utilities.GetFullPath(Path, "\\", FileName));
             if (Root != null)
             {
                 // The same full path is passed on, so a later Save() writes back to the file that
                 // was read.
-                return new CDataAccess(Root, (string)Utilities.GetFullPath(Path, "\\", FileName), false);
+                return new CDataAccess(Root, Utilities.GetFullPath(Path, "\\", FileName), false);
             }
             return null;
         }
@@ -315,7 +315,7 @@ namespace DalnoTra
                 {
                     // A missing "Template" element also gives null, so callers must check for null
                     // in both cases.
-                    CSimpleXmlElement TemplateElement = (CSimpleXmlElement)RootElement.FindElementNoCase("Template");
+                    CSimpleXmlElement TemplateElement = RootElement.FindElementNoCase("Template");
                     if (TemplateElement != null)
                     {
                         CTemplateSelection cTemplateSelection = new CTemplateSelection();
