@@ -475,18 +475,18 @@ namespace DalnoTra
         }
 
 
-        static void UpdateVATRates(object o)
+        static void UpdateVATRates(object DataAccess)
         {
 
             // Runs once per file. Files older than 1.0.2 are stamped 1.0.2 and saved afterwards,
             // so the conversion is not repeated.
-            if (GetVersion.CompareVersions(((CDataAccess)o).RootElement.Version, "1.0.2") < 0) // if it's older than 1.0.2
+            if (GetVersion.CompareVersions(((CDataAccess)DataAccess).RootElement.Version, "1.0.2") < 0) // if it's older than 1.0.2
             {
                 // Files whose symbol is "£" get an exchange rate of 1 and code GBP on every
                 // invoice and quote. Any other symbol goes to SetForeignCurrencyRates.
-                if (((CDataAccess)o).CurrencySymbol == "£")
+                if (((CDataAccess)DataAccess).CurrencySymbol == "£")
                 {
-                    CInvoiceDataList Invoices = ((CDataAccess)o).InvoiceDataList;
+                    CInvoiceDataList Invoices = ((CDataAccess)DataAccess).InvoiceDataList;
 
                     for (int i = 0; i < Invoices.NumberOfInvoices; i++)
                     {
@@ -496,7 +496,7 @@ namespace DalnoTra
                         InvoiceData.CurrencyCode = "GBP";
                         InvoiceData.UpdateDatabase(false);
                     }
-                    CInvoiceDataList Quotes = ((CDataAccess)o).QuoteDataList;
+                    CInvoiceDataList Quotes = ((CDataAccess)DataAccess).QuoteDataList;
 
                     for (int i = 0; i < Quotes.NumberOfInvoices; i++)
                     {
@@ -510,10 +510,10 @@ namespace DalnoTra
 
                 }
                 else
-                    SetForeignCurrencyRates(o);
+                    SetForeignCurrencyRates(DataAccess);
 
-                ((CDataAccess)o).RootElement.Version = "1.0.2";
-                SaveRootElement(o, ((CDataAccess)o).RootElement);
+                ((CDataAccess)DataAccess).RootElement.Version = "1.0.2";
+                SaveRootElement(DataAccess, ((CDataAccess)DataAccess).RootElement);
             }
         }
 
