@@ -12,7 +12,7 @@ namespace DalnoTra
 	/// <summary>
 	/// The members of CDataAccess that its callers use and no piece defines: opening a company
 	/// file (PrepareDBAccess), the default database, the names OpenCompanyFile uses, and the small
-	/// helpers the other pieces call by their obfuscated names.
+	/// helpers the other pieces call.
 	/// </summary>
 	public partial class CDataAccess
 	{
