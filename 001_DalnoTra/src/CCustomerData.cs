@@ -759,7 +759,7 @@ namespace DalnoTra
 			if (mAccountNumber == "")
 				mAccountNumber = ID.ToString();
 		}
-		// The names the XML import (DalnoTraForm.9) uses: the tag that matches customers is the
+		// The names the XML import (DalnoTraForm.ExportImport) uses: the tag that matches customers is the
 		// customer's name, and a customer is created once the stored batch has given it its ID.
 		public string GetTag() => CompanyName;
 		public void SetTag(string Tag) => CompanyName = Tag;

@@ -228,7 +228,7 @@ namespace DalnoTra
           }
         }
 
-        // The names the XML import and export (DalnoTraForm.9) use; a customer's tag is its name.
+        // The names the XML import and export (DalnoTraForm.ExportImport) use; a customer's tag is its name.
         public int Count => NumberOfCustomers;
         public CCustomerData this[int Index] => CustomerAtIndex(Index);
         public CCustomerData GetDataAt(int Index) => CustomerAtIndex(Index);

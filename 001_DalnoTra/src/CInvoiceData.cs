@@ -323,7 +323,7 @@ namespace DalnoTra
 			return Prefix + InvoiceID + ".pdf";
 		}
 
-		#region The names the main window's pieces (DalnoTraForm.2.designer, .6 to .9) use
+		#region The names the main window's pieces (DalnoTraForm.StartupAndClosing, .Email, .InvoiceCommands, .ButtonHandlers, .ExportImport) use
 		public CCustomerData Customer { get { return CustomerData; } set { CustomerData = value; } }
 		public ArrayList PaymentList => Payments;
 		public string InvoiceName => InvoiceNumber;

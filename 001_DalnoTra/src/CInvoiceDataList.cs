@@ -1012,7 +1012,7 @@ namespace DalnoTra
 
         #endregion Constructor/Destructor
 
-        // The names the main window's pieces (DalnoTraForm.5 to .8) use.
+        // The names the main window's pieces (DalnoTraForm.DocumentOutput, .Email, .InvoiceCommands, .ButtonHandlers) use.
         public int Count => NumberOfInvoices;
         public int InvoiceCount => NumberOfInvoices;
         public CInvoiceData this[int Index] => InvoiceAtIndex(Index);

@@ -39,7 +39,7 @@ public CManagement():base() {
 ///  The LastPackTime is a DateTime object, from the database
 ///  </value>
 partial void xwf(CManagement Management);
-/// <summary>The name OpenCompanyFile (DalnoTraForm.3) uses for LastPackTime.</summary>
+/// <summary>The name OpenCompanyFile (DalnoTraForm.ConstructorAndOpenCompany) uses for LastPackTime.</summary>
 public DateTime LastPackDate { get { return LastPackTime; } set { LastPackTime = value; } }
 public DateTime LastPackTime {
  [System.Runtime.CompilerServices.MethodImpl(

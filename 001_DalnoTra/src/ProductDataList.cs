@@ -149,7 +149,7 @@ namespace DalnoTra
 			}//get
 		}//public int NumberOfProducts{get}
 
-		// The names the XML catalog import and export (DalnoTraForm.9) use.
+		// The names the XML catalog import and export (DalnoTraForm.ExportImport) use.
 		public int Count => NumberOfProducts;
 		public ProductData this[int Index] => ProductAtIndex(Index);
 		public bool SaveToXml(CSimpleXmlElement Element) => AddToData(Element);

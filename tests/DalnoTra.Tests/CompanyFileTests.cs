@@ -40,7 +40,7 @@ namespace DalnoTra.Tests
 				wizard.AcceptButton.PerformClick();
 			};
 			Assert.Equal(DialogResult.OK, wizard.ShowDialog());
-			// The main window saves the wizard's company details (DalnoTraForm.4 ShowNewCompanyWizard).
+			// The main window saves the wizard's company details (DalnoTraForm.CompanyFilesAndDocumentForms ShowNewCompanyWizard).
 			CDataAccess company = wizard.DataAccess;
 			company.Save(company.CompanyData);
 			company.Dispose();

@@ -223,7 +223,7 @@ namespace DalnoTra.Tests
 				Assert.Equal(new[] { "SALE", "Discount", "-2.50%", "Spring sale" }, new[] { 1, 2, 3, 4 }.Select(c => book.Worksheet(1).Cell(2, c).GetString()));
 		}
 
-		// The XML export and import as DalnoTraForm.9 runs them (ExportAllCustomers/ImportCustomers, ExportCatalog/ImportCatalog).
+		// The XML export and import as DalnoTraForm.ExportImport runs them (ExportAllCustomers/ImportCustomers, ExportCatalog/ImportCatalog).
 		[Fact]
 		public void CustomersAndProductsExportedToXmlAreMergedByTheImport()
 		{
