@@ -112,7 +112,7 @@ namespace DalnoTra
 			return CreateDefaultDBAccessObject(ThePath, FileName);
 		}
 
-		// What OpenCompanyFile (DalnoTraForm.3) calls these jobs.
+		// What OpenCompanyFile (DalnoTraForm.ConstructorAndOpenCompany) calls these jobs.
 		public static string DBPassword => "";
 		public static string FactoryLocationForPassword => DBPassword;
 		public string DBPath => DataPath;
@@ -122,7 +122,7 @@ namespace DalnoTra
 		public void CloseDB() => UnLockDB();
 		public void OpenDB() => LockDB();
 
-		// What the XML import and export (DalnoTraForm.9) call these jobs. Company files opened
+		// What the XML import and export (DalnoTraForm.ExportImport) call these jobs. Company files opened
 		// through ADO are written at each save, so only an XML company file has anything to commit.
 		public CCustomerDataList GetAllCustomers() => CustomerDataList;
 		public ProductDataList GetAllProducts() => ProductList;
@@ -130,7 +130,7 @@ namespace DalnoTra
 		public void UpdateProduct(ProductData Data) => Save(Data);
 		public void Commit() { if (!UsingADO) Save(); }
 
-		// What the main window's other pieces (DalnoTraForm.2.designer, .3, .5 to .8) call these jobs.
+		// What the main window's other pieces (DalnoTraForm.StartupAndClosing, .ConstructorAndOpenCompany, .DocumentOutput, .Email, .InvoiceCommands, .ButtonHandlers) call these jobs.
 		public CInvoiceDataList InvoiceList => InvoiceDataList;
 		public CInvoiceDataList Invoices => InvoiceDataList;
 		public CInvoiceDataList BusinessDetails => InvoiceDataList;
@@ -154,7 +154,7 @@ namespace DalnoTra
 		public void ConvertTo(CDataAccess NewDB) => CopyXmlIntoAccessDB(this, NewDB);
 		#endregion
 
-		#region Used by CDataAccess.3
+		#region Used by CDataAccess.RefreshAndModelCheck
 		static void ClearItemsAndPayments(CInvoiceDataList Invoices)
 		{
 			if (Invoices != null)
@@ -209,7 +209,7 @@ namespace DalnoTra
 		}
 		#endregion
 
-		#region Calls the obfuscator split out of DataObjects.us.cs and CDataAccess.6
+		#region Calls the obfuscator split out of CDataAccess.DataObjects.cs and CDataAccess.SchemaHelpers
 		static object FindElementNoCase(CSimpleXmlElement Root, string Name) => Root.FindElementNoCase(Name);
 		static void DeleteAll(TableData<CCustomerData> Table) => Table.DeleteAll();
 		static bool IsQuote(CInvoiceData Data) => Data.IsQuote;
