@@ -6,7 +6,7 @@ namespace DalnoTra
 {
     /// <summary>
     /// The other names the pieces of this control use, each pointing at its one holder: the
-    /// layout's handler names at the bodies in .2 and .3, the obfuscator's per-call wrappers at the
+    /// layout's handler names at the bodies in .Pages and .DialogsAndLayoutHelpers, the obfuscator's per-call wrappers at the
     /// members they call, and the members the main window calls at the methods that do the work.
     /// </summary>
     public partial class ConfigurationDetailsControl
