@@ -9,7 +9,7 @@ namespace DalnoTra
 {
 	/// <summary>
 	/// Joins the pieces of InvoiceSummaryControl: the fields of .cs hold the state, the other names
-	/// of .4 and Designer.cs point at them; BuildLayout() is the layout.
+	/// of .FiltersAndPayments and .EventHandlers point at them; BuildLayout() is the layout.
 	/// </summary>
 	public partial class InvoiceSummaryControl
 	{
