@@ -187,7 +187,7 @@ namespace DalnoTra
             set { mHeader = value ?? ""; }
         }
 
-        // The names the on-screen view (ReportingControl.4) uses.
+        // The names the on-screen view (ReportingControl.Painting) uses.
         public void Start(string Header) => this.Header = Header;
         public void Prepare(CDeviceContext dc) => ResetPrintPage(dc);
         public int Layout(CDeviceContext dc, CDataAccess DataAccess, CPrintOptions PrintOptions, ArrayList Sections) => Initialise(dc, DataAccess, PrintOptions, Sections);

@@ -91,7 +91,7 @@ namespace DalnoTra
         private ArrayList sections;
         #region *************************private classes ************************************
         /// <summary>
-        /// The report type the page shows (T_REPORT_TYPE in ReportingControl.8.cs).
+        /// The report type the page shows (T_REPORT_TYPE in ReportingControl.ReportTypeAndOutputHelpers.cs).
         /// </summary>
         private T_REPORT_TYPE reportType;
         private CDataPrinter.CDeviceContext deviceContext;

@@ -31,7 +31,7 @@ namespace DalnoTra
       SALES_BY_SALESPERSON       = 9,
       QUOTES_BY_SALESPERSON      = 10,
       PAYMENT_SUMMARY            = 11,
-      // Other names of type 0 in ReportingControl.4 and .6.
+      // Other names of type 0 in ReportingControl.Painting and .ExcelAndOptionEvents.
       UNPAID_INVOICES = UNPAID_CUSTOMER_INVOICES, OUTSTANDING_CUSTOMER_INVOICES = UNPAID_CUSTOMER_INVOICES,
     }
 
