@@ -11,7 +11,7 @@ namespace DalnoTra
 	}
 
 	/// <summary>
-	/// Joins InvoiceControl.cs and Program.cs on one set of
+	/// Joins InvoiceControl.cs and InvoiceControl.SavingAndEvents.cs on one set of
 	/// fields, and lays the control out.
 	/// </summary>
 	public partial class InvoiceControl
