@@ -470,8 +470,8 @@ namespace DalnoTra
 
         private void EmailInvoices(List<CInvoiceData> Invoices)
         {
-            // The chosen method depends on the item count. With DEFAULT only the first item is
-            // sent, using its kind (credit note, quote or invoice); with BULK the whole list goes
+            // The chosen method depends on the item count: DEFAULT is offered for a single item,
+            // sent using its kind (credit note, quote or invoice); with BULK the whole list goes
             // to the bulk form. Any other method sends nothing but still reopens the connection.
             // Callers must pass at least one item, because DEFAULT reads index 0.
             FormBulkEmail.T_EMAIL_METHOD enumMethod = FormBulkEmail.EmailMethod(daPublic, Invoices.Count);

@@ -106,8 +106,8 @@ namespace DalnoTra
 
                 if (eEmailMethod == FormBulkEmail.T_EMAIL_METHOD.DEFAULT)
                 {
-                    // With the default method, only the first unsent item is e-mailed, and it goes
-                    // through the quote template.
+                    // EmailMethod offers the default method only for a single item, so the list holds
+                    // that one unsent quote; it goes through the quote template.
                     objInvoiceDatumPrimary = objInvoiceDataBulkList[0];
                     SliQEmailQuote(objInvoiceDatumPrimary);
                 }
