@@ -522,7 +522,7 @@ namespace DalnoTra
 			if (Customer != null)
 			{
 				//There is a filter, does this Customer match it
-				FilterText = textBoxSearch.Text.Trim().ToLower();
+				FilterText = SearchText.Trim().ToLower();
 				// An empty or whitespace-only search matches every customer.
 				if (FilterText == "")
 				{
@@ -587,6 +587,7 @@ namespace DalnoTra
 			Color ChooseColor;
 			string Achtung;
 
+			SearchText = textBoxSearch.Text;
 			// The list is cleared and its columns rebuilt on every call. The Customer parameter
 			// only chooses which row to select. It does not set this.Customer.
 			DataListView.Clear();
@@ -631,8 +632,8 @@ namespace DalnoTra
 					{
 						Index = I;
 					}
+					I++;
 				}
-				I++;
 			}
 			DataListView.BlockEvents = false;
 			// With no customer listed (none at all, or none matching the search), nothing is
@@ -1177,9 +1178,10 @@ namespace DalnoTra
 
 			mWorker.DoWork += new DoWorkEventHandler(this.mWorker_DoWork);
 			mWorker.RunWorkerCompleted += new RunWorkerCompletedEventHandler(mWorker_RunWorkerCompleted);
-			// DataAccess is stored before RunWorkerAsync because mWorker_DoWork reads the field,
-			// not the parameter.
+			// DataAccess and the search text are stored before RunWorkerAsync because
+			// mWorker_DoWork reads the fields, not the parameter or the text box.
 			this.DataAccess = DataAccess;
+			SearchText = textBoxSearch.Text;
 
 			mWorker.RunWorkerAsync();
 		}
@@ -1207,6 +1209,8 @@ namespace DalnoTra
 
 		//Thread 
 		BackgroundWorker mWorker;
+		// The search text that MatchCustomerData filters by, taken on the UI thread.
+		string SearchText = "";
 
         [MethodImpl(MethodImplOptions.NoInlining)]
         void mWorker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
@@ -1333,8 +1337,7 @@ namespace DalnoTra
 			ArrayResult.Add(Statements);
 			foreach (CCustomerStatus Status in Statements.Values)
 			{
-				// MatchCustomerData reads textBoxSearch.Text from this worker thread, so the
-				// filter is the text current when each customer is tested.
+				// MatchCustomerData filters by the search text taken when this refill started.
 				if (MatchCustomerData(Status.Customer))
 				{
 					ArrayResult.Add(Status);

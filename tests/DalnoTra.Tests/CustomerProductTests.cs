@@ -138,6 +138,14 @@ namespace DalnoTra.Tests
 				Pump(() => list.Count == 1);
 				Assert.Equal(1, Answer("Yes", page.DeleteCustomer));
 				Assert.Null(page.SelectedCustomer);
+				// With customers left out by the search, a delete moves on to the next listed one.
+				CCustomerData next = new CCustomerData(da) { CompanyName = "Gamma Two" };
+				da.Save(next);
+				da.CustomerDataList.AddCustomer(next);
+				search.Text = "gamma";
+				Pump(() => list.Count == 2 && page.SelectedCustomer != null);
+				Assert.Equal(1, Answer("Yes", page.DeleteCustomer));
+				Assert.Same(next, page.SelectedCustomer);
 			}
 		}
 
