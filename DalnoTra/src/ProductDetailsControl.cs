@@ -34,6 +34,8 @@ namespace DalnoTra
         private ProductData mOldProductData = null;
         private T_MODE mMode = T_MODE.Edit;
         private BackgroundWorker mWorker = null;
+        // The search text that SearchMatch filters by, taken on the UI thread.
+        private string mSearchText = "";
 
         private IContainer components = null;
         private SimpleDataListView mDataListView;
@@ -119,7 +121,7 @@ namespace DalnoTra
             if (SearchPD == null)
                 return true;
 
-            string SearchTerm = TextBoxDescription.Text.Trim();
+            string SearchTerm = mSearchText.Trim();
 
             if (SearchTerm == "")
                 return true;
@@ -414,6 +416,7 @@ namespace DalnoTra
 
             string productDescription;
 
+            mSearchText = TextBoxDescription.Text;
             mDataListView.BeginUpdate();
 
             mDataListView.Clear();
@@ -885,8 +888,8 @@ namespace DalnoTra
         }
 
         /// <summary>
-        /// Replaces any running worker. DataAccess is stored before starting, so DoWork reads the
-        /// new one.
+        /// Replaces any running worker. DataAccess and the search text are stored before starting,
+        /// so DoWork reads the new ones.
         /// </summary>
         public void ASyncReFillProductList(CDataAccess DataAccess)
         {
@@ -899,6 +902,7 @@ namespace DalnoTra
             mWorker.RunWorkerCompleted += this.mWorker_RunWorkerCompleted;
 
             mDataAccess = DataAccess;
+            mSearchText = TextBoxDescription.Text;
 
             mWorker.RunWorkerAsync();
         }
