@@ -188,7 +188,7 @@ namespace DalnoTra
                     ExclusiveReadWrite,
                     null);
 
-                    if (Database.FreeBlocks < 10)
+                    if (Database.FreeBlocks >= 10)
                     {
                         Result = true;
                     }
