@@ -112,11 +112,14 @@ namespace DalnoTra
             lblInvoiceID.Text = "";
             lblFromDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_Filter.FromDate, GlobalInstances.SliQOptions.DateFormat);
             lblToDate.Text = CFieldCodingUtilities.DecodeDateFromField(m_Filter.ToDate, GlobalInstances.SliQOptions.DateFormat);
-            // The outstanding-total label is given the same text as the count label.
             lblHowMany.Text = Reports.NumberOfInvoices(LastUsed.sg_LastInvoiceReportType) +
                               Reports.SearchString(m_Filter) +
                               Reports.InvoiceReportTitle(m_Filter);
-            lblTotalOutstanding.Text = lblHowMany.Text;
+            // The outstanding-total label shows what the listed invoices still owe.
+            decimal TotalOutstanding = 0.0m;
+            for (int I = 0; I < m_InvoicesListView.Count; I++)
+                TotalOutstanding += ((CInvoiceData)m_InvoicesListView.TagforIndex(I)).Outstanding;
+            lblTotalOutstanding.Text = FormatAmount(TotalOutstanding);
             m_bDirty = false;
         }
 
