@@ -150,7 +150,7 @@ namespace App.Drawing
 
                 gutter.Load(n);
 
-                this.label = n.AttributeValue(LocalStrings.Get(13788), "");
+                this.label = n.GetChildValue(LocalStrings.Get(13788), "");
 
                 columnWidths.Clear();
                 paragraphStyles.Clear();
@@ -161,7 +161,7 @@ namespace App.Drawing
                 for (int i = 0; i < columnCount; i++)
                 {
                     IDataNode columnNode = n.FindChild(LocalStrings.Get(14378), i);
-                    string val = columnNode.AttributeValue(LocalStrings.Get(13207), "");
+                    string val = columnNode.GetChildValue(LocalStrings.Get(13207), "");
 
                     float width;
                     // A width that cannot be parsed is skipped, but its style is still added, so

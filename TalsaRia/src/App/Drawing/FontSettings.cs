@@ -49,13 +49,13 @@ namespace App.Drawing
             // be parsed.
             if (node != null)
             {
-                this.family = node.AttributeValue(LocalStrings.Get(14391), "");
+                this.family = node.GetChildValue(LocalStrings.Get(14391), "");
 
-                // A missing or unreadable size attribute is swallowed here, so the current size
+                // A missing or unreadable size child is swallowed here, so the current size
                 // stays.
                 try
                 {
-                    string val = node.AttributeValue(LocalStrings.Get(12760), "");
+                    string val = node.GetChildValue(LocalStrings.Get(12760), "");
                     float parsedSize = (float)NumberFormatter.Parse(val);
                     this.size = parsedSize;
                 }
@@ -63,7 +63,7 @@ namespace App.Drawing
                 {
                 }
 
-                this.style = node.AttributeValue(LocalStrings.Get(14408), "");
+                this.style = node.GetChildValue(LocalStrings.Get(14408), "");
             }
         }
 

@@ -69,9 +69,9 @@ namespace App.Drawing
                 base.Load(n);
 
                 frameStyle.Load(n);
-                // A missing title attribute gives an empty title instead of keeping the previous
+                // A missing title child gives an empty title instead of keeping the previous
                 // one.
-                this.title = n.AttributeValue(LocalStrings.Get(14345), "");
+                this.title = n.GetChildValue(LocalStrings.Get(14345), "");
                 bodyStyle.Load(n);
             }
         }

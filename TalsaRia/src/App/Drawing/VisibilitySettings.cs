@@ -41,11 +41,11 @@ namespace App.Drawing
         {
             if (node != null)
             {
-                this.name = node.AttributeValue(LocalStrings.Get(14423), "");
-                this.code = node.AttributeValue(LocalStrings.Get(14440), "");
-                // A missing attribute falls back to the value for hidden, so only an explicit
+                this.name = node.GetChildValue(LocalStrings.Get(14423), "");
+                this.code = node.GetChildValue(LocalStrings.Get(14440), "");
+                // A missing child falls back to the value for hidden, so only an explicit
                 // stored match for the visible value makes the item visible.
-                this.visible = node.AttributeValue(LocalStrings.Get(14453), LocalStrings.Get(2895)) == LocalStrings.Get(3057);
+                this.visible = node.GetChildValue(LocalStrings.Get(14453), LocalStrings.Get(2895)) == LocalStrings.Get(3057);
             }
         }
 
